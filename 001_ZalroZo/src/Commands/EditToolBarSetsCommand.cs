@@ -1,0 +1,24 @@
+using ZalroZo.Engine.CommandModel;
+using Talrovel.Util.ToolBars;
+using ZalroZo.UI.WPF.Dialogs;
+using ZalroZo.UI.WPF.Dialogs.ToolBarEditor;
+
+namespace ZalroZo.UI.WPF.Commands
+{
+    [CommandRegistration("EditToolBarSets")]
+    class EditToolBarSetsCommand : StudioCommand
+    {
+        private readonly ToolBarManager _ToolBarManager;
+
+        public EditToolBarSetsCommand(ToolBarManager toolBarManager)
+        {
+            _ToolBarManager = toolBarManager;
+        }
+
+        public override void ExecuteNonInteractive()
+        {
+            EditToolBarSetsDialog dialog = new EditToolBarSetsDialog(_ToolBarManager) { Owner = App.Current.MainWindow };
+            dialog.ShowDialog();
+        }
+    }
+}

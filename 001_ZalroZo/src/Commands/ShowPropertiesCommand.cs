@@ -1,0 +1,26 @@
+using System.Windows.Controls;
+using Microsoft.Practices.Unity;
+using ZalroZo.Engine.CommandModel;
+
+namespace ZalroZo.UI.WPF.Commands
+{
+    [CommandRegistration("ShowProperties")]
+    public class ShowPropertiesCommand : StudioCommand
+    {
+        #region Properties
+        public object SelectedObject { get; set; }
+        #endregion
+
+        #region Public Functions
+        public override bool CanExecute(object parameter)
+        {
+            return true;
+        }
+
+        public override void ExecuteNonInteractive()
+        {
+
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,35 @@
+using System.Windows.Input;
+using System.Windows.Interop;
+using Talrovel.Util.Patterns.MVVM;
+using ZalroZo.Properties;
+using ZalroZo.UI.WPF.Properties;
+
+namespace ZalroZo.UI.WPF.Commands
+{
+    public static class StudioCommands
+    {
+        #region Fields
+        private static readonly ICommand _switchFullScreen = new RoutedCommand(StudioResources.StudioCommands_SwithchFullScreen, typeof(StudioCommands));
+        public static ICommand OpenRecentProject { get; private set; }
+        #endregion
+
+        #region Constructor
+        static StudioCommands()
+        {
+            OpenRecentProject = new DelegateCommand<string>(openRecentProject);
+        } 
+        #endregion
+
+        #region Private Methods
+
+        private static void openRecentProject( string filename )
+        {
+        }
+        #endregion
+
+        public static ICommand SwitchFullScreen
+        {
+            get { return _switchFullScreen; }
+        }
+    }
+}

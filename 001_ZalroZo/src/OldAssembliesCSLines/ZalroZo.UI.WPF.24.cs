@@ -1,0 +1,121 @@
+using System;
+using System.ComponentModel;
+using System.Windows;
+using ZalroZo.UI.WPF.Common;
+using System.Windows.Controls;
+using ZalroZo.UI.WPF.Settings;
+using ZalroZo.Engine.ResolvedDialogs;
+
+namespace ZalroZo.UI.WPF.Dialogs
+{
+    /// <summary>
+    /// Base implementation for all custom Window defining basic properties
+    /// and their behavior for an intended complete customization leading to a simple design paradigm.
+    /// </summary>
+    public class StudioBaseWindow : Window, INotifyPropertyChanged, IOwnerSetable
+    {
+        #region Member variables
+
+        private UIConfigurationSection _configurationSection = ServicesStore.ConfigurationServiceInstance.GetSection("Studio.UI") as UIConfigurationSection;
+        private string _windowId;
+
+        #endregion
+
+        #region Constructor / Destructor
+
+        static StudioBaseWindow()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(StudioBaseWindow), new FrameworkPropertyMetadata(typeof(StudioBaseWindow)));
+        }
+        
+        /// <summary>
+        /// Default constructor.
+        /// </summary>
+        public StudioBaseWindow()
+        {
+        }
+
+        #endregion
+
+        #region Properties
+
+        public string WindowId
+        {
+            get { return _windowId; }
+            set { _windowId = value; }
+        }
+
+        /// <summary>
+        /// Determines whether the size and location of the window is automatically restored when the application is restarted.
+        /// </summary>
+        [System.ComponentModel.Category("Studio")]
+        public bool AutoStoreLocation { get; set; }
+        #endregion
+
+        #region Events
+
+        public event PropertyChangedEventHandler PropertyChanged; 
+
+        #endregion
+
+        #region Methods
+
+        protected void OnPropertyChanged(string propertyName)
+        {
+            if (PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+
+        public IntPtr GetOwnerHandle()
+        {
+            // currently we don't support so return zero
+            return IntPtr.Zero;
+        }
+
+        public void SetOwner(Window window)
+        {
+            this.SetOwner();
+        }
+
+        public void SetOwner(IntPtr handle)
+        {
+            this.SetOwner();
+        }
+
+        /// <summary>
+        /// Sets the owner handle.
+        /// </summary>
+        private void SetOwner()
+        {
+            foreach (Window window in ServicesStore.UIServiceInstance.Windows)
+            {
+                if (window != this)
+                    this.Owner = window;
+            }
+        }
+
+        #endregion Methods
+
+        #region Overrides
+
+        protected override void OnInitialized(EventArgs e)
+        {
+            base.OnInitialized(e);
+        }
+
+        protected override void OnClosing(CancelEventArgs e)
+        {
+            base.OnClosing(e);
+        }
+
+        protected override void OnClosed(EventArgs e)
+        {
+            base.OnClosed(e);
+        }
+
+        #endregion Overrides
+    }
+}

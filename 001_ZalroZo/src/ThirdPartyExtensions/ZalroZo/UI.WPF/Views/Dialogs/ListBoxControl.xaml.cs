@@ -1,0 +1,23 @@
+#region
+
+using System.Windows.Controls;
+using System.Windows.Input;
+
+using ZalroZo.Engine.ViewModels;
+
+#endregion
+
+namespace ZalroZo.UI.WPF.Views.Dialogs
+{
+    /// <summary>
+    ///     Interaction logic for ListBoxControl.xaml
+    /// </summary>
+    public partial class ListBoxControl : DialogUserControl
+    {
+        private void ListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+        } // ListBox_MouseDoubleClick
+
+        public ListBoxControl() { InitializeComponent(); }
+    } // ListBoxControl
+} // namespace

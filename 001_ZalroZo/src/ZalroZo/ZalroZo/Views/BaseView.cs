@@ -1,0 +1,32 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.Versioning;
+using System.Windows;
+using ZalroZo.Engine.Globals;
+using ZalroZo.Engine.Infos;
+using ZalroZo.Engine.Resources;
+using ZalroZo.Engine.Services;
+using ZalroZo.Engine.ViewModels;
+using Talrovel.Util.ToolBars;
+using Talrovel.Util.WPF;
+using Microsoft.Practices.Composite.Events;
+using Telerik.Windows.Controls.Docking;
+using ZalroZo.UI.WPF.Events;
+using Microsoft.Practices.Composite.Regions;
+using Microsoft.Practices.Unity;
+using ZalroZo.Engine;
+
+namespace ZalroZo.UI.WPF.Views
+{
+	/// <summary>
+	/// Enumeration for the view docking position.
+	/// </summary>
+	public enum ViewDockingLocation
+	{
+		None,
+		ToolLeft,
+		ToolRight,
+		ToolBottom,
+		ToolTop,
+		Floating,
+	}
+}

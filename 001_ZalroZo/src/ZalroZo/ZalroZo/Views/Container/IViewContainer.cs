@@ -1,0 +1,17 @@
+using System;
+using System.ComponentModel;
+
+namespace ZalroZo.UI.WPF.Views.Container
+{
+	public interface IViewContainer : IDisposable
+	{
+		IViewContainerFactory Factory { get; }
+		string Header { get; set; }
+		string ToolTip { get; set; }
+		bool IsActiveContainer { get; }
+		bool IsVisible { get; set; }
+		void Activate();
+		event EventHandler Closed;
+		event CancelEventHandler Closing;
+	}
+}

@@ -1,0 +1,44 @@
+#region Using Directives
+
+using System.Windows;
+
+#endregion
+
+namespace ZalroZo.UI.WPF.Views
+{
+    public class ToolView : BaseView
+    {
+        #region Constructor
+
+        public ToolView()
+        {
+
+        }
+
+        public ToolView(ViewDockingLocation viewPosition)
+        {
+
+        }
+
+        #endregion
+
+        #region Override Events
+
+        protected override void OnViewClosed()
+        {
+        }
+
+        #endregion
+
+        #region Private Members
+
+        static ToolView()
+        {
+            DefaultStyleKeyProperty.OverrideMetadata(typeof(ToolView), new
+                                                                           FrameworkPropertyMetadata(
+                                                                           typeof(ToolView)));
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using System.Reflection;
+using System.Runtime.InteropServices;
+[assembly: AssemblyProduct("ZalroZo.Haustechnik.Beschriftung.plugin")]
+[assembly: AssemblyConfiguration("")]
+[assembly: AssemblyDescription("")]
+[assembly: AssemblyTitle("ZalroZo.Haustechnik.Beschriftung.plugin")]
+[assembly: AssemblyCulture("")]
+[assembly: CLSCompliant(true)]
+[assembly: ComVisible(false)]
+[assembly: AssemblyVersion("1.5.72.8787")]

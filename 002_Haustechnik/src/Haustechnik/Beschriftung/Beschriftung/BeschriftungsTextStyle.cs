@@ -1,0 +1,23 @@
+using ZalroZo.Haustechnik.Beschriftung.Daten;
+
+namespace ZalroZo.Haustechnik.Beschriftung
+{
+    internal class TextStyle
+    {
+        private string _TextStyleId;
+
+        public string TextStyleId
+        {
+            get { return _TextStyleId; }
+            set { _TextStyleId = value; }
+        }
+
+        public string FontName { get; }
+
+        public double FontSize { get; }
+
+        public TextStyle(string textStyleId)
+        {
+        }
+    }
+}

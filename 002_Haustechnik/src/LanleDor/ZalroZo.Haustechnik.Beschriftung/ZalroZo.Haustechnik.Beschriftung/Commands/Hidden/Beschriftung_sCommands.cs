@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using ZalroZo.EntityModel.Collections;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.EntityModel;
+using ZalroZo.EntityModel.Elements;
+using ZalroZo.EntityModel.Relations;
+using ZalroZo.Rohrnetz.Model.Relations;
+using ZalroZo.CadApi.DatabaseHandling;
+using ZalroZo.EntityModel.Piping;
+using ZalroZo.EntityModel.Functional;
+using ZalroZo.CadApi;
+using Rohrnetz=ZalroZo.EntityModel.Piping;
+using ZalroZo.EntityModel.Values;
+using ZalroZo.Haustechnik.Beschriftung.Contracts;
+using ZalroZo.EntityModel.PropertyHandling;
+using ZalroZo.CadApi.Debugging;
+using MoreLinq;
+using ZalroZo.EntityModel.Haustechnik.Anlagenschema;
+using ZalroZo.EntityModel.Commands;
+using ZalroZo.Engine.CommandModel;
+using ZalroZo.Engine;
+using ZalroZo.CadApi.DocumentHandling.PickBoxQueries;
+using ZalroZo.Haustechnik.Rohrnetz.Commands.CommandAdapter;
+using ZalroZo.EntityModel.Settings;
+using Talrovel.Util;
+using ZalroZo.Haustechnik.Rohrnetz.Settings.Options;
+using ZalroZo.Haustechnik.Beschriftung.Entities;
+using ZalroZo.EntityModel.Beschriftung;
+using ZalroZo.CadApi.Gmse.Layout;
+
+namespace ZalroZo.Haustechnik.Beschriftung.Commands.Hidden
+{
+    [CommandRegistration("DeleteAllLabels")]
+    internal class LöscheAlleBeschriftungsFelderCommand : CadEntityCommand
+    {
+        readonly IBeschriftungsService _beschriftungsService;
+        public LöscheAlleBeschriftungsFelderCommand(IBeschriftungsService beschriftungsService)
+        {
+            this._beschriftungsService = beschriftungsService;
+        }
+
+        public override void ExecuteNonInteractive()
+        {
+            TransactionManager.Execute(()=>
+            {
+                this._beschriftungsService.LöscheBeschriftungsfelder();
+            });
+        }
+    }
+
+    [CommandRegistration("ShowBoundingBox", Hidden=true)]
+    public class ShowBoundingBoxCommand : CadEntityCommand 
+    {
+        private PickBoxSelectionResult _selection;
+
+        public override void ExecuteNonInteractive()
+        {
+            this._selection.QueryResult.ForEach(e =>
+            {
+                try
+                {
+                    e.Zeichne_BoundingBox(true);
+                    e.Zeichne_BoundingBox();
+                }
+                catch (Exception ex)
+                {
+                    this.Context.WriteMessage("Fehler: {0}", ex.Message);
+                }
+            });
+            Context.CurrentDocument.Redraw();
+        }
+
+        public override void GetUserInput(ref bool Cancel)
+        {
+            this._selection = new PickBoxSelectionResult(this.Context, Cancel);
+            Cancel = this._selection.IsAbort;
+            this.ObjectStore = this._selection.QueryResult;
+        }
+    }
+
+    [CommandRegistration("ShowBoundingLine", Hidden=true)]
+    public class ShowBoundingLineCommand : CadEntityCommand 
+    {
+        public override void ExecuteNonInteractive()
+        {
+            var kanten = this.ObjectStore.SelectMany(e => (e as CadEntity).BoundingBox.Kanten);
+            int count = 0;
+            foreach (var kante in kanten)
+            {
+                SimpleDebug.VisualizeGeometry(kante.GetEdge(), false,0);
+                ++count;
+                if (count > 100){ break; }
+            }
+
+            Context.CurrentDocument.Redraw();
+        }
+
+        public override void GetUserInput(ref bool Cancel)
+        {
+            
+        }
+    }
+
+    [CommandRegistration("OptiPos", Hidden = true)]
+    public class OptimiereEntityPositionCommand : CadEntityCommand
+    {
+        IPositionierungsService _PositionierungsService;
+        private BoundingBox _SearchRegion;
+        public BoundingBox SearchRegion
+        {
+            get { return this._SearchRegion; }
+            set { this._SearchRegion = value; }
+        }
+        public override void ExecuteNonInteractive()
+        {
+        }
+
+        public override void GetUserInput(ref bool Cancel)
+        {
+        }
+
+        public OptimiereEntityPositionCommand(IPositionierungsService positionierungsService)
+        {
+            this._PositionierungsService = positionierungsService;
+        }
+
+        private double MitteBevorzugtKostenFunction(Teigha.Geometry.Point3d position, int anzahlVerdeckterPixel)
+        {
+            return 0;
+        }
+    }
+}

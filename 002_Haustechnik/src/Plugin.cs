@@ -1,0 +1,31 @@
+using System;
+using ZalroZo.Engine.DocumentModel;
+using ZalroZo.Engine.PluginModel;
+using ZalroZo.Haustechnik.Beschriftung.Presenters;
+using ZalroZo.Haustechnik.Beschriftung.ViewModels;
+using ZalroZo.Haustechnik.Beschriftung.Repositories;
+using mivalio.Studio.Room;
+
+namespace ZalroZo.Haustechnik.Beschriftung
+{
+    public class Plugin : PluginBase
+    {
+        #region PluginBase Member
+
+        public override void OnLoadingPlugin()
+        {
+            Workspace.ProjectCreated += new EventHandler<ZalroZo.Engine.DocumentModel.ProjectEventArgs>(ProjectCreated);
+        }
+        #endregion
+
+        #region private Member
+        private void ProjectCreated(object sender, ProjectEventArgs e)
+        {
+            if (e.Project.Plugins.ContainsKey("room"))
+            {
+                RoomTextPresenter.RegisterRoomChangedWorker(e.Project);
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,132 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows;
+using System.Windows.Input;
+using ZalroZo.Engine;
+using ZalroZo.Engine.ViewModels;
+using ZalroZo.Engine.DocumentModel;
+using ZalroZo.Engine.PluginModel;
+using mivalio.Studio.AbgehangteDecke;
+using ZalroZo.Engine.CadApiHelper;
+using ZalroZo.Haustechnik.Beschriftung.Data;
+using ZalroZo.Haustechnik.Beschriftung.Enums;
+using ZalroZo.Haustechnik.Beschriftung.Repositories;
+using ZalroZo.Elektrotechnik;
+using mivalio.Studio.Röhren.Enums;
+namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
+{
+    public class BeschriftungsVorlagenSelectorViewModel : DialogViewModel
+    {
+        #region Member
+        private ObservableCollection<BeschriftungsVorlage> availableVorlagen;
+        #endregion
+
+        #region ctor
+        BeschriftungsVorlagenSelectorViewModel()
+        {
+            this.availableVorlagen = new ObservableCollection<BeschriftungsVorlage>();
+
+            if (Workspace.ActiveProject != null)
+            {
+                InitialisiereProjectBeschriftungsvorlagen();
+            }
+            Workspace.ActiveProjectChanged += new EventHandler<ProjectEventArgs>(Projects_ActiveProjectChanged);
+        }
+        #endregion
+
+        #region Public  Static Properties
+        public static BeschriftungsVorlagenSelectorViewModel Instance
+        {
+            get
+            {
+                return SingeltonViewModelObjectFactory.GetInstance<BeschriftungsVorlagenSelectorViewModel>();
+            }
+        }
+        #endregion
+
+        #region Public Properties    
+        public ObservableCollection<BeschriftungsVorlage> AvailableVorlagen
+        {
+            get
+            {
+                return this.availableVorlagen;
+            }
+        }
+
+        public ICommand ManageBeschriftungsVorlagenCommand
+        {
+            get;
+            set;
+        }
+        
+        public BeschriftungsVorlage SelectedVorlage
+        {
+            get;
+            set;
+        }
+        #endregion        
+
+        #region public functions
+        public void ResetVorlagen()
+        {
+            AvailableVorlagen.Clear();
+            InitialisiereProjectBeschriftungsvorlagen();
+        }
+        #endregion
+
+        #region privat functions
+        private void InitialisiereProjectBeschriftungsvorlagen()
+        {
+            this.availableVorlagen = InitialzeAvailableBeschriftungsvorlagen();
+        }
+
+        private ObservableCollection<BeschriftungsVorlage> InitialzeAvailableBeschriftungsvorlagen()
+        {
+            var standardVorlagen =
+            BeschriftungsvorlagenRepository.LoadStandardVorlagen();
+            var std_vorlagen = standardVorlagen.Where((v) => v.TrefferKriterium.OnlyNode && (v.TrefferKriterium.NodeTyp == mivalioNetzTeil.Heizung || v.TrefferKriterium.NodeTyp == mivalioNetzTeil.Sanitaer || v.TrefferKriterium.NodeTyp == mivalioNetzTeil.Luft));
+
+            var vorlagen =
+            ZalroZoWorkspace.Instance.LoadProjectDependentData<ObservableCollection<BeschriftungsVorlage>>(
+            BeschriftungsvorlagenRepository.VorlagenVerzeichnis,
+            BeschriftungsvorlagenRepository.UserVorlagenFile,
+            null,
+            false) ?? new ObservableCollection<BeschriftungsVorlage>();
+
+
+            std_vorlagen.Where((v) => !vorlagen.Contains(v)).ToList().ForEach((v) => vorlagen.Add(v));
+            vorlagen.ToList().ForEach(v => v.IsDefault = false);
+            var vdef = vorlagen.Where((v) => v.TrefferKriterium.NodeTyp == (mivalioNetzTeil)ZalroZoWorkspace.Instance.HtSettings.LetztesNetzteil).FirstOrDefault();
+            if (vdef != null)
+                vdef.IsDefault = true;
+            return vorlagen;
+        }
+
+        private void ManageBeschriftungsVorlagen()
+        {
+            var vm = new BeschriftungsVorlagenManagerViewModel() { SelectedVorlage = this.SelectedVorlage };
+            if (vm.ShowDialog() == true)
+            {
+                var lastSelected = this.SelectedVorlage;
+                this.SelectedVorlage = null;
+                this.AvailableVorlagen.Clear();
+                this.AvailableVorlagen.Add(vm.SelectedVorlage);
+                this.SelectedVorlage = this.AvailableVorlagen.Contains(lastSelected) ? lastSelected : this.AvailableVorlagen.FirstOrDefault();
+                this.UpdateHtSettings();
+            }
+        }
+
+        private void Projects_ActiveProjectChanged(object sender, ProjectEventArgs e)
+        {
+            AvailableVorlagen.Clear();
+
+            if (e.Project != null)
+            {
+                InitialisiereProjectBeschriftungsvorlagen();
+            }
+        }
+        #endregion
+
+    }
+}

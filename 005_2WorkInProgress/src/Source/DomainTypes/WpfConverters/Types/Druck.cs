@@ -1,0 +1,9 @@
+namespace Talrovel.DomainTypes.WpfConverters
+{
+    public enum DruckEinheit
+    {
+        Bar,
+        HPa,
+        Pa
+    }
+}

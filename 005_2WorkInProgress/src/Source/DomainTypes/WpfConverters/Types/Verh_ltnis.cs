@@ -1,0 +1,8 @@
+namespace Talrovel.DomainTypes.WpfConverters
+{
+    public enum VerhältnisEinheit
+    {
+        Prozent,
+        Promille
+    }
+}

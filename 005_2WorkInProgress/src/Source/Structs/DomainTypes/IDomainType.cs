@@ -1,0 +1,9 @@
+namespace Talrovel.DomainTypes
+{
+    public interface IDomainType
+    {
+        double Value { get; set; }
+
+        bool IsGreater (IDomainType domainType);
+    }
+}

@@ -1,0 +1,4 @@
+namespace Talrovel.SimulationBase
+{
+    public delegate void DCSLogDelegate(DCSLogEventArgs e);
+}

@@ -1,0 +1,6 @@
+using Talrovel.SimulationBase.Symbols;
+
+namespace Talrovel.SimulationBase
+{
+    public delegate void DCSProgressDelegate(Boiler boiler, DCSProgressEventArgs e);
+}

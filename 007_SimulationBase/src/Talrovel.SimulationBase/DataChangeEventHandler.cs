@@ -1,0 +1,6 @@
+using System;
+
+namespace Talrovel.SimulationBase
+{
+    public delegate void DataChangeEventHandler(object sender, EventArgs e);
+}

@@ -1,0 +1,8 @@
+namespace Talrovel.SimulationBase
+{
+    public enum FlowType
+    {
+        laminar = 0,
+        turbulent = 1
+    }
+}

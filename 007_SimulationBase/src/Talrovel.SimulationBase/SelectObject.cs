@@ -1,0 +1,6 @@
+using Talrovel.SimulationBase.Symbols;
+
+namespace Talrovel.SimulationBase
+{
+    public delegate void SelectObject(object sender, SelectObjectEventArgs e);
+}

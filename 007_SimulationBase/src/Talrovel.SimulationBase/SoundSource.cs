@@ -1,0 +1,8 @@
+namespace Talrovel.SimulationBase
+{
+    public enum SoundSource
+    {        
+        File,
+        Resource
+    }
+}

@@ -1,0 +1,9 @@
+namespace Talrovel.SimulationBase.ValveReport
+{
+    public enum ReportType
+    {
+        Valves,
+        Branches,
+        FluchingValves
+    }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Data;
+
+namespace ZalroZo.CadEditor.XRefWizard.WpfConverter
+{
+    #region Using Directives
+
+    #endregion
+
+    public class EnumMatchToBooleanConverter : IValueConverter
+    {
+        #region Implementation of IValueConverter
+
+        public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return null;
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
+        {
+            return null;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,11 @@
+namespace ZalroZo.CadEditor.XRefWizard.Enums
+{
+    /// <summary>
+    /// For Arranging Levels
+    /// </summary>
+    public enum ArrangeTypes
+    {
+        ArrangeHorizontal,
+        ArrangeVertical
+    }
+}

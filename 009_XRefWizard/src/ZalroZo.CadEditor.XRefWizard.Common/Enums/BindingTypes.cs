@@ -1,0 +1,13 @@
+using System;
+
+namespace ZalroZo.CadEditor.XRefWizard.Enums
+{
+    /// <summary>
+    /// For selecting Binding Type
+    /// </summary>
+    public enum BindingTypes
+    {
+        BindAsXref,
+        BindAsBlock
+    }
+}

@@ -1,0 +1,33 @@
+using Talrovel.Util.WPF.Wizards.ViewModels;
+
+namespace ZalroZo.CadEditor.XRefWizard.ViewModels
+{
+    /// <summary>
+    /// Page For Ordering Levels According To Max Y Or X Coordinates
+    /// </summary>
+    class OrderLevelsPage : XRefWizardPage
+    {
+
+        #region Overridden Methods
+
+        protected override void OnActivatePage()
+        {
+        }
+
+
+        protected override bool IsPageValid()
+        {
+            return true;
+        }
+
+
+        protected override string GetSummaryText()
+        {
+            return null;
+        }
+
+
+        #endregion
+
+    }
+}

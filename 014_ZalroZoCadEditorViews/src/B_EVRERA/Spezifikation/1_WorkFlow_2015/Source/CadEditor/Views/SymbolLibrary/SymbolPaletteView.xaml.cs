@@ -1,0 +1,14 @@
+using System.Windows;
+using ZalroZo.Packages.SmartSymbols.Editor;
+using ZalroZo.UI.WPF.Presenters;
+using ZalroZo.UI.WPF.Views;
+
+namespace ZalroZo.CadEditor.Views.SymbolLibrary
+{
+	/// <summary>
+	/// Interaktionslogik für SymbolPaletteView.xaml
+	/// </summary>
+	public partial class SymbolPaletteView : ToolView
+	{
+	}
+}

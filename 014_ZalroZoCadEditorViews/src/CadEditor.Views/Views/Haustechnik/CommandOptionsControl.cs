@@ -1,0 +1,11 @@
+using System.Windows.Controls;
+
+namespace ZalroZo.CadEditor.Views.Haustechnik
+{
+    public class CommandOptionsControl : UserControl
+    {
+        public CommandOptionsControl()
+        {
+        }
+    }
+}

@@ -1,0 +1,46 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Input;
+using System.Windows.Media.Animation;
+
+namespace ZalroZo.CadEditor.Views.Controls
+{
+	using ZalroZo.Cad.ViewModels;
+	using ZalroZo.Haustechnik.Contracts;
+	using ZalroZo.Haustechnik.Menu;
+	using ZalroZo.Haustechnik.ViewModels;
+	using ZalroZo.PlugInManagement;
+	using ZalroZo.Ribbon;
+	using Telerik.Windows.Controls.StatusBar;
+	using Telerik.Windows;
+	using Telerik.Windows.Controls;
+	using Services;
+	using Microsoft.Practices.Unity;
+	using System.Windows.Controls.Primitives;
+	using System.Windows.Input;
+	using Dialogs;
+
+	public partial class GebaeudeTreeControl : UserControl
+	{
+
+		[Dependency]
+		public IHaustechnikContext HaustechnikContext { get; set; }
+
+		public GebaeudeTreeControl()
+		{
+			InitializeComponent();
+		}
+
+		private void Button_Click(object sender, RoutedEventArgs e)
+		{
+
+		}
+
+
+		private void RaumbuchItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+		{
+
+		}
+	}
+}

@@ -1,0 +1,38 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+using ZalroZo.Haustechnik.Rohrnetz.Symbols;
+using Microsoft.Practices.Unity;
+
+namespace ZalroZo.CadEditor.Views.SymbolLibrary
+{
+    /// <summary>
+    /// Interaktionslogik für SymbolLibraryControl
+    /// </summary>
+    public partial class SymbolLibraryControl : UserControl
+    {
+        [Dependency]
+        public SymbolLibraryViewModel SymbolLibraryViewModel { get; set; }
+
+        /// <summary>
+        /// Standard-Konstruktor
+        /// </summary>
+        public SymbolLibraryControl()
+        { 
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// HandleFilterTextBoxGotFocus
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void FilterTextBoxGotFocus(object sender, RoutedEventArgs e)
+        {
+        }
+
+        private void FilterTextBoxKeyDown(object sender, KeyEventArgs e)
+        {
+        }
+    }
+}

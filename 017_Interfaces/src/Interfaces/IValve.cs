@@ -1,0 +1,7 @@
+namespace DCSInterfaces
+{
+    public interface IValve
+    {
+        KeyValueList GetCharacteristicLine(double adjustment);
+    }
+}

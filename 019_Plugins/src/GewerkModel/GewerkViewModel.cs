@@ -1,0 +1,150 @@
+using ZalroZo.CadApi.CadDocumentEditing;
+using ZalroZo.CadApi.Commands;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.EditableEntities;
+using ZalroZo.CadApi.EventHandling;
+using ZalroZo.EntityModel;
+using ZalroZo.Haustechnik.CadDocument;
+using ZalroZo.Haustechnik.Commands;
+using ZalroZo.Haustechnik.Global;
+using ZalroZo.Haustechnik.GewerkModel.Bauteile;
+using ZalroZo.Haustechnik.GewerkModel.Leitung;
+using ZalroZo.Haustechnik.LayerModel;
+using ZalroZo.Haustechnik.LayerModel.Data;
+using ZalroZo.Haustechnik.ViewModels;
+using ZalroZo.UiServices.GlobalService;
+using Talrovel.Util.Graphics;
+using Microsoft.Practices.Unity;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using System.Windows.Input;
+
+namespace ZalroZo.Haustechnik.GewerkModel {
+	public abstract class GewerkViewModel : INotifyPropertyChanged {
+		LogicalLayer _selectedLayer;
+		bool _IsActive;
+
+		/// <summary>
+		/// Der Standard-Layer für neue Objekte (Bauteile/Leitungen) in diesem Gewerk.
+		/// </summary>
+		public abstract LogicalLayer DefaultBauteilLayer { get; }
+		
+
+		ICommand _CommandSelectLayer;
+		public ICommand CommandSelectLayer {
+			get { return _CommandSelectLayer ?? (_CommandSelectLayer = new DelegateCommand((x) => this.SelectLayer((LogicalLayer)x))); }
+			private set {; }
+
+		}
+
+		GewerkId _GewerkId;
+		public GewerkId GewerkId {
+			get { return _GewerkId; }
+			set { _GewerkId = value; }
+		}
+
+		HaustechnikToolbarViewModel _HaustechnikToolbarViewModel;
+		public HaustechnikToolbarViewModel HaustechnikToolbarViewModel {
+			get { return _HaustechnikToolbarViewModel; }
+			set { _HaustechnikToolbarViewModel = value; }
+		}
+
+		LazyLoadedImage _Image;
+		public LazyLoadedImage Image {
+			get { return _Image; }
+			protected set { _Image = value; }
+		}
+
+		public bool IsActive {
+			get { return _IsActive; }
+			set {
+				if (_IsActive != value) {
+					_IsActive = value;
+					OnIsActiveChanged();
+				}
+			}
+		}
+
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		protected virtual void OnIsActiveChanged() { }
+
+		public virtual bool IsAvailable => true;
+
+		
+
+		public IEnumerable<LogicalLayer> Layers => ((GewerkEntityBase)StudioServices.Instance.HaustechnikService).Layers;
+
+		string _Name;
+		public string Name {
+			get { return _Name; }
+			set { _Name = value; }
+		}
+
+		public LogicalLayer SelectedLayer {
+			get { return _selectedLayer; }
+			set {
+				_selectedLayer = value;
+				if (SelectedLayerChanged != null) SelectedLayerChanged(this, new EventArgs());
+				OnPropertyChanged("SelectedLayer");
+			}
+		}
+
+		int _SortOrder;
+		public int SortOrder {
+			get { return _SortOrder; }
+			private set { _SortOrder = value; }
+		}
+
+		IUnityContainer _UnityContainer;
+		public IUnityContainer UnityContainer {
+			get { return _UnityContainer; }
+			set { _UnityContainer = value; }
+		}
+
+		public IEnumerable<LogicalLayer> VisibleLayers => this.Layers.Where(x => x.Visible);
+
+		public GewerkViewModel(GewerkId gewerkId, string name, int sortOrder) {
+			this.GewerkId = gewerkId;
+			this._Name = name;
+			this.SortOrder = sortOrder;
+		}
+
+		/// <summary>
+		/// Gibt die Objekte des Gewerkes zurück, die in StudioPlan gezeigt werden sollen.
+		/// </summary>
+		/// <param name="cadDocument"></param>
+		/// <returns></returns>
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public virtual IEnumerable<CadEntity> GetAllEntitiesFromGewerk(ZalroZo.CadApi.DocumentHandling.CadDocument cadDocument) { 
+			return Enumerable.Empty<CadEntity>();
+		}
+
+		public virtual void InitializeGewerk() {
+
+		}
+
+		public virtual void ResetGewerk() {
+
+		}
+
+        public virtual void SelectLayer(LogicalLayer layer)
+        {
+                this.SelectedLayer = layer;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+		protected void OnPropertyChanged(string propertyName) {
+			var handler = PropertyChanged;
+			if (handler != null)
+				handler(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+		public event EventHandler SelectedLayerChanged;
+
+
+	}
+}

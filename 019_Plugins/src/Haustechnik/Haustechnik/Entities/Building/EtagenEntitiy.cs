@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Xml.Serialization;
+using ZalroZo.Haustechnik.CadAbstraction;
+using ZalroZo.Haustechnik.Configuration;
+using ZalroZo.Haustechnik.Controller.Building;
+using ZalroZo.Haustechnik.Entities.Management;
+using ZalroZo.Haustechnik.Management;
+using ZalroZo.Haustechnik.Properties;
+using ZalroZo.EntityModel;
+using ZalroZo.EntityModel.Callback;
+using ZalroZo.EntityModel.Management;
+using ZalroZo.CadApi.GraphicPrimitives;
+using Talrovel.Util.Commands;
+using ZalroZo.CadApi.Bibliotheken;
+using Microsoft.Practices.EnterpriseLibrary.Validation.Integration;
+using Talrovel.Util;
+using ZalroZo.CadApi.DocumentHandling;
+using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
+using Teigha.Geometry;
+using Talrovel.Util.Contract;
+using ZalroZo.Haustechnik.Management.Controller.Verbraucher;
+using ZalroZo.Haustechnik.Management.Controller.MetaData;
+
+namespace ZalroZo.Haustechnik.Entities.Building
+{
+    /// <summary>Der CAD - Abstraktion einer Gebäudeeinheit (Die Rahmen der Etagen im Gebäude und Aufzählungseinheiten) sind CadEntites! </summary>
+    [Serializable]
+    [CadEntityRegistration("Etage", "Etagenrahmen", DefaultLayer)]
+    [DefaultProperty("FloorNr")]
+    public class EtagenEntity : CadEntity
+    {
+
+        #region constants
+
+        /// <summary>
+        /// Gets the default layer.
+        /// </summary>
+        public const string DefaultLayer = "DEND_METADATEN";
+        #endregion
+
+        #region editable fields
+
+        private double _DeckenStaerke;
+
+        [RangeValidator(0d, RangeBoundaryType.Inclusive, 1d, RangeBoundaryType.Inclusive, MessageTemplate = "Decken Stärke muss zwischen {3} und {5} m liegen.")]
+        [DisplayName("Decken Stärke (m)")]
+        [Category("2. Abmessungen")]
+        public double DeckenStaerke
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Eckpunkte des Gebäudeumrisses
+        /// </summary>
+        private readonly Lazy<Point3d[]> _Eckpunkte;
+        [XmlIgnore, Browsable(false)]
+        public Point3d[] Eckpunkte
+        {
+            get { return null; }
+        }
+
+        private double _Hoehe;
+
+        #endregion
+
+        #region control fields
+
+        private int _FloorNr;
+        /// <summary>
+        /// Etage Nr
+        /// </summary>
+        [RangeValidator(-10, RangeBoundaryType.Inclusive, 500, RangeBoundaryType.Inclusive, MessageTemplate = "Etagenummer muss zwischen {3} und {5} liegen.")]
+        [DisplayName("Etage Nr")]
+        [Category("1. Allgemein")]
+        [RefreshProperties(RefreshProperties.All)]
+        public int FloorNr
+        {
+            get
+            {
+                return 0;
+            }
+            set
+            {
+            }
+        }
+
+        private Point3d? _ReferencePoint;
+
+        /// <summary>
+        /// Geschosshöhe in Metern
+        /// </summary>
+        [RangeValidator(0d, RangeBoundaryType.Inclusive, 50d, RangeBoundaryType.Inclusive, MessageTemplate = "Höhe muss zwischen {3} und {5} m liegen.")]
+        [Description("Geschosshöhe in Metern")]
+        [DisplayName("Geschosshöhe (m)")]
+        [Category("2. Abmessungen")]
+        public double Hoehe
+        {
+            get
+            {
+                return 0.0;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Gets the localized entity type name.
+        /// </summary>
+        /// <value>Die Übersetzung des Typnamens.</value>
+        public override string LocalizedEntityTypeName
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Der Referenzpunkt des Etagenrahmens, ist der erste der Eckpunkt
+        /// </summary>
+        [XmlIgnore, Browsable(false)]
+        public Point3d ReferencePoint
+        {
+            get
+            {
+                return default(Point3d);
+            }
+        }
+
+        private string _Beschreibung;
+        private string _Bezeichnung;
+        /// <summary>
+        /// Beschreibung
+        /// </summary>
+        [Category("1. Allgemein")]
+        public string Beschreibung
+        {
+            get
+            {
+                return null;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Bezeichnung
+        /// </summary>
+        [Category("1. Allgemein")]
+        [CadTextAttributeBinding]
+        public string Bezeichnung
+        {
+            get
+            {
+                return null;
+            }
+            set
+            {
+            }
+        }
+        #endregion
+        #region CadEntity Overrides
+
+        /// <summary>
+        /// Erstellt das Symbol für die Etagenentitiy
+        /// </summary>
+        /// <returns>das Symbol</returns>
+        public override ICadSymbol CreateSymbol()
+        {
+            return null;
+        }
+
+        #endregion
+        #region init
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="EtagenEntity"/> class.
+        /// </summary>
+        public EtagenEntity()
+        {
+
+        }
+
+        #endregion
+        #region CadEntity Overrides
+
+        /// <summary>
+        /// Gets the bounding box.
+        /// </summary>
+        public override BoundingBox GetBoundingBox()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Gets the context menu.
+        /// </summary>
+        public override ObservableCollection<Command> GetContextMenu()
+        {
+            return null;   
+        }
+
+        #endregion
+
+        #region methods
+
+        /// <summary>
+        /// Liefert die 4 Eckpunkte des Etagenrahmens
+        /// </summary>
+        public Point3d[] GetEtagenRahmenEckPunkte()
+        {
+            return null;   
+        }
+
+        /// <summary>
+        /// holt die Referenzpunkte aus der Document-Collection
+        /// </summary>
+        /// <returns>die Referenzpunkte</returns>
+        public IEnumerable<ReferencePointEntity> GetReferencePoints()
+        {
+            return null;    
+        }
+
+        /// <summary>
+        /// Gibt den Referenzpunkt aus der Etage, laut der Registratur!
+        /// </summary>
+        public Point3d GetReferencePoint()
+        {
+            return default(Point3d);
+        }
+
+        /// <summary>
+        /// prüft ob der punkt in den etagen Polyline enthalten ist
+        /// </summary>
+        /// <param name="point">zu prüfenden punkt</param>
+        /// <returns>true</returns>
+        public bool IsPointInside(Point3d point)
+        {
+            return true;
+        }
+
+        #endregion
+
+        #region validation
+
+        ///<summary>does validate all fields of etagen entity</summary>
+        /// <returns>true</returns>
+        public override bool Validate()
+        {
+            return true;
+        }
+
+        #endregion
+    }
+}

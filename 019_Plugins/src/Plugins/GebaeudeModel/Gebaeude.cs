@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Runtime.Serialization;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.EntityModel;
+using ZalroZo.Haustechnik.Entities;
+using ZalroZo.Haustechnik.Entities.Building;
+using Teigha.Geometry;
+using Talrovel.Services.UserInterface;
+
+namespace ZalroZo.Haustechnik.GebaeudeModel
+{
+    /// <summary>
+    /// Stellt die Gebäudemodellinformationen für ein Talrovel Studio-Projekt dar
+    /// </summary>
+    [DataContract()]
+	public class Gebaeude
+	{
+		public bool AreEtagenLoaded
+		{
+			get
+			{
+				return false;
+			}
+		}
+
+		/// <summary>
+		/// Die Lazy initialization des Gebäudemodells
+		/// </summary>
+		private Lazy<EtagenEntity[]> _Etagen;
+
+		/// <summary>
+		/// Die Geschossnummer des Gebäudes (1 für erste Ebene oberhalb des Gebäudes, -1 für erste Tiefgaragenebene, 0 für nicht anwendbar)
+		/// </summary>
+		[DataMember()]
+		public int BezugsGeschossnummer { get; set; }
+
+		/// <summary>
+		/// Höhe der Oberkante des Fussbodens des Gebäudes in m
+		/// </summary>
+		[DataMember()]
+		public double BezugsHoeheFussbodenOberkante { get; set; }
+
+		private CadDocument _CadDocument = null;
+
+		/// <summary>
+		/// Das Geometriedokument, in dem ggf. Geschoss-Hilfslinien liegen.
+		/// </summary>
+		public CadDocument CadDocument
+		{
+			get
+			{
+				return this._CadDocument;
+			}
+			set
+			{
+				this._CadDocument = value;
+			}
+		}
+
+		/// <summary>
+		/// Die erfassten Etagen des Gebäudes
+		/// </summary>
+		public IEnumerable<EtagenEntity> Etagen
+		{
+			get
+			{
+				//Lazy initialization-Pattern
+				return this._Etagen.Value;
+			}
+		}
+
+		/// <summary>
+		/// Lazy Erfassung der Etagen für alle Etagen, die noch nicht erfasst wurden.
+		/// </summary>
+		public void ErfasseEtagenLazy()
+		{
+
+		}
+
+		/// <summary>
+		/// Konstruktor
+		/// </summary>
+		public Gebaeude()
+		{
+		
+		}
+
+
+		/// <summary>
+		/// Ermittelt die Etage, unter oder über dem der Punkt liegt.
+		/// </summary>
+		/// <param name="point3d"></param>
+		/// <returns></returns>
+		public EtagenEntity GetEtageFromPoint(Point3d point3d)
+		{
+		    return null;
+		}
+		
+		/// <summary>
+		/// Ermittelt die Etage, unter oder über dem der Punkt liegt.
+		/// </summary>
+		/// <param name="position"></param>
+		/// <returns></returns>
+		public EtagenEntity GetEtagenDaten(Point3d position)
+		{
+            return null;
+		}
+
+		/// <summary>
+		/// Ermittelt die Etagendaten über die Geschossnummer
+		/// </summary>
+		/// <param name="floorNr"></param>
+		/// <returns></returns>
+		public EtagenEntity GetEtagenDaten(int floorNr)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Ermittelt die Teigha-Plane für die Ebene, auf der die Etage mit Nummer etagenNr liegt
+		/// </summary>
+		/// <param name="etagenNr">Die Nummer der Etage</param>
+		/// <param name="oberkanteFussboden">True, wenn die Ebene des Fußbodens erzeugt werden soll, false wenn die Fläche der Decken erzeugt werden soll</param>
+		/// <returns></returns>
+		public Teigha.Geometry.Plane GetEtagenPlane(int etagenNr, bool oberkanteFussboden)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Eine Höhe für eine neue Etage mit der angegebenen Nummer
+		/// </summary>
+		/// <param name="etagenNr"></param>
+		/// <returns></returns>
+		public double GetHoeheFussbodenOberkante(int etagenNr)
+		{
+			return 0.0;
+		}
+
+		/// <summary>
+		/// Schlägt eine neue Etagennummer nach dem 1er/0er/-1er Schema vor
+		/// </summary>
+		/// <returns></returns>
+		public int GetVorschlagNaechsteEtagennummer()
+		{
+			return 0;
+		}
+
+
+		/// <summary>
+		/// Gibt die BoundBox für alle Etagen zurück
+		/// </summary>
+		/// <returns></returns>
+		public BoundBlock3d GetWorldBoundBlock3D(IProgressIndicator progressIndicator)
+		{
+			return null;
+		}
+
+		/// <summary>
+		/// Liefert die Gebäudeentities für die Etagen!
+		/// </summary>
+		/// <returns></returns>
+		private EtagenEntity[] GetEtagenEntities()
+		{
+			return null;
+		}
+
+		[OnDeserializing()]
+		void OnDeserializing(StreamingContext c)
+		{
+
+		}
+
+		private bool IsEtageGueltig(EtagenEntity etage)
+		{
+			return true;
+		}
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using ZalroZo.Haustechnik.Entities.Building;
+using ZalroZo.Haustechnik.GebaeudeModel;
+using ZalroZo.Engine.ViewModels;
+using System.ComponentModel;
+
+namespace ZalroZo.Haustechnik.ViewModels
+{
+    public class EtagenViewModel : ViewModelBase
+    {
+        private EtagenEntity _Etage;
+        private Gebaeude _Gebaeude;
+
+        public EtagenEntity Etage
+        {
+            get { return default(EtagenEntity); }
+        }
+
+        public double HoeheFussbodenOberkante
+        {
+            get { return default(Double); }
+        }
+
+        public EtagenViewModel(Gebaeude gebaeude, EtagenEntity etage) { }
+
+        public void NotifyHoeheFussbodenOberkanteChanged() { }
+
+        private void OnEtagePropertyChanged(object sender, PropertyChangedEventArgs e) { }
+    }
+}

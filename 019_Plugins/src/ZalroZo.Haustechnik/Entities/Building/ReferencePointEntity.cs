@@ -1,0 +1,89 @@
+using ZalroZo.Haustechnik.CadAbstraction;
+using ZalroZo.Haustechnik.Configuration;
+using ZalroZo.Haustechnik.Controller.Callout;
+using ZalroZo.Haustechnik.Management;
+using ZalroZo.EntityModel;
+using ZalroZo.EntityModel.Callback;
+using ZalroZo.CadApi.Bibliotheken;
+using ZalroZo.CadApi.GraphicPrimitives;
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Teigha.Geometry;
+
+namespace ZalroZo.Haustechnik.Entities.Building
+{
+    [CadEntityRegistration("Referenzpunkt", "Referenzpunkt", EtagenEntity.DefaultLayer)]
+    public class ReferencePointEntity : CadEntity
+    {
+
+        #region property
+
+
+        [Browsable(false)]
+        [System.Xml.Serialization.XmlIgnore]
+        private Lazy<IEnumerable<EtagenEntity>> _Etagen;
+
+        public Point3d CenterPoint
+        {
+            get {
+                return default(Point3d);
+                    
+                    }
+        }
+
+        #endregion
+
+        #region contructor
+
+        public ReferencePointEntity() {
+         
+        }
+
+        #endregion
+
+        #region properties
+
+        [System.Xml.Serialization.XmlIgnore]
+        [Browsable(false)]
+        public EtagenEntity Etage
+        {
+            get {
+                return null;
+                }
+        }
+
+        #endregion
+
+        #region methods
+
+        private IEnumerable<EtagenEntity> GetEtagenEntites() {
+            return null;
+        }
+
+        #endregion
+
+        #region CadEntity Overrides
+
+        public override bool Validate() {
+            return true;
+        }
+
+        public override bool OnEntityAdded() {
+            return true;
+        }
+
+        public override ICadSymbol CreateSymbol() {
+            return null;
+        }
+        #endregion
+
+        #region helpers
+        private bool IsMatchingReferencePoint(ReferencePointEntity item) {
+            return true;
+        }
+        #endregion
+
+    }
+}

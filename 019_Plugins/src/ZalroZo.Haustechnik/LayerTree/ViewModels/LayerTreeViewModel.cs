@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using ZalroZo.Engine.ViewModels;
+using ZalroZo.Engine.Services;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.Haustechnik.Interfaces;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using ZalroZo.Haustechnik.ViewModels;
+using Talrovel.Util.Graphics;
+using ZalroZo.Haustechnik.Services;
+using ZalroZo.EntityModel;
+using Microsoft.Practices.Composite.Presentation.Commands;
+using ZalroZo.Haustechnik.ViewModels.TreeNodeActions;
+
+namespace ZalroZo.Haustechnik.ViewModels.LayerTree {
+  public class LayerIdEqualityComparer : IEqualityComparer<CadLayer> {
+
+    public bool Equals(CadLayer x, CadLayer y) {
+      return true;
+    }
+
+    public int GetHashCode(CadLayer obj) {
+      return 0;
+    }
+  }
+
+  public class LayersByGewerk {
+    public string Gewerk { get; set; }
+    public IEnumerable<CadLayer> CadLayers { get; set; }
+    public LazyLoadedImage Image { get; set; }
+
+  }
+
+  public class GewerkTreeNode : INotifyPropertyChanged {
+
+    private bool _isExpanded;
+    private bool _isSelected;
+    private Nullable<bool> _isChecked = false;
+    private ObservableCollection<GewerkTreeNode> _gewerkChildNodes;
+    private ObservableCollection<LayerTreeNode> _layerChildNodes;
+    private string _gewerk;
+    private string _displayName;
+    private LazyLoadedImage _image;
+
+    public bool IsExpanded {
+      get { return _isExpanded; }
+      set { _isExpanded = value; OnPropertyChanged("IsExpanded"); }
+    }
+    public bool IsSelected {
+      get { return _isSelected; }
+      set { _isSelected = value; OnPropertyChanged("IsSelected"); }
+    }
+    public Nullable<bool> IsChecked {
+      get { return _isChecked; }
+      set { SetIsChecked(value, true); }
+    }
+    public ObservableCollection<GewerkTreeNode> GewerkChildNodes {
+      get { return _gewerkChildNodes; }
+      set { _gewerkChildNodes = value; OnPropertyChanged("ChildNodes"); }
+    }
+    public ObservableCollection<LayerTreeNode> LayerChildNodes {
+      get { return _layerChildNodes; }
+      set { _layerChildNodes = value; OnPropertyChanged("ChildNodes"); }
+    }
+    public string Gewerk {
+      get { return _gewerk; }
+      set { _gewerk = value; OnPropertyChanged("Gewerk"); }
+    }
+   
+    public string DisplayName {
+      get { return _displayName; }
+      set { _displayName = value; OnPropertyChanged("DisplayName"); }
+    }
+    public LazyLoadedImage Image {
+      get { return this._image; }
+      set { _image = value; OnPropertyChanged("Image"); }
+    }
+
+    public GewerkTreeNode(IEnumerable<LayersByGewerk> layersByGewerke) {
+    }
+    public GewerkTreeNode(LayersByGewerk layersByGewerk) {
+     
+    }
+
+    private void SetUpLayerChildNodes(LayersByGewerk layersByGewerk) {
+    }
+
+    private void SetIsChecked(Nullable<bool> value, bool updateChildren) {
+      if (_isChecked != value) {
+        _isChecked = value;
+        OnPropertyChanged("IsChecked");
+      }
+      if (updateChildren) {
+        foreach ( LayerTreeNode c in this.LayerChildNodes )
+          updateChild(c);
+      }
+    }
+    public void VerifyCheckState() {
+    }
+
+    #region INotifyPropertyChanged Members
+
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    public void OnPropertyChanged(string propertyName) {
+      if (this.PropertyChanged != null) {
+        this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+      }
+    }
+    #endregion
+
+
+    private void updateChild(LayerTreeNode c) {
+    }
+  }
+  public class LayerTreeNode : INotifyPropertyChanged {
+
+    private GewerkTreeNode _parentNode;
+    private CadLayer _cadLayer;
+    private Nullable<bool> _isChecked;
+    private string _displayName;
+
+    public GewerkTreeNode ParentNode {
+      get { return _parentNode; }
+      set { _parentNode = value; OnPropertyChanged("ParentNode"); }
+    }
+    public CadLayer CadLayer {
+      get { return _cadLayer; }
+      set { _cadLayer = value; OnPropertyChanged("CadLayer"); }
+    }
+    public Nullable<bool> IsChecked {
+      get { return _isChecked; }
+      set { SetIsChecked(value, false, true);}
+    }
+    public string DisplayName {
+      get { return _displayName; }
+      set { _displayName = value; OnPropertyChanged("DisplayName"); }
+    }
+    public void SetIsChecked(Nullable<bool> value, bool updateChildren, bool updateParent) {
+      if (_isChecked != value) {
+        _isChecked = value;
+        OnPropertyChanged("IsChecked");
+      }
+
+      if (updateParent) { ParentNode.VerifyCheckState(); }
+    }
+
+    #region INotifyPropertyChanged Members
+
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    public void OnPropertyChanged(string propertyName) {
+      if (this.PropertyChanged != null) {
+        this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+      }
+    }
+    #endregion
+
+  }
+}

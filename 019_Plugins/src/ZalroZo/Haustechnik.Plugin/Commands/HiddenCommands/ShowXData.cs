@@ -1,0 +1,24 @@
+using ZalroZo.CadApi;
+using ZalroZo.Engine.CommandModel;
+using ZalroZo.CadApi.CommandLine;
+
+namespace ZalroZo.Haustechnik.Commands.Hidden
+{
+    [CommandRegistration("ShowXData", Hidden=true)]
+    public class ShowXDataCommand : HaustechnikCommand
+    {
+        private string _Handle;
+
+        public ShowXDataCommand()
+        {
+        }
+
+        public override void ExecuteNonInteractive()
+        {
+        }
+
+        public override void GetUserInput(ref bool Cancel)
+        {
+        }
+    }
+}

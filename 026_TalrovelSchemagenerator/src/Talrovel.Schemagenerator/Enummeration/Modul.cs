@@ -1,0 +1,12 @@
+namespace Talrovel.Schemagenerator
+{
+	public enum Modul
+	{
+		TW,
+		AW,
+		HZ,
+		NG,
+		COUNT,
+		NONE
+	}
+}

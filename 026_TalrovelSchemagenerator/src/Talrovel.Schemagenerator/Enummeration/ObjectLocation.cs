@@ -1,0 +1,9 @@
+namespace Talrovel.Schemagenerator
+{
+	public enum ObjectLocation
+	{
+		None,
+		Left,
+		Right
+	}
+}

@@ -1,0 +1,13 @@
+namespace Talrovel.Schemagenerator
+{
+	public enum PosX
+	{
+		posNone,
+		posLeft,
+		posRight,
+		posLeftMax,
+		posRightMax,
+		posCenter,
+		posCount
+	}
+}

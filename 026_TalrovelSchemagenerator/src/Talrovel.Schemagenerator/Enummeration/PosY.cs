@@ -1,0 +1,12 @@
+namespace Talrovel.Schemagenerator
+{
+	public enum PosY
+	{
+		posNone,
+		posNext,
+		posPrev,
+		posTop,
+		posBottom,
+		posCount
+	}
+}

@@ -1,0 +1,10 @@
+namespace Talrovel.Schemagenerator
+{
+	public enum PwhLocation
+	{
+		None,
+		Both,
+		Right,
+		Left
+	}
+}

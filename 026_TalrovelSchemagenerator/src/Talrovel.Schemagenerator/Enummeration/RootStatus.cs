@@ -1,0 +1,9 @@
+namespace Talrovel.Schemagenerator
+{
+	public enum RootStatus
+	{
+		Init,
+		Root,
+		NoRoot
+	}
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Util.Patterns
+{
+    public interface IUnitOfWork
+    {
+        void CommitChanges();
+    }
+}

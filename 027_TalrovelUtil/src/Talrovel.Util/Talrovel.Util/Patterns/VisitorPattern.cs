@@ -1,0 +1,13 @@
+namespace Talrovel.Util.Patterns
+{
+    public interface IVisitable
+    {
+        void ReceiveVisitor(IVisitor visitor);
+    }
+
+    public interface IVisitor
+    {
+        void Visit(IVisitable visitedObject);
+    }
+
+}

@@ -1,0 +1,54 @@
+using System;
+
+namespace Talrovel.UniversalPipeWork
+{
+    public class UPWRotation
+    {
+        double x, y, z;
+        public double X
+        {
+            get { return this.x; }
+            set { this.x = Math.Round(value, 3); }
+        }
+        public double Y
+        {
+            get { return this.y; }
+            set { this.y = Math.Round(value, 3); }
+        }
+        public double Z
+        {
+            get { return this.z; }
+            set { this.z = Math.Round(value, 3); }
+        }
+
+        public static bool operator ==(UPWRotation a, UPWRotation b)
+        {
+            return a.Equals(b);
+        }
+        public static bool operator !=(UPWRotation a, UPWRotation b)
+        {
+            return !a.Equals(b);
+        }
+
+        public override bool Equals(object obj)
+        {
+            if (obj == null)
+                return false;
+
+            UPWRotation other = (UPWRotation)obj;
+            return other.x == this.x 
+                && other.y == this.y 
+                && other.z == this.z;
+        }
+
+        public override int GetHashCode()
+        {
+            return this.x.GetHashCode() ^ this.y.GetHashCode() ^ this.z.GetHashCode();
+        }
+        public override string ToString()
+        {
+            return string.Format("({0:0.000}, {1:0.000}, {2:0.000})", this.x, this.y, this.z);
+        }
+
+    }
+}

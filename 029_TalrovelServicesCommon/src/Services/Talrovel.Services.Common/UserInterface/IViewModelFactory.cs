@@ -1,0 +1,7 @@
+namespace Talrovel.Services.UserInterface.ViewModels
+{
+    public interface IViewModelFactory
+    {
+        object TryResolveViewModel(object objekt);
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Talrovel.Services.UserInterface
+{
+    public interface IUiDispatcher
+    {
+        void Invoke(Action action);
+    }
+}

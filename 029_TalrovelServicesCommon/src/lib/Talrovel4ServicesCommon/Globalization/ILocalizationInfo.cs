@@ -1,0 +1,9 @@
+using System.Globalization;
+
+namespace Talrovel.Services.Globalization
+{
+    public interface ILocalizationInfo
+    {
+        CultureInfo GetCultureInfo();
+    }
+}

@@ -1,0 +1,30 @@
+using ZalroZo.Engine.CommandModel;
+using ZalroZo.Engine.Services.MessageLogger;
+using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
+using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung;
+using ZalroZo.Haustechnik.Services.DrawingValidation;
+using ZalroZo.Services.Logger;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
+{
+    [CommandRegistration("ValidateDrawing")]
+    public class ValidateDrawingCommand : RohrnetzCommand
+    {
+        private readonly RohrnetzOptimierer _RohrnetzOptimierer;
+        private readonly DrawingValidator _DrawingValidator;
+        private readonly IMessageLoggerService _MessageLoggerService;
+        private readonly FindRohrnetzEntitiesWithoutConnectionsValidationRule _findRohrnetzEntitiesWithoutConnectionsValidationRule;
+
+        public override void ExecuteNonInteractive()
+        {
+        }
+
+        public ValidateDrawingCommand(
+            DrawingValidator drawingValidator
+            , RohrnetzOptimierer rohrnetzOptimierer
+            , IMessageLoggerService messageLoggerService
+            , FindRohrnetzEntitiesWithoutConnectionsValidationRule findRohrnetzEntitiesWithoutConnectionsValidationRule)
+        {
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine
+{
+    using ZalroZo.CadApi.DocumentHandling;
+    using ZalroZo.CadApi.Services.SweepLine;
+    using System.Collections.Generic;
+
+    public class LeitungsVerbindungsAlgorithmus : SweepLineAlgorithm<LeitungsVerbindungsItem>
+    {
+        public IEnumerable<string> ConnectPipes(CadDocument cadDocument)
+        {
+            return null;
+        }
+
+        public override void Execute()
+        {
+        }
+    }
+}

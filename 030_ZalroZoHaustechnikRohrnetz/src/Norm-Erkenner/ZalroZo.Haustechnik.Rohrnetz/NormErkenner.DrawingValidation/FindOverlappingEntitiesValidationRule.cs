@@ -1,0 +1,86 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Security.Cryptography;
+using System.Windows.Media.Media3D;
+using Talrovel.Services.Abstraction.ChangeTracking;
+using ZalroZo.Engine.DrawingModel;
+using ZalroZo.EntityModel;
+using ZalroZo.EntityModel.Attributes;
+using ZalroZo.EntityModel.Elements;
+using ZalroZo.EntityModel.Geometrie;
+using ZalroZo.EntityModel.Reflection;
+using ZalroZo.Haustechnik.GeometryConverters;
+using ZalroZo.Haustechnik.GewerkModel;
+using ZalroZo.Haustechnik.LayerModel;
+using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Services.CadApiServices;
+using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
+using ZalroZo.Haustechnik.Services;
+using ZalroZo.Haustechnik.Services.CadApiServices;
+using ZalroZo.Haustechnik.Services.DrawingValidation;
+using ZalroZo.Haustechnik.Syp;
+using ZalroZo.Haustechnik.UebergabepunktService;
+using Talrovel.UniversalPipework.Validation;
+using Microsoft.Practices.EnterpriseLibrary.Validation;
+using Microsoft.Practices.Unity;
+using Microsoft.Win32;
+using Teigha.Colors;
+using Teigha.DatabaseServices;
+using Teigha.GraphicsInterface;
+using Teigha.GraphicsSystem;
+using Teigha.Runtime;
+using Teigha.Geometry;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.CadApi.GraphicPrimitives.Factories;
+using ZalroZo.Haustechnik.LayerModel.DTOs;
+using Point3d = Teigha.Geometry.Point3d;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
+{
+    /// <summary>
+    /// Prüft überlappende Rohrsegmente auf dem Layer RHR_Nor
+    /// </summary>
+    [Serializable]
+    public class FindOverlappingEntitiesValidationRule : DrawingValidationRule
+    {
+        /// <summary>
+        /// Prüft entities und erstellt hierzu gegebenenfalls Fehler.
+        /// </summary>
+        /// <param name="zuPrüfendeEntities">Zu prüfende entities.</param>
+        /// <param name="zuPrüfendesGewerk">Zu prüfendes Gewerk.</param>
+        public override void ValidateEntities(IEnumerable<CadEntity> zuPrüfendeEntities,
+            GewerkViewModel zuPrüfendesGewerk)
+        {
+            //Alle Rohrsegmente und Rohrnetze auf den Normen- und Regelschnitt Layer
+            var rohrsegmentsOnNorLayer = zuPrüfendeEntities.OfType<RohrsegmentEntity>().Where(IsOnRightLayer);
+            var rohrnetzEntitiesOnNorLayer = zuPrüfendeEntities.OfType<RohrnetzEntity>().Where(IsOnRightLayer);
+
+            //Finde Überlappungen.
+            var pointsGroupedByString = rohrsegmentsOnNorLayer.Cast<RohrnetzEntity>().Concat(rohrnetzEntitiesOnNorLayer)
+                .SelectMany(g => GetGeometriesOfRohrnetzEntity(g).Select(cad => new { g, cad }))
+                .Select(gwg => new { gwg.g, points = GetKeypointsFromGeometry(gwg.cad).Select(point => new { point }) })
+                .SelectMany(gwg => gwg.points.Select(pgwg => new { gwg.g, pgwg.point }))
+                .GroupBy(gp => gp.point).Where(group => group.Count() > 1);
+
+            //Gruppiere nach Punkt
+            // Bilde virtuelle Fehlermeldungen
+            var rs = pointsGroupedByString.Select(
+                pointGroup =>
+                    new DrawingValidationErrorMessage(
+                        String.Format(
+                            "NormErkenner.Services.DrawingValidation.OverlappingEntities",
+                            pointGroup.Key, pointGroup.Count()),
+                        MessageTypeEnum.Error,
+                        pointGroup.Select(i => i.g).Distinct().ToArray())
+                    {
+                        ToolTip =
+                            String.Format(
+                                "NormErkenner.Services.DrawingValidation.OverlappingEntities.ToolTip"),
+                        DrawingPosition = pointGroup.Key,
+                        GewerkId = zuPrüfendesGewerk.Id
+                    });
+            this.validationMessages.AddRange(rs);
+        }
+    }
+}

@@ -1,0 +1,75 @@
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Windows.Media.Media3D;
+using Talrovel.Services.Abstraction.ChangeTracking;
+using ZalroZo.Engine;
+using ZalroZo.Engine.DrawingModel;
+using ZalroZo.EntityModel;
+using ZalroZo.EntityModel.Attributes;
+using ZalroZo.EntityModel.Elements;
+using ZalroZo.EntityModel.Geometrie;
+using ZalroZo.EntityModel.Reflection;
+using ZalroZo.Haustechnik.GeometryConverters;
+using ZalroZo.Haustechnik.GewerkModel;
+using ZalroZo.Haustechnik.LayerModel;
+using ZalroZo.Haustechnik.LayerModel.DTOs;
+using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Services.CadApiServices;
+using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
+using ZalroZo.Haustechnik.Services;
+using ZalroZo.Haustechnik.Services.CadApiServices;
+using ZalroZo.Haustechnik.Services.DrawingValidation;
+using ZalroZo.Haustechnik.Syp;
+using ZalroZo.Haustechnik.UebergabepunktService;
+using Talrovel.UniversalPipework.Validation;
+using Microsoft.Practices.EnterpriseLibrary.Validation;
+using Microsoft.Practices.Unity;
+using Microsoft.Win32;
+using Teigha.Colors;
+using Teigha.DatabaseServices;
+using Teigha.GraphicsInterface;
+using Teigha.GraphicsSystem;
+using Teigha.Runtime;
+using RohrsegmentEntity = ZalroZo.Haustechnik.Rohrnetz.Entities.RohrsegmentEntity;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.CadApi.GraphicPrimitives.Factories;
+using Point3d = Teigha.Geometry.Point3d;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
+{
+    /// <summary>
+    /// Korrespondiert mit Opti-Steps 08, 16, 21, 25.
+    /// Sucht nach Rohrnetzobjekten mit nicht 0-Z-Koordinate.
+    /// Z-Koordiante muss 0 sein.
+    /// </summary>
+    [Serializable]
+    public class FindEntitiesWithZNot0 : DrawingValidationRule
+    {
+        /// <summary>
+        /// Prueft entities und erstellt hierzu gegebenenfalls Fehler.
+        /// </summary>
+        /// <param name="zuPrüfendeEntities">Zu prüfende entities.</param>
+        /// <param name="zuPrüfendesGewerk"></param>
+        public override void ValidateEntities(IEnumerable<CadEntity> zuPrüfendeEntities,
+            GewerkViewModel zuPrüfendesGewerk)
+        {
+        }
+
+        /// <summary>
+        /// Generiert die Fehlermeldung für die Rohrnetzobjekte mit vorhanden Liniengeometrien.
+        /// </summary>
+        /// <param name="rohrnetzEntities">Zu prüfende Raohrnetzobjekte.</param>
+        private void GenerateRohrnetzEntitiesError(IEnumerable<RohrnetzEntity> rohrnetzEntities)
+        {
+        }
+
+        /// <summary>
+        /// Generiert die Fehlermeldung für die Rohrnetzobjekte mit vorhanden Liniengeometrien.
+        /// </summary>
+        /// <param name="rohrsegmentEntities">Zu prüfende Raohrnetzobjekte.</param>
+        private void GenerateRohrsegmentsErrorMessage(IEnumerable<RohrsegmentEntity> rohrsegmentEntities)
+        {
+        }
+    }
+}

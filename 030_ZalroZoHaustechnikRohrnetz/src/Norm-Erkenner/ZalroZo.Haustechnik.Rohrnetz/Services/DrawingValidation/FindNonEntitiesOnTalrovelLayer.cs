@@ -1,0 +1,57 @@
+using System;
+using System.Collections.Generic;
+using System.Security.Cryptography;
+using System.Windows.Media.Media3D;
+using Talrovel.Services.Abstraction.ChangeTracking;
+using ZalroZo.Engine;
+using ZalroZo.Engine.DrawingModel;
+using ZalroZo.EntityModel;
+using ZalroZo.EntityModel.Attributes;
+using ZalroZo.EntityModel.Elements;
+using ZalroZo.EntityModel.Geometrie;
+using ZalroZo.EntityModel.Reflection;
+using ZalroZo.Haustechnik.GeometryConverters;
+using ZalroZo.Haustechnik.GewerkModel;
+using ZalroZo.Haustechnik.LayerModel;
+using ZalroZo.Haustechnik.LayerModel.DTOs;
+using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Services.CadApiServices;
+using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
+using ZalroZo.Haustechnik.Services;
+using ZalroZo.Haustechnik.Services.CadApiServices;
+using ZalroZo.Haustechnik.Services.DrawingValidation;
+using ZalroZo.Haustechnik.Syp;
+using ZalroZo.Haustechnik.UebergabepunktService;
+using Talrovel.UniversalPipework.Validation;
+using Microsoft.Practices.EnterpriseLibrary.Validation;
+using Microsoft.Practices.Unity;
+using Microsoft.Win32;
+using Teigha.Colors;
+using Teigha.DatabaseServices;
+using Teigha.GraphicsInterface;
+using Teigha.GraphicsSystem;
+using Teigha.Runtime;
+using RohrsegmentEntity = ZalroZo.Haustechnik.Rohrnetz.Entities.RohrsegmentEntity;
+using Teigha.Geometry;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.CadApi.GraphicPrimitives.Factories;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
+{
+    /// <summary>
+    /// Korrespondiert mit Opti-Steps 07, 10 - 15, 17, 24
+    /// </summary>
+    [Serializable]
+    public class FindNonEntitiesOnTalrovelLayer : DrawingValidationRule
+    {
+        /// <summary>
+        /// Prüft entities und erstellt hierzu gegebenenfalls Fehler.
+        /// </summary>
+        /// <param name="zuPrüfendeEntities">Zu prüfende entities.</param>
+        /// <param name="zuPrüfendesGewerk">Zu prüfendes Gewerk.</param>
+        public override void ValidateEntities(IEnumerable<CadEntity> zuPrüfendeEntities,
+            GewerkViewModel zuPrüfendesGewerk)
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
+{
+    public interface IBauteilAnbindungsStrategie
+    {
+        BauteilAnbindungsOptionen BauteilAnbindungsOptionen { get; set; }
+    }
+}

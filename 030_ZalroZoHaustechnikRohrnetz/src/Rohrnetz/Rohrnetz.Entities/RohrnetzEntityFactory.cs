@@ -1,0 +1,28 @@
+using System;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.EntityModel;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Entities
+{
+    public class RohrnetzEntityFactory : CadEntityFactory
+    {
+        public override Type GetEntityType(CadGraphicObject cadObject)
+        {
+            return null;
+        }
+
+        public override bool CanCreateEntity(string targetEntityClassId, CadGraphicObject fromCadObject)
+        {
+            return true;
+        }
+
+        private bool IsRohrsegmentEntity(CadGraphicObject cadObject)
+        {
+            var cadLine = cadObject as CadLine;
+            if (cadLine == null) return false;
+            
+            if (cadLine.EntityMetadataProvider is RohrsegmentEntity) return true;
+            return cadLine.EntityClassId == "RohrsegmentEntity";
+        }
+    }
+}

@@ -1,0 +1,62 @@
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.EntityModel;
+using ZalroZo.Haustechnik.Attributes;
+using ZalroZo.Haustechnik.Commands;
+using Talrovel.UniversalPipework;
+using ZalroZo.Haustechnik.Extensions;
+using System;
+using System.ComponentModel;
+using ZalroZo.Haustechnik.Rohrnetz.Extensions;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
+using CoordTransforms3DLib;
+using Teigha.Geometry;
+using Vector3d = Teigha.Geometry.Vector3d;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Entities
+{
+    [CadEntityRegistration("RohrsegmentEntity", "<Rohr>")]
+    public class RohrsegmentEntity : RohrnetzBaseEntity
+    {
+        public override CadEntityConnection[] Connections
+        {
+            get
+            {
+                return CadObject == null ? null : CadObject.EntityMetadataProvider.Connections;
+            }
+            set
+            {
+                CadObject.EntityMetadataProvider.Connections = value;
+            }
+        }
+
+        [Category("Technische Daten")]
+        public bool IstErdVerlegt { get; set; }
+
+        public static bool CanConvert(CadGraphicObject cadObject)
+        {
+            var cadLine = cadObject as CadLine;
+            return cadLine != null;
+        }
+
+        public override CadPolyLine GetBoundingLine2d()
+        {
+            var line = CadObject as CadLine;
+            var angle = Math.Atan2(line.DirectionTo.Y, line.DirectionTo.X);
+            angle -= Math.PI/2;
+
+            var extend = Vector3d.YAxis*0.0375;
+
+            var points = new[]
+            {
+                (line.StartPoint + extend).RotateBy(angle, Vector3d.ZAxis, line.StartPoint),
+                (line.EndPoint + extend).RotateBy(angle, Vector3d.ZAxis, line.EndPoint),
+                (line.EndPoint - extend).RotateBy(angle, Vector3d.ZAxis, line.EndPoint),
+                (line.StartPoint - extend).RotateBy(angle, Vector3d.ZAxis, line.StartPoint)
+            };
+
+            var poly = new CadPolyLine(points, new double[6], new double[0]) {IsClosed = true};
+
+            return poly;
+        }
+    }
+}

@@ -1,0 +1,3 @@
+namespace ZalroZo.Haustechnik.Rohrnetz.Entities
+{
+}

@@ -1,0 +1,96 @@
+using Talrovel.Symbols;
+using System.Collections.Generic;
+using ZalroZo.Haustechnik.Entities.Building;
+using ZalroZo.Haustechnik.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.CadApi.TeighaWrapper;
+using ZalroZo.EntityModel;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.Helpers;
+using Talrovel.Quasatra.TGA.Model;
+using Talrovel.Services.Persistence;
+using Talrovel.RepositoryV2.Core;
+using Talrovel.RepositoryV2.Tgas;
+using Talrovel.RepositoryV2.Migration;
+using Teigha.Geometry;
+using System.Windows;
+using Talrovel.Symbols.Elements;
+using ZalroZo.Haustechnik.Rohrnetz.Utility;
+using ZalroZo.Haustechnik.GewerkModel;
+using ZalroZo.CommonModel;
+using ZalroZo.Haustechnik.LayerModel;
+using ZalroZo.Haustechnik.SettingsService;
+using ZalroZo.Haustechnik.DrawingSettingsModel;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
+{
+    public class SymbolLibrary
+    {
+        private static SymbolLibrary _instance;
+
+        private SymbolLib _symbolLib;
+        private bool _dinMode;
+
+        public static SymbolLibrary Instance
+        {
+            get;
+        }
+
+        public IEnumerable<Symbol> Symbols
+        {
+            get;
+        }
+
+        public static ZalroZo.Haustechnik.Rohrnetz.Entities.CadEntityConnection[] CreateRohrnetzEntityConnections(RohrnetzEntity rohrnetzEntity, Talrovel.Symbols.Graphic graphic)
+        {
+                    return null;
+        }
+
+        public TEntitySymbol CreateCadSymbol<TEntitySymbol, TEntity>(string symbolId, CadDocument cadDocument, string layerId, Point3d position)
+            where TEntitySymbol : CadSymbol<TEntity>, new()
+            where TEntity : ZalroZo.EntityModel.CadEntity, new()
+        {            
+            return null;
+        }
+
+        public CadEntity CreateEntity(Symbol symbolToAdd, CadDocument cadDocument, string drawingType)
+        {            
+            return null;
+        }
+
+        public bool DinMode
+        {
+            get;
+            set;
+        }    
+
+        public CadEntity CreateEntity(string symbolId, CadDocument cadDocument, string drawingType)
+        {               
+            return null;
+        }
+
+        public CadBlockReference GetCadBlockReference(Symbol symbol, string layer, CadDocument cadDocument)
+        {
+            return null;
+        }
+
+        public CadBlockReference GetCadBlockReference(string symbolID, string layer, CadDocument cadDocument)
+        {
+            return null;
+        }
+
+        public Symbol GetSymbol(string symbolId)
+        {
+            return null;
+        }
+
+        private void CreateSymbolLibrary()
+        {            
+        }
+
+        private SymbolLibrary()
+        {            
+        }
+    }
+}

@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using ZalroZo.Engine.CommandModel;
+using ZalroZo.CadApi;
+using ZalroZo.CadApi.CadApi_Enums;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.DomainModel;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.EntityModel;
+using ZalroZo.EntityModel.Commands;
+using Talrovel.Services.Persistence;
+using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Helper;
+using ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung;
+using Teigha.DatabaseServices;
+using Teigha.Geometry;
+using Talrovel.Symbols;
+using ZalroZo.CadApi.AcCoreTypes;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Commands
+{
+    /// <summary>
+    /// Erstellt eine Anbindung für Bauteile, die in der Zeichnung liegen.
+    /// </summary>
+    [CommandRegistration("ConnectObject")]
+    public class AnbindenBauteileCommand : CadEntityCommand
+    {
+        readonly IUserRepository _UserRepository;
+        CadHandleCollection _SelectedHandles;
+        readonly BauteilAnbindungsService _BauteilAnbindungsService;
+
+        string _DrawingType;
+
+        #region Properties
+
+        public List<RohrnetzEntity> AnzubindendeBauteile { get; set; }
+
+        public List<RohrsegmentEntity> AnzubindendeRohre { get; set; }
+
+        public BauteilAnbindungsOptionen CommandOptions
+        {
+            get { return null; }
+            set { }
+        }
+
+        #endregion
+
+        #region Constructor
+        /// <summary>
+        /// Die Überschriebene Methode nutzt die Services (so gewollt) und nicht den Konstruktor, wie sonst.
+        /// </summary>
+        /// <param name="userRepository"></param>
+        /// <param name="bauteilAnbindungsService"></param>
+        public AnbindenBauteileCommand(IUserRepository userRepository, BauteilAnbindungsService bauteilAnbindungsService)
+        {
+            _UserRepository = userRepository;
+            _BauteilAnbindungsService = bauteilAnbindungsService;
+        }
+        #endregion
+
+
+        #region Overrides of CadEntityCommand
+
+        public override void ExecuteNonInteractive()
+        {
+        }
+
+        /// <summary>
+        /// Getter, damit man diese Methode ausserhalb des Commands aufrufen kann und man nur die Parameter hin zu bekommt.
+        /// </summary>
+        /// <param name="Cancel"></param>
+        public override void GetUserInput(ref bool Cancel)
+        {
+        }
+
+        #endregion
+
+
+        #region Overrides of CommandBase
+
+        public override void OnStartingCommand()
+        {
+        }
+
+        public override void OnTerminatingCommand()
+        {
+        }
+
+
+        #endregion
+    }
+}

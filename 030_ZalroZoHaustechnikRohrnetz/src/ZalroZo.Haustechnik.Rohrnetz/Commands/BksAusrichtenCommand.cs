@@ -1,0 +1,29 @@
+using ZalroZo.Engine.CommandModel;
+using ZalroZo.EntityModel.Commands;
+using ZalroZo.Engine.UI.Shell;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.CadApi.DocumentHandling;
+using Teigha.Geometry;
+using Teigha.DatabaseServices;
+using ZalroZo.CadApi;
+using ZalroZo.CadApi.CadApi_Enums;
+using ZalroZo.CadApi.AcCoreTypes;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Commands
+{
+    [CommandRegistration("AlignUserCoordinateSystem")]
+    public class BksAusrichtenCommand : CadEntityCommand
+    {
+        private Vector3d _lineVector;
+        private Point3d _startPoint;
+        private Point3d _endPoint;
+
+        public override void GetUserInput(ref bool Cancel)
+        {
+        }
+
+        public override void ExecuteNonInteractive()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace ZalroZo.Haustechnik.Rohrnetz.Errors
+{
+    using ZalroZo.EntityModel;
+
+    public class RohrnetzEntityWithoutConnectionsError : EntityErrorWithEraseEntityFix
+    {
+        private void ZoomNext()
+        {
+        }
+    }
+}

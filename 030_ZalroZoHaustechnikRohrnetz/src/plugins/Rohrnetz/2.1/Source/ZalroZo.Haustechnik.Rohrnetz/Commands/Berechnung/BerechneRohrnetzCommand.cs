@@ -1,0 +1,9 @@
+namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
+{
+    public class BerechneRohrnetzCommand : RohrnetzCommand
+    {
+        public override void ExecuteNonInteractive()
+        {
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Talrovel.Product.Merkmale
+{
+    public interface INennweite
+    {
+        double Nennweite { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Talrovel.Product
+{
+    public interface IVentilBauteil
+    {
+        int DN { get; set; }
+    }
+    
+}

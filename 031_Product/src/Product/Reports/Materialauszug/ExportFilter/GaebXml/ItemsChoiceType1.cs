@@ -1,0 +1,22 @@
+namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.GaebXml {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18034")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.gaeb.de/GAEB_DA_XML/200407", IncludeInSchema=false)]
+    public enum ItemsChoiceType1 {
+        
+        /// <remarks/>
+        DiscountAmt,
+        
+        /// <remarks/>
+        DiscountPcnt,
+        
+        /// <remarks/>
+        TotAfterDisc,
+        
+        /// <remarks/>
+        TotalLSUM,
+    }
+}

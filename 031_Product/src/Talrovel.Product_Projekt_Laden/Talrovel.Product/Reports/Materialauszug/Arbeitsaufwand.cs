@@ -1,0 +1,8 @@
+namespace Talrovel.Product.Reports.Materialauszug
+{
+    public class Arbeitsaufwand
+    {
+        public int Montage { get; set; }
+        public int Fertigung { get; set; }
+    }
+}

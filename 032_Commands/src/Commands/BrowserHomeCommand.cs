@@ -1,0 +1,21 @@
+namespace ZalroZo.WebBrowser.Commands
+{
+    using Talrovel.Services.UserInterface.WebBrowser;
+    using ZalroZo.Engine.CommandModel;
+    using ZalroZo.Engine.Resources;
+    using Microsoft.Practices.Unity;
+    using System;
+
+    [CommandRegistration("HomeBrowser", new Type[0])]
+    public class BrowserHomeCommand : BrowserCommand
+    {
+        public BrowserHomeCommand(IWebBrowser browser) : base(browser)
+        {
+        }
+
+        public override void ExecuteNonInteractive()
+        {
+            base.Browser.NavigateHome();
+        }
+    }
+}

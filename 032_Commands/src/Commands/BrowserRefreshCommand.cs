@@ -1,0 +1,21 @@
+namespace ZalroZo.WebBrowser.Commands
+{
+    using Talrovel.Services.UserInterface.WebBrowser;
+    using ZalroZo.Engine.CommandModel;
+    using ZalroZo.Engine.Resources;
+    using Microsoft.Practices.Unity;
+    using System;
+
+    [CommandRegistration("RefreshBrowser", new Type[0])]
+    public class BrowserRefreshCommand : BrowserCommand
+    {
+        public BrowserRefreshCommand(IWebBrowser browser) : base(browser)
+        {
+        }
+
+        public override void ExecuteNonInteractive()
+        {
+            base.Browser.Refresh();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace ZalroZo.WebBrowser.Configuration
+{
+    using System;
+    using System.Configuration;
+
+    internal class URLValidator : ConfigurationValidatorBase
+    {
+        public override bool CanValidate(Type type)
+        {
+            return true;
+        }
+
+        public override void Validate(object value)
+        {
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Talrovel.Util.ToolBars.ToolBarItems {
+    public class ToolBarSeparator : ToolBarItem {
+
+        public ToolBarSeparator() {            
+        }
+
+        public ToolBarSeparator(ToolBarItem obj) : base(obj) {
+        }
+    }
+}

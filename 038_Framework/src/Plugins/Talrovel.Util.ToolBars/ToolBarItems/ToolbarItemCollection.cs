@@ -1,0 +1,366 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.Windows.Input;
+using System.Windows.Markup;
+using System.Xml.Linq;
+using Talrovel.Util.ToolBars.ToolBarControls;
+using Talrovel.Util.ToolBars.Commands;
+using Talrovel.Util.ToolBars.Dialogs;
+
+namespace Talrovel.Util.ToolBars.ToolBarItems {
+    [ContentProperty("Items")]
+    public class ToolbarItemCollection : ToolBarItem, IEnumerable<ToolBarItem>, INotifyCollectionChanged {
+        #region fields
+        private bool _isExpanded;
+        private ObservableCollection<ToolBarItem> _toolBarItems;
+
+        private bool _useSmallButtons;
+        private bool _useLargeButtons;
+        private bool _useLargeButtonsOnWrapPanel;
+        #endregion
+
+        public override string DisplayName {
+            get {
+                return _displayName;
+            }
+            set {
+                _displayName = value;
+            }
+        }
+
+        public bool IsExpanded {
+            get {
+                return _isExpanded;
+            }
+            set {
+                _isExpanded = value;
+            }
+        }
+
+        public bool UseSmallButtons {
+            get {
+                return _useSmallButtons;
+            }
+            set {
+                _useSmallButtons = value;
+            }
+        }
+
+        public bool UseLargeButtons {
+            get {
+                return _useLargeButtons;
+            }
+            set {
+                _useLargeButtons = value;
+            }
+        }
+
+        public bool UseLargeButtonsOnWrapPanel {
+            get {
+                return _useLargeButtonsOnWrapPanel;
+            }
+            set {
+                _useLargeButtonsOnWrapPanel = value;
+            }
+        }
+
+        private ToolbarItemCollection _parentCollection;
+        public ToolbarItemCollection ParentCollection {
+            get {
+                return _parentCollection;
+            }
+            internal set {
+                _parentCollection = value;
+            }
+        }
+
+        public string FullName {
+            get {
+                if (_parentCollection == null) {
+                    return Name;
+                }
+
+                return _parentCollection.FullName + "/" + Name;
+            }
+        }       
+
+        public int Count {
+            get {
+                return _toolBarItems.Count;
+            }
+        }
+
+        public ObservableCollection<ToolBarItem> Items {
+            get {
+                return _toolBarItems;
+            }
+            set {
+                if (_toolBarItems != null)
+                    _toolBarItems.CollectionChanged -= _toolBarItems_CollectionChanged; 
+
+                _toolBarItems = value;
+                _toolBarItems.CollectionChanged += _toolBarItems_CollectionChanged;
+            }
+        }
+
+        #region commands
+        public ICommand EditCommand { get; private set; }
+        #endregion
+        #region toolbarcontrol
+
+        public void AddToolBarControl(string id) {
+            foreach (var item in MergedAsset.ToolBarControls)
+                if (item.Id == id)
+                    AddToolBarItem(item);
+
+        }
+
+        public int IndexOfToolBarControl(string id) {
+
+            for (int i = 0; i < this.Items.Count; i++)  {                
+
+                if ((this.Items[i] as ToolBarControl) != null)   {
+                    if ((this.Items[i] as ToolBarControl).Id == id) {
+                        return i;
+                    }
+                }
+            }
+
+            return -1;
+        }
+
+        public void InsertToolBarControl(int index, string id) {
+            foreach (var item in MergedAsset.ToolBarControls) {
+                if (item.MergedId == id) {
+                    item.InitalLoadFromMergedAsset();
+                    Insert(index, item);
+                }
+            }
+        }
+        #endregion
+
+        public ToolbarItemCollection(ToolbarItemCollection obj) : base(obj) {
+            _toolBarItems = new ObservableCollection<ToolBarItem>();            
+        }
+
+        public IEnumerator<ToolBarItem> GetEnumerator() {
+            return ((IEnumerable<ToolBarItem>)_toolBarItems).GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+            return ((IEnumerable<ToolBarItem>)_toolBarItems).GetEnumerator();
+        }
+
+        public ToolbarItemCollection() {
+            _toolBarItems = new ObservableCollection<ToolBarItem>();
+            _useSmallButtons = true;
+            EditCommand = new Command(this.editItemCollection);
+            IsExpanded = true;
+        }
+
+        #region xml
+        public override XElement ToXElement() {
+
+            var root = new XElement("ToolbarItemCollection");
+            root.Add(base.ToXElement());
+            root.Add(new XElement("IsExpanded", this.IsExpanded));
+            root.Add(new XElement("UseSmallbuttons", this.UseSmallButtons));
+            root.Add(new XElement("UseLargebuttons", this.UseLargeButtons));
+            root.Add(new XElement("UseLargeButtonsOnWrapPanel", this.UseLargeButtonsOnWrapPanel));
+
+            var items = new XElement("Items");
+
+            foreach (var item in this.Items) {
+                items.Add(item.ToXElement());
+            }
+
+            root.Add(items);
+
+
+            return root;
+        }
+
+        public override void LoadFromXElement(XElement element) {
+            base.LoadFromXElement(element);
+
+            IsExpanded = GetAttributeBool("IsExpanded", element);
+            UseSmallButtons = GetAttributeBool("UseSmallbuttons", element);
+            UseLargeButtons = GetAttributeBool("UseLargebuttons", element);
+            UseLargeButtonsOnWrapPanel = GetAttributeBool("UseLargeButtonsOnWrapPanel", element);
+            if (element == null) return;
+
+            var root = element.Element("Items");
+
+            if (root == null)
+                return;
+
+            foreach (var item in root.Elements()) {
+                ToolBarItem itm = null;
+
+                switch (item.Name.ToString()) {
+                    case "ToolbarItemCollection":
+                        itm = new ToolbarItemCollection();
+                        break;
+                    case "ToolBarControl":
+                        itm = new ToolBarControl();
+                        break;
+                    case "ToolBarSeparator":
+                        itm = new ToolBarSeparator();
+                        break;
+                    default:
+                        //Itm is de veiligheidsmarge voor de ToolBarControls.
+                        //als deze er niet is, gaat het fout als je een toolbarcontrol verwijderd 
+                        //en programma daarna afsluit.
+                        break;
+                }
+
+                if (itm != null) {
+                    itm.LoadFromXElement(item);
+
+                    AddToolBarItem(itm);
+                }
+            }
+        }
+        #endregion
+
+        public IEnumerable<ToolbarItemCollection> MenuList {
+            get {
+                foreach (var collection in this.Items) {
+                    var col = collection as ToolbarItemCollection;
+
+                    if (col != null) {
+                        yield return col;
+
+                        foreach (var curr in col.MenuList)
+                            yield return curr;
+                    }
+                }
+
+            }
+        }
+
+        private void _toolBarItems_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e) {            
+            OnCollectionChanged(e);
+        }
+
+        #region events
+
+        public event NotifyCollectionChangedEventHandler CollectionChanged;        
+
+        protected virtual void OnCollectionChanged(NotifyCollectionChangedEventArgs e) {
+            if (CollectionChanged != null)
+                CollectionChanged(this, e);
+
+            OnHierarchyChanged();
+        }
+
+        public event EventHandler HierarchyChanged;
+
+        protected void OnHierarchyChanged() {
+            if (HierarchyChanged != null)
+                HierarchyChanged(this, new EventArgs());
+
+            if (_parentCollection != null)
+                _parentCollection.OnHierarchyChanged();
+        }        
+        #endregion
+
+        #region commands
+        void editItemCollection() {
+            var obj = new ShortCutEditor();
+            var id = (this as ToolBarControl).Id;
+
+            if (id == null)
+                id = (this as ToolbarItemCollection).Id;
+            
+            obj.KeyGesture = MergedAsset.ShortCuts[id];
+
+            obj.SelectedControl = (this as ToolBarControl);
+            obj.ShowDialog();
+        }
+
+        #endregion
+
+        #region internals
+
+        internal int IndexOf(ToolBarItem item) {
+            return _toolBarItems.IndexOf(item);
+        }
+
+        internal void Insert(int index, ToolBarItem item) {
+            item.ParentCollection = this;
+            _toolBarItems.Insert(index, item);
+        }
+
+        internal void RemoveToolBarItem(string id) {
+            foreach (var item in this._toolBarItems) {
+                var tbc = item as ToolBarControl;
+                if (tbc != null)
+                    if (tbc.Id == id) {
+                        tbc.ParentCollection = null;
+                        _toolBarItems.Remove(tbc);
+                        break;
+                    }
+            }
+        }
+
+        internal void Clear() {
+            _toolBarItems.Clear(); 
+        }
+
+
+        internal void AddToolBarItem(ToolBarItem item) {
+            item.ParentCollection = this;
+            _toolBarItems.Add(item);
+        }        
+
+        internal ToolbarItemCollection CreateSubCollection(string name) {
+            var subColl = new ToolbarItemCollection();
+            subColl.DisplayName = name;
+
+            if (_parentCollection != null)
+                subColl.Id = name;
+            else
+                subColl.Id = "root";
+
+            this.Items.Add(subColl);
+            subColl.ParentCollection = this;
+            
+            return subColl;
+        }
+
+        internal void InvalidateToolBarHirachie() {
+            if (_parentCollection != null)
+                _parentCollection.InvalidateToolBarHirachie();            
+            else {
+                Factories.NavBarFactory.Instance.Invalidate();
+            }
+        }
+
+        internal void MergeToolBarItem(ToolBarItem item) {
+            var collections = item.Id.Split('/');
+            Items.Add(item);
+
+            foreach (var coll in collections) {
+                int count = 0;
+                foreach (var child in Items) {
+                    if (child.Id == coll && collections.Length > count + 1) {
+                        var col = (child as ToolbarItemCollection);
+                        col.MergeToolBarItem(item);
+                        break;
+                    }
+                    count++;
+                }
+            } 
+        }
+
+        internal void RemoveToolBarItem(ToolBarItem item) {
+            var index = _toolBarItems.IndexOf(item);
+            _toolBarItems.RemoveAt(index);            
+        }
+        #endregion
+    }
+}

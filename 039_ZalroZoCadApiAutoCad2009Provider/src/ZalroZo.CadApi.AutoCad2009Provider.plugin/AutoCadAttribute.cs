@@ -1,0 +1,33 @@
+using AutoCAD;
+using ZalroZo.CadApi.AutoCadProvider.Adapter;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.GraphicPrimitives;
+using Talrovel.Util;
+using Teigha.Geometry;
+using CoordinateSystem = ZalroZo.CadApi.GraphicPrimitives.CoordinateSystem;
+using Point3d = ZalroZo.CadApi.GraphicPrimitives.Point3d;
+using Vector3d = ZalroZo.CadApi.GraphicPrimitives.Vector3d;
+
+
+namespace ZalroZo.CadApi.AutoCadProvider
+{
+    public class AutoCadAttribute : AutoCadGraphicObjectAdapter
+    {
+
+        public CadAttribute Attribute => null;
+
+        public override CadObjectType GetCadObjectType()
+        {
+            return default(CadObjectType);
+        }
+
+        public override void DeSerialize(CadDocument doc, DataTransferObjectFromCOM dto)
+        {
+        }
+
+
+        public override void Serialize(DataTransferObjectToCOM dto)
+        {
+        }
+    }
+}
