@@ -7,5 +7,5 @@ dotnet build Program.slnx -c Release -nologo -v minimal
 packages="$(dotnet nuget locals global-packages --list | sed 's/^global-packages: //')"
 runner="$packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 rm -rf tests/results && mkdir -p tests/results
-xvfb-run -a mono "$runner" tests/Product.Tests/bin/Release/Product.Tests.dll \
-    -noshadow -xml tests/results/Product.Tests.xml "$@"
+xvfb-run -a mono "$runner" tests/Product.Tests/bin/Release/Talrovel.Tests.dll \
+    -noshadow -xml tests/results/Talrovel.Tests.xml "$@"

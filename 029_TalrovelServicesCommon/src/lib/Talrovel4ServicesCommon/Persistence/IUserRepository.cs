@@ -1,0 +1,9 @@
+namespace Talrovel.Services.Persistence
+{
+    /// <summary>
+    /// Repository for the objects and settings of the current user.
+    /// </summary>
+    public interface IUserRepository : IObjectRepository
+    {
+    }
+}
