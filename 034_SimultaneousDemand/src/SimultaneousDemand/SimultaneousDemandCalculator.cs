@@ -78,6 +78,7 @@ namespace Talrovel.TW.Calculation.SimultaneousDemand
         public SimultaneousDemandCalculator(SimultaneousDemandType type, double factor1)
         {
             this.type = type;
+            this.ResetValues();
             this.factorB = factor1;
         }
 

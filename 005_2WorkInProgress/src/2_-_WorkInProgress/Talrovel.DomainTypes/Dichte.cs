@@ -7,8 +7,8 @@ namespace Talrovel.DomainTypes
 	/// </summary>
 	public struct Dichte : IComparable
 	{
-		internal const double Faktor_Base_To_KgProLtr = 1000.0;
-		internal const double Faktor_KgProLtr_To_Base = 0.001;
+		internal const double Faktor_Base_To_KgProLtr = 0.001;
+		internal const double Faktor_KgProLtr_To_Base = 1000.0;
 		private static readonly Dichte _zero = new Dichte(0.0);
 		private double _value;
 		/// <summary>

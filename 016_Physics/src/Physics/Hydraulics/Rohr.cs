@@ -21,7 +21,7 @@ namespace Talrovel.Physics.Hydraulics
         /// </summary>
         /// <param name="innenDurchmesser">Innendurchmesser des Rohres.</param>
         /// <param name="strömungsGeschwindigkeit">Strömungsgeschwindigkeit im Rohr.</param>
-        /// <param name="length">Länge des Rohres.</param>
+        /// <param name="length">Rauigkeit k des Rohres.</param>
         /// <param name="temperatur">Temperatur im Rohr.</param>
         /// <returns>R-Wert nach DIN EN 12831.</returns>
         public static RWert GetRWert(Durchmesser innenDurchmesser, StrömungsGeschwindigkeit strömungsGeschwindigkeit, Länge length, Temperatur temperatur)
@@ -43,12 +43,12 @@ namespace Talrovel.Physics.Hydraulics
         /// </summary>
         /// <param name="innenDurchmesser">Innendurchmesser des Rohres.</param>
         /// <param name="strömungsGeschwindigkeit">Strömungsgeschwindigkeit im Rohr.</param>
-        /// <param name="length">Länge.</param>
+        /// <param name="length">Rauigkeit k des Rohres.</param>
         /// <param name="temperatur">Temperatur des Fluids im Rohr.</param>
         /// <returns>Berechnete Rohrreibung.</returns>
         public static Rohrreibungszahl GetLambda(Durchmesser innenDurchmesser, StrömungsGeschwindigkeit strömungsGeschwindigkeit, Länge length, Temperatur temperatur)
         {
-            double reynoldsZahl = innenDurchmesser.Value * strömungsGeschwindigkeit.Value / Wasser.GetDynamischeViskosität(temperatur).Value;
+            double reynoldsZahl = innenDurchmesser.Value * strömungsGeschwindigkeit.Value / Wasser.GetKinematischeViskosität(temperatur).Value;
 
             if (reynoldsZahl <= 0)
                 return new Rohrreibungszahl(1e-9);
@@ -62,7 +62,7 @@ namespace Talrovel.Physics.Hydraulics
             do
             {
                 lambdaNeu = lambdaAlt;
-                lambdaAlt = 1.0 / (-2 * Math.Log10(2.51 / reynoldsZahl / Math.Sqrt(lambdaNeu) + (length.Value / 1000.0) / 3.71 / innenDurchmesser.Value));
+                lambdaAlt = 1.0 / (-2 * Math.Log10(2.51 / reynoldsZahl / Math.Sqrt(lambdaNeu) + length.Value / 3.71 / innenDurchmesser.Value));
                 lambdaAlt *= lambdaAlt;
             } while (!(Math.Abs(lambdaAlt / lambdaNeu - 1) <= 0.0001));
 
