@@ -48,7 +48,7 @@ namespace Talrovel.Physics.Hydraulics
         /// <returns>Berechnete Rohrreibung.</returns>
         public static Rohrreibungszahl GetLambda(Durchmesser innenDurchmesser, StrömungsGeschwindigkeit strömungsGeschwindigkeit, Länge length, Temperatur temperatur)
         {
-            double reynoldsZahl = innenDurchmesser.Value * strömungsGeschwindigkeit.Value / Wasser.GetDynamischeViskosität(temperatur).Value;
+            double reynoldsZahl = innenDurchmesser.Value * strömungsGeschwindigkeit.Value / Wasser.GetKinematischeViskosität(temperatur).Value;
 
             if (reynoldsZahl <= 0)
                 return new Rohrreibungszahl(1e-9);

@@ -35,7 +35,8 @@ namespace Talrovel.Services.Persistence
 
       var assemblies = AppDomain.CurrentDomain.GetAssemblies()
         .Where(assembly => assembly.FullName.Contains("Talrovel"));
-      var datacontracts = assemblies.SelectMany(item => item.GetTypes())
+      // Types that cannot be loaded here (e.g. WPF types under Mono) cannot be data contracts of this process.
+      var datacontracts = assemblies.SelectMany(item => { try { return item.GetTypes(); } catch (ReflectionTypeLoadException e) { return e.Types.Where(t => t != null).ToArray(); } })
         .Where(type => type.GetCustomAttributes(typeof(DataContractAttribute), false).Any())
         .Select(type => new { Fullname = type.FullName, Type = type });
 
