@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading.Tasks;
 
 namespace Talrovel.Services.Plugins
@@ -18,6 +20,36 @@ namespace Talrovel.Services.Plugins
         /// Gibt eine Auflistung der geladenen Plugins zurück
         /// </summary>
         IEnumerable<IPlugin> LoadedPlugins { get; }
+
+        /// <summary>
+        /// Die Assemblies der geladenen Plugins.
+        /// </summary>
+        List<Assembly> LoadedAssemblies { get; }
+
+        /// <summary>
+        /// Alle Typen der geladenen Plugin-Assemblies.
+        /// </summary>
+        IEnumerable<Type> Types { get; }
+
+        /// <summary>
+        /// Die Typen, deren Name dem Muster entspricht ('%' steht für beliebige Zeichen).
+        /// </summary>
+        IEnumerable<Type> TypesWithName(string pattern);
+
+        /// <summary>
+        /// Was beim Laden über einzelne Typen berichtet wurde.
+        /// </summary>
+        ReflectionLogger ReflectionLogger { get; }
+
+        /// <summary>
+        /// Wird ausgelöst, wenn die Plugins geladen sind und die Anwendung startet.
+        /// </summary>
+        event EventHandler ApplicationStartup;
+
+        /// <summary>
+        /// Wird nach <see cref="ApplicationStartup"/> ausgelöst, wenn die Editoren starten können.
+        /// </summary>
+        event EventHandler EditorStartup;
 
         #endregion Members
     }

@@ -1,0 +1,30 @@
+namespace ZalroZo.Engine.CommandModel
+{
+    /// <summary>
+    /// Basisklasse der Befehle des Studios. Ein Befehl fragt zuerst die Eingaben des Benutzers ab
+    /// (<see cref="GetUserInput"/>) und wird dann ohne weitere Rückfragen ausgeführt (<see cref="ExecuteNonInteractive"/>).
+    /// </summary>
+    public abstract class StudioCommand
+    {
+        /// <summary>
+        /// Führt den Befehl mit den vorher abgefragten Eingaben aus.
+        /// </summary>
+        public abstract void ExecuteNonInteractive();
+
+        /// <summary>
+        /// Fragt die Eingaben des Benutzers ab.
+        /// </summary>
+        /// <param name="cancel">Auf <c>true</c> setzen, wenn der Benutzer abgebrochen hat.</param>
+        public virtual void GetUserInput(ref bool cancel)
+        {
+        }
+
+        /// <summary>
+        /// Gibt an, ob der Befehl im aktuellen Zustand ausgeführt werden kann.
+        /// </summary>
+        public virtual bool CanExecute(object parameter)
+        {
+            return true;
+        }
+    }
+}

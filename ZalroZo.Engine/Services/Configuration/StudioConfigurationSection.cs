@@ -1,0 +1,11 @@
+using System.Configuration;
+
+namespace ZalroZo.Engine.Services.Configuration
+{
+    /// <summary>
+    /// Basisklasse der Konfigurationsabschnitte des Studios und seiner Plugins.
+    /// </summary>
+    public abstract class StudioConfigurationSection : ConfigurationSection
+    {
+    }
+}
