@@ -3,12 +3,15 @@ using System.IO;
 using Talrovel.Services.Persistence;
 using Talrovel.Services.Plugins;
 using Talrovel.Util.Events;
+using CommonServiceLocator;
 using Unity;
 using Unity.Lifetime;
+using ZalroZo.Engine;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.Infos;
 using ZalroZo.Engine.PluginModel;
 using ZalroZo.Engine.Services.MessageLogger;
+using ZalroZo.Services;
 
 namespace ZalroZo
 {
@@ -46,6 +49,10 @@ namespace ZalroZo
             container.RegisterInstance<IUserRepository>(userRepository);
             container.RegisterType<IMessageLoggerService, MessageLoggerService>(new ContainerControlledLifetimeManager());
             container.RegisterType<EventAggregator>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IProjectServices, ProjectServices>(new ContainerControlledLifetimeManager());
+
+            var serviceLocator = new UnityServiceLocator(container);
+            ServiceLocator.SetLocatorProvider(() => serviceLocator);
 
             Current = this;
         }
@@ -104,6 +111,14 @@ namespace ZalroZo
         public T FirstOrDefault<T>()
         {
             return _container.IsRegistered<T>() ? _container.Resolve<T>() : default(T);
+        }
+
+        /// <summary>
+        /// Erzeugt einen Dienst des Typs mit den Diensten, die sein Konstruktor verlangt.
+        /// </summary>
+        public object Resolve(Type type)
+        {
+            return _container.Resolve(type);
         }
     }
 }

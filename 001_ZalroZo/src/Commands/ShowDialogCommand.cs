@@ -1,6 +1,6 @@
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.UI.WPF.Dialogs;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.UI.WPF.Commands.Hidden
 {

@@ -1,5 +1,5 @@
 using ZalroZo.UI.WPF.Property;
-using Microsoft.Practices.Unity;
+using Unity;
 using System.Windows.Controls;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.DocumentModel;

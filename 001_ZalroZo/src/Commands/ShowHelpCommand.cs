@@ -2,7 +2,7 @@ using System;
 using System.Diagnostics;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.Infos;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.UI.WPF.Commands
 {

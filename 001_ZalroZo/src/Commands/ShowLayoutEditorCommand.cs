@@ -2,7 +2,7 @@ using ZalroZo.UI.WPF.Controls;
 
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.UI.WPF.ViewModels;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 
 namespace ZalroZo.UI.WPF.Commands
 {

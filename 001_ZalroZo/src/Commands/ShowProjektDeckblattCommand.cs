@@ -8,7 +8,7 @@ using ZalroZo.UI.WPF.Property;
 using ZalroZo.UI.WPF.ViewModels;
 using Talrovel.Util.Localization;
 using Microsoft.Practices.Composite.Presentation.Events;
-using Microsoft.Practices.ServiceLocation;
+using CommonServiceLocator;
 using Talrovel.Util.Events;
 
 namespace ZalroZo.UI.WPF.Commands

@@ -1,5 +1,5 @@
 using System.Windows.Controls;
-using Microsoft.Practices.Unity;
+using Unity;
 using ZalroZo.Engine.CommandModel;
 
 namespace ZalroZo.UI.WPF.Commands

@@ -25,7 +25,7 @@ using ZalroZo.UI.WPF.Services.Docking;
 using ZalroZo.UI.WPF.ViewModels;
 using ZalroZo.UI.WPF.Views;
 using Talrovel.Util.ToolBars;
-using Microsoft.Practices.Unity;
+using Unity;
 using Telerik.Windows.Controls.Docking;
 using Label = System.Windows.Controls.Label;
 using Microsoft.Win32;

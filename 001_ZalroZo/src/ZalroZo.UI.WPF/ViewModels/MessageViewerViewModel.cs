@@ -8,7 +8,7 @@ namespace ZalroZo.UI.WPF.ViewModels
     using ZalroZo.Engine.Services;
     using ZalroZo.Engine.Services.MessageLogger;
     using ZalroZo.Engine.ViewModels;
-    using Microsoft.Practices.Unity;
+    using Unity;
     
     public class MessageViewerViewModel : ViewModelBase
     {

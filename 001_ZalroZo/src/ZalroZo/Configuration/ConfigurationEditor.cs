@@ -1,7 +1,7 @@
 using System;
 using System.Configuration;
 using ZalroZo.Engine.Services.Configuration;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.UI.WPF.Configuration
 {

@@ -6,7 +6,7 @@ using System.Windows.Media;
 using ZalroZo.Constants;
 using ZalroZo.UI.WPF.Services.Docking;
 using ZalroZo.UI.WPF.Views.Container;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.UI.WPF.Views
 {

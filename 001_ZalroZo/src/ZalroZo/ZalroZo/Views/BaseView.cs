@@ -12,7 +12,7 @@ using Microsoft.Practices.Composite.Events;
 using Telerik.Windows.Controls.Docking;
 using ZalroZo.UI.WPF.Events;
 using Microsoft.Practices.Composite.Regions;
-using Microsoft.Practices.Unity;
+using Unity;
 using ZalroZo.Engine;
 
 namespace ZalroZo.UI.WPF.Views

@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 using ZalroZo.Engine.ViewModels;
 using System.Windows;
-using Microsoft.Practices.Unity;
+using Unity;
 using ZalroZo.Engine.Globals;
 using Talrovel.Util;
 using System.Collections;

@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Linq;
+using System.Windows.Input;
+using Talrovel.Util.Patterns.MVVM;
+
+namespace ZalroZo.Engine.DocumentModel
+{
+    /// <summary>
+    /// Ein Projekt: die Projektdatei und die geöffneten Dokumente des Projekts.
+    /// </summary>
+    public class Project : IProject
+    {
+        private readonly List<DocumentBase> _documents = new List<DocumentBase>();
+
+        public Project(string fullName)
+        {
+            FullName = fullName;
+            CloseCommand = new DelegateCommand<object>(parameter => CloseDocuments(), parameter => _documents.All(document => document.CanClose));
+        }
+
+        public event CancelEventHandler Closing;
+
+        public event CancelEventHandler DocumentClosing;
+
+        public string FullName { get; private set; }
+
+        /// <summary>
+        /// Das Verzeichnis des Projekts.
+        /// </summary>
+        public string Directory
+        {
+            get { return Path.GetDirectoryName(FullName); }
+        }
+
+        public IEnumerable<DocumentBase> Documents
+        {
+            get { return _documents; }
+        }
+
+        public ICommand CloseCommand { get; private set; }
+
+        public void AddDocument(DocumentBase document)
+        {
+            _documents.Add(document);
+        }
+
+        /// <summary>
+        /// Schließt ein Dokument, wenn <see cref="DocumentClosing"/> es nicht verhindert.
+        /// </summary>
+        /// <returns><c>true</c>, wenn das Dokument geschlossen wurde.</returns>
+        public bool CloseDocument(DocumentBase document)
+        {
+            var e = new CancelEventArgs();
+            DocumentClosing?.Invoke(document, e);
+            if (e.Cancel)
+            {
+                return false;
+            }
+            _documents.Remove(document);
+            document.OnClose(this, new DocumentEventArgs(document));
+            return true;
+        }
+
+        /// <summary>
+        /// Meldet das Schließen des Projekts an (<see cref="Closing"/>).
+        /// </summary>
+        /// <returns><c>false</c>, wenn das Schließen abgebrochen wurde.</returns>
+        public bool Close()
+        {
+            var e = new CancelEventArgs();
+            Closing?.Invoke(this, e);
+            return !e.Cancel;
+        }
+
+        private void CloseDocuments()
+        {
+            foreach (DocumentBase document in _documents.ToList())
+            {
+                CloseDocument(document);
+            }
+        }
+
+        public override string ToString()
+        {
+            return Path.GetFileNameWithoutExtension(FullName);
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using System.Windows.Input;
+using Talrovel.Util.Patterns.MVVM;
+
+namespace ZalroZo.Engine.ViewModels
+{
+    /// <summary>
+    /// ViewModel eines Dialogs: sein Titel, sein OK-Befehl und sein Ergebnis.
+    /// </summary>
+    public class DialogViewModel : ViewModelBase
+    {
+        private string _displayName;
+        private bool? _dialogResult;
+
+        public DialogViewModel()
+        {
+            OKCommand = new DelegateCommand<object>(parameter => ExecuteOk(), parameter => CanOk());
+        }
+
+        /// <summary>
+        /// Der Titel des Dialogs.
+        /// </summary>
+        public string DisplayName
+        {
+            get { return _displayName; }
+            set
+            {
+                _displayName = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Das Ergebnis des Dialogs: <c>true</c> nach OK, <c>null</c>, solange er offen ist.
+        /// </summary>
+        public bool? DialogResult
+        {
+            get { return _dialogResult; }
+            set
+            {
+                _dialogResult = value;
+                OnPropertyChanged();
+            }
+        }
+
+        /// <summary>
+        /// Übernimmt die Eingaben und schließt den Dialog mit positivem Ergebnis.
+        /// </summary>
+        public ICommand OKCommand { get; private set; }
+
+        /// <summary>
+        /// Übernimmt die Eingaben des Dialogs.
+        /// </summary>
+        protected virtual void Ok()
+        {
+        }
+
+        /// <summary>
+        /// Gibt an, ob die Eingaben übernommen werden können.
+        /// </summary>
+        protected virtual bool CanOk()
+        {
+            return true;
+        }
+
+        private void ExecuteOk()
+        {
+            Ok();
+            DialogResult = true;
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZalroZo.Engine.ViewModels
+{
+    /// <summary>
+    /// ViewModel des Hilfe-Dialogs.
+    /// </summary>
+    public class HelpViewerViewModel : DialogViewModel
+    {
+    }
+}
