@@ -17,7 +17,7 @@ namespace ZalroZo.UI.WPF.Commands
 
         public override void ExecuteNonInteractive()
         {
-            EditToolBarSetsDialog dialog = new EditToolBarSetsDialog(_ToolBarManager) { Owner = App.Current.MainWindow };
+            EditToolBarSetsDialog dialog = new EditToolBarSetsDialog(_ToolBarManager) { Owner = System.Windows.Application.Current.MainWindow };
             dialog.ShowDialog();
         }
     }

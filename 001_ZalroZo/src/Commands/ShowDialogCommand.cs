@@ -11,7 +11,7 @@ namespace ZalroZo.UI.WPF.Commands.Hidden
 
         public override void ExecuteNonInteractive()
         {
-            Dialog.Owner = App.Current.MainWindow;
+            Dialog.Owner = System.Windows.Application.Current.MainWindow;
             Dialog.ShowDialog();
         }
 

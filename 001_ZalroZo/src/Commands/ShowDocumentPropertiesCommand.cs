@@ -1,4 +1,3 @@
-using ZalroZo.UI.WPF.Property;
 using Unity;
 using System.Windows.Controls;
 using ZalroZo.Engine.CommandModel;

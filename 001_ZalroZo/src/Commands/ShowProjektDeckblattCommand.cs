@@ -1,10 +1,8 @@
 using System.Windows.Controls;
-using Talrovel.Services.Administration;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Services;
 using ZalroZo.UI.WPF.Dialogs.PDFreport;
-using ZalroZo.UI.WPF.Property;
 using ZalroZo.UI.WPF.ViewModels;
 using Talrovel.Util.Localization;
 using Microsoft.Practices.Composite.Presentation.Events;

@@ -1,7 +1,6 @@
 using System.Windows.Input;
 using System.Windows.Interop;
 using Talrovel.Util.Patterns.MVVM;
-using ZalroZo.Properties;
 using ZalroZo.UI.WPF.Properties;
 
 namespace ZalroZo.UI.WPF.Commands

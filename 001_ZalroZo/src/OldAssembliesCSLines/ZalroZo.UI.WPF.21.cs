@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using ZalroZo.UI.WPF.Properties;
 using Telerik.Windows.Controls;
 using Telerik.Windows.Controls.Docking;
-using ZalroZo.UI.WPF.Layout;
 using System.Collections;
 using ZalroZo.UI.WPF.Views;
 

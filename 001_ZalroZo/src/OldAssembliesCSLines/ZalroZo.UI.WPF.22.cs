@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Markup;
-using ZalroZo.Engine.Logs;
 
 namespace ZalroZo.UI.WPF.MarkupExtensions
 {

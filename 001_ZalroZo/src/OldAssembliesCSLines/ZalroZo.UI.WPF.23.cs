@@ -235,6 +235,30 @@ namespace ZalroZo.UI.WPF.Dialogs
             get { return (Visibility)base.GetValue(YesButtonVisibilityProperty); }
             set { base.SetValue(YesButtonVisibilityProperty, value); }
         }
+        /// <summary>
+        /// The view model of the dialog (its data context).
+        /// </summary>
+        public object ViewModel
+        {
+            get { return DataContext; }
+            set { DataContext = value; }
+        }
+
+        /// <summary>
+        /// Whether the dialog was closed with a positive response (OK or Yes).
+        /// </summary>
+        public bool IsPositiveResult
+        {
+            get { return DialogResult == true; }
+        }
+
+        /// <summary>
+        /// Whether the dialog was closed with a negative response (No or Cancel).
+        /// </summary>
+        public bool IsNegativeResult
+        {
+            get { return DialogResult == false; }
+        }
         #endregion
 
         #region Methods

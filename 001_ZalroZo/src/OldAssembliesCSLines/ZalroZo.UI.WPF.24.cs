@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows;
-using ZalroZo.UI.WPF.Common;
 using System.Windows.Controls;
 using ZalroZo.UI.WPF.Settings;
 using ZalroZo.Engine.ResolvedDialogs;
@@ -14,9 +13,46 @@ namespace ZalroZo.UI.WPF.Dialogs
     /// </summary>
     public class StudioBaseWindow : Window, INotifyPropertyChanged, IOwnerSetable
     {
+        #region Dependency Properties
+
+        /// <summary>
+        /// Gibt an, ob ein Fenster statt des Studio-Stils den Standardstil der Fenster bekommt.
+        /// </summary>
+        public static readonly DependencyProperty ResetWindowStyleProperty =
+            DependencyProperty.RegisterAttached("ResetWindowStyle", typeof(bool), typeof(StudioBaseWindow), new PropertyMetadata(false, OnResetWindowStyleChanged));
+
+        public static bool GetResetWindowStyle(DependencyObject window)
+        {
+            return (bool)window.GetValue(ResetWindowStyleProperty);
+        }
+
+        public static void SetResetWindowStyle(DependencyObject window, bool value)
+        {
+            window.SetValue(ResetWindowStyleProperty, value);
+        }
+
+        private static void OnResetWindowStyleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var window = d as Window;
+            if (window == null)
+            {
+                return;
+            }
+            if ((bool)e.NewValue)
+            {
+                window.SetResourceReference(StyleProperty, typeof(Window));
+            }
+            else
+            {
+                window.ClearValue(StyleProperty);
+            }
+        }
+
+        #endregion
+
         #region Member variables
 
-        private UIConfigurationSection _configurationSection = ServicesStore.ConfigurationServiceInstance.GetSection("Studio.UI") as UIConfigurationSection;
+        private UIConfigurationSection _configurationSection = ServicesStore.ConfigurationServiceInstance.GetSection("UIConfiguration") as UIConfigurationSection;
         private string _windowId;
 
         #endregion
@@ -33,6 +69,17 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// </summary>
         public StudioBaseWindow()
         {
+        }
+
+        /// <summary>
+        /// Erzeugt das Fenster.
+        /// </summary>
+        /// <param name="autoStoreLocation">Ob Größe und Lage des Fensters gespeichert werden.</param>
+        /// <param name="resetWindowStyle">Ob das Fenster den Standardstil der Fenster bekommt.</param>
+        public StudioBaseWindow(bool autoStoreLocation, bool resetWindowStyle)
+        {
+            AutoStoreLocation = autoStoreLocation;
+            SetResetWindowStyle(this, resetWindowStyle);
         }
 
         #endregion

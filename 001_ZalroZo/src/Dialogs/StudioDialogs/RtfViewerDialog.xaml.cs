@@ -10,7 +10,6 @@ using System.Windows.Threading;
 using Talrovel.Services.Persistence;
 using ZalroZo.Engine.ResolvedDialogs;
 using System.Windows.Interop;
-using Talrovel.Services.Persistence.Domain;
 
 namespace ZalroZo.UI.WPF.Dialogs.StudioDialogs
 {

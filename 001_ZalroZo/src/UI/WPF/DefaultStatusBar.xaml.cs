@@ -2,7 +2,7 @@ using System.Timers;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
-using Talrovel.WPF.Events;
+using MethodInvoker = System.Windows.Forms.MethodInvoker;
 using Timer = System.Timers.Timer;
 
 namespace ZalroZo.UI.WPF

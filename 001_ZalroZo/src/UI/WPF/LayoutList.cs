@@ -16,6 +16,7 @@ namespace ZalroZo.UI.WPF
         private readonly Dictionary<string, string> _layouts;
         private IDockingManager _dockingManager;
         private string oldLayout;
+        private string _layoutBeforeFullScreen;
 
         #endregion Fields
 
@@ -35,7 +36,9 @@ namespace ZalroZo.UI.WPF
         private LayoutList()
         {
             _layouts = new Dictionary<string, string>();
-            SetLayoutCommand = new MethodCommand<string>(SetLayout);
+            SetLayoutCommand = new Talrovel.Util.Patterns.MVVM.DelegateCommand<string>(SetLayout);
+            _dockingManager = ApplicationCore.Current.ApplicationController.FirstOrDefault<IDockingManager>();
+            Load();
         }
 
 
@@ -60,15 +63,15 @@ namespace ZalroZo.UI.WPF
 
         public void DisableFullScreenLayout()
         {
-            SetLayout("Default");
+            _dockingManager.LoadLayout(_layoutBeforeFullScreen);
 
         }
 
         public void EnableFullScreenLayout()
         {
-            oldLayout = _dockingManager.DockingMainArea.LayoutWrapper.CurrentLayoutName;
+            _layoutBeforeFullScreen = _dockingManager.SaveLayout();
 
-            var layout = _dockingManager.DockingMainArea.LayoutWrapper.LoadLayout("FullScreen");
+            _dockingManager.SetAllViewToAutoHide();
         }
 
         public void Remove(string name)
@@ -81,7 +84,7 @@ namespace ZalroZo.UI.WPF
 
         public void SaveCurrentLayout(string LayoutName)
         {
-            string CurrentLayout = _dockingManager.DockingMainArea.LayoutWrapper.Serialize();
+            string CurrentLayout = _dockingManager.SaveLayout();
             if (_layouts.ContainsKey(LayoutName))
             {
                 _layouts[LayoutName] = CurrentLayout;
@@ -100,7 +103,7 @@ namespace ZalroZo.UI.WPF
             {
                 return;
             }
-            _dockingManager.DockingMainArea.LayoutWrapper.Deserialize(_layouts[LayoutName]);
+            _dockingManager.LoadLayout(_layouts[LayoutName]);
         }
 
         // Private Methods (5)

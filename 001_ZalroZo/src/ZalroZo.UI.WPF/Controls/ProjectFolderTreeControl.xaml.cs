@@ -13,6 +13,7 @@ namespace ZalroZo.UI.WPF.Controls
     #region Private Fields
 
     private EventHandler _selectedFolderChanged;
+    private StudioProject _selectedProject;
 
     #endregion
 
@@ -50,6 +51,20 @@ namespace ZalroZo.UI.WPF.Controls
     public DocumentFolder SelectedFolder
     {
       get { return (DocumentFolder)this._ProjectFolderTree.SelectedItem; }
+      set { this.SelectFolderItem(value); }
+    }
+
+    /// <summary>
+    /// Gets or sets the project whose folders are shown.
+    /// </summary>
+    public StudioProject SelectedProject
+    {
+      get { return this._selectedProject; }
+      set
+      {
+        this._selectedProject = value;
+        this._ProjectFolderTree.ItemsSource = value == null ? null : new[] { value.GetFolder(value.ProjectDocument.ProjectContainer) };
+      }
     }
 
     #endregion

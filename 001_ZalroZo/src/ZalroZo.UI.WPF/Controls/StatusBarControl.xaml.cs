@@ -56,9 +56,9 @@ namespace ZalroZo.UI.WPF.Controls
       if (statusBar == null)
         return;
 
-      if (e.PropertyName == "ActionMessage")
+      if (e.PropertyName == "StatusText")
       {
-        this._TextBlock.Content = statusBar.ActionMessage;
+        this._TextBlock.Content = statusBar.StatusText;
 
         // Lets the dispatcher render the new message
         base.Dispatcher.Invoke(DispatcherPriority.Render, new Action(() => { }));
@@ -88,7 +88,7 @@ namespace ZalroZo.UI.WPF.Controls
           return;
         }
 
-        this.ProgressBar.Maximum = statusBar.ProgressMaximum;
+        this.ProgressBar.Maximum = statusBar.ProgressMax;
         this.ProgressBar.Value = statusBar.ProgressValue;
       };
 

@@ -1,8 +1,10 @@
 namespace ZalroZo.UI.WPF.ViewModels
 {
+    using System;
     using Talrovel.Services.UserInterface;
+    using ZalroZo.UI.WPF.Views;
     
-    public class MainWindowViewModel
+    public class MainWindowViewModel : IDisposable
     {
         public MainWindowViewModel(IStatusBar statusBarViewModel)
         {
@@ -10,5 +12,23 @@ namespace ZalroZo.UI.WPF.ViewModels
         }
 
         public IStatusBar StatusBarViewModel { get; set; }
+
+        /// <summary>
+        /// Die aktive Dokument-View im DockingManager.
+        /// </summary>
+        public DocumentView ActiveEditor { get; private set; }
+
+        /// <summary>
+        /// Übernimmt die neue aktive Dokument-View des DockingManagers.
+        /// </summary>
+        public void DockingManagerActiveEditorChanged(DocumentView view)
+        {
+            ActiveEditor = view;
+        }
+
+        public void Dispose()
+        {
+            ActiveEditor = null;
+        }
     }
 }

@@ -4,7 +4,6 @@ namespace ZalroZo.UI.WPF.ViewModels
     using System.Linq;
     using System.Windows.Input;
 
-    using Talrovel.Services.UserInterface.Commands;
     using ZalroZo.Engine.Services;
     using ZalroZo.Engine.Services.MessageLogger;
     using ZalroZo.Engine.ViewModels;

@@ -22,6 +22,18 @@ namespace ZalroZo.UI.WPF.Views
 
         #endregion
 
+        #region Public Methods
+
+        /// <summary>
+        /// Blendet die View im DockingManager aus.
+        /// </summary>
+        public void Hide()
+        {
+            IsViewVisible = false;
+        }
+
+        #endregion
+
         #region Override Events
 
         protected override void OnViewClosed()

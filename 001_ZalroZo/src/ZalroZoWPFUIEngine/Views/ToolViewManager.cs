@@ -3,6 +3,10 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Linq;
+using Telerik.Windows.Controls;
+using Telerik.Windows.Controls.Docking;
+using ZalroZo.Services;
+using ZalroZo.UI.WPF.Services.Docking;
 using ZalroZo.UI.WPF.Views.Container;
 
 namespace ZalroZo.UI.WPF.Views
@@ -13,6 +17,7 @@ namespace ZalroZo.UI.WPF.Views
 
         private readonly IViewContainerFactory _viewContainerFactory;
         private readonly List<ToolView> _toolViews;
+        private readonly DockManagerWrapper _dockingManager;
 
         #endregion
 
@@ -39,6 +44,22 @@ namespace ZalroZo.UI.WPF.Views
             
         }
 
+        /// <summary>
+        /// Legt eine Tool-View an und zeigt sie in einem Fenster im angegebenen Bereich des DockingManagers.
+        /// </summary>
+        /// <typeparam name="T">Der Typ der View.</typeparam>
+        /// <param name="header">Der Kopftext des Fensters.</param>
+        /// <param name="initialLocation">Der Bereich, in dem das Fenster zuerst angezeigt wird.</param>
+        /// <param name="toolTip">Der Tooltip des Fensters.</param>
+        public T Create<T>(string header, PaneLocation initialLocation, string toolTip) where T : ToolView, new()
+        {
+            var view = new T { Header = header, ViewName = header };
+            new DefaultViewContainer(_viewContainerFactory, _dockingManager.DockingManager, GetPaneGroup(initialLocation), view) { ToolTip = toolTip };
+            _toolViews.Add(view);
+            CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, view));
+            return view;
+        }
+
         #endregion
 
         #region Constructor
@@ -49,9 +70,31 @@ namespace ZalroZo.UI.WPF.Views
             this._viewContainerFactory = viewContainerFactory;
         }
 
+        /// <summary>
+        /// Legt die Tool-Views im DockingManager an; wechselt das aktive Projekt, werden die Views aufgefrischt.
+        /// </summary>
+        public ToolViewManager(DockManagerWrapper dockingManager, IProjectServices projectServices)
+            : this((IViewContainerFactory)null)
+        {
+            _dockingManager = dockingManager;
+            projectServices.ActiveProjectChanged += (sender, e) => RefreshViews();
+        }
+
         #endregion
 
         #region Private Members
+        private RadPaneGroup GetPaneGroup(PaneLocation location)
+        {
+            DockState dockState = location == PaneLocation.Left ? DockState.DockedLeft
+                : location == PaneLocation.Right ? DockState.DockedRight
+                : location == PaneLocation.Top ? DockState.DockedTop
+                : DockState.DockedBottom;
+            return _dockingManager.DockingManager.Items.OfType<RadSplitContainer>()
+                .Where(container => container.InitialPosition == dockState)
+                .SelectMany(container => container.Items.OfType<RadPaneGroup>())
+                .First();
+        }
+
         private bool IsPublicInstantiable(Type t)
         {
             return t.IsPublic

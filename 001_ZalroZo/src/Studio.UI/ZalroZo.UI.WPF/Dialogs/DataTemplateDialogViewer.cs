@@ -2,13 +2,10 @@ using System;
 using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Resources;
-using ZalroZo.Engine.Enumerations;
-using ZalroZo.Engine.Exceptions;
 using ZalroZo.Engine.ResolvedDialogs;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.Engine.ViewModels.StandardDialogs;
 using Talrovel.Util;
-using Talrovel.Util.Win32;
 using Microsoft.Win32;
 
 namespace ZalroZo.UI.WPF.Dialogs

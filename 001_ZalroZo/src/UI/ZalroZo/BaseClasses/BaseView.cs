@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
-using ZalroZo.Constants;
 using ZalroZo.UI.WPF.Services.Docking;
 using ZalroZo.UI.WPF.Views.Container;
 using Unity;
@@ -210,7 +209,7 @@ namespace ZalroZo.UI.WPF.Views
         {
             get
             {
-                return _viewContainer != null ? _viewContainer.IsActive : false;
+                return _viewContainer != null ? _viewContainer.IsActiveContainer : false;
             }
         }
 
@@ -231,7 +230,7 @@ namespace ZalroZo.UI.WPF.Views
                     _isViewVisible = value;
                     if (_viewContainer != null)
                     {
-                        _viewContainer.IsViewVisible = value;
+                        _viewContainer.IsVisible = value;
                     }
                     OnIsViewVisibleChanged();
 
@@ -267,6 +266,15 @@ namespace ZalroZo.UI.WPF.Views
         }
 
         private string _windowId;
+
+        /// <summary>
+        /// Der Container (das Fenster im DockingManager), in dem die View angezeigt wird
+        /// </summary>
+        internal IViewContainer ViewContainer
+        {
+            get { return _viewContainer; }
+            set { _viewContainer = value; }
+        }
 
         /// <summary>
         /// Generiert für jeden Fenstertyp einen eindeutigen Eintrag im DockingManager

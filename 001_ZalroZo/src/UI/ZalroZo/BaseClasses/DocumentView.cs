@@ -135,6 +135,14 @@ namespace ZalroZo.UI.WPF.Views
         }
 
         /// <summary>
+        /// Öffnet die View im DockingManager
+        /// </summary>
+        public void Open()
+        {
+            IsViewVisible = true;
+        }
+
+        /// <summary>
         /// Zeigt die View an
         /// </summary>
         public override void Show()

@@ -10,7 +10,6 @@ using System.Windows;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Engine.Services.Configuration;
 using ZalroZo.UI.WPF.Dialogs;
-using ZalroZo.UI.WPF.Settings.Properties;
 
 using DocumentsContainer = ZalroZo.UI.WPF.Views.Container.DocumentsContainer;
 using Telerik.Windows.Controls;

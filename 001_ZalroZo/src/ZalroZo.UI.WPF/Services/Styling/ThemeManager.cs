@@ -40,11 +40,27 @@ namespace ZalroZo.UI.WPF.Services.Styling
             get { return _themes; }
         }
 
+        /// <summary>
+        /// Die Themes nach ihrem Namen.
+        /// </summary>
+        public IDictionary<string, Theme> ThemeTempates
+        {
+            get { return _themes.ToDictionary(theme => theme.Name); }
+        }
+
         internal ThemeManager(IApplicationInfo applicationInfo)
         {
             _applicationInfo = applicationInfo;
             _themes = new List<Theme>();
             LoadThemes();
+        }
+
+        /// <summary>
+        /// Setzt das Theme der Anwendung.
+        /// </summary>
+        public void SetTheme(Theme theme)
+        {
+            CurrentTheme = theme;
         }
 
         public Theme GetThemeByName(string name)
@@ -84,7 +100,7 @@ namespace ZalroZo.UI.WPF.Services.Styling
             public Theme(string name, string uri)
             {
                 Name = name;
-                Uri = new Uri(uri);
+                Uri = new Uri(uri, UriKind.Relative);
             }
 
             public ResourceDictionary Dictionary
@@ -93,7 +109,7 @@ namespace ZalroZo.UI.WPF.Services.Styling
                 {
                     return _dictionary ?? (_dictionary = new ResourceDictionary
                                                          {
-                                                             Source = new Uri(ApplicationCore.Current.ApplicationInfo.ApplicationLocation + Uri)
+                                                             Source = new Uri(Path.Combine(ApplicationCore.Current.ApplicationInfo.ApplicationLocation, Uri.OriginalString))
                     });
                 }
             }

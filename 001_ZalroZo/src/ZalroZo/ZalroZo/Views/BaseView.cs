@@ -1,16 +1,12 @@
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 using System.Windows;
-using ZalroZo.Engine.Globals;
 using ZalroZo.Engine.Infos;
-using ZalroZo.Engine.Resources;
 using ZalroZo.Engine.Services;
 using ZalroZo.Engine.ViewModels;
 using Talrovel.Util.ToolBars;
-using Talrovel.Util.WPF;
 using Microsoft.Practices.Composite.Events;
 using Telerik.Windows.Controls.Docking;
-using ZalroZo.UI.WPF.Events;
 using Microsoft.Practices.Composite.Regions;
 using Unity;
 using ZalroZo.Engine;

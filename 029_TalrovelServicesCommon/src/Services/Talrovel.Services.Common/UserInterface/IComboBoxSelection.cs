@@ -21,6 +21,16 @@ namespace Talrovel.Services.UserInterface.StandardDialogs
         T SelectSingle<T>(IEnumerable<T> objectsToChooseFrom, string description, string title = "Bitte wählen Sie:",
                           T selectedItem = null) where T : class;
 
+        /// <summary>
+        /// Zeigt die Auswahl an; gibt <c>false</c> zurück, wenn der Benutzer abgebrochen hat.
+        /// </summary>
+        bool PopSelection();
+
+        /// <summary>
+        /// Das in der zuletzt angezeigten Auswahl gewählte Objekt.
+        /// </summary>
+        object Selection { get; }
+
         #endregion Members
     }
 }

@@ -68,24 +68,24 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
 
         public void OpenRepository(string filename)
         {
-            OptionenRepository.Open(filename);
+            OptionenRepository.FileName = filename;
             TreeItems = GetTreeItems();
         }
 
         protected IEnumerable<OptionenTreeItem> GetTreeItems()
         {
             IEnumerable<OptionenTreeItem> treeItems =
-                from o in OptionenRepository.Optionen
+                from o in OptionenRepository.GetAll()
                 let attrPanelName = o.GetType().GetCustomAttributes(typeof(OptionenEditorTreeItemAttribute), true).FirstOrDefault() as OptionenEditorTreeItemAttribute
                 where attrPanelName != null
-                select new OptionenTreeItem(o, attrPanelName.FullPath, attrPanelName.Order, GetViewModel(o));
+                select new OptionenTreeItem(attrPanelName.Category, attrPanelName.Name, attrPanelName.Description, attrPanelName.Priority, GetViewModel(o));
 
             return treeItems;
         }
 
         protected override void Ok()
         {
-            OptionenRepository.Save(RepositoryFileName);
+            OptionenRepository.SaveChanges();
         }
 
         protected override bool CanOk()

@@ -14,7 +14,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
     {
         public static readonly DependencyProperty TreeItemsProperty = DependencyProperty.Register("TreeItems", typeof(IEnumerable<OptionenTreeItem>), typeof(OptionenEditorTreeViewControl), new PropertyMetadata(OnTreeItemsChangedCallBack));
 
-        private ObservableCollection<Category> _categories;
+        private ObservableCollection<Category> _categories = new ObservableCollection<Category>();
         private OptionenEditorDialogViewModel _viewModel;
 
         public ObservableCollection<Category> Categories
@@ -51,12 +51,12 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
         private static void OnTreeItemsChangedCallBack(DependencyObject dependencyObject, DependencyPropertyChangedEventArgs dependencyPropertyChangedEventArgs)
         {
             var control = (OptionenEditorTreeViewControl)dependencyObject;
-            var list = control.TreeItems.OrderBy(o=>o.Order).ToList();
+            var list = control.TreeItems.OrderBy(o=>o.Priority).ToList();
             if (control._viewModel == null) {
                 control._viewModel = (OptionenEditorDialogViewModel)control.DataContext;
             }
             foreach (var i in list) {
-                control.AddItem(i, i.OptionenPathParts.Where(o => !string.IsNullOrWhiteSpace(o)).ToList(), control.Categories.FirstOrDefault(cat => cat.Name == "Basic"));
+                control.AddItem(i, i.OptionenPathParts.Where(o => !string.IsNullOrWhiteSpace(o)).ToList(), control.Categories.FirstOrDefault(cat => cat.Bezeichnung == "Basic"));
             }
             control.PreselectFirstItem();
         }
@@ -72,9 +72,9 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
             }
             pathElements.Remove(currentElement);
 
-            var category = Categories.FirstOrDefault(cat => cat.Name == currentElement);
+            var category = Categories.FirstOrDefault(cat => cat.Bezeichnung == currentElement);
             if (category == null) {
-                category = new Category { Name = currentElement };
+                category = new Category { Bezeichnung = currentElement };
                 Categories.Add(category);
             }
             AddItem(treeItem, pathElements, category);
@@ -84,7 +84,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
             if (category == null) {
                 return;
             }
-            var option = new Options { Option = treeItem };
+            var option = new Options { OptionenTreeItem = treeItem };
             category.Options.Add(option);
         }
 
@@ -100,10 +100,10 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
                 var item = changedArgs.AddedItems.Count > 0 ? changedArgs.AddedItems[0] as OptionenTreeItem : null;
                 var oldItem = changedArgs.RemovedItems.Count > 0 ? changedArgs.RemovedItems[0] as OptionenTreeItem : null;
                 if (item != null) {
-                    item.ViewModel.OnActivatingPanel();
+                    item.PanelViewModel.OnActivatingPanel();
                 }
-                if (oldItem != null && oldItem.ViewModel != null) {
-                    oldItem.ViewModel.OnActivatingPanel();
+                if (oldItem != null && oldItem.PanelViewModel != null) {
+                    oldItem.PanelViewModel.OnActivatingPanel();
                 }
             }
         }

@@ -7,6 +7,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs {
     ///     Interaction logic for CreateProjectControl.xaml
     /// </summary>
     public partial class CreateProjectControl {
+        private CreateProjectViewModel _NewProjectVM;
         /// <summary>
         ///     Initialisiert eine neue Instanz der
         ///     <see cref="CreateProjectControl" /> Klasse.

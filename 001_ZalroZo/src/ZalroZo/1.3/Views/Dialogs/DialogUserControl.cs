@@ -86,6 +86,44 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
         /// </value>
         public DialogViewModel ViewModel { get; set; }
         /// <summary>
+        ///     Gibt zurueck oder legt fest, ob der Dialog
+        ///     positiv (OK) beendet werden kann.
+        /// </summary>
+        public bool IsPositiveButtonEnabled { get; set; }
+        /// <summary>
+        ///     Gibt zurueck oder legt fest, ob der Dialog
+        ///     negativ (Abbrechen) beendet werden kann.
+        /// </summary>
+        public bool IsNegativeButtonEnabled { get; set; }
+        /// <summary>
+        ///     Gibt zurueck, ob der Dialog positiv beendet wurde;
+        ///     auf <c>true</c> gesetzt, beendet er ihn so.
+        /// </summary>
+        public bool IsPositiveResult
+        {
+            get { return Window.GetWindow(this)?.DialogResult == true; }
+            set { CloseDialog(value, true); }
+        }
+        /// <summary>
+        ///     Gibt zurueck, ob der Dialog negativ beendet wurde;
+        ///     auf <c>true</c> gesetzt, beendet er ihn so.
+        /// </summary>
+        public bool IsNegativeResult
+        {
+            get { return Window.GetWindow(this)?.DialogResult == false; }
+            set { CloseDialog(value, false); }
+        }
+        /// <summary>
+        ///     Beendet den Dialog, in dem das Control liegt,
+        ///     mit dem angegebenen Ergebnis.
+        /// </summary>
+        private void CloseDialog(bool close, bool result)
+        {
+            var window = Window.GetWindow(this);
+            if (close && window != null)
+                window.DialogResult = result;
+        }
+        /// <summary>
         ///     Legt das ViewModel fest, sobald das DataContext
         ///     Property geaendert wird.
         /// </summary>

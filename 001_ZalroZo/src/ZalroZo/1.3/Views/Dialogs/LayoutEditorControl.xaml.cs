@@ -2,9 +2,6 @@
 using System.Windows;
 using System.Windows.Controls;
 
-using ZalroZo.Engine.Interaction;
-using ZalroZo.Engine.Properties;
-using ZalroZo.Engine.ViewModels.Layout;
 
 #endregion
 

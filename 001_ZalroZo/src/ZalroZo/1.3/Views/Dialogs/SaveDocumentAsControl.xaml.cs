@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 
 using ZalroZo.Engine;
-using ZalroZo.Engine.Interaction;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.UI.WPF.Controls;
 

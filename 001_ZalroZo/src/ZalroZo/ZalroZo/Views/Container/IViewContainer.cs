@@ -11,6 +11,10 @@ namespace ZalroZo.UI.WPF.Views.Container
 		bool IsActiveContainer { get; }
 		bool IsVisible { get; set; }
 		void Activate();
+		double Width { get; set; }
+		double Height { get; set; }
+		bool Float { get; set; }
+		void ResetLayout();
 		event EventHandler Closed;
 		event CancelEventHandler Closing;
 	}

@@ -7,7 +7,6 @@ using System.Windows.Input;
 
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Engine.ViewModels;
-using ZalroZo.UI.WPF.Helpers.Extensions;
 
 #endregion
 
@@ -40,7 +39,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
                 FolderBrowser.SelectedFolder = FolderBrowser.SelectedProject.GetFolder(folderName);
             } // if
 
-            var documentProvider = lbDocumentTypes.ItemsSource?.Cast<Studio.Engine.DocumentModel.DocumentTypeProvider>().FirstOrDefault(IsSelectedDocumentType);
+            var documentProvider = lbDocumentTypes.ItemsSource?.Cast<DocumentTypeProvider>().FirstOrDefault(IsSelectedDocumentType);
             var index = documentProvider == null ? -1 : lbDocumentTypes.Items.IndexOf(documentProvider);
             lbDocumentTypes.SelectedIndex = index == -1 ? 0 : index;
         } // OnViewModelChanged
@@ -89,6 +88,6 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
 
         public CreateDocumentControl() { InitializeComponent(); }
 
-        private bool IsSelectedDocumentType(Studio.Engine.DocumentModel.DocumentTypeProvider provider) => provider.DocumentType == ViewModel.DocumentType;
+        private bool IsSelectedDocumentType(DocumentTypeProvider provider) => provider.DocumentType == ViewModel.DocumentType;
     } // CreateDocumentControl
 } // namespace

@@ -9,7 +9,6 @@ using Talrovel.Services.UserInterface.StandardDialogs;
 using ZalroZo.Engine.Contracts.UserInterface;
 using ZalroZo.Engine.ViewModels.StandardDialogs;
 using ZalroZo.UI.WPF.Dialogs;
-using ZalroZo.UI.WPF.Helpers;
 
 #endregion
 
@@ -82,7 +81,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
         {
             ViewModel = (PropertyDialogViewModel)DataContext;
 
-            var parentHandle = ViewModel.UserInterface.ShellViewModel.GetNativeWindowOfShell().Handle;
+            var parentHandle = new WindowInteropHelper(Application.Current.MainWindow).Handle;
             _ = new WindowInteropHelper(this) { Owner = parentHandle };
 
             _ = ShowDialog();

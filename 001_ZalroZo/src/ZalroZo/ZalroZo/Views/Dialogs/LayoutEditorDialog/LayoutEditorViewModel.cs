@@ -4,15 +4,12 @@ using System.Collections.Generic;
 using ZalroZo.Engine.ViewModels;
 using System.Windows;
 using Unity;
-using ZalroZo.Engine.Globals;
 using Talrovel.Util;
 using System.Collections;
 using System.Windows.Input;
 using ZalroZo.UI.WPF.Services.Docking;
-using ZalroZo.Engine.Resources;
 using ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs;
 using ZalroZo.Engine.Infos;
-using Talrovel.Util.WPF;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 

@@ -71,6 +71,11 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
         public int Priority { get; set; }
 
         public IOptionenEditorPanelViewModel PanelViewModel { get; set; }
+
+        /// <summary>
+        ///     Der Pfad im Optionenbaum: die Kategorien, zuletzt der Name der Option.
+        /// </summary>
+        public string[] OptionenPathParts => (Category + @"\" + Name).Split('\\');
     }
 
     public class Options : INotifyPropertyChanged
@@ -104,8 +109,8 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
     public class Category : INotifyPropertyChanged
     {
         private string _bezeichnung;
-        private ObservableCollection<Options> _options;
-        private ObservableCollection<Category> _subCategories;
+        private ObservableCollection<Options> _options = new ObservableCollection<Options>();
+        private ObservableCollection<Category> _subCategories = new ObservableCollection<Category>();
 
         #region INotifyPropertyChanged Ereignisse
         public event PropertyChangedEventHandler PropertyChanged;
