@@ -732,6 +732,10 @@ namespace Talrovel.ClassicPipeWork
 						angle90 = -1;
 					}
 				}
+				// ein bis zum rechten Rand reichendes Rohr endet am Zeilenende
+				if (SingleConnect)
+					CreateUPWPipe(upwlayer, xstart, ystart, cpw.XSize * 0.2, y * 0.2 + 0.1, length, angle45, angle90, tmpsymID);
+				SingleConnect = false;
 			}
 
 			xstart = 0;
@@ -954,6 +958,9 @@ namespace Talrovel.ClassicPipeWork
 						angle90 = -1;
 					}
 				}
+				// ein bis zum unteren Rand reichendes Rohr endet am Spaltenende
+				if (SingleConnect)
+					CreateUPWPipe(upwlayer, xstart, ystart, x * 0.2 + 0.1, cpw.YSize * 0.2, length, angle45, angle90, tmpsymID);
 				SingleConnect = false;
 			}		
 		}

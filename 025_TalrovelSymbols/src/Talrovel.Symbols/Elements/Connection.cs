@@ -13,7 +13,11 @@ namespace Talrovel.Symbols
     {
         Out = 0,
         In = 1,
-        Neutral = 2
+        Neutral = 2,
+        // Anschlüsse der Heizflächen (HSBuilder): Vorlauf, Rücklauf, beides
+        Flow = 3,
+        Return = 4,
+        Bifilar = 5
     }
 
     #endregion

@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Talrovel.Symbols.Elements
+{
+    /// <summary>
+    /// Eine Linie der grafischen Repräsentation eines Symbols.
+    /// </summary>
+    [ComVisible(false)]
+    public class Line : ISymbolElement
+    {
+        #region Constructor (Parameterless)
+
+        public Line()
+        {
+        }
+
+        #endregion
+
+        public Line(double x1, double y1, double z1, double x2, double y2, double z2)
+        {
+            this.x1 = x1;
+            this.y1 = y1;
+            this.z1 = z1;
+            this.x2 = x2;
+            this.y2 = y2;
+            this.z2 = z2;
+        }
+
+        internal double x1, y1, z1;
+        internal double x2, y2, z2;
+
+        #region ISymbolElement Members
+
+        public string GetSymbolString()
+        {
+            return String.Format((IFormatProvider)new System.Globalization.CultureInfo("EN-us"),
+                                                  "LINE;{0:0.000};{1:0.000};{2:0.000};{3:0.000};{4:0.000};{5:0.000};",
+                (object) x1,
+                (object) y1,
+                (object) z1,
+                (object) x2,
+                (object) y2,
+                (object) z2
+                );
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Talrovel.Symbols.Elements
+{
+    /// <summary>
+    /// Ein Textfeld der grafischen Repräsentation eines Symbols: Einfügepunkt, Breite
+    /// und Höhe, Drehung um die drei Achsen, Kennung, Text und Ausrichtung.
+    /// </summary>
+    [ComVisible(false)]
+    public class TextBox : ISymbolElement
+    {
+        #region Constructor (Parameterless)
+
+        public TextBox()
+        {
+        }
+
+        #endregion
+
+        internal double x, y, z;
+        internal double width, height;
+        internal double rx, ry, rz;
+        internal string id = string.Empty;
+        internal string text = string.Empty;
+        internal TextAlign textAlign = TextAlign.Left;
+
+        #region ISymbolElement Members
+
+        public string GetSymbolString()
+        {
+            // Kennung und Text werden unverändert ausgegeben, nur die Ausrichtung in Großbuchstaben.
+            return String.Format((IFormatProvider)new System.Globalization.CultureInfo("EN-us"),
+                                                  "TEXTBOX;{0:0.000};{1:0.000};{2:0.000};{3:0.000};{4:0.000};{5:0.000};{6:0.000};{7:0.000};{8};{9};{10};",
+                (object) x,
+                (object) y,
+                (object) z,
+                (object) width,
+                (object) height,
+                (object) rx,
+                (object) ry,
+                (object) rz,
+                (object) id,
+                (object) text,
+                (object) textAlign.ToString().ToUpper()
+                );
+        }
+
+        #endregion
+    }
+}
