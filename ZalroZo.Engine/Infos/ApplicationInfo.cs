@@ -18,10 +18,20 @@ namespace ZalroZo.Engine.Infos
         {
             ApplicationLocation = Path.GetDirectoryName(applicationAssembly.Location) ?? AppDomain.CurrentDomain.BaseDirectory;
             ApplicationInformation = new ApplicationInformation(applicationAssembly);
+            CompanyName = ApplicationInformation.Author;
+            var product = (AssemblyProductAttribute)Attribute.GetCustomAttribute(applicationAssembly, typeof(AssemblyProductAttribute));
+            ProductName = product != null ? product.Product : applicationAssembly.GetName().Name;
+            Directories = new ApplicationDirectories(CompanyName, ProductName);
         }
 
         public string ApplicationLocation { get; private set; }
 
         public ApplicationInformation ApplicationInformation { get; private set; }
+
+        public string CompanyName { get; private set; }
+
+        public string ProductName { get; private set; }
+
+        public ApplicationDirectories Directories { get; private set; }
     }
 }

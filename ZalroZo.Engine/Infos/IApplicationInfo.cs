@@ -14,5 +14,20 @@ namespace ZalroZo.Engine.Infos
         /// Version, Erstellungsdatum, Kultur und Autor der Anwendung.
         /// </summary>
         ApplicationInformation ApplicationInformation { get; }
+
+        /// <summary>
+        /// Die Firma, welche die Anwendung herausgibt.
+        /// </summary>
+        string CompanyName { get; }
+
+        /// <summary>
+        /// Der Name des Produkts.
+        /// </summary>
+        string ProductName { get; }
+
+        /// <summary>
+        /// Die Verzeichnisse der Anwendung.
+        /// </summary>
+        ApplicationDirectories Directories { get; }
     }
 }

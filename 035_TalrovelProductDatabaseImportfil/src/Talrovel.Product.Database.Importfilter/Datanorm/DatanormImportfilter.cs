@@ -149,6 +149,11 @@ namespace Talrovel.Product.Database.Importfilter.Datanorm
 
                 _AktuelleZeile++;
             }
+
+            foreach (var sa in _Satzarten.Values)
+            {
+                sa.ImportBeenden();
+            }
         }
 
         private void RegistriereSatzarten(IEnumerable<SatzartProzessor> handler)

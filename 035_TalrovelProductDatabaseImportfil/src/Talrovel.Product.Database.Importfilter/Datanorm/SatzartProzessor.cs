@@ -20,6 +20,13 @@ namespace Talrovel.Product.Database.Importfilter.Datanorm
 
         public DatanormFileVersion Version { get; protected set; }
 
+        /// <summary>
+        /// Schreibt nach dem letzten Satz der Datei, was noch aussteht.
+        /// </summary>
+        public virtual void ImportBeenden()
+        {
+        }
+
         public void Dispose()
         {
             Dispose(true);

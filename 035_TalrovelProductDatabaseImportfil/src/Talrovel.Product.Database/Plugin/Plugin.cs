@@ -1,6 +1,4 @@
 using ZalroZo.Engine.PluginModel;
-using ZalroZo.Engine.Windows;
-using ZalroZo.Engine.ApplicationHost;
 
 namespace Talrovel.Product.Database
 {

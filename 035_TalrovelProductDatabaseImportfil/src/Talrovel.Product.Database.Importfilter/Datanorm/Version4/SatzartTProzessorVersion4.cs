@@ -15,9 +15,6 @@ namespace Talrovel.Product.Database.Importfilter.Datanorm.Version4
             Version = DatanormFileVersion.Version4;
         }
 
-        private string _LangtextNrOld;
-        private string _LangTextOld = string.Empty;
-
         public override void ImportRecord(string record)
         {
              var fieldValues = record.Split(new[] { ';' });

@@ -7,8 +7,8 @@ namespace Talrovel.Product.Database.Importfilter.Datanorm.Version5
         private const int LANGTEXTNR = 2;
         private const int LANGTEXT1 = 5;
         
-        private string _LangtextNrOld;
-        private string _LangTextOld = string.Empty;
+        protected string _LangtextNrOld;
+        protected string _LangTextOld = string.Empty;
 
         public SatzartTProzessorVersion5() : base("T", DatanormFileVersion.Version5)
         {
@@ -48,6 +48,20 @@ namespace Talrovel.Product.Database.Importfilter.Datanorm.Version5
 
                 _LangtextNrOld = langtestNr;
                 _LangTextOld = langtext1;
+            }
+        }
+
+        /// <summary>
+        /// Schreibt den letzten Langtext der Datei.
+        /// </summary>
+        public override void ImportBeenden()
+        {
+            if (!string.IsNullOrEmpty(_LangTextOld))
+            {
+                _PreparedInsertCommand.Parameters.Clear();
+                _PreparedInsertCommand.Parameters.AddWithValue("@LangtextNr", _LangtextNrOld);
+                _PreparedInsertCommand.Parameters.AddWithValue("@Langtext", _LangTextOld);
+                _PreparedInsertCommand.ExecuteNonQuery();
             }
         }
     }

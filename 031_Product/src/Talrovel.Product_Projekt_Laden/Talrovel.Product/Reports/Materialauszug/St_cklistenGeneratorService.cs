@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Talrovel.Product.Contracts;
 using Talrovel.Product.Merkmale;
 using Talrovel.Product.Repositories;
@@ -31,6 +32,7 @@ namespace Talrovel.Product.Reports.Materialauszug
             foreach (var bauteil in bauteile)
             {
                 var artikel = _ProductPlacementService.ResolveProductIds(bauteil);
+                CreateStückliste(artikel).Positionen.ToList().ForEach(stückliste.Add);
             }
 
             return stückliste;
@@ -51,7 +53,7 @@ namespace Talrovel.Product.Reports.Materialauszug
                         ArtikelNummer = bauteil.ArtikelNr,
                         Hersteller = bauteil.Hersteller,
                         Kurztext = string.Format("{0}\n{1}",artikel.Kurztext1, artikel.Kurztext2),
-                        Langtext = artikel.Langtext,
+                        Langtext = artikel.Langtext ?? string.Empty,
                         Menge = bauteil.Anzahl,
                         MengenEinheit = artikel.Mengeneinheit,
                         VerkaufsPreis = Convert.ToDecimal(Convert.ToDouble(artikel.Preis) * 0.01),

@@ -89,11 +89,11 @@ namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.Gaeb1990.ZeilenAr
         public string Nachtrkz { set { Line = Line.Replace(Filler(NachtrkzLength), GetElementText(value, NachtrkzLength).PadRight(NachtrkzLength, ' '), 38, NachtrkzLength); } }
 
 
-        //34	Teilleistungsschlüssel nach TLSV	1	1	alph
-        public string Ta { set { Line = Line.Replace(Filler(TaLength), GetElementText(value, TaLength).PadRight(TaLength, ' '), 34, TaLength); } }
+        //41	Teilleistungsschlüssel nach TLSV	1	1	alph
+        public string Ta { set { Line = Line.Replace(Filler(TaLength), GetElementText(value, TaLength).PadRight(TaLength, ' '), 41, TaLength); } }
 
-        //34	Teilleistungsbezug nach TLSV	1	1	alph
-        public string Tb { set { Line = Line.Replace(Filler(TbLength), GetElementText(value, TbLength).PadRight(TbLength, ' '), 34, TbLength); } }
+        //42	Teilleistungsbezug nach TLSV	1	1	alph
+        public string Tb { set { Line = Line.Replace(Filler(TbLength), GetElementText(value, TbLength).PadRight(TbLength, ' '), 42, TbLength); } }
 
 
         //43	Textsystemkennung	1	1	alph

@@ -71,22 +71,22 @@ namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.Gaeb1990.ZeilenAr
             set { Line = Line.Replace(Filler(PauschmiLength), GetElementText(value, PauschmiLength).PadRight(PauschmiLength, ' '), 50, PauschmiLength); }
         }
 
-        //50	pausch. Mwst.	12	12	num
+        //51	pausch. Mwst.	12	12	num
         public string Pausch
         {
-            set { Line = Line.Replace(Filler(PauschLength), GetElementText(value, PauschLength).PadRight(PauschLength, ' '), 50, PauschLength); }
+            set { Line = Line.Replace(Filler(PauschLength), GetElementText(value, PauschLength).PadRight(PauschLength, ' '), 51, PauschLength); }
         }
 
-        //50	Skontosatz	4	4	num
+        //63	Skontosatz	4	4	num
         public string Skonto
         {
-            set { Line = Line.Replace(Filler(SkontoLength), GetElementText(value, SkontoLength).PadRight(SkontoLength, ' '), 50, SkontoLength); }
+            set { Line = Line.Replace(Filler(SkontoLength), GetElementText(value, SkontoLength).PadRight(SkontoLength, ' '), 63, SkontoLength); }
         }
 
-        //50	Zahlungsfrist	2	2	num
+        //67	Zahlungsfrist	2	2	num
         public string Zafrist
         {
-            set { Line = Line.Replace(Filler(ZafristLength), GetElementText(value, ZafristLength).PadRight(ZafristLength, ' '), 50, ZafristLength); }
+            set { Line = Line.Replace(Filler(ZafristLength), GetElementText(value, ZafristLength).PadRight(ZafristLength, ' '), 67, ZafristLength); }
         }
     }
 }

@@ -46,7 +46,7 @@ namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.GaebXml
                         }
                 };
 
-            _längePosition = Math.Max((int)Math.Ceiling(Math.Log10(stückliste.Positionen.Count)), 2);
+            _längePosition = Math.Max((int)Math.Ceiling(Math.Log10(stückliste.Positionen.Count + 1)), 2);
             gAEB.Award.BoQ = new tgBoQ
                 {
                     ID = GetAndIncrementId(),

@@ -1,0 +1,9 @@
+namespace Talrovel.Product.Merkmale
+{
+    /// <summary>
+    /// Die Merkmale eines Ventils.
+    /// </summary>
+    public interface IVentil : IBauteilMerkmale
+    {
+    }
+}

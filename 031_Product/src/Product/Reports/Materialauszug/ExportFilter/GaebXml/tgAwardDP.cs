@@ -1,0 +1,14 @@
+namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.GaebXml {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18034")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.gaeb.de/GAEB_DA_XML/200407")]
+    public enum tgAwardDP {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlEnumAttribute("81")]
+        Item81,
+    }
+}

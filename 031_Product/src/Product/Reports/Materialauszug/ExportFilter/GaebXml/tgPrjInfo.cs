@@ -1,0 +1,38 @@
+namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.GaebXml {
+    using System.Xml.Serialization;
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.30319.18034")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.gaeb.de/GAEB_DA_XML/200407")]
+    public class tgPrjInfo {
+        
+        private string namePrjField;
+        
+        private string lblPrjField;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=0)]
+        public string NamePrj {
+            get {
+                return this.namePrjField;
+            }
+            set {
+                this.namePrjField = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute(Order=1)]
+        public string LblPrj {
+            get {
+                return this.lblPrjField;
+            }
+            set {
+                this.lblPrjField = value;
+            }
+        }
+    }
+}

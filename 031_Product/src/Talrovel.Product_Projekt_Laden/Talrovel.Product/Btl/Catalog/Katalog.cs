@@ -1,0 +1,9 @@
+namespace Talrovel.Product.Btl.Catalog
+{
+    /// <summary>
+    /// Ein Artikelkatalog (eine aus Datanorm importierte *.katalog Datei).
+    /// </summary>
+    public class Katalog
+    {
+    }
+}
