@@ -50,6 +50,7 @@ namespace ZalroZo
             container.RegisterType<IMessageLoggerService, MessageLoggerService>(new ContainerControlledLifetimeManager());
             container.RegisterType<EventAggregator>(new ContainerControlledLifetimeManager());
             container.RegisterType<IProjectServices, ProjectServices>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IStudioPartLocalizer, StudioPartLocalizer>(new ContainerControlledLifetimeManager());
 
             var serviceLocator = new UnityServiceLocator(container);
             ServiceLocator.SetLocatorProvider(() => serviceLocator);

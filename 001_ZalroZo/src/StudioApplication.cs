@@ -4,12 +4,23 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Threading;
+using Talrovel.Services.UserInterface;
+using Talrovel.Services.UserInterface.StandardDialogs;
+using Unity;
+using Unity.Lifetime;
 using ZalroZo.Engine;
 using ZalroZo.Engine.Contracts.UserInterface;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Engine.Infos;
+using ZalroZo.Engine.ResolvedDialogs;
+using ZalroZo.Engine.ResolvedDialogs.MessageBox;
 using ZalroZo.Engine.Services.MessageLogger;
+using ZalroZo.UI.WPF.Dialogs;
+using ZalroZo.UI.WPF.Dialogs.StudioDialogs;
+using ZalroZo.UI.WPF.Services.Styling;
+using ZalroZo.UI.WPF.ViewModels;
 using ZalroZo.UI.WPF.Views;
+using ZalroZo.UI.WPF.Views.Dialogs;
 using Microsoft.Win32;
 using SpecialCrashWindow = ZalroZo.UI.WPF.Dialogs.SpecialCrashWindow;
 
@@ -79,10 +90,36 @@ namespace ZalroZo.UI.WPF
 
         private static void InitializeApplication()
         {
+            IUnityContainer container = new UnityContainer();
+            var applicationCore = new ApplicationCore(container, new ApplicationInfo());
+
+            // Die Dienste der Oberfläche, die das Hauptfenster und die Befehle verlangen
+            container.RegisterType<IStatusBar, StatusBarViewModel>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IUiServices, UiServices>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IDataTemplateDialog, DataTemplateDialogViewer>(new ContainerControlledLifetimeManager());
+            container.RegisterType<IMessageBox, MessageDialog>();
+            container.RegisterType<IRtfViewerDialog, RtfViewerDialog>();
+            container.RegisterType<IPropertyDialog, PropertyDialog>();
+            container.RegisterType<IComboBoxSelection, StudioShellDialog>();
+            container.RegisterInstance(new ThemeManager(applicationCore.ApplicationInfo));
+
+            applicationCore.LoadPlugins();
+
+            var mainWindow = container.Resolve<global::ZalroZo.MainWindow>();
+            Current.MainWindow = mainWindow;
+            mainWindow.Show();
+
+            applicationCore.Start();
         }
 
         protected override void OnStartup(StartupEventArgs e)
         {
+            if (CheckAnotherStudioInstanceIsRunning())
+            {
+                Shutdown();
+                return;
+            }
+            TaskScheduler.UnobservedTaskException += TaskScheduler_UnobservedTaskException;
             InitializeApplication();
             base.OnStartup(e);
             this.DispatcherUnhandledException += Application_DispatcherUnhandledException;

@@ -78,10 +78,12 @@ namespace ZalroZo
                 _fullScreenMode = value;
                 if (value)
                 {
+                    LayoutList.EnableFullScreenLayout();
                     CommandManager.InvalidateRequerySuggested();
                 }
                 else
                 {
+                    LayoutList.DisableFullScreenLayout();
                     CommandManager.InvalidateRequerySuggested();
                 }
             }
@@ -116,10 +118,14 @@ namespace ZalroZo
             _ProjectServices = projectServices;
             _ProjectServices.ActiveProjectChanged += Projects_ActiveProjectChanged;
             _applicationInfo = applicationInfo;
-            _dockingManager = new DockManagerWrapper(projectServices);
-            _dockingManager.ActiveEditorChanged += _dockingManager_ActiveEditorChanged;
+            _statusBar = mainWindowViewModel.StatusBarViewModel;
+            StatusBarControl.StatusBarViewModel = _statusBar;
+            _dockingManager = new DockManagerWrapper(Docking);
+            _dockingManager.ActiveDocumentViewChanged += _dockingManager_ActiveEditorChanged;
+            unityContainer.RegisterInstance<IDockingManager>(_dockingManager);
             _toolViews = new ToolViewManager(_dockingManager, projectServices);
             _ToolBarManager = new ToolBarManager() { TopPlacedToolBarPanel = MainToolBarPanel };
+            unityContainer.RegisterInstance(_ToolBarManager);
             _PluginService = pluginService;
             _UnityContainer = unityContainer;
 
@@ -144,8 +150,10 @@ namespace ZalroZo
 
         public void SaveToolbarConfiguration()
         {
-            MemoryStream memory_stream = new MemoryStream();
-            _ToolBarManager.SaveConfiguration(memory_stream);
+            using (Stream stream = File.Create(ToolBarUserConfigurationFilename))
+            {
+                _ToolBarManager.SaveConfiguration(stream);
+            }
         }
         #endregion Methods
 
@@ -469,26 +477,25 @@ namespace ZalroZo
                 type => _PluginService.ReflectionLogger[type.ToString()].ForEach(
                     result => _ProjectServices.MessageLog.AddInfo(type.ToString(), result)));
 
-            _statusBar.Text = "Plugins loaded";
+            _statusBar.StatusText = "Plugins loaded";
             LoadToolBarItems();
             CreateToolViews();
             if (LayoutList.ContainsKey("Default"))
             {
                 LayoutList.SetLayout("Default");
             }
-            _statusBar.Text = "Hardware Components Search";
+            _statusBar.StatusText = "Hardware Components Search";
             Dispatcher.BeginInvoke(new Func<object, bool>(TryLoadToolBarItems), DispatcherPriority.Render, null);
         }
 
         private void StudioEngine_PluginsStarted(object sender, EventArgs e)
         {
             Debug.WriteLine("Plugins started Thread ID" + System.Threading.Thread.CurrentThread.ManagedThreadId);
-            _statusBar.Text = "Plugins started";
+            _statusBar.StatusText = "Plugins started";
         }
 
         private bool TryLoadToolBarItems(object obj)
         {
-            _ToolBarManager.ControlCreated += Instance_ControlCreated;
             MessageLogger.WriteLog(LogMessageTypes.ExecutingInfo, "LoadToolBarItems started.");
 
             _toolBarsLoaded = true;
@@ -497,7 +504,7 @@ namespace ZalroZo
 
         private void Window_Closing(object sender, CancelEventArgs e)
         {
-            LayoutList.SetLayout("Default");
+            LayoutList.SaveCurrentLayout("Default");
 
         }
 
@@ -508,7 +515,7 @@ namespace ZalroZo
                 _MainWindow.Closed -= _MainWindow_Closed;
             }
 
-            _dockingManager.ActiveEditorChanged -= _dockingManager_ActiveEditorChanged;
+            _dockingManager.ActiveDocumentViewChanged -= _dockingManager_ActiveEditorChanged;
 
             _ProjectServices.ActiveProjectChanged -= Projects_ActiveProjectChanged;
             if (ViewModel != null)

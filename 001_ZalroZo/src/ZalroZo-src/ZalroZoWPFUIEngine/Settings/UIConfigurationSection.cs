@@ -190,7 +190,7 @@ namespace ZalroZo.UI.WPF.Settings
         {
             // Get alle geöffnete Dokument und speicher ihre Dateipfad in einer String mit : gespeichert.
             var q = DocumentsContainer.Instance.Where(x => x.DocumentFile != null && File.Exists(x.DocumentFile)).Select(x => x.DocumentFile);
-            this.OpenedDocuments = q.Any() ? String.Join(":", q.ToArray()) : null;
+            this.OpenedDocuments = q.Any() ? String.Join(";", q.ToArray()) : null;
 
             if (DocumentsContainer.Instance.ActiveDocument != null)
                 this.ActiveDocument = DocumentsContainer.Instance.ActiveDocument.DocumentFile;
