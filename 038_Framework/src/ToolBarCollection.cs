@@ -1,5 +1,8 @@
 using System;
 using System.Collections;
+using System.Globalization;
+using System.Linq;
+using System.Xml.Linq;
 using Talrovel.Util.ToolBars.ToolBarItems;
 
 namespace Talrovel.Util.ToolBars
@@ -11,6 +14,58 @@ namespace Talrovel.Util.ToolBars
     public class ToolBarCollection : ToolbarItemContainerCollection<TalrovelToolBar>
     {
         bool _isActivated;
+
+        public ToolBarCollection()
+        {
+        }
+
+        /// <summary>
+        /// Copy of another collection: holds the same toolbars, not activated.
+        /// </summary>
+        public ToolBarCollection(ToolBarCollection obj)
+            : base(obj)
+        {
+        }
+
+        /// <summary>
+        /// A toolbar set writes its toolbars as &lt;toolbars&gt;.
+        /// </summary>
+        protected override string ElementName
+        {
+            get { return "toolbars"; }
+        }
+
+        /// <summary>
+        /// The user layout of these toolbars (band, band index, visibility per toolbar id) as XML text,
+        /// as the ToolBarManager saves it per tray.
+        /// </summary>
+        public string ToXml()
+        {
+            var layout = new XElement("toolbars",
+                                      from toolbar in _items
+                                      select new XElement("toolbar",
+                                                          new XAttribute("id", toolbar.ID ?? string.Empty),
+                                                          new XAttribute("band", toolbar.Band),
+                                                          new XAttribute("bandindex", toolbar.BandIndex),
+                                                          new XAttribute("visible", toolbar.IsVisible)));
+            return layout.ToString(SaveOptions.DisableFormatting);
+        }
+
+        /// <summary>
+        /// Restores the user layout written by ToXml onto the toolbars of this collection with the same id.
+        /// </summary>
+        public void RestoreFromXml(string xml)
+        {
+            foreach (var element in XElement.Parse(xml).Elements("toolbar"))
+            {
+                var toolbar = _items.FirstOrDefault(t => t.ID == element.Attribute("id").Value);
+                if (toolbar == null)
+                    continue;
+                toolbar.Band = Convert.ToInt32(element.Attribute("band").Value, CultureInfo.InvariantCulture);
+                toolbar.BandIndex = Convert.ToInt32(element.Attribute("bandindex").Value, CultureInfo.InvariantCulture);
+                toolbar.IsVisible = Convert.ToBoolean(element.Attribute("visible").Value, CultureInfo.InvariantCulture);
+            }
+        }
 
         public override void Add(TalrovelToolBar item)
         {
@@ -32,7 +87,7 @@ namespace Talrovel.Util.ToolBars
                 return;
 
             // Add existing items
-            AddToolbarsToTray(this);
+            AddToolbarsToTray(_items);
 
             _isActivated = true;
         }
@@ -68,7 +123,7 @@ namespace Talrovel.Util.ToolBars
                 return;
 
             // Remove existing items
-            RemoveToolbarsFromTray(this);
+            RemoveToolbarsFromTray(_items);
 
             _isActivated = false;
         }

@@ -102,11 +102,13 @@ namespace Talrovel.Util.ToolBars
 
         public event EventHandler<ControlCreatedEventArgs> ControlCreated;
 
-        internal void OnControlCreated(Type controlType, object control)
+        internal ControlCreatedEventArgs OnControlCreated(Type controlType, object control)
         {
             var handler = ControlCreated;
+            var args = new ControlCreatedEventArgs(controlType, control);
             if (handler != null)
-                handler(this, new ControlCreatedEventArgs(controlType, control));
+                handler(this, args);
+            return args;
         }
 
         #endregion
@@ -131,14 +133,12 @@ namespace Talrovel.Util.ToolBars
 
         public ToolbarSet CreateToolbarSet(string id)
         {
-            var set = _toolBarSets.FirstOrDefault(ts => ts.Id == id);
+            var set = _toolBarSets.FirstOrDefault(ts => ts.ID == id);
             if (set == null)
             {
                 set = new ToolbarSet
                           {
-                              Id = id,
-                              Menus = new ToolbarItemCollection(),
-                              Toolbars = new ToolBarCollection()
+                              ID = id
                           };
                 _toolBarSets.Add(set);
             }
@@ -154,8 +154,8 @@ namespace Talrovel.Util.ToolBars
 
         public IEnumerable<MenuItem> GetMenuItems(IInputElement commandTarget, params string[] menuIds)
         {
-            var menuItems = from menu in ActiveToolbarSet.Menus.OfType<ToolBarButton>()
-                            where menuIds.Contains(menu.Id)
+            var menuItems = from menu in ActiveToolbarSet.MainMenu.OfType<ToolBarButton>()
+                            where menuIds.Contains(menu.ID)
                             select menu;
 
             return menuItems.Select(toolBarButton => toolBarButton.CreateMenuItem(commandTarget));
@@ -164,9 +164,9 @@ namespace Talrovel.Util.ToolBars
         public void HandleKey(KeyEventArgs e, IInputElement inputElement = null)
         {
             var gesture = new KeyGesture(e.Key, e.KeyboardDevice.Modifiers);
-            foreach (var toolbar in ActiveToolbarSet.Toolbars)
+            foreach (var toolbar in ActiveToolbarSet.ToolBars)
             {
-                foreach (var button in toolbar.ToolBarControls.OfType<ToolBarButton>())
+                foreach (var button in toolbar.OfType<ToolBarButton>())
                 {
                     if ((button.FullCommand != null) && (button.FullCommand.KeyGesture != null))
                         if (button.FullCommand.KeyGesture.Matches(null, e))
@@ -190,7 +190,7 @@ namespace Talrovel.Util.ToolBars
             customizations.ForEach(
                 c =>
                 {
-                    var ts = _toolBarSets.First(t => t.Id == c.ToolbarSet);
+                    var ts = _toolBarSets.First(t => t.ID == c.ToolbarSet);
                     c.CustomizedEntries.ToList().ForEach(e =>
                                                          _toolBarTrays.First(t => t.Key == e.Attribute("tray").Value).
                                                              Value.Toolbars.RestoreFromXml(e.Attribute("data").Value));
@@ -201,7 +201,7 @@ namespace Talrovel.Util.ToolBars
         {
             if (control.Button != null)
             {
-                string id = control.Button.Id;
+                string id = control.Button.ID;
                 if (_toolBarControls.ContainsKey(id))
                     return;
                 _toolBarControls.Add(id, control);
@@ -224,20 +224,25 @@ namespace Talrovel.Util.ToolBars
 
         public void SaveConfiguration(string filename)
         {
-            var root = new XElement("UserSettings",
-                                    new XElement("ToolBarManager",
-                                                 new XElement("ToolbarSet",
-                                                              new XAttribute("toolbarset", ActiveToolbarSet.Id),
-                                                              from toolbarCollections in _toolBarTrays
-                                                              where toolbarCollections.Value.Toolbars.Count > 0
-                                                              select new XElement("entry",
-                                                                                  new XAttribute("tray", toolbarCollections.Value.Id),
-                                                                                  new XAttribute("data", toolbarCollections.Value.Toolbars.ToXml())))));
+            var root = CreateUserSettings();
             var tempFile = filename + "_temp";
             root.Save(tempFile);
 
             FileUtil.CopyFile(tempFile, filename, true);
             FileUtil.DeleteFile(tempFile);
+        }
+
+        XElement CreateUserSettings()
+        {
+            return new XElement("UserSettings",
+                                    new XElement("ToolBarManager",
+                                                 new XElement("ToolbarSet",
+                                                              new XAttribute("toolbarset", ActiveToolbarSet.ID),
+                                                              from toolbarCollections in _toolBarTrays
+                                                              where toolbarCollections.Value.Toolbars.Count > 0
+                                                              select new XElement("entry",
+                                                                                  new XAttribute("tray", toolbarCollections.Value.ID),
+                                                                                  new XAttribute("data", toolbarCollections.Value.Toolbars.ToXml())))));
         }
 
         public void ShowCommandBrowser()
@@ -256,6 +261,8 @@ namespace Talrovel.Util.ToolBars
                 _toolBarEditor.MenuEntry = null;
                 _toolBarEditor.ToolbarEntry = null;
             }
+            else
+                _toolBarEditor.ToolbarEntry = panel;
 
             if (_toolBarEditor.IsLoaded)
                 return;
@@ -271,13 +278,13 @@ namespace Talrovel.Util.ToolBars
 
         internal void AddToolBarTray(TalrovelToolBarTray toolBarTray)
         {
-            _toolBarTrays.Add(toolBarTray.Id, toolBarTray);
+            _toolBarTrays.Add(toolBarTray.ID, toolBarTray);
         }
 
         static ToolbarItemCollection GetOrCreateMenu(string path, ToolbarItemCollection menu)
         {
             var menuItems = menu.ToList();
-            var menuItem = menuItems.FirstOrDefault(i => i.Header.ToString() == path);
+            var menuItem = menuItems.FirstOrDefault(i => i.DisplayName == path);
             if (menuItem == null)
             {
                 ToolbarItemCollection newMenu = new ToolbarItemCollection();
@@ -291,13 +298,13 @@ namespace Talrovel.Util.ToolBars
                 return newMenu;
 
             }
-            return (ToolbarItemCollection)menuItem.ItemsSource;
+            return (ToolbarItemCollection)menuItem;
         }
 
         static TalrovelToolBar GetOrCreateToolbar(string path, ToolBarCollection toolBarCollection)
         {
-            var toolbar = toolBarCollection.FirstOrDefault(t => t.Id == path);
-            return toolbar ?? new TalrovelToolBar { Id = path, Header = path };
+            var toolbar = toolBarCollection.FirstOrDefault(t => t.ID == path);
+            return toolbar ?? new TalrovelToolBar { ID = path, DisplayName = path };
         }
 
         protected void OnInitializeToolbarSets()
@@ -334,8 +341,12 @@ namespace Talrovel.Util.ToolBars
             _toolBarTrays.Remove(trayId);
         }
 
-        private ToolBarManager()
+        /// <summary>
+        /// Creates the manager; the toolbar framework's controls and dialogs use the one created last (Instance).
+        /// </summary>
+        public ToolBarManager()
         {
+            _instance = this;
             _toolBarTrays = new Dictionary<string, TalrovelToolBarTray>();
             _toolBarControls = new Dictionary<string, ToolBarControl>();
             _toolbarContexts = new Dictionary<string, Type>();
@@ -345,9 +356,9 @@ namespace Talrovel.Util.ToolBars
         ToolBarButton FindButton(string id)
         {
             foreach (var toolbarset in ToolbarSets)
-                foreach (var toolbar in toolbarset.Toolbars)
+                foreach (var toolbar in toolbarset.ToolBars)
                 {
-                    var button = toolbar.ToolBarControls.OfType<ToolBarButton>().FirstOrDefault(b => b.Id == id);
+                    var button = toolbar.OfType<ToolBarButton>().FirstOrDefault(b => b.ID == id);
 
                     if (button == null)
                         continue;

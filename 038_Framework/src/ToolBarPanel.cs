@@ -16,29 +16,31 @@ namespace Talrovel.Util.ToolBars
     {
         public override void OnApplyTemplate()
         {
+            if (ToolBarManager.Instance.ActiveToolbarSet == null)
+                return; // loaded by ToolBarManager.Initialize once a toolbar set is active
             Menu mainMenu = (Menu)this.Template.FindName("PART_MainMenu", this);
             if (mainMenu != null)
             {
                 CreateContextMenu();
-                foreach (var i in ToolBarManager.Instance.ActiveToolbarSet.Menus)
+                foreach (var i in ToolBarManager.Instance.ActiveToolbarSet.MainMenu)
                     mainMenu.Items.Add(i);
             }
 
             var tray = (TalrovelToolBarTray)this.Template.FindName("PART_RightTray", this);
             if (tray != null)
-                tray.LoadToolBars(ToolBarManager.Instance.ActiveToolbarSet.Toolbars.Where(tb => tb.Tray != null && tb.Tray.Id == TalrovelToolBarTray.Right.Id));
+                tray.LoadToolBars(ToolBarManager.Instance.ActiveToolbarSet.ToolBars.Where(tb => tb.Tray != null && tb.Tray.ID == TalrovelToolBarTray.Right.ID));
 
             tray = (TalrovelToolBarTray)this.Template.FindName("PART_TopTray", this);
             if (tray != null)
-                tray.LoadToolBars(ToolBarManager.Instance.ActiveToolbarSet.Toolbars.Where(tb => tb.Tray != null && tb.Tray.Id == TalrovelToolBarTray.Top.Id));
+                tray.LoadToolBars(ToolBarManager.Instance.ActiveToolbarSet.ToolBars.Where(tb => tb.Tray != null && tb.Tray.ID == TalrovelToolBarTray.Top.ID));
 
             tray = (TalrovelToolBarTray)this.Template.FindName("PART_LeftTray", this);
             if (tray != null)
-                tray.LoadToolBars(ToolBarManager.Instance.ActiveToolbarSet.Toolbars.Where(tb => tb.Tray != null && tb.Tray.Id == TalrovelToolBarTray.Left.Id));
+                tray.LoadToolBars(ToolBarManager.Instance.ActiveToolbarSet.ToolBars.Where(tb => tb.Tray != null && tb.Tray.ID == TalrovelToolBarTray.Left.ID));
 
             tray = (TalrovelToolBarTray)this.Template.FindName("PART_BottomTray", this);
             if (tray != null)
-                tray.LoadToolBars(ToolBarManager.Instance.ActiveToolbarSet.Toolbars.Where(tb => tb.Tray != null && tb.Tray.Id == TalrovelToolBarTray.Bottom.Id));
+                tray.LoadToolBars(ToolBarManager.Instance.ActiveToolbarSet.ToolBars.Where(tb => tb.Tray != null && tb.Tray.ID == TalrovelToolBarTray.Bottom.ID));
         }
 
         void CreateContextMenu()
@@ -58,7 +60,7 @@ namespace Talrovel.Util.ToolBars
 
         protected override void OnContextMenuOpening(ContextMenuEventArgs e)
         {
-            int toolBarsCount = ToolBarManager.Instance.ActiveToolbarSet.Toolbars.Count;
+            int toolBarsCount = ToolBarManager.Instance.ActiveToolbarSet.ToolBars.Count;
             if (toolBarsCount == 0)
                 ((MenuItem)ContextMenu.Items[1]).IsEnabled = false;
             else

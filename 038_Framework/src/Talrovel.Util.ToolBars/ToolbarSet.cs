@@ -1,12 +1,19 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Xml.Linq;
+using Talrovel.Util.ToolBars.Metadata;
 using Talrovel.Util.ToolBars.ToolBarControls;
 using Talrovel.Util.ToolBars.ToolBarItems;
 
 namespace Talrovel.Util.ToolBars
 {
-    public class ToolbarSet : INotifyPropertyChanged
+    [Serializable]
+    [KnownType(typeof(ToolBarSet))]
+    public class ToolbarSet : INotifyPropertyChanged, ISerializable
     {
         private string _id;
         private readonly TalrovelMenu _mainMenu;
@@ -52,6 +59,49 @@ namespace Talrovel.Util.ToolBars
             _toolBars = new ToolBarCollection();
             _toolBarPanels = new ToolbarItemContainerCollection<TalrovelToolPanel>();
             _shortcuts = new ShortCutCollection();
+        }
+
+        /// <summary>
+        /// A toolbar set with the given id holding the given toolbars (as the toolbar-set editor creates them).
+        /// </summary>
+        public ToolbarSet(string id, IEnumerable<TalrovelToolBar> toolbars)
+            : this()
+        {
+            _id = id;
+            foreach (var toolbar in toolbars)
+                _toolBars.Add(toolbar);
+        }
+
+        /// <summary>
+        /// Reads a toolbar set that was serialized (a *.pmt file, the user's saved sets) from its XML.
+        /// </summary>
+        protected ToolbarSet(SerializationInfo info, StreamingContext context)
+            : this()
+        {
+            LoadFromXElement(XElement.Parse(info.GetString("toolbarset")));
+            Origin = (Origin)info.GetInt32("origin");
+        }
+
+        /// <summary>
+        /// Toolbar sets kept under this one: the default toolbar set holds all sets of the application.
+        /// </summary>
+        public ObservableCollection<ToolbarSet> ToolbarSets
+        {
+            get { return _toolbarSets ?? (_toolbarSets = new ObservableCollection<ToolbarSet>()); }
+            internal set { _toolbarSets = value; }
+        }
+
+        /// <summary>
+        /// Where the set comes from (imported from a file, cloned, ...).
+        /// </summary>
+        public Origin Origin { get; set; }
+
+        ObservableCollection<ToolbarSet> _toolbarSets;
+
+        public void GetObjectData(SerializationInfo info, StreamingContext context)
+        {
+            info.AddValue("toolbarset", ToXElement().ToString(SaveOptions.DisableFormatting));
+            info.AddValue("origin", (int)Origin);
         }
 
         internal ToolbarSet(ToolbarSet obj)
@@ -120,13 +170,13 @@ namespace Talrovel.Util.ToolBars
 
         public static bool GetIsControlUsedInToolbars(ToolBarControl control)
         {
-            return DockingManager.CurrentToolbarSet._toolBars.Any(toolbar => toolbar.Any(i => i is ToolBarPlaceHolder && ((ToolBarPlaceHolder)i).PlaceHolderID == control.ID));
+            return DockingManager.CurrentToolbarSet._toolBars.Any(toolbar => toolbar.Any(i => i is ToolBarPlaceHolder && ((ToolBarPlaceHolder)i).ID == control.ID));
         }
 
         public static bool GetIsControlUsedInMenu(ToolBarControl control)
         {
             var menu = DockingManager.CurrentToolbarSet._mainMenu;
-            return menu.Any(i => i is ToolBarPlaceHolder && ((ToolBarPlaceHolder)i).PlaceHolderID == control.ID);
+            return menu.Any(i => i is ToolBarPlaceHolder && ((ToolBarPlaceHolder)i).ID == control.ID);
         }
 
         protected void OnPropertyChanged(string propertyName)

@@ -1,3 +1,5 @@
+using System.Xml.Linq;
+
 namespace Talrovel.Util.ToolBars.ToolBarItems
 {
     /// <summary>
@@ -14,6 +16,16 @@ namespace Talrovel.Util.ToolBars.ToolBarItems
         public TalrovelMenu()
         {
 
+        }
+
+        /// <summary>
+        /// A toolbar set reads its main menu from &lt;mainmenu&gt;.
+        /// </summary>
+        public override XElement ToXElement()
+        {
+            var result = base.ToXElement();
+            result.Name = "mainmenu";
+            return result;
         }
     }
 }

@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Specialized;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Controls;
 using System.Xml.Linq;
 
 namespace Talrovel.Util.ToolBars.ToolBarItems
@@ -60,6 +63,67 @@ namespace Talrovel.Util.ToolBars.ToolBarItems
                 OnPropertyChanged("TrayID");
             }
         }
+
+        #region members the other framework versions use
+
+        private TalrovelToolBarView _view;
+
+        /// <summary>
+        /// The tray the toolbar is to be docked in (the tray registered under TrayID), if it is shown.
+        /// </summary>
+        public TalrovelToolBarTray Tray
+        {
+            get
+            {
+                TalrovelToolBarTray tray;
+                if (_trayID != null && ToolBarManager.Instance.ToolBarTrays.TryGetValue(_trayID, out tray))
+                    return tray;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// The tray the toolbar is docked in now.
+        /// </summary>
+        public DependencyObject Parent { get; internal set; }
+
+        /// <summary>
+        /// Layout constraint for the tray: the band (1-based) the toolbar's controls are put in.
+        /// </summary>
+        public string ConstraintString
+        {
+            get { return (_band + 1).ToString(CultureInfo.InvariantCulture); }
+        }
+
+        /// <summary>
+        /// The view of the toolbar: a WPF ToolBar holding a control for each item.
+        /// </summary>
+        public TalrovelToolBarView View
+        {
+            get { return _view ?? (_view = new TalrovelToolBarView(this)); }
+        }
+
+        public ToolBar myToolBar
+        {
+            get { return View.myToolBar; }
+        }
+
+        /// <summary>
+        /// Most columns the toolbar takes when shown on a tool panel.
+        /// </summary>
+        public int MaxColumn { get; set; }
+
+        /// <summary>
+        /// Kind of toolbar, kept when the toolbar set is cloned.
+        /// </summary>
+        public string Kind { get; set; }
+
+        /// <summary>
+        /// Set for toolbars the user made or changed.
+        /// </summary>
+        public bool UserDefined { get; set; }
+
+        #endregion
 
         public event EventHandler BeforeTrayIdChanged
         {

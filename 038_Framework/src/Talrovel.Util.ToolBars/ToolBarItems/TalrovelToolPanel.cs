@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Linq;
+
 namespace Talrovel.Util.ToolBars.ToolBarItems
 {
     /// <summary>
@@ -17,6 +20,19 @@ namespace Talrovel.Util.ToolBars.ToolBarItems
         {
 
         }
+
+        /// <summary>
+        /// The toolbars on the panel.
+        /// </summary>
+        public IEnumerable<TalrovelToolBar> ToolBars
+        {
+            get { return Items.OfType<TalrovelToolBar>(); }
+        }
+
+        /// <summary>
+        /// Number of columns the panel lays its toolbars out in (0: as many as fit).
+        /// </summary>
+        public int Columns { get; set; }
 
     }
 }

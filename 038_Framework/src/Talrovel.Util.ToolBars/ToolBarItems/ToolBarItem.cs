@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Xml.Linq;
+using Talrovel.Util.ToolBars.Metadata;
 using Talrovel.Util.ToolBars.ToolBarControls;
 using Talrovel.Util.ToolBars.ToolBarControls.ToolBarMessage;
 using Talrovel.Util.ToolBars.ToolBarControls.ToolBarMessage.ToolMessageArgs;
@@ -11,7 +12,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems
 {
     public abstract class ToolBarItem:DependencyObject,INotifyPropertyChanged
     {
-        private string _displayName;
+        protected string _displayName;
         private Type _contextType;
 
         public Type ContextType
@@ -73,12 +74,72 @@ namespace Talrovel.Util.ToolBars.ToolBarItems
 
         public int OrderID { get; set; }
 
-        public Visibility Visibility { get; private set; }
+        public Visibility Visibility { get; protected set; }
 
         public bool IsAvailableInCurrentContext
         {
             get { return DockingManager.CurrentToolbarSet.ID == ContextType.FullName; }
         }
+
+        #region members the other framework versions use
+
+        private string _toolbarId;
+        private uint _position;
+        private ToolbarItemCollection _parentCollection;
+        private string _automatorId;
+
+        /// <summary>
+        /// Id of the toolbar the item was put on.
+        /// </summary>
+        public string ToolbarId
+        {
+            get { return _toolbarId; }
+            set { _toolbarId = value; OnPropertyChanged("ToolbarId"); }
+        }
+
+        /// <summary>
+        /// Position of the item in its toolbar, as the toolbar editor numbers them.
+        /// </summary>
+        public uint Position
+        {
+            get { return _position; }
+            set { _position = value; OnPropertyChanged("Position"); }
+        }
+
+        /// <summary>
+        /// Where the item comes from (a default toolbar, cloned, imported).
+        /// </summary>
+        public Origin Origin { get; set; }
+
+        /// <summary>
+        /// The collection (menu, toolbar, panel) the item was added to.
+        /// </summary>
+        public virtual ToolbarItemCollection ParentCollection
+        {
+            get { return _parentCollection; }
+            internal set { _parentCollection = value; }
+        }
+
+        public Uri ImageUri { get; set; }
+
+        /// <summary>
+        /// Id under which UI automation finds the item's view.
+        /// </summary>
+        public string AutomatorId
+        {
+            get { return _automatorId; }
+            set { _automatorId = value; OnPropertyChanged("AutomatorId"); }
+        }
+
+        /// <summary>
+        /// The merged toolbar controls and shortcuts of all parts of the application.
+        /// </summary>
+        public MergedAsset MergedAsset
+        {
+            get { return MergedAsset.Instance; }
+        }
+
+        #endregion
 
         public ToolBarItem Clone()
         {
@@ -147,7 +208,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems
 
         public virtual XElement ToXElement()
         {
-            var result = new XElement("item", new XAttribute("id", this.id), new XAttribute("visible", this.IsVisible), new XAttribute("orderid", this.OrderID));
+            var result = new XElement(GetType().Name, new XAttribute("id", this.id ?? string.Empty), new XAttribute("visible", this.IsVisible), new XAttribute("orderid", this.OrderID));
             return result;
         }
     }

@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Input;
 using Talrovel.Util.ToolBars;
 using Talrovel.Util.ToolBars.ToolBarControls;
@@ -68,7 +69,7 @@ namespace Talrovel.Util.ToolBars
         {
             get
             {
-                return TalrovelToolBarTray.Instance.ToolbarItems.ShortCuts.GetToolbarControl(this);
+                return MergedAsset.Instance.ToolBarControls.FirstOrDefault(control => control.ID == ToolId);
             }
         }
 

@@ -7,10 +7,8 @@ using System.Windows.Controls;
 using Talrovel.Util.Automation;
 using Talrovel.Util.ToolBars.ToolBarControls;
 using System.ComponentModel;
-using Talrovel.Util.ToolBars.Permission;
 using System.Xml.Linq;
 using Talrovel.Util.Utilities;
-using Talrovel.Services.Models;
 
 
 namespace Talrovel.Util.ToolBars
@@ -39,6 +37,137 @@ namespace Talrovel.Util.ToolBars
             set { _DisplayName = value; }
         }
 
+
+        #region members the other framework versions use
+
+        private static TalrovelToolBarTray _right;
+        private static TalrovelToolBarTray _top;
+        private static TalrovelToolBarTray _left;
+        private static TalrovelToolBarTray _bottom;
+        private readonly ToolBarCollection _toolbars = new ToolBarCollection();
+
+        /// <summary>
+        /// Stands for the right tray of a ToolBarPanel: toolbars with this tray's ID are docked there.
+        /// </summary>
+        public static TalrovelToolBarTray Right
+        {
+            get { return _right ?? (_right = new TalrovelToolBarTray { ID = "Right" }); }
+        }
+
+        /// <summary>
+        /// Stands for the top tray of a ToolBarPanel, where the toolbars of a new toolbar set go.
+        /// </summary>
+        public static TalrovelToolBarTray Top
+        {
+            get { return _top ?? (_top = new TalrovelToolBarTray { ID = "Top" }); }
+        }
+
+        /// <summary>
+        /// Stands for the left tray of a ToolBarPanel.
+        /// </summary>
+        public static TalrovelToolBarTray Left
+        {
+            get { return _left ?? (_left = new TalrovelToolBarTray { ID = "Left" }); }
+        }
+
+        /// <summary>
+        /// Stands for the bottom tray of a ToolBarPanel.
+        /// </summary>
+        public static TalrovelToolBarTray Bottom
+        {
+            get { return _bottom ?? (_bottom = new TalrovelToolBarTray { ID = "Bottom" }); }
+        }
+
+        /// <summary>
+        /// The tray that stands for the trays of the application (the top one): its tool panels and
+        /// active toolbar set are those of the ToolBarManager.
+        /// </summary>
+        public static TalrovelToolBarTray Instance
+        {
+            get { return Top; }
+        }
+
+        /// <summary>
+        /// The tool panels of the active toolbar set.
+        /// </summary>
+        public IEnumerable<TalrovelToolPanel> ToolPanels
+        {
+            get
+            {
+                var toolbarSet = ToolBarManager.Instance.ActiveToolbarSet;
+                return toolbarSet != null ? toolbarSet.ToolBarPanels : Enumerable.Empty<TalrovelToolPanel>();
+            }
+        }
+
+        /// <summary>
+        /// ID of the active toolbar set; setting it activates the set with that ID.
+        /// </summary>
+        public string ActiveToolbarSet
+        {
+            get
+            {
+                var toolbarSet = ToolBarManager.Instance.ActiveToolbarSet;
+                return toolbarSet != null ? toolbarSet.ID : null;
+            }
+            set
+            {
+                var toolbarSet = ToolBarManager.Instance.ToolbarSets.FirstOrDefault(s => s.ID == value);
+                if (toolbarSet != null)
+                    DockingManager.CurrentToolbarSet = toolbarSet;
+            }
+        }
+
+        public event EventHandler ActiveToolbarSetChanged
+        {
+            add { ToolBarManager.Instance.ActiveToolbarSetChanged += value; }
+            remove { ToolBarManager.Instance.ActiveToolbarSetChanged -= value; }
+        }
+
+        /// <summary>
+        /// The toolbars docked in this tray.
+        /// </summary>
+        public ToolBarCollection Toolbars
+        {
+            get { return _toolbars; }
+        }
+
+        /// <summary>
+        /// Registers this tray with the ToolBarManager under its ID and docks the given toolbars.
+        /// </summary>
+        public void LoadToolBars(IEnumerable<TalrovelToolBar> toolbars)
+        {
+            ToolBarManager.Instance.RemoveToolBarTray(ID);
+            ToolBarManager.Instance.AddToolBarTray(this);
+            foreach (TalrovelToolBar toolbar in toolbars.ToList())
+            {
+                if (toolbar.Parent != this)
+                    Add(toolbar, true);
+            }
+        }
+
+        /// <summary>
+        /// Docks the toolbar in this tray; with show set its controls are put into the tray at once.
+        /// </summary>
+        internal void Add(TalrovelToolBar toolbar, bool show)
+        {
+            toolbar.Parent = this;
+            if (!_toolbars.Contains(toolbar))
+                _toolbars.Add(toolbar);
+            if (show)
+                AddToolBar(toolbar);
+        }
+
+        /// <summary>
+        /// Takes the toolbar out of this tray, its controls back into the toolbar's view.
+        /// </summary>
+        internal void Remove(TalrovelToolBar toolbar)
+        {
+            RemoveToolBar(toolbar);
+            _toolbars.Remove(toolbar);
+            toolbar.Parent = null;
+        }
+
+        #endregion
 
         internal void AddToolBar(TalrovelToolBar talrovelToolbar)
         {

@@ -73,7 +73,7 @@ namespace Talrovel.Util.ToolBars
                         myPanel.Content = uniGrid;
                         foreach (TalrovelToolBar talrovelToolBar in drToolBar.ToolBars)
                         {
-                            if ((!string.IsNullOrEmpty(talrovelToolBar.ID)) && (talrovelToolBar.ItemContainer.CommandToolbarItems.Count>0))
+                            if ((!string.IsNullOrEmpty(talrovelToolBar.ID)) && (talrovelToolBar.CommandToolbarItems.Count>0))
                             {
                                 Border border = new Border();
                                 border.Padding = new System.Windows.Thickness(1);
@@ -93,7 +93,7 @@ namespace Talrovel.Util.ToolBars
                                 uniGrid.Children.Add(border);
                                 border.BorderBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.LightGray) { Opacity = 0.2 };
                                 talrovelToolBar.MaxColumn = 1;
-                                border.Child = talrovelToolBar;
+                                border.Child = talrovelToolBar.View;
                                 talrovelToolBar.IsVisible = true;
                                 talrovelToolBar.AutomatorId = ID + "_" + talrovelToolBar.ID;
                             }

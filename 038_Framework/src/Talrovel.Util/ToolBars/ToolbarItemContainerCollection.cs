@@ -6,6 +6,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace Talrovel.Util.ToolBars
 {
@@ -61,6 +63,48 @@ namespace Talrovel.Util.ToolBars
         {
             _items = new ObservableCollection<T>();
             _items.CollectionChanged += new NotifyCollectionChangedEventHandler(_items_CollectionChanged);
+        }
+
+        /// <summary>
+        /// Copy of another collection: holds the same items.
+        /// </summary>
+        public ToolbarItemContainerCollection(ToolbarItemContainerCollection<T> obj)
+            : this()
+        {
+            foreach (T item in obj)
+                Add(item);
+        }
+
+        public int Count
+        {
+            get { return _items.Count; }
+        }
+
+        /// <summary>
+        /// Name of the element the collection is written as; a toolbar set keeps its tool panels in
+        /// this collection (&lt;panels&gt;), derived collections name their own.
+        /// </summary>
+        protected virtual string ElementName
+        {
+            get { return "panels"; }
+        }
+
+        public XElement ToXElement()
+        {
+            return new XElement(ElementName, _items.Select(item => item.ToXElement()));
+        }
+
+        /// <summary>
+        /// Adds an item for each child element, read by the item itself.
+        /// </summary>
+        public void LoadFromXElement(XElement element)
+        {
+            foreach (var child in element.Elements())
+            {
+                T item = Activator.CreateInstance<T>();
+                item.LoadFromXElement(child);
+                Add(item);
+            }
         }
 
         void _items_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)

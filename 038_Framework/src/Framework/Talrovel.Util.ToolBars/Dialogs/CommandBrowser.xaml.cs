@@ -20,8 +20,8 @@ namespace Talrovel.Util.ToolBars.Dialogs
             get
             {
                 var comparer = StringComparer.Create(CultureInfo.CurrentCulture, ignoreCase: true);
-                return MainFramework.State.Toolbars.Where(this.MatchesFilter)
-                    .OrderBy(p => p.Name, comparer)
+                return MainFramework.State.Toolbars.OfType<ToolBarControl>().Where(this.MatchesFilter)
+                    .OrderBy(p => p.DisplayName, comparer)
                     .ThenBy(p => p.AlternativeText, comparer)
                     .GroupBy(p => p.Tag != null ? (string)p.Tag : "")
                     .OrderBy(p => p.Key, comparer);
@@ -96,7 +96,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 			if (obj == null)
 				return;
 			else
-				CommandId = ((ToolBarControlFrame)((ListBoxItem)obj).Content).Id;
+				CommandId = (((ListBoxItem)obj).Content as ToolBarControl)?.ID;
 		}
 
 
@@ -114,13 +114,13 @@ namespace Talrovel.Util.ToolBars.Dialogs
 				{
 					var commands = from grouping in this.CategorieList.ItemsSource.OfType<IGrouping<string, ToolBarControl>>()
 								   from item in grouping
-								   where item.Id == CommandId
+								   where item.ID == CommandId
 								   select item;
 
 					if (commands.Count() > 0)
 					{
                         var dragData = new List<object>();
-                        foreach (var item in this.CategorieList.SelectedItems) dragData.Add(((ToolBarControlFrame)item).Object);
+                        foreach (var item in commands) dragData.Add(item);
                         DragDrop.DoDragDrop(this, dragData, DragDropEffects.Copy);
 						this.DialogResult = true;
 						this.Close();
@@ -136,7 +136,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 
 			if (obj != null)
 			{
-				SelectedItem = (ToolBarControlFrame)((ListBoxItem)obj).Content;
+				SelectedItem = ((ListBoxItem)obj).Content as ToolBarControl;
 				this.DialogResult = true;
 				this.Close();
 			}
@@ -148,8 +148,8 @@ namespace Talrovel.Util.ToolBars.Dialogs
             if (_excludeMenuItems == true && item is ToolBarMenuitem) return false;
 
             return (string.IsNullOrEmpty(this.FilterText)
-                    || (item.Id != null && item.Id.IndexOf(FilterText, StringComparison.OrdinalIgnoreCase) > -1)
-                    || (item.Name != null && item.Name.IndexOf(FilterText, StringComparison.OrdinalIgnoreCase) > -1)
+                    || (item.ID != null && item.ID.IndexOf(FilterText, StringComparison.OrdinalIgnoreCase) > -1)
+                    || (item.DisplayName != null && item.DisplayName.IndexOf(FilterText, StringComparison.OrdinalIgnoreCase) > -1)
                     || (item.AlternativeText != null && item.AlternativeText.IndexOf(FilterText, StringComparison.OrdinalIgnoreCase) > -1)
 							);
         }

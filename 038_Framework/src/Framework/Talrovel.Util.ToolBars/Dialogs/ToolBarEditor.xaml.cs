@@ -16,6 +16,42 @@ namespace Talrovel.Util.ToolBars.Dialogs
 {
     public partial class ToolBarEditor : Window
     {
+        ToolbarItemCollection _menuEntry;
+        ToolbarItemCollection _toolbarEntry;
+
+        /// <summary>
+        /// The menu whose commands are edited (shown in the command list unless a toolbar is edited).
+        /// </summary>
+        public ToolbarItemCollection MenuEntry
+        {
+            get { return _menuEntry; }
+            set
+            {
+                _menuEntry = value;
+                ShowEntry();
+            }
+        }
+
+        /// <summary>
+        /// The toolbar whose commands are edited.
+        /// </summary>
+        public ToolbarItemCollection ToolbarEntry
+        {
+            get { return _toolbarEntry; }
+            set
+            {
+                _toolbarEntry = value;
+                ShowEntry();
+            }
+        }
+
+        void ShowEntry()
+        {
+            var entry = _toolbarEntry ?? _menuEntry;
+            this.commandList.Tag = entry;
+            this.commandList.ItemsSource = entry;
+        }
+
         public void Show(ToolbarItemCollection panel)
         {
             this.commandList.ItemsSource = panel;
@@ -67,7 +103,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 						if (newItem is ToolBarItem && (item as ToolBarItem).Position == 0)
 						{
 							(newItem as ToolBarItem).Position = ++index;
-							(commandList.ItemsSource as ToolbarItemCollection).Add((ToolBarControl)newItem);
+							(commandList.ItemsSource as ToolbarItemCollection).AddToolBarItem((ToolBarControl)newItem);
 						}
 						else
 						{
@@ -85,9 +121,9 @@ namespace Talrovel.Util.ToolBars.Dialogs
 			var panelNames = new List<string>();
 			foreach (var mode in MainFramework.State.Modes)
 			{
-				foreach (var panel in mode.Panels)
+				foreach (var panel in mode.ToolBarPanels)
 				{
-					panelNames.Add(mode.Key + " - " + panel.Name);
+					panelNames.Add(mode.ID + " - " + panel.DisplayName);
 				}
 			}
 
@@ -97,7 +133,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 
 			if (window.DialogResult == true && result == true)
 			{
-				MainFramework.State.Toolbars.Add(window.NewToolbar);
+				MainFramework.State.Toolbars.AddToolBarItem(window.NewToolbar);
 			}
 		}
 
@@ -124,7 +160,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 					forDelete.Add(selected);
 
 				foreach (var selected in forDelete)
-					(commandList.ItemsSource as ToolbarItemCollection).Remove((ToolBarControl)selected);
+					(commandList.ItemsSource as ToolbarItemCollection).RemoveToolBarItem((ToolBarControl)selected);
 			}
 		}
 		private void downCommand_Click(object sender, RoutedEventArgs e)
@@ -139,7 +175,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 			{
 				toolBarItem = new ToolBarMenuitem
 				{
-					Name = (string)this.menuCommandBox.SelectedItem,
+					DisplayName = (string)this.menuCommandBox.SelectedItem,
 					ToolbarId = (commandList.Tag as ToolBarControl).ToolbarId,
 					Position = (commandList.SelectedItem != null ? (commandList.SelectedItem as ToolBarItem).Position + 1 : 0)
 				};
@@ -148,21 +184,21 @@ namespace Talrovel.Util.ToolBars.Dialogs
 			{
 				toolBarItem = new ToolBarButton
 				{
-					Name = (string)this.toolBarCommandBox.SelectedItem,
+					DisplayName = (string)this.toolBarCommandBox.SelectedItem,
 					ToolbarId = (commandList.Tag as ToolBarControl).ToolbarId,
 					Position = (commandList.SelectedItem != null ? (commandList.SelectedItem as ToolBarItem).Position + 1 : 0)
 				};
 			}
 			if (rbPanels.IsChecked == true)
 			{
-				toolBarItem = new ToolBarPanelButton { Name = (string)this.panelsCommandBox.SelectedItem };
+				toolBarItem = new ToolBarPanelButton { DisplayName = (string)this.panelsCommandBox.SelectedItem };
 			}
 
 			if (toolBarItem != null)
 			{
 				if (this.commandList.SelectedItem == null)
 				{
-					(commandList.ItemsSource as ToolbarItemCollection).Add((ToolBarItem)toolBarItem);
+					(commandList.ItemsSource as ToolbarItemCollection).AddToolBarItem((ToolBarItem)toolBarItem);
 				}
 				else
 				{
@@ -176,7 +212,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 		{
 			var item = new ToolBarMenu
 							{
-								Name = "New Menu",
+								DisplayName = "New Menu",
 								ToolbarId = (commandList.Tag as ToolBarControl).ToolbarId,
 								Position = (commandList.SelectedItem != null ? (commandList.SelectedItem as ToolBarItem).Position + 1 : 0)
 							};
@@ -184,7 +220,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 			if (commandList.SelectedItem != null)
 				(commandList.ItemsSource as ToolbarItemCollection).Insert((int)item.Position, item);
 			else
-				(commandList.ItemsSource as ToolbarItemCollection).Add(item);
+				(commandList.ItemsSource as ToolbarItemCollection).AddToolBarItem(item);
 		}
 
 		private void insertSeparator_Click(object sender, RoutedEventArgs e)
@@ -198,7 +234,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 			if (commandList.SelectedItem != null)
 				(commandList.ItemsSource as ToolbarItemCollection).Insert((int)item.Position, item);
 			else
-				(commandList.ItemsSource as ToolbarItemCollection).Add(item);
+				(commandList.ItemsSource as ToolbarItemCollection).AddToolBarItem(item);
 		}
 
 		private void rbMenu_Checked(object sender, RoutedEventArgs e)
@@ -231,7 +267,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 				var view = this.commandList.ItemsSource as ToolbarItemCollection;
 				var selectedToolbar = view.SelectedItem;
 
-				var collection = this.commandList.ItemsSource as ObservableCollection<ToolBarControl>;
+				var collection = view.Items;
 				if (this.commandList.SelectedIndex == collection.Count - 1 && index == 1)
 				{
 					return;

@@ -31,6 +31,14 @@ namespace Talrovel.Util.ToolBars.Dialogs
 
 		public ToolBarSetEditor()
 		{
+			SelectedToolbarset = MainFramework.State.DefaultToolbarset;
+			ActivateToolbarsetCommand = new Commands.Command(activateToolbarset, canDeleteOrActivateToolbarset);
+			CloneToolbarsetCommand = new Commands.Command(cloneToolbarset, toolbarsetSelected);
+			DeleteToolbarsetCommand = new Commands.Command(deleteToolbarset, canDeleteOrActivateToolbarset);
+			InsertToolbarsetCommand = new Commands.Command(insertToolbarset);
+			LoadFromFileCommand = new Commands.Command(loadFromFile);
+			ResetAllCommand = new Commands.Command(resetAll);
+			SaveToFileCommand = new Commands.Command(saveToFile, toolbarsetSelected);
 			this.InitializeComponent();
 		}
 
@@ -57,13 +65,13 @@ namespace Talrovel.Util.ToolBars.Dialogs
 		{
 			ToolbarSet toCopy = (ToolbarSet)this.lbToolbarsets.SelectedItem;
 
-			string name = Uid.GenerateText(toCopy.Name + " (copy)", SelectedToolbarset.ToolbarSets.Select(p => p.Name).Distinct().ToList());
+			string name = Talrovel.Util.Uid.GenerateText(toCopy.ID + " (copy)", SelectedToolbarset.ToolbarSets.Select(p => p.ID).Distinct().ToList());
 
-			var newToolbarset = new ToolbarSet(name, new ObservableCollection<Toolbar>());
+			var newToolbarset = new ToolbarSet(name, new ObservableCollection<TalrovelToolBar>());
 
-			foreach (var item in toCopy.Toolbars)
+			foreach (var item in toCopy.ToolBars)
 			{
-				var newToolbar = new Toolbar
+				var newToolbar = new TalrovelToolBar
 					{
 						Kind = item.Kind,
 						IsVisible = item.IsVisible,
@@ -94,11 +102,11 @@ namespace Talrovel.Util.ToolBars.Dialogs
 					}
 				}
 
-				newToolbarset.Toolbars.Add(newToolbar);
+				newToolbarset.ToolBars.Add(newToolbar);
 			}
 
 			Notifier notifyArea = new Notifier();
-			string message = String.Format(CultureInfo.CurrentCulture, "\"{0}\" will be added", newToolbarset.Name);
+			string message = String.Format(CultureInfo.CurrentCulture, "\"{0}\" will be added", newToolbarset.ID);
 			notifyArea.Notify(message, 4, 2000, new string[] { "undo" }, new Action[] { () => this.lbToolbarsets.Items.Remove(newToolbarset), () => SelectedToolbarset.ToolbarSets.Remove(newToolbarset) });
 
 			SelectedToolbarset.ToolbarSets.Add(newToolbarset);
@@ -124,13 +132,13 @@ namespace Talrovel.Util.ToolBars.Dialogs
 			this.SelectedToolbarset.ToolbarSets.Remove((ToolbarSet)lbToolbarsets.SelectedItem);
 
             Notifier notifyArea = new Notifier();
-			string message = String.Format(CultureInfo.CurrentCulture, "\"{0}\" will be deleted", toRemove.Name);
+			string message = String.Format(CultureInfo.CurrentCulture, "\"{0}\" will be deleted", toRemove.ID);
             notifyArea.Notify(message, 4, 2000, new string[] { "undo" }, new Action[] { () => this.lbToolbarsets.Items.Add(toRemove), () =>this.SelectedToolbarset.ToolbarSets.Add(toRemove)});
 		}
 
 		void insertToolbarset()
 		{
-			var newToolbarset = new ToolbarSet(Uid.GenerateText("New " + (Resource.Lookup.ToolbarSet as string), SelectedToolbarset.ToolbarSets.Select(p => p.Name).Distinct().ToList()), new ObservableCollection<Toolbar>());
+			var newToolbarset = new ToolbarSet(Talrovel.Util.Uid.GenerateText("New " + (Resource.Lookup.ToolbarSet as string), SelectedToolbarset.ToolbarSets.Select(p => p.ID).Distinct().ToList()), new ObservableCollection<TalrovelToolBar>());
 
 			var insertLocation = this.lbToolbarsets.SelectedItem;
 			if (insertLocation != null)
@@ -157,7 +165,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 				using (var file = ofd.OpenFile())
 				{
 					var toolbarset = DataContractSerializerHelper.DeserializeFromStream<ToolbarSet>(file);
-					toolbarset.Name = Uid.GenerateText(toolbarset.Name, SelectedToolbarset.ToolbarSets.Select(p => p.Name).Distinct().ToList());
+					toolbarset.ID = Talrovel.Util.Uid.GenerateText(toolbarset.ID, SelectedToolbarset.ToolbarSets.Select(p => p.ID).Distinct().ToList());
 					toolbarset.Origin = Origin.Imported;
 
 					var insertLocation = this.lbToolbarsets.SelectedItem;

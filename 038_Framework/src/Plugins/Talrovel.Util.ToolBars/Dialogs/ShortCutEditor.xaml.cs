@@ -4,9 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
-using Talrovel.Util.Common;
 using Talrovel.Util.Factories;
-using Talrovel.Util.Factories.Categories;
 using Talrovel.Util.ToolBars.ToolBarControls;
 using Talrovel.Util.ToolBars.ToolBarItems;
 
@@ -118,10 +116,10 @@ namespace Talrovel.Util.ToolBars.Dialogs {
 
         private void insertItem() {
 
-            MergedAsset.Instance.ShortCuts[SelectedControl.Id] = KeyGesture;
+            MergedAsset.Instance.ShortCuts[SelectedControl.ID] = KeyGesture;
             SelectedControl.ShortCut = KeyGesture;
 
-            ErrorText = "Insert shortcut " + KeyGesture.DisplayString + " at " + SelectedControl.Id;
+            ErrorText = "Insert shortcut " + KeyGesture.DisplayString + " at " + SelectedControl.ID;
         }
 
         private void keyBox_PreviewKeyDown(object sender, KeyEventArgs e) {
@@ -147,7 +145,7 @@ namespace Talrovel.Util.ToolBars.Dialogs {
             
             if (control != null) {
                 foreach (var blade in PluginManager.Instance.Navigation.NavigationBags)
-                    SelectedControl = MergedAsset.Instance.ToolBarControls.FirstOrDefault(i => i.Id == control.Value.Key);
+                    SelectedControl = MergedAsset.Instance.ToolBarControls.FirstOrDefault(i => i.ID == control.Value.Key);
 
                     if (SelectedControl != null)
                         ToolBarFactory.Instance.InVokeToolBarItem(SelectedControl);

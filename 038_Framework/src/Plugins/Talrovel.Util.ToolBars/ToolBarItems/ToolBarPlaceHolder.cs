@@ -35,7 +35,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
 
         public ToolBarControl RelatedControl {
             get{
-                    return MergedAsset.ToolBarControls.First(i => i.Id == this.Id);
+                    return MergedAsset.ToolBarControls.First(i => i.ID == this.ID);
                 }
             
             

@@ -3,6 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Globalization;
+using System.Linq;
+using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Markup;
 using System.Xml.Linq;
@@ -12,7 +15,7 @@ using Talrovel.Util.ToolBars.Dialogs;
 
 namespace Talrovel.Util.ToolBars.ToolBarItems {
     [ContentProperty("Items")]
-    public class ToolbarItemCollection : ToolBarItem, IEnumerable<ToolBarItem>, INotifyCollectionChanged {
+    public class ToolbarItemCollection : ToolBarControl, IEnumerable<ToolBarItem>, INotifyCollectionChanged {
         #region fields
         private bool _isExpanded;
         private ObservableCollection<ToolBarItem> _toolBarItems;
@@ -68,7 +71,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
         }
 
         private ToolbarItemCollection _parentCollection;
-        public ToolbarItemCollection ParentCollection {
+        public override ToolbarItemCollection ParentCollection {
             get {
                 return _parentCollection;
             }
@@ -80,10 +83,10 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
         public string FullName {
             get {
                 if (_parentCollection == null) {
-                    return Name;
+                    return DisplayName;
                 }
 
-                return _parentCollection.FullName + "/" + Name;
+                return _parentCollection.FullName + "/" + DisplayName;
             }
         }       
 
@@ -113,7 +116,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
 
         public void AddToolBarControl(string id) {
             foreach (var item in MergedAsset.ToolBarControls)
-                if (item.Id == id)
+                if (item.ID == id)
                     AddToolBarItem(item);
 
         }
@@ -123,7 +126,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
             for (int i = 0; i < this.Items.Count; i++)  {                
 
                 if ((this.Items[i] as ToolBarControl) != null)   {
-                    if ((this.Items[i] as ToolBarControl).Id == id) {
+                    if ((this.Items[i] as ToolBarControl).ID == id) {
                         return i;
                     }
                 }
@@ -165,11 +168,11 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
         public override XElement ToXElement() {
 
             var root = new XElement("ToolbarItemCollection");
-            root.Add(base.ToXElement());
-            root.Add(new XElement("IsExpanded", this.IsExpanded));
-            root.Add(new XElement("UseSmallbuttons", this.UseSmallButtons));
-            root.Add(new XElement("UseLargebuttons", this.UseLargeButtons));
-            root.Add(new XElement("UseLargeButtonsOnWrapPanel", this.UseLargeButtonsOnWrapPanel));
+            root.Add(base.ToXElement().Attributes());
+            root.Add(new XAttribute("IsExpanded", this.IsExpanded));
+            root.Add(new XAttribute("UseSmallbuttons", this.UseSmallButtons));
+            root.Add(new XAttribute("UseLargebuttons", this.UseLargeButtons));
+            root.Add(new XAttribute("UseLargeButtonsOnWrapPanel", this.UseLargeButtonsOnWrapPanel));
 
             var items = new XElement("Items");
 
@@ -271,15 +274,60 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
         #region commands
         void editItemCollection() {
             var obj = new ShortCutEditor();
-            var id = (this as ToolBarControl).Id;
+            var id = (this as ToolBarControl).ID;
 
             if (id == null)
-                id = (this as ToolbarItemCollection).Id;
+                id = (this as ToolbarItemCollection).ID;
             
             obj.KeyGesture = MergedAsset.ShortCuts[id];
 
             obj.SelectedControl = (this as ToolBarControl);
             obj.ShowDialog();
+        }
+
+        #endregion
+
+        #region members the other framework versions use
+
+        /// <summary>
+        /// The item selected in a view of this collection.
+        /// </summary>
+        public ToolBarItem SelectedItem { get; set; }
+
+        /// <summary>
+        /// The items that are commands (controls), without separators.
+        /// </summary>
+        public IList<ToolBarControl> CommandToolbarItems {
+            get {
+                return _toolBarItems.OfType<ToolBarControl>().ToList();
+            }
+        }
+
+        /// <summary>
+        /// Set for collections that are not to be shown when the application starts.
+        /// </summary>
+        public bool RequestUnloadedOnStartup { get; set; }
+
+        /// <summary>
+        /// Adds a submenu given as WPF menu item, the form the ToolBarManager builds menus in: the
+        /// collection behind the item (its ItemsSource) is added, named after the item's header.
+        /// </summary>
+        public void Add(MenuItem menuItem) {
+            var subMenu = (ToolbarItemCollection)menuItem.ItemsSource;
+            subMenu.ID = subMenu.DisplayName = Convert.ToString(menuItem.Header, CultureInfo.CurrentCulture);
+            AddToolBarItem(subMenu);
+        }
+
+        /// <summary>
+        /// The state of the collection (expanded, button sizes, items) as the toolbar configuration file keeps it.
+        /// </summary>
+        public XElement SaveContextMenuStates() {
+            return ToXElement();
+        }
+
+        static bool GetAttributeBool(string name, XElement element) {
+            var attribute = element.Attribute(name);
+            return attribute != null && Convert.ToBoolean(attribute.Value, CultureInfo.InvariantCulture);
         }
 
         #endregion
@@ -299,7 +347,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
             foreach (var item in this._toolBarItems) {
                 var tbc = item as ToolBarControl;
                 if (tbc != null)
-                    if (tbc.Id == id) {
+                    if (tbc.ID == id) {
                         tbc.ParentCollection = null;
                         _toolBarItems.Remove(tbc);
                         break;
@@ -322,9 +370,9 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
             subColl.DisplayName = name;
 
             if (_parentCollection != null)
-                subColl.Id = name;
+                subColl.ID = name;
             else
-                subColl.Id = "root";
+                subColl.ID = "root";
 
             this.Items.Add(subColl);
             subColl.ParentCollection = this;
@@ -341,13 +389,13 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
         }
 
         internal void MergeToolBarItem(ToolBarItem item) {
-            var collections = item.Id.Split('/');
+            var collections = item.ID.Split('/');
             Items.Add(item);
 
             foreach (var coll in collections) {
                 int count = 0;
                 foreach (var child in Items) {
-                    if (child.Id == coll && collections.Length > count + 1) {
+                    if (child.ID == coll && collections.Length > count + 1) {
                         var col = (child as ToolbarItemCollection);
                         col.MergeToolBarItem(item);
                         break;

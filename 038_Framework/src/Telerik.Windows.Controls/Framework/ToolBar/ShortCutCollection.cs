@@ -6,6 +6,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Input;
+using System.Xml.Linq;
 
 
 namespace Talrovel.Util.ToolBars
@@ -22,6 +23,27 @@ namespace Talrovel.Util.ToolBars
         {
             _shortcuts = new ObservableCollection<ShortCut>();
             _shortcuts.CollectionChanged += new NotifyCollectionChangedEventHandler(_shortcuts_CollectionChanged);
+        }
+
+        /// <summary>
+        /// Copy of another collection: holds copies of its shortcuts.
+        /// </summary>
+        public ShortCutCollection(ShortCutCollection obj)
+            : this()
+        {
+            foreach (ShortCut shortCut in obj)
+                Add(shortCut.Clone());
+        }
+
+        public XElement ToXElement()
+        {
+            return new XElement("shortcuts", _shortcuts.Select(shortCut => shortCut.ToXElement()));
+        }
+
+        public void LoadFromXElement(XElement element)
+        {
+            foreach (XElement shortCut in element.Elements("ShortCut"))
+                Add(ShortCut.FromXElement(shortCut));
         }
 
         public void Add(ShortCut shortCut)
