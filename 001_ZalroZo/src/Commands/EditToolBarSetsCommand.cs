@@ -1,7 +1,7 @@
 using ZalroZo.Engine.CommandModel;
 using Talrovel.Util.ToolBars;
 using ZalroZo.UI.WPF.Dialogs;
-using ZalroZo.UI.WPF.Dialogs.ToolBarEditor;
+using Talrovel.Util.ToolBars.Dialogs;
 
 namespace ZalroZo.UI.WPF.Commands
 {
@@ -17,7 +17,7 @@ namespace ZalroZo.UI.WPF.Commands
 
         public override void ExecuteNonInteractive()
         {
-            EditToolBarSetsDialog dialog = new EditToolBarSetsDialog(_ToolBarManager) { Owner = System.Windows.Application.Current.MainWindow };
+            ToolBarSetEditor dialog = new ToolBarSetEditor() { Owner = System.Windows.Application.Current.MainWindow };
             dialog.ShowDialog();
         }
     }

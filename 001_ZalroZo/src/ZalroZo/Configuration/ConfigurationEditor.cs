@@ -13,7 +13,7 @@ namespace ZalroZo.UI.WPF.Configuration
   {
     #region Private Properties
 
-    private static UnityContainer _editorPanelRegistry = new UnityContainer();
+    private static IUnityContainer _editorPanelRegistry = new UnityContainer();
 
     #endregion
 
