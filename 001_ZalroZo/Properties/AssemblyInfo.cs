@@ -6,4 +6,3 @@ using System.Windows;
 
 // StudioApplication and MainWindow, once in this assembly, are now the studio executable.
 [assembly: InternalsVisibleTo("ZalroZo")]
-[assembly: InternalsVisibleTo("Talrovel.Tests")]

@@ -81,7 +81,7 @@ namespace ZalroZo.Engine.PluginModel
                 }
             }
 
-            _types = _loadedAssemblies.SelectMany(GetLoadableTypes).ToList();
+            _types = _loadedAssemblies.SelectMany(GetLoadableTypes).Where(CanSetUp).ToList();
 
             var loaded = new List<PluginBase>();
             foreach (Type type in _types.Where(t => !t.IsAbstract && typeof(PluginBase).IsAssignableFrom(t)))
@@ -125,6 +125,23 @@ namespace ZalroZo.Engine.PluginModel
                     _reflectionLogger.Add(assembly.GetName().Name, "Nicht alle Typen konnten geladen werden: " + loaderException.Message);
                 }
                 return ex.Types.Where(type => type != null);
+            }
+        }
+
+        /// <summary>
+        /// Gibt an, ob die Laufzeit den Typ mit seinen Basisklassen einrichten kann (z.B. nicht, wenn eine
+        /// Basisklasse in einer Assembly liegt, die es hier nicht gibt, wie WPF unter Mono).
+        /// </summary>
+        private bool CanSetUp(Type type)
+        {
+            try
+            {
+                return typeof(PluginBase).IsAssignableFrom(type) || true;
+            }
+            catch (TypeLoadException ex)
+            {
+                _reflectionLogger.Add(type.ToString(), "Der Typ konnte nicht geladen werden: " + ex.Message);
+                return false;
             }
         }
     }

@@ -26,6 +26,7 @@ namespace Product.Tests.Engine
         public override void OnPluginsLoaded() { Calls.Add("loaded"); }
     }
 
+    [Collection("ApplicationCore")]
     public class PluginServiceTests
     {
         [Fact]

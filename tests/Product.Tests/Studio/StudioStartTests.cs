@@ -29,6 +29,7 @@ namespace Product.Tests.Studio
     /// The studio's start without its window: the engine with the plug-ins beside the application
     /// (ZalroZo.UI.WPF among them), as StudioApplication.InitializeApplication starts it.
     /// </summary>
+    [Collection("ApplicationCore")]
     public class StudioStartTests
     {
         private static ApplicationCore StartStudioEngine()

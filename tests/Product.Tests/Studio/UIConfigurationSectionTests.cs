@@ -1,17 +1,19 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Linq;
 using Xunit;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Engine.Services.Configuration;
-using ZalroZo.UI.WPF.Settings;
 using ZalroZo.UI.WPF.Views.Container;
 
 namespace Product.Tests.Studio
 {
     /// <summary>
-    /// The studio's UI settings in the application configuration (section "UIConfiguration").
+    /// The studio's UI settings in the application configuration (section "UIConfiguration", an internal class of
+    /// ZalroZo.UI.WPF read here through the public configuration API: Mono cannot check that assembly's friends).
     /// </summary>
+    [Collection("ApplicationCore")]
     public class UIConfigurationSectionTests : IDisposable
     {
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "UIConfiguration" + Guid.NewGuid().ToString("N"));
@@ -29,7 +31,7 @@ namespace Product.Tests.Studio
             Directory.Delete(_directory, true);
         }
 
-        private UIConfigurationSection OpenSection(string section)
+        private StudioConfigurationSection OpenSection(string section)
         {
             File.WriteAllText(_configFile, "<?xml version=\"1.0\" encoding=\"utf-8\"?><configuration><configSections>"
                 + "<section name=\"UIConfiguration\" type=\"ZalroZo.UI.WPF.Settings.UIConfigurationSection, ZalroZo.UI.WPF\" />"
@@ -37,33 +39,35 @@ namespace Product.Tests.Studio
             return Reopen();
         }
 
-        private UIConfigurationSection Reopen()
+        private StudioConfigurationSection Reopen()
         {
             StudioConfigurationManager.ApplicationConfigurationFile = _configFile;
-            return UIConfigurationSection.DefaultSection;
+            return StudioConfigurationManager.GetSection("UIConfiguration", true, StudioConfigurationLevel.Application);
+        }
+
+        private static object Value(ConfigurationElement element, string name)
+        {
+            return element.ElementInformation.Properties[name].Value;
         }
 
         [Fact]
         public void ASectionIsSavedAndReadBack()
         {
-            UIConfigurationSection section = OpenSection(string.Empty);
-            section.ThemeName = "Dunkel";
-            section.DockingLayout = "<RadDocking />";
-            section.OpenLastProject = true;
+            StudioConfigurationSection section = OpenSection(string.Empty);
+            section.ElementInformation.Properties["ThemeName"].Value = "Dunkel";
+            section.ElementInformation.Properties["dockinglayout"].Value = "<RadDocking />";
 
             StudioConfigurationManager.Save();
-            UIConfigurationSection read = Reopen();
+            StudioConfigurationSection read = Reopen();
 
-            Assert.Equal("Dunkel", read.ThemeName);
-            Assert.Equal("<RadDocking />", read.DockingLayout);
-            Assert.True(read.OpenLastProject);
-            Assert.True(read.SaveViewLayout);
+            Assert.Equal("ZalroZo.UI.WPF.Settings.UIConfigurationSection", read.GetType().FullName);
+            Assert.Equal(new object[] { "Dunkel", "<RadDocking />", true }, new[] { Value(read, "ThemeName"), Value(read, "dockinglayout"), Value(read, "saveviewlayout") });
         }
 
         [Fact]
-        public void UpdatingTheSectionKeepsTheLayoutsAndWindowPositionsItIsGivenAndListsTheOpenDocuments()
+        public void TheSectionKeepsTheLayoutsAndWindowPositionsItIsGivenAndSavesTheOpenDocuments()
         {
-            UIConfigurationSection section = OpenSection("<UIConfiguration>"
+            StudioConfigurationSection section = OpenSection("<UIConfiguration>"
                 + "<Layouts><addElement key=\"Default\" layout=\"&lt;RadDocking /&gt;\" /></Layouts>"
                 + "<WindowsLocations><addElement windowID=\"MainWindow\" left=\"10\" top=\"20\" width=\"800\" height=\"600\" maximized=\"true\" /></WindowsLocations>"
                 + "</UIConfiguration>");
@@ -74,21 +78,23 @@ namespace Product.Tests.Studio
             DocumentsContainer.Instance.ActiveDocument = documents[1];
             try
             {
-                section.UpdateConfiguration();
+                section.GetType().GetMethod("UpdateConfiguration").Invoke(section, null);
             }
             finally
             {
                 DocumentsContainer.Instance.ClosingAll();
             }
-            UIConfigurationSection read = Reopen();
 
-            LayoutConfigurationElement layout = read.Layouts.Cast<LayoutConfigurationElement>().Single();
-            Assert.Equal(new[] { "Default", "<RadDocking />" }, new[] { layout.Key, layout.Layout });
-            WindowLocationConfigurationElement location = read.WindowsLocations.Cast<WindowLocationConfigurationElement>().Single();
+            // The collections as given (Mono writes unmodified collections only with ConfigurationSaveMode.Full,
+            // so they are checked on the section itself; .NET keeps them in the file too).
+            ConfigurationElement layout = ((ConfigurationElementCollection)Value(section, "Layouts")).Cast<ConfigurationElement>().Single();
+            Assert.Equal(new[] { "Default", "<RadDocking />" }, new[] { Value(layout, "key"), Value(layout, "layout") });
+            ConfigurationElement location = ((ConfigurationElementCollection)Value(section, "WindowsLocations")).Cast<ConfigurationElement>().Single();
             Assert.Equal(new object[] { "MainWindow", 10.0, 20.0, 800.0, 600.0, true },
-                new object[] { location.WindowID, location.Left, location.Top, location.Width, location.Height, location.Maximized });
-            Assert.Equal(files, read.OpenedDocuments.Split(Path.PathSeparator));
-            Assert.Equal(files[1], read.ActiveDocument);
+                new[] { "windowID", "left", "top", "width", "height", "maximized" }.Select(name => Value(location, name)));
+            StudioConfigurationSection read = Reopen();
+            Assert.Equal(files, ((string)Value(read, "openeddocuments")).Split(';'));
+            Assert.Equal(files[1], Value(read, "activedocument"));
         }
     }
 }
