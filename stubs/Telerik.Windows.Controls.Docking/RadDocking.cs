@@ -20,6 +20,19 @@ namespace Telerik.Windows.Controls
 
         private RadPane _activePane;
 
+        public RadDocking()
+        {
+            // The split containers above, the document host filling the rest.
+            var dockPanel = new FrameworkElementFactory(typeof(DockPanel));
+            var splitContainers = new FrameworkElementFactory(typeof(ItemsPresenter));
+            splitContainers.SetValue(DockPanel.DockProperty, Dock.Top);
+            var documentHost = new FrameworkElementFactory(typeof(ContentPresenter));
+            documentHost.SetValue(ContentPresenter.ContentProperty, new TemplateBindingExtension(DocumentHostProperty));
+            dockPanel.AppendChild(splitContainers);
+            dockPanel.AppendChild(documentHost);
+            Template = new ControlTemplate(typeof(RadDocking)) { VisualTree = dockPanel };
+        }
+
         public event EventHandler ActivePaneChanged;
 
         /// <summary>

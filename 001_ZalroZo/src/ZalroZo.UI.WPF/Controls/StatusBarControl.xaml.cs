@@ -63,6 +63,11 @@ namespace ZalroZo.UI.WPF.Controls
         // Lets the dispatcher render the new message
         base.Dispatcher.Invoke(DispatcherPriority.Render, new Action(() => { }));
       }
+      else if (e.PropertyName == "ProgressMax" || e.PropertyName == "ProgressValue")
+      {
+        this.ProgressBar.Maximum = statusBar.ProgressMax;
+        this.ProgressBar.Value = statusBar.ProgressValue;
+      }
     }
 
     #endregion

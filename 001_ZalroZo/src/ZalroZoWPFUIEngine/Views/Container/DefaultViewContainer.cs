@@ -16,7 +16,7 @@ namespace ZalroZo.UI.WPF.Views.Container
         {
             Factory = factory;
             _docking = docking;
-            _pane = new RadPane { Header = view.Header, Content = view };
+            _pane = new RadPane { Name = view.GetType().Name, Header = view.Header, Content = view };
             group.Items.Add(_pane);
             view.ViewContainer = this;
         }

@@ -106,7 +106,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
 
         private OptionenEditorPanelViewModel GetViewModel(TOption option)
         {
-            return null;
+            return _viewModelFactory.TryResolveViewModel(option) as OptionenEditorPanelViewModel;
         }
     }
 }
