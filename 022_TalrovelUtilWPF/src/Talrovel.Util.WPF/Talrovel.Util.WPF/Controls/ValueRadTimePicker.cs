@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Talrovel.Util.WPF.Properties;
 using Telerik.Windows.Controls;
 
 namespace Talrovel.Util.WPF.Controls

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Talrovel.Util.WPF.Properties;
 
 namespace Talrovel.Util.WPF.Controls
 {
@@ -41,9 +40,9 @@ namespace Talrovel.Util.WPF.Controls
 
         public static readonly DependencyProperty ValueTextAlignmentProperty =
             DependencyProperty.Register("ValueTextAlignment",
-                                        typeof(TextAlignment),
+                                        typeof(HorizontalAlignment),
                                         typeof(ValueTextbox),
-                                        new PropertyMetadata(TextAlignment.Left));
+                                        new PropertyMetadata(HorizontalAlignment.Left));
 
         public static readonly DependencyProperty ValueToolTipProperty =
            DependencyProperty.Register("ValueToolTip",
