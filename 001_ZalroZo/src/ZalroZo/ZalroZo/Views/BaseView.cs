@@ -5,6 +5,7 @@ using ZalroZo.Engine.Infos;
 using ZalroZo.Engine.Services;
 using ZalroZo.Engine.ViewModels;
 using Talrovel.Util.ToolBars;
+using Talrovel.Util.WPF;
 using Microsoft.Practices.Composite.Events;
 using Telerik.Windows.Controls.Docking;
 using Microsoft.Practices.Composite.Regions;

@@ -10,6 +10,7 @@ using System.Windows.Input;
 using ZalroZo.UI.WPF.Services.Docking;
 using ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs;
 using ZalroZo.Engine.Infos;
+using Talrovel.Util.WPF;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
 
