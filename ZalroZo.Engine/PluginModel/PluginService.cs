@@ -136,7 +136,9 @@ namespace ZalroZo.Engine.PluginModel
         {
             try
             {
-                return typeof(PluginBase).IsAssignableFrom(type) || true;
+                // Die Prüfung richtet den Typ mit seinen Basisklassen ein.
+                typeof(PluginBase).IsAssignableFrom(type);
+                return true;
             }
             catch (TypeLoadException ex)
             {
