@@ -4,7 +4,7 @@ namespace Talrovel.SimulationBase.DBObjects
   using System.Collections.Generic;
   using System.Linq;
 
-  using System.Data.OleDb;
+  using System.Data.Common;
   using System.IO;
   using System.Drawing;
   using System.Windows.Forms;
@@ -13,12 +13,12 @@ namespace Talrovel.SimulationBase.DBObjects
 
   internal class DBFlushingValveList : List<DBFlushingValve>
   {
-    public void LoadValves(OleDbConnection conn)
+    public void LoadValves(DbConnection conn)
     {
       Clear();
-      using (OleDbCommand comm = new OleDbCommand("select * from FlushingValveList order by [KEY], [DN]", conn))
+      using (DbCommand comm = conn.CreateCommand("select * from FlushingValveList order by [KEY], [DN]"))
       {
-        OleDbDataReader reader;
+        DbDataReader reader;
         reader = comm.ExecuteReader();
 
         while (reader.Read())

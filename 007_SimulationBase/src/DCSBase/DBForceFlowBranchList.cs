@@ -4,7 +4,7 @@ namespace Talrovel.SimulationBase.DBObjects
   using System.Collections.Generic;
   using System.Linq;
 
-  using System.Data.OleDb;
+  using System.Data.Common;
   using System.IO;
   using System.Drawing;
   using System.Windows.Forms;
@@ -13,12 +13,12 @@ namespace Talrovel.SimulationBase.DBObjects
 
   internal class DBForceFlowBranchList : List<DBForceFlowBranch>
   {
-    public void LoadBranches(OleDbConnection conn)
+    public void LoadBranches(DbConnection conn)
     {
       Clear();
-      using (OleDbCommand comm = new OleDbCommand("select * from ForceFlowBranchList order by DNBranch1 desc", conn))
+      using (DbCommand comm = conn.CreateCommand("select * from ForceFlowBranchList order by DNBranch1 desc"))
       {
-        OleDbDataReader reader;
+        DbDataReader reader;
         reader = comm.ExecuteReader();
 
         while (reader.Read())

@@ -4,7 +4,7 @@ namespace Talrovel.SimulationBase.DBObjects
   using System.Collections.Generic;
   using System.Linq;
 
-	using System.Data.OleDb;
+	using System.Data.Common;
   using System.IO;
   using System.Drawing;
   using DCSInterfaces;
@@ -14,13 +14,13 @@ namespace Talrovel.SimulationBase.DBObjects
 
   internal class DBConsumerList : List<DBConsumer>
   {
-    public void LoadConsumers(OleDbConnection conn)
+    public void LoadConsumers(DbConnection conn)
     {
 
       Clear();
-      using (OleDbCommand comm = new OleDbCommand("select * from ConsumerList", conn))
+      using (DbCommand comm = conn.CreateCommand("select * from ConsumerList"))
       {
-        OleDbDataReader reader;
+        DbDataReader reader;
         reader = comm.ExecuteReader();
 
         while (reader.Read())

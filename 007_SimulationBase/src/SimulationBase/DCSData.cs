@@ -2,21 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
-using System.Data.OleDb;
+using System.Data.Common;
 using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Xml;
-using Talrovel.Hydraulic;
 using Talrovel.SimulationBase.DBObjects;
-using Talrovel.SimulationBase.Math;
 using Talrovel.SimulationBase.Pumps;
 using Talrovel.SimulationBase.Pumps.Pumps;
 using Talrovel.SimulationBase.Pumps.Sizing;
 using Talrovel.SimulationBase.Symbols;
-using Talrovel.SimulationBase.Utils;
-using Talrovel.SimulationBase.Valves;
-using Talrovel.SimulationBase.Valves.Operations;
 
 namespace Talrovel.SimulationBase
 {
@@ -47,7 +42,7 @@ namespace Talrovel.SimulationBase
             isDisinfected = false;
         }
 
-        DCSDataMode mode = DCSDataMode.Talrovel;
+        DCSDataMode mode = DCSDataMode.Normal;
         public DCSDataMode Mode
         {
             get { return mode; }
@@ -86,7 +81,7 @@ namespace Talrovel.SimulationBase
             String path_db = Path.Combine(AppPath, "DCS.MDB");
 
             String dbstring = String.Format(@"Provider=Microsoft.Jet.OLEDB.4.0;Data Source={0};Jet OLEDB:Database Password=<DB_PASSWORD>", path_db);
-            OleDbConnection conn = new OleDbConnection(dbstring);
+            DbConnection conn = DCSCatalogue.CreateConnection(dbstring, AppPath);
             conn.Open();
 
 
@@ -714,7 +709,7 @@ namespace Talrovel.SimulationBase
             get
             {
                 String AppPath = Path.GetDirectoryName(this.GetType().Assembly.Location);
-                return Path.Combine(AppPath, @"ProductData\Pumps");
+                return Path.Combine(AppPath, "ProductData", "Pumps");
             }
         }
 

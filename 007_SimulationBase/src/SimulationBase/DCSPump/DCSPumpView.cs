@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using Talrovel.SimulationBase.Symbols;
-using Talrovel.SimulationBase.Symbols.AreaSymbols;
 
 namespace Talrovel.SimulationBase
 {

@@ -4,14 +4,8 @@ using System.Drawing.Design;
 using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using Talrovel.DenPrtSrv;
-using Talrovel.SimulationBase.Converter;
-using Talrovel.SimulationBase.Design;
-using Talrovel.SimulationBase.EventArgsWithReturnValue;
-using Talrovel.SimulationBase.Nodes;
 using Talrovel.SimulationBase.Properties;
 using Talrovel.SimulationBase.Pumps.Pumps;
-using Talrovel.SimulationBase.Symbols.AreaSymbols;
 
 namespace Talrovel.SimulationBase.Symbols
 {

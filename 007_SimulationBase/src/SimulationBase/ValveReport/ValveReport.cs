@@ -1,5 +1,5 @@
 using System.IO;
-using System.Data.OleDb;
+using System.Data.Common;
 using System.Drawing;
 
 using Talrovel.PrintServer;
@@ -32,7 +32,7 @@ namespace Talrovel.SimulationBase.ValveReport
 		{
             string szFileName = Path.Combine(Path.GetDirectoryName(GetType().Assembly.Location), "DCS.MDB");
 
-            OleDbConnection LiteralConnection = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + szFileName + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD");
+            DbConnection LiteralConnection = DCSCatalogue.CreateConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + szFileName + ";Jet OLEDB:Database Password=YOUR_DB_PASSWORD", Path.GetDirectoryName(szFileName));
 			LiteralConnection.Open();
 
 			DBValves.LoadValves(LiteralConnection);

@@ -544,7 +544,7 @@ namespace Talrovel.SimulationBase.Symbols
 			
 			foreach (Pump pump in pumps)
 			{
-				if (pump.PumpMode == PumpMode.Characteristiccurve)
+				if (pump.PumpMode == PumpMode.CharacteristicLine)
 					dcsdata.OnLog(
 					string.Format(Resources.Boiler_Disinfect_PumpCurve, pump.Name, pump.Level.ID)
 					, Color.Green);

@@ -50,9 +50,9 @@ namespace Talrovel.SimulationBase
       if (branch == null)
       {
         Font fontn = new Font("Arial", 8);
-        string txt = Resources.PictureCreator_NoData;
-        SizeF tsn = g.MeasureString(txt, fontn);
-        g.DrawString(txt, fontn, Brushes.Firebrick, size.Width / 2 - tsn.Width / 2, size.Height / 2 - tsn.Height / 2);
+        string txtn = Resources.PictureCreator_NoData;
+        SizeF tsn = g.MeasureString(txtn, fontn);
+        g.DrawString(txtn, fontn, Brushes.Firebrick, size.Width / 2 - tsn.Width / 2, size.Height / 2 - tsn.Height / 2);
 
         return;
       }
