@@ -257,7 +257,7 @@ namespace Talrovel.SimulationBase.QUICKSELECT
             {
                 return Path.Combine(
                     Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                    @"Talrovel\DCS\QUICKSELECT\QUICKSELECT_Options.xml");
+                    Path.Combine("Talrovel", "DCS", "QUICKSELECT", "QUICKSELECT_Options.xml"));
             }
         }
     }

@@ -175,7 +175,7 @@ namespace Talrovel.SimulationBase.DBObjects
           CompilerParameters parms = new CompilerParameters();
           parms.GenerateExecutable = false;
           parms.GenerateInMemory = true;
-          parms.ReferencedAssemblies.Add(Path.Combine(Application.StartupPath, "DCSInterfaces.dll"));
+          parms.ReferencedAssemblies.Add(Path.Combine(Path.GetDirectoryName(typeof(IValve).Assembly.Location), "DCSInterfaces.dll"));
           parms.ReferencedAssemblies.Add("System.dll");
           CompilerResults res = CodeDomProvider.CreateProvider("C#").CompileAssemblyFromSource(parms, source);
           if (res.Errors.Count != 0)

@@ -719,7 +719,7 @@ namespace Talrovel.SimulationBase
             {
                 return Path.Combine(
                     Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                    @"Talrovel\DCS\Pumps");
+                    Path.Combine("Talrovel", "DCS", "Pumps"));
             }
         }
 
@@ -750,7 +750,7 @@ namespace Talrovel.SimulationBase
         }
         public void LoadPumps()
         {
-            Clear();
+            DBPumps.Clear();
             LoadPumpsFromPath(PumpPath);
             LoadPumpsFromPath(CustomPumpPath);
         }

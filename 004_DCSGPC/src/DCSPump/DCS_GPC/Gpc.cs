@@ -260,7 +260,7 @@ namespace Talrovel.SimulationBase.GPC
             {
                 return
                     Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData),
-                                 @"Talrovel\DCS\GPC\GPC_Options.xml");
+                                 Path.Combine("Talrovel", "DCS", "GPC", "GPC_Options.xml"));
             }
         }
 

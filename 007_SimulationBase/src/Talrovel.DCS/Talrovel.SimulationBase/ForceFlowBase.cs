@@ -339,7 +339,7 @@ namespace Talrovel.SimulationBase
             bool changed = false;
             foreach (Section lastSection in flowpath.Sections)
             {
-              if (lastSection.V > 3)
+              if (lastSection.V > data.vMaxFlushingSystem)
               {
                 changed = true;
               }

@@ -854,7 +854,7 @@ namespace Talrovel.SimulationBase.Symbols
 						srecord.Fields.Add("Z", sect.Z);
 						srecord.Fields.Add("RxLZ", sect.RxLZ);
 						srecord.Fields.Add("pApp", sect.pApp);
-						srecord.Fields.Add("pThermValve", sect.ThermValves);
+						srecord.Fields.Add("pThermValve", sect.pThermValve);
 						srecord.Fields.Add("pValve", sect.pValve);
 						srecord.Fields.Add("DeltaP", sect.DeltaP);
 						srecord.Fields.Add("InsulationWidth", sect.InsulationWidth);
