@@ -86,7 +86,7 @@ namespace Talrovel.SimulationBase
             //
             // tbValves
             //
-            this.tbValves.Location = new System.Drawing.Point(220, 12);
+            this.tbValves.Location = new System.Drawing.Point(260, 12);
             this.tbValves.Size = new System.Drawing.Size(60, 20);
             //
             // cbThermValves
@@ -97,13 +97,13 @@ namespace Talrovel.SimulationBase
             //
             // tbThermValves
             //
-            this.tbThermValves.Location = new System.Drawing.Point(220, 42);
+            this.tbThermValves.Location = new System.Drawing.Point(260, 42);
             this.tbThermValves.Size = new System.Drawing.Size(60, 20);
             //
             // btnOK
             //
             this.btnOK.DialogResult = DialogResult.OK;
-            this.btnOK.Location = new System.Drawing.Point(124, 78);
+            this.btnOK.Location = new System.Drawing.Point(164, 78);
             this.btnOK.Size = new System.Drawing.Size(75, 23);
             this.btnOK.Text = "OK";
             this.btnOK.Click += new EventHandler(this.btnOK_Click);
@@ -111,7 +111,7 @@ namespace Talrovel.SimulationBase
             // btnCancel
             //
             this.btnCancel.DialogResult = DialogResult.Cancel;
-            this.btnCancel.Location = new System.Drawing.Point(205, 78);
+            this.btnCancel.Location = new System.Drawing.Point(245, 78);
             this.btnCancel.Size = new System.Drawing.Size(75, 23);
             this.btnCancel.Text = "Abbrechen";
             //
@@ -119,7 +119,7 @@ namespace Talrovel.SimulationBase
             //
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
-            this.ClientSize = new System.Drawing.Size(292, 113);
+            this.ClientSize = new System.Drawing.Size(332, 113);
             this.Controls.Add(this.cbValves);
             this.Controls.Add(this.tbValves);
             this.Controls.Add(this.cbThermValves);

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Product.Tests.DCS
 {
+    [Collection(DcsProject.Collection)]
     public class CirculationTests
     {
         [Fact]

@@ -10,6 +10,12 @@ namespace Product.Tests.DCS
     /// </summary>
     internal static class DcsProject
     {
+        /// <summary>
+        /// The DCS tests run one after another: the pump sizing tests change the plug-ins' settings and the custom
+        /// pump catalogue that every DCSData reads.
+        /// </summary>
+        public const string Collection = "DCS";
+
         public static string SampleFile
         {
             get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DCS", "Schule.dcs"); }

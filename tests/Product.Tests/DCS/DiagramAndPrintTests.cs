@@ -10,6 +10,7 @@ using Xunit;
 
 namespace Product.Tests.DCS
 {
+    [Collection(DcsProject.Collection)]
     public class DiagramAndPrintTests
     {
         [Fact]

@@ -6,6 +6,7 @@ using Xunit;
 
 namespace Product.Tests.DCS
 {
+    [Collection(DcsProject.Collection)]
     public class ForceFlowTests
     {
         private static FlushingObject FlushingObjectOf(ForceFlowBase forceFlow, string flowpathID)

@@ -18,6 +18,7 @@ namespace Product.Tests.DCS
     /// the common application data (GPC, Quick-Select) and the registry (Spaix); the tests set them and put back what
     /// was there.
     /// </summary>
+    [Collection(DcsProject.Collection)]
     public class PumpSizingTests : IDisposable
     {
         private const string SpaixKey = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\VSX_{4D9044C0-C8EF-4723-9364-C2EF8A574C95}";
