@@ -544,7 +544,7 @@ namespace Talrovel.SimulationBase.Symbols
 			
 			foreach (Pump pump in pumps)
 			{
-				if (pump.PumpMode == PumpMode.Characteristiccurve)
+				if (pump.PumpMode == PumpMode.CharacteristicLine)
 					dcsdata.OnLog(
 					string.Format(Resources.Boiler_Disinfect_PumpCurve, pump.Name, pump.Level.ID)
 					, Color.Green);
@@ -854,7 +854,7 @@ namespace Talrovel.SimulationBase.Symbols
 						srecord.Fields.Add("Z", sect.Z);
 						srecord.Fields.Add("RxLZ", sect.RxLZ);
 						srecord.Fields.Add("pApp", sect.pApp);
-						srecord.Fields.Add("pThermValve", sect.ThermValves);
+						srecord.Fields.Add("pThermValve", sect.pThermValve);
 						srecord.Fields.Add("pValve", sect.pValve);
 						srecord.Fields.Add("DeltaP", sect.DeltaP);
 						srecord.Fields.Add("InsulationWidth", sect.InsulationWidth);
