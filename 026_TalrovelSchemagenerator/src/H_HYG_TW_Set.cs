@@ -1,5 +1,5 @@
-using Talrovel.ClassicPipework;
-using Talrovel.UniversalPipework;
+using Talrovel.ClassicPipeWork;
+using Talrovel.UniversalPipeWork;
 
 namespace Talrovel.Schemagenerator.QuaderStrandTW
 {

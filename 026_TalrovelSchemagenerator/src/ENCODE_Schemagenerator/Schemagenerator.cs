@@ -4,15 +4,13 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Schema;
-using Talrovel.ClassicPipework;
-using Talrovel.UniversalPipework;
+using Talrovel.ClassicPipeWork;
+using Talrovel.UniversalPipeWork;
 using Talrovel.Schemagenerator;
 using Res_TW_Icons = Talrovel.Schemagenerator.TW.Icons;
 using Res_AW_Icons = Talrovel.Schemagenerator.AW.Icons;
 using Res_HZ_Icons = Talrovel.Schemagenerator.HZ.Icons;
 using Res_NG_Icons = Talrovel.Schemagenerator.NG.Icons;
-using Res_R_Icons = Talrovel.Schemagenerator.R.Icons;
-using LANG_HK = Talrovel.Schemagenerator.Hauskonfiguration.Tree.Language;
 using Res__Preview_Bitmaps = Talrovel.Schemagenerator._Preview.Bitmaps;
 
 

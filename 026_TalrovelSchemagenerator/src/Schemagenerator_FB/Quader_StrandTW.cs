@@ -1,7 +1,6 @@
 using System.Windows.Forms;
-using Talrovel.UniversalPipework;
-using Talrovel.ClassicPipework;
-using Quader_Strand_f;
+using Talrovel.UniversalPipeWork;
+using Talrovel.ClassicPipeWork;
 
 
 

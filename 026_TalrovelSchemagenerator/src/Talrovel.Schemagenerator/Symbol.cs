@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using Talrovel.UniversalPipework;
+using Talrovel.UniversalPipeWork;
 
 namespace Talrovel.Schemagenerator
 {

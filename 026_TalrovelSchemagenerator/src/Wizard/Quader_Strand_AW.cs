@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 
 
-using Talrovel.ClassicPipework.SchemaEvaluation;
-using Talrovel.LMA.Schema;
 
 namespace Talrovel.Schemagenerator
 {

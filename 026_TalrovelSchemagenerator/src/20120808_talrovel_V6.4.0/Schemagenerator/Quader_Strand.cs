@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Talrovel.Systemik.Schematic;
 using System.Xml.XPath;
 
 namespace Talrovel.Schemagenerator

@@ -7,7 +7,7 @@ using System.Xml;
 using System.Runtime.Serialization;
 
 using Ixrafen.Tools;
-using Talrovel.ClassicPipework;
+using Talrovel.ClassicPipeWork;
 
 namespace Talrovel.Schemagenerator
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using Talrovel.Sysbase.Pipework.Classic;
-using Talrovel.Sysbase.Pipework.Universal;
 
 namespace Talrovel.Schemagenerator
 {

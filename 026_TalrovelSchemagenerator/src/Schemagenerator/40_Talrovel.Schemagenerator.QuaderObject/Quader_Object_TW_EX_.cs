@@ -1,6 +1,5 @@
 using System;
-using Talrovel.Schemagenerator.SymbolData;
-using Talrovel.Schemagenerator.SchemaEnum;
+using static Talrovel.Schemagenerator.SymbolData;
 using Talrovel.Schemagenerator.QuaderObjectTW.AnbindungsStrategien;
 
 namespace Talrovel.Schemagenerator.QuaderObjectTW
@@ -22,7 +21,7 @@ namespace Talrovel.Schemagenerator.QuaderObjectTW
                 return false;
             }
 
-            SymbolData.SymbolData data = MyGlobals.g_SymbolData[(int)m_iconType];
+            SymbolData data = MyGlobals.g_SymbolData[(int)m_iconType];
             VerbraucherPwcAnschluss = data.GetSymbolConnection(0);
             VerbraucherPwhAnschluss = data.GetSymbolConnection(1);
 

@@ -371,6 +371,22 @@ namespace Talrovel.Schemagenerator
 		/// <summary>Schaubild GasTherme links</summary>
 		NG13_GasTherme,
 	#endregion
-		ENDINDEX
+		ENDINDEX,
+
+	#region Bezeichnungen anderer Versionen
+		TW_GO_KNOT_LEFT = TW_GO_KNOT_AUTO_LEFT,
+		TW_GO_KNOT_RIGHT = TW_GO_KNOT_AUTO,
+		AW_GO_KNOT_LEFT = AW_GO_KNOT_AUTO_LEFT,
+		AW_GO_KNOT_RIGHT = AW_GO_KNOT_AUTO,
+		HZ_GO_KNOT_LEFT = HZ_GO_KNOT_AUTO_LEFT,
+		HZ_GO_KNOT_RIGHT = HZ_GO_KNOT_AUTO,
+		NG_GO_KNOT_LEFT = NG_GO_KNOT_AUTO_LEFT,
+		NG_GO_KNOT_RIGHT = NG_GO_KNOT_AUTO,
+		TW_EMPTY = TW_GO_EMPTY,
+		AW_EMPTY = AW_GO_EMPTY,
+		HZ_EMPTY = HZ_GO_EMPTY,
+		NG_EMPTY = NG_GO_EMPTY,
+		TW_GO_Empty = TW_GO_EMPTY
+	#endregion
 	}
 }

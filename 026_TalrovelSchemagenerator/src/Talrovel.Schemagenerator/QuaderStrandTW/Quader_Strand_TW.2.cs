@@ -42,7 +42,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
       // von unten kommende TW-Leitung (innerhalb des Quaders)
       //   unten
       //   oben
-      if( m_hygFlagTW == ForHYG.noHYG )
+      if( m_hygFlagTW == Hyg.NONE )
       {
         Obj1 = m_rc.setRaster_Interface( ImageSubType.TW_Rohr, Medium.TWK,
                                 0, Angle.UNTEN,
@@ -84,7 +84,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
       // von unten kommende Warmwasserleitung (innerhalb des Quaders)
       //   unten
       int xOffsetTWW = 0;
-      if( m_hygFlagTWW != ForHYG.noHYG )
+      if( m_hygFlagTWW != Hyg.NONE )
         xOffsetTWW = BuildRightArmatureGroupTWW_HYG_DYN1( Y, xk, zk );
       else
       {
@@ -153,7 +153,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
         m_rc.connect( Obj3, Obj2, ImageSubType.TWW_Rohr, Medium.TWW, 0 );
         m_rc.connect( Obj1, Obj3, ImageSubType.TWW_Rohr, Medium.TWW, 0 );
 
-        if( m_hygFlagTW == ForHYG.noHYG )
+        if( m_hygFlagTW == Hyg.NONE )
           BuildRightArmatureGroupTWW( Obj4, Y, xk );
         else
           BuildRightArmatureGroupTWW_HYG( Obj4, Y, xk, true );
@@ -162,7 +162,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
 
       // Zirkulation dockt am Ende der waagerechten Twasserhauptleitungen an
 
-      if( m_hygFlagTWW != ForHYG.noHYG )
+      if( m_hygFlagTWW != Hyg.NONE )
       { if( m_propDataTW.m_bCircType != CircType.UseCircTWW_IL && m_propDataTW.m_bCircType != CircType.UseCircTWW )
           return;
       }
@@ -193,7 +193,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
           // '->      z.B. Zirkulationsseite
           // | 
           // o.     
-          if( m_hygFlagTWW == ForHYG.noHYG )
+          if( m_hygFlagTWW == Hyg.NONE )
             xOffsetTWW = xk - 1; // -0.5 !!
 
           Obj3 = m_rc.setRaster_Angle( ImageSubType.TWZ_Winkel, Medium.TWZ,
@@ -231,7 +231,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
           // | 
           // | 
           // o.
-          if( m_hygFlagTWW == ForHYG.noHYG )
+          if( m_hygFlagTWW == Hyg.NONE )
             xOffsetTWW = xk - 1; // -0.5 !!
 
 
@@ -270,7 +270,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
         m_rc.connect( Obj2, Obj4, ImageSubType.TWZ_Rohr, Medium.TWZ, 0 );
         m_rc.connect( Obj4, Obj3, ImageSubType.TWZ_Rohr, Medium.TWZ, 0 );
 
-        if( m_hygFlagTW == ForHYG.noHYG )
+        if( m_hygFlagTW == Hyg.NONE )
           BuildRightArmatureGroupTWZ( Obj4, Y, yk );
         else
           BuildRightArmatureGroupTWZ_HYG( Obj4, Y, yk );
@@ -318,7 +318,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
 
       // von unten kommende TW-Leitung (innerhalb des Quaders)
       //   unten
-      if( m_hygFlagTW == ForHYG.noHYG )
+      if( m_hygFlagTW == Hyg.NONE )
       {
         Obj1 = m_rc.setRaster_Interface( ImageSubType.TW_Rohr, Medium.TWK,
                                 0, Angle.UNTEN,
@@ -418,7 +418,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
 
 
 
-      if( m_hygFlagTW == ForHYG.noHYG )
+      if( m_hygFlagTW == Hyg.NONE )
         BuildRightArmatureGroupTWW( Obj4, Y, xk );
       else
         BuildRightArmatureGroupTWW_HYG( Obj4, Y, xk, true );
@@ -509,7 +509,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
 
       // von unten kommende TW-Leitung (innerhalb des Quaders)
       //   unten
-      if( m_hygFlagTW == ForHYG.noHYG )
+      if( m_hygFlagTW == Hyg.NONE )
       {
         Obj1 = m_rc.setRaster_Interface( ImageSubType.TW_Rohr, Medium.TWK,
                                 0, Angle.UNTEN,
@@ -554,7 +554,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
       //   unten
       int xOffsetTWW = 0; // may be modified
 
-      if( m_hygFlagTWW != ForHYG.noHYG )
+      if( m_hygFlagTWW != Hyg.NONE )
         xOffsetTWW = BuildRightArmatureGroupTWW_HYG_DYN1( Y, xk, zk );      
       else
       {
@@ -615,7 +615,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
             m_rc.connect(Obj3, Obj2, ImageSubType.TWW_Rohr, Medium.TWW, 0);
             m_rc.connect(Obj1, Obj3, ImageSubType.TWW_Rohr, Medium.TWW, 0);
 
-            if (m_hygFlagTW == ForHYG.noHYG)
+            if (m_hygFlagTW == Hyg.NONE)
                 BuildLeftArmatureGroupTWW(Obj4, Y, xk);
             else
                 BuildLeftArmatureGroupTWW_HYG(Obj4, Y, xk, true);
@@ -624,7 +624,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
 
       // Zirkulation dockt am Ende der waagerechten Twasserhauptleitungen an
 
-      if( m_hygFlagTWW != ForHYG.noHYG )
+      if( m_hygFlagTWW != Hyg.NONE )
       { if( m_propDataTW.m_bCircType != CircType.UseCircTWW_IL && m_propDataTW.m_bCircType != CircType.UseCircTWW )
           return;
       }
@@ -653,7 +653,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
         {//   |->    z.B. Zirkulationsseite
           //   |     
           //    o.
-          if( m_hygFlagTWW == ForHYG.noHYG )
+          if( m_hygFlagTWW == Hyg.NONE )
             xOffsetTWW = xk - 1; // -0.5 !!
 
           Obj2 = m_rc.setRaster_Angle( ImageSubType.TWZ_Winkel, Medium.TWZ,
@@ -688,7 +688,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
         {//   |  
           //   |  
           //    o. 
-          if( m_hygFlagTWW == ForHYG.noHYG )
+          if( m_hygFlagTWW == Hyg.NONE )
             xOffsetTWW = xk - 1; // -0.5 !!
 
 
@@ -729,7 +729,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
         // T zur waagerechten // von unten kommend oben endend
         m_rc.connect( Obj3, Obj2, ImageSubType.TWZ_Rohr, Medium.TWZ, 0 );
 
-        if( m_hygFlagTW == ForHYG.noHYG )
+        if( m_hygFlagTW == Hyg.NONE )
           BuildLeftArmatureGroupTWZ( Obj3, Y, yk );
         else
           BuildLeftArmatureGroupTWZ_HYG( Obj3, Y, yk );

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using Talrovel.Schemagenerator.QuaderStrandTE;
-using Talrovel.Schemagenerator.QuaderSTE;
-using Talrovel.ClassicPipework;
-using Talrovel.UniversalPipework.FormLibrary;
+using Talrovel.ClassicPipeWork;
 
 
 namespace Talrovel.Schemagenerator.QuaderStrandTW

@@ -8,7 +8,7 @@ using System.ComponentModel;
 
 using System.Collections;
 
-using Talrovel.ClassicPipework;
+using Talrovel.ClassicPipeWork;
 
 
 namespace Talrovel.Schemagenerator

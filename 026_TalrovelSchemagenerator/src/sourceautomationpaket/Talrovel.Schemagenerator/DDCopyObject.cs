@@ -2,7 +2,9 @@ namespace Talrovel.Schemagenerator
 {
 	public enum CopyType
 	{
-		CopySection
+		CopySection,
+		copyFloor,
+		copyStrand
 	};
 
 	/// <summary>

@@ -1,4 +1,4 @@
-using Talrovel.ClassicPipework;
+using Talrovel.ClassicPipeWork;
 using Talrovel.Schemagenerator;
 
 namespace Talrovel.Schemagenerator.QuaderStrandTW
@@ -20,7 +20,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
 
                 if (m_propDataTW.m_bOnlyConnection && m_propDataTW.m_bCircType != CircType.None)
                 {
-                    if (m_hygFlagTW > Hyg.r)
+                    if (m_hygFlagTW > Hyg.R)
                     {
                         posHeight1++;
                     }
@@ -61,7 +61,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
                     roArm = m_rc.setRaster_Armature(m_propDataTW.m_TWZ2, Medium.TWZ, 0, Angle.RECHTS, PosX.posLeft, 2, true, posT, posHeight1, true);
                     m_rc.connect(roKnot1, roArm, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
-                    if (m_hygFlagTW > Hyg.r)
+                    if (m_hygFlagTW > Hyg.R)
                     {
                         posHeight1++;
                     }

@@ -1,5 +1,3 @@
-using Talrovel.Pipework;
-using Talrovel.Schemagenerator.RasterContainer;
 
 namespace Talrovel.Schemagenerator.QuaderStrandTW
 {

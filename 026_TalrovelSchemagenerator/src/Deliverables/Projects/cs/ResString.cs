@@ -2260,6 +2260,28 @@ namespace Talrovel.Schemagenerator
         }
 
         /// <summary>
+        ///   Looks up a localized string similar to X_GARLENOR_StrangRegAutoVentil.
+        /// </summary>
+        internal static string X_GARLENOR_StrangRegAutoVentil
+        {
+            get
+            {
+                return ResourceManager.GetString("X_GARLENOR_StrangRegAutoVentil", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   Looks up a localized string similar to X_GARLENOR_StrangStockwerksVentil.
+        /// </summary>
+        internal static string X_GARLENOR_StrangStockwerksVentil
+        {
+            get
+            {
+                return ResourceManager.GetString("X_GARLENOR_StrangStockwerksVentil", resourceCulture);
+            }
+        }
+
+        /// <summary>
         ///   Looks up a localized string similar to X_Geschosslinie.
         /// </summary>
         internal static string X_Geschosslinie

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using Talrovel.ClassicPipework;
+using Talrovel.ClassicPipeWork;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Collections;

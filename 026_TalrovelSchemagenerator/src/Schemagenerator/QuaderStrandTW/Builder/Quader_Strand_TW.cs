@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using Talrovel.Schemagenerator.UnterstationTW;
 
 using Microsoft.Win32;
 namespace Talrovel.Schemagenerator.QuaderStrandTW

@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
 
-using Talrovel.ClassicPipework;
-using Talrovel.UniversalPipework;
+using Talrovel.ClassicPipeWork;
+using Talrovel.UniversalPipeWork;
 
 namespace Talrovel.Schemagenerator
 {

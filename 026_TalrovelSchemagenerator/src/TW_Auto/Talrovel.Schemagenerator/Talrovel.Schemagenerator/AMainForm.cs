@@ -9,6 +9,7 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
+using Ixrafen.Tools;
 
 namespace Talrovel.Schemagenerator
 {

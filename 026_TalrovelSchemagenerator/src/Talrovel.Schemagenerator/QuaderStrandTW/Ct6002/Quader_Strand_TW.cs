@@ -1,10 +1,10 @@
 using System;
-using Talrovel.UniversalPipework;
-using Talrovel.ClassicPipework;
+using Talrovel.UniversalPipeWork;
+using Talrovel.ClassicPipeWork;
 
 namespace Talrovel.Schemagenerator.QuaderStrandTW
 {
-    public class Quader_Strand_TW : Quader_Strand
+    public partial class Quader_Strand_TW : Quader_Strand
     {
         public DlgWizard_PropTW_Data m_propDataTW;
         private bool m_bLastTW;

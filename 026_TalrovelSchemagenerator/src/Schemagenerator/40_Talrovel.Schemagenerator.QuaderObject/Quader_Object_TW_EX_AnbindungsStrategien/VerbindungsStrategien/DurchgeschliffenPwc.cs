@@ -1,6 +1,4 @@
-using Talrovel.Schemagenerator.Generator;
-using Talrovel.Schemagenerator.SymbolData;
-using Talrovel.Schemagenerator.SchemaEnum;
+using static Talrovel.Schemagenerator.SymbolData;
 
 namespace Talrovel.Schemagenerator.QuaderObjectTW.AnbindungsStrategien.VerbindungsStrategien
 {

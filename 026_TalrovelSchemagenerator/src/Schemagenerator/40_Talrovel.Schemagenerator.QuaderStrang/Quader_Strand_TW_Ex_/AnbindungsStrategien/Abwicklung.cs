@@ -1,5 +1,3 @@
-using Talrovel.Schemagenerator.Generator;
-using Talrovel.Schemagenerator.SchemaEnum;
 
 namespace Talrovel.Schemagenerator.QuaderStrandTW.AnbindungsStrategien
 {

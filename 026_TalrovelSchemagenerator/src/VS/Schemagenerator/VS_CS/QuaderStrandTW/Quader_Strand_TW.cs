@@ -1,10 +1,7 @@
 namespace Talrovel.Schemagenerator.QuaderStrandTW
 {
-    using Talrovel.Schemagenerator.QuaderStrand;
-    public class Quader_Strand_TW : Quader_Strand
+    public partial class Quader_Strand_TW : Quader_Strand
     {
-        public DlgWizard_PropTW_Data m_propDataTW;
-        bool m_bLastTW;
 
         void AS0L()
         {

@@ -1,0 +1,13 @@
+namespace Talrovel.Schemagenerator
+{
+	/// <summary>
+	/// Lage des Etagenanschlusses
+	/// </summary>
+	public enum Access
+	{
+		accessLeft,
+		accessMid,
+		accessRight,
+		lastClosed
+	}
+}

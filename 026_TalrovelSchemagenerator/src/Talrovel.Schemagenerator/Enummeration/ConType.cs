@@ -1,0 +1,12 @@
+namespace Talrovel.Schemagenerator
+{
+	/// <summary>
+	/// Fließrichtung eines Rasteranschlusses
+	/// </summary>
+	public enum ConType
+	{
+		None,
+		In,
+		Out
+	}
+}

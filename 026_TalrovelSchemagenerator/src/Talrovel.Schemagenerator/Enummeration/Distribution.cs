@@ -1,0 +1,10 @@
+namespace Talrovel.Schemagenerator
+{
+	/// <summary>
+	/// Verteilung eines Geschosses
+	/// </summary>
+	public enum Distribution
+	{
+		DistFloor
+	}
+}

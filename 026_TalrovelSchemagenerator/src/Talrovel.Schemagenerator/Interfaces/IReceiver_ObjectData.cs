@@ -1,0 +1,10 @@
+namespace Talrovel.Schemagenerator
+{
+	/// <summary>
+	/// Anzeige der Symbolpalette
+	/// </summary>
+	public interface IReceiver_ObjectData
+	{
+		void OnReceiveData(ObjectData data);
+	}
+}
