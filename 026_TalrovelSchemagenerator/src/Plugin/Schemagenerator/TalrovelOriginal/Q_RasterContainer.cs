@@ -287,6 +287,65 @@ namespace Talrovel.Schemagenerator
         }
 
         #endregion
+        #region Aufrufe der neueren Version (senkrecht fixiert und ohne Vorrang, falls nicht angegeben)
+        public Q_RasterObj_Interface setRaster_Interface(
+            ImageSubType subType, Medium medium, int mediumIndex, Angle angle,
+            PosX posX, int indexX, bool bfixedHorz,
+            PosY posY, int indexY, bool bfixedVert)
+        {
+            return setRaster_Interface(subType, medium, mediumIndex, angle, posX, indexX, bfixedHorz, posY, indexY, bfixedVert, false);
+        }
+
+        public Q_RasterObj_Interface setRaster_Interface(
+            ImageSubType subType, Medium medium, int mediumIndex, Angle angle,
+            PosX posX, int indexX, bool bfixedHorz,
+            PosY posY, int indexY, string description = "Interface")
+        {
+            return setRaster_Interface(subType, medium, mediumIndex, angle, posX, indexX, bfixedHorz, posY, indexY, true, false, description);
+        }
+
+        public Q_RasterObj_T setRaster_T(
+            ImageSubType subType, Medium medium, int mediumIndex, Angle angle,
+            PosX posX, int indexX, bool bfixedHorz,
+            PosY posY, int indexY, string description)
+        {
+            return setRaster_T(subType, medium, mediumIndex, angle, posX, indexX, bfixedHorz, posY, indexY, true, description);
+        }
+
+        public Q_RasterObj_Angle setRaster_Angle(
+            ImageSubType subType, Medium medium, int mediumIndex, Angle angle,
+            PosX posX, int indexX, bool bfixedHorz,
+            PosY posY, int indexY, string description)
+        {
+            return setRaster_Angle(subType, medium, mediumIndex, angle, posX, indexX, bfixedHorz, posY, indexY, true, description);
+        }
+
+        public Q_RasterObj_Armature setRaster_Armature(
+            ImageSubType subType, Medium medium, int mediumIndex, Angle angle,
+            PosX posX, int indexX, bool bfixedHorz,
+            PosY posY, int indexY, string description)
+        {
+            return setRaster_Armature(subType, medium, mediumIndex, angle, posX, indexX, bfixedHorz, posY, indexY, true, description);
+        }
+
+        public Q_RasterObj_ArmatureEnd setRaster_ArmatureEnd(
+            ImageSubType subType, Medium medium, int mediumIndex, Angle angle,
+            PosX posX, int indexX, bool bfixedHorz,
+            PosY posY, int indexY, string description)
+        {
+            return setRaster_ArmatureEnd(subType, medium, mediumIndex, angle, posX, indexX, bfixedHorz, posY, indexY, true, description);
+        }
+
+        public Q_RasterObj_Root setRaster_Root(
+            ImageSubType subType, Medium medium, int mediumIndex, Angle angle,
+            PosX posX, int indexX, bool bfixedHorz,
+            PosY posY, int indexY, string description)
+        {
+            return setRaster_Root(subType, medium, mediumIndex, angle, posX, indexX, bfixedHorz, posY, indexY, true, description);
+        }
+
+        #endregion
+
         public bool setRaster_Back_FullHorz(ImageSubType subType,
             Medium medium, int mediumIndex, Angle angle, 
             PosY posY, int indexY)
