@@ -129,7 +129,7 @@ namespace Talrovel.Schemagenerator
         }
 
 
-        public static PreviewImage[] g_PreviewImage = new PreviewImage[246];
+        public static PreviewImage[] g_PreviewImage = new PreviewImage[249];
 
         #endregion
         #region Constructor
@@ -823,6 +823,10 @@ namespace Talrovel.Schemagenerator
             CreatePreviewImage(ImageSubType.INTERFACE, Res__Preview_Bitmaps.Z_INTERFACE, "");
             CreatePreviewImage(ImageSubType.INTERFACE_IN, Res__Preview_Bitmaps.Z_INTERFACE_IN, "");
             CreatePreviewImage(ImageSubType.INTERFACE_OUT, Res__Preview_Bitmaps.Z_INTERFACE_OUT, "");
+            // Heizkörperventile der neueren Version (Quader_Object_HZ)
+            CreatePreviewImage(ImageSubType.HB_Ventil_Thermostat_m, Res__Preview_Bitmaps.HB_Ventil_Thermostat_m, ResString.X_Thermostatventil);
+            CreatePreviewImage(ImageSubType.HB_Ventil_Thermostat_m_senkrecht, Res__Preview_Bitmaps.HB_Ventil_Thermostat_m_senkrecht, ResString.X_Thermostatventil);
+            CreatePreviewImage(ImageSubType.HB_Ventil_Thermostat_o, Res__Preview_Bitmaps.HB_Ventil_Thermostat_o, ResString.X_Thermostatventil);
 
             // Symbole
 

@@ -812,9 +812,11 @@ namespace Talrovel.Schemagenerator
         {
             // 1. Datei speichern
             String tempFile = System.IO.Path.GetTempPath() + "\\$temp.sg2";
+            string strFileName = m_strFileName;
             m_strFileName = tempFile;
             this.saveFile();
             MyGlobals.g_AMainForm.OpenFile(m_strFileName);
+            m_strFileName = strFileName;
             
             Quader_Array                quaderArray;
             m_curhandler_StrandCollection.buildQuaderArray(out quaderArray, modul);

@@ -1871,6 +1871,7 @@ namespace Talrovel.Schemagenerator
                 bool bFound = false;
                 foreach (XmlNode symbN in wsN.SelectNodes("innova_SYMBOL"))//Seite suchen
                 {
+                    bFound = false;
                     string strNr = symbN.Attributes["nr"].Value;
                     string strName = symbN.Attributes["name"].Value;
                     string strId = symbN.Attributes["id"].Value;
@@ -1925,6 +1926,7 @@ namespace Talrovel.Schemagenerator
 
                 foreach (XmlNode symbolNode in wsN.SelectNodes("symbol"))//Knoten-Gruppen mit Symbol suchen
                 {
+                    bFound = false;
                     string strNr = symbolNode.Attributes["nr"].Value;
                     string strId = symbolNode.Attributes["id"].Value;
 

@@ -141,13 +141,13 @@ namespace Talrovel.Schemagenerator
             int x = e.X / m_nIconWidth  - 1;
             int y = e.Y / m_nIconHeight - 1;
 
-            if (x < 0 || x > m_nMaxIndexX)
+            if (x < 0 || x >= m_nMaxIndexX)
                 {
                 m_myToolTip.RemoveAll();
                 return (null);
                 }
 
-            if (y < 0 || y > m_nMaxIndexY)
+            if (y < 0 || y >= m_nMaxIndexY)
                 {
                 m_myToolTip.RemoveAll();
                 return (null);

@@ -379,6 +379,7 @@ namespace Talrovel.Schemagenerator
 					return false;
 				}
 			}
+			m_handlerMainForm.setFileName(strFileName, false);
 			m_handlerMainForm.XML_Load(xmlDocument, m_dlgPropTW, m_dlgPropAW, m_dlgPropHZ, m_dlgPropNG);
 			return true;
 		}
