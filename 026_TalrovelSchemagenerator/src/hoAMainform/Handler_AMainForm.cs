@@ -811,7 +811,7 @@ namespace Talrovel.Schemagenerator
         public bool TransferDataToTalrovel(Modul modul)
         {
             // 1. Datei speichern
-            String tempFile = System.IO.Path.GetTempPath() + "\\$temp.sg2";
+            String tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "$temp.sg2");
             string strFileName = m_strFileName;
             m_strFileName = tempFile;
             this.saveFile();

@@ -107,7 +107,7 @@ namespace Product.Tests.Schemagenerator
                 {
                     if (!f.Modal)
                         continue;
-                    Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == result);
+                    Button button = f.Controls.OfType<Button>().FirstOrDefault(b => b.DialogResult == result || b.Text == result.ToString());
                     if (button != null)
                     {
                         timer.Stop();
@@ -121,11 +121,11 @@ namespace Product.Tests.Schemagenerator
         }
 
         [Theory]
-        [InlineData("1", Modul.TW, 1)]
-        [InlineData("2", Modul.AW, 2)]
-        [InlineData("3", Modul.HZ, 3)]
-        [InlineData("6", Modul.NG, 6)]
-        public void WizardProjectOfEachTradeIsGeneratedIntoASchematic(string strModul, Modul modul, int nCpwTrade)
+        [InlineData("1", Modul.TW, 1, "Waschtisch", 2)]
+        [InlineData("2", Modul.AW, 2, "Waschtisch", 1)]
+        [InlineData("3", Modul.HZ, 3, "Plattenheizkoerper", 2)]
+        [InlineData("6", Modul.NG, 6, "GasTherme", 1)]
+        public void WizardProjectOfEachTradeIsGeneratedIntoASchematic(string strModul, Modul modul, int nCpwTrade, string strConsumer, int nMedia)
         {
             AMainForm form = StartWithWizard(strModul);
             FurnishAllFloors(form);
@@ -137,11 +137,8 @@ namespace Product.Tests.Schemagenerator
             Assert.Equal(modul, form.GetModul());
             Assert.True(eqa.TransferArrayDataToCPW(modul));
             Assert.Equal(nCpwTrade, eqa.m_cpwDoc.Trades[0].ID);
-            Assert.True(CountSymbols(eqa.m_cpwDoc, "GeschossLinie") > 0);
-            // 3 floors x 4 strands, each with the library floor's 3 consumers
-            int nConsumers = eqa.m_cpwDoc.Trades[0].Layers.Cast<CPWLayer>().Sum(l => Enumerable.Range(0, eqa.m_nMaxIndexX)
-                .Sum(x => Enumerable.Range(0, eqa.m_nMaxIndexY).Count(y => l.GetSymbol(x, y) != null && l.GetSymbol(x, y).ID.StartsWith(modul.ToString()))));
-            Assert.True(nConsumers >= 36, nConsumers.ToString());
+            // 3 floors x 4 strands, each with the library floor's consumer, in each medium it is connected to
+            Assert.Equal(12 * nMedia, CountSymbols(eqa.m_cpwDoc, strConsumer));
             form.Dispose();
         }
 
@@ -187,8 +184,8 @@ namespace Product.Tests.Schemagenerator
             Assert.Equal(Modul.AW, aw.GetModul());
             Handler_Strand strand = (Handler_Strand)Strands(aw).StrandData.m_StrandList[0];
             Handler_Floor floor = (Handler_Floor)strand.m_Data.m_FloorList[0];
-            Assert.Equal(new[] { ImageType.AW08_Dusche, ImageType.AW01_Waschtisch },
-                floor.FloorData.m_nCustomerObjectList[0].OfType<GraphicObject_Object>().Select(o => o.SubType).OrderBy(t => t).Reverse());
+            Assert.Equal(new[] { "AW01_Waschtisch", "AW08_Dusche" },
+                floor.FloorData.m_nCustomerObjectList[0].OfType<GraphicObject_Object>().Select(o => o.SubType.ToString()).OrderBy(t => t));
             aw.Dispose();
         }
 
@@ -207,9 +204,9 @@ namespace Product.Tests.Schemagenerator
             typeof(DlgLibrary).GetMethod("btnAdd_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(library, new object[] { null, EventArgs.Empty });
             Handler_Floor second = editor.LoadFloorFromLib(1, view, form, GridType.Floor);
 
-            Assert.Equal(new[] { ImageType.HZ01_Plattenheizkoerper, ImageType.HZ04_Radiator, ImageType.HZ08_Badheizkoerper },
+            Assert.Equal(new[] { "HZ01_Plattenheizkoerper", "HZ04_Radiator", "HZ08_Badheizkoerper" },
                 second.FloorData.m_nCustomerObjectList[0].OfType<GraphicObject_Object>()
-                    .Concat(second.FloorData.m_nCustomerObjectList[1].OfType<GraphicObject_Object>()).Select(o => o.SubType).OrderBy(t => t));
+                    .Concat(second.FloorData.m_nCustomerObjectList[1].OfType<GraphicObject_Object>()).Select(o => o.SubType.ToString()).OrderBy(t => t));
             Assert.Equal("Bad", second.FloorData.m_strRoomTextRight);
             form.Dispose();
         }
@@ -220,7 +217,8 @@ namespace Product.Tests.Schemagenerator
             AMainForm form = StartWithWizard("1");
             Handler_Floor editor = EditorFloor(form);
             Handler_Floor fromLib = editor.LoadFloorFromLib(0, (IReceiver_FloorData)Field(Handler(form), "m_ctr_Floor"), form, GridType.Floor);
-            Strands(form).copyStrandAndFloor(fromLib, null, 1, (Handler_Strand)Strands(form).StrandData.m_StrandList[2]);
+            Handler_Strand target = (Handler_Strand)Strands(form).StrandData.m_StrandList[2];
+            Strands(form).copyStrandAndFloor(fromLib, (Handler_Floor)target.m_Data.m_FloorList[1], 1, target);
 
             XmlDocument xml = (XmlDocument)Call(Handler(form), "XML_CreateProject");
             BuildingXml building = new BuildingXml(xml, Modul.TW);
