@@ -269,5 +269,24 @@ namespace Product.Tests.Schemagenerator
                 form.Dispose();
             }
         }
+
+        [Fact]
+        public void UnknownSymbolAfterAKnownOneStopsTheFloorImport()
+        {
+            AMainForm form = StartWithWizard("1");
+            XmlDocument xml = new XmlDocument();
+            xml.LoadXml("<flat><order><side direction=\"right\" room_label=\"Bad\">" +
+                "<symbol nr=\"0\" id=\"WASCHTISCH\"/><symbol nr=\"1\" id=\"UNBEKANNT\"/><symbol nr=\"2\" id=\"DUSCHE\"/>" +
+                "</side></order></flat>");
+            Handler_Floor floor = new Handler_Floor(form, (IReceiver_FloorData)Field(Handler(form), "m_ctr_Floor"), GridType.Floor, null);
+
+            using (Answer(DialogResult.OK))
+            {
+                floor.XML_AddCloneObjects(Modul.TW, xml, xml.SelectSingleNode("flat"));
+            }
+
+            Assert.Single((System.Collections.ArrayList)Field(floor, "m_importedObjectListR"));
+            form.Dispose();
+        }
     }
 }
