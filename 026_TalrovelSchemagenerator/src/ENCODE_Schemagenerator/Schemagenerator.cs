@@ -4,15 +4,13 @@ using Microsoft.Win32;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Xml.Schema;
-using Talrovel.ClassicPipework;
-using Talrovel.UniversalPipework;
+using Talrovel.ClassicPipeWork;
+using Talrovel.UniversalPipeWork;
 using Talrovel.Schemagenerator;
 using Res_TW_Icons = Talrovel.Schemagenerator.TW.Icons;
 using Res_AW_Icons = Talrovel.Schemagenerator.AW.Icons;
 using Res_HZ_Icons = Talrovel.Schemagenerator.HZ.Icons;
 using Res_NG_Icons = Talrovel.Schemagenerator.NG.Icons;
-using Res_R_Icons = Talrovel.Schemagenerator.R.Icons;
-using LANG_HK = Talrovel.Schemagenerator.Hauskonfiguration.Tree.Language;
 using Res__Preview_Bitmaps = Talrovel.Schemagenerator._Preview.Bitmaps;
 
 
@@ -131,7 +129,7 @@ namespace Talrovel.Schemagenerator
         }
 
 
-        public static PreviewImage[] g_PreviewImage = new PreviewImage[246];
+        public static PreviewImage[] g_PreviewImage = new PreviewImage[249];
 
         #endregion
         #region Constructor
@@ -825,6 +823,10 @@ namespace Talrovel.Schemagenerator
             CreatePreviewImage(ImageSubType.INTERFACE, Res__Preview_Bitmaps.Z_INTERFACE, "");
             CreatePreviewImage(ImageSubType.INTERFACE_IN, Res__Preview_Bitmaps.Z_INTERFACE_IN, "");
             CreatePreviewImage(ImageSubType.INTERFACE_OUT, Res__Preview_Bitmaps.Z_INTERFACE_OUT, "");
+            // Heizkörperventile der neueren Version (Quader_Object_HZ)
+            CreatePreviewImage(ImageSubType.HB_Ventil_Thermostat_m, Res__Preview_Bitmaps.HB_Ventil_Thermostat_m, ResString.X_Thermostatventil);
+            CreatePreviewImage(ImageSubType.HB_Ventil_Thermostat_m_senkrecht, Res__Preview_Bitmaps.HB_Ventil_Thermostat_m_senkrecht, ResString.X_Thermostatventil);
+            CreatePreviewImage(ImageSubType.HB_Ventil_Thermostat_o, Res__Preview_Bitmaps.HB_Ventil_Thermostat_o, ResString.X_Thermostatventil);
 
             // Symbole
 
