@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
@@ -127,13 +128,7 @@ namespace Talrovel.SimulationBase
         /// </summary>
         public double DeltaP
         {
-            get
-            {
-                double dp = 0;
-                foreach (Section section in sections)
-                    dp += section.DeltaP;
-                return dp;
-            }
+            get { return sections.Sum(section => section.DeltaP); }
         }
 
         /// <summary>
@@ -141,13 +136,7 @@ namespace Talrovel.SimulationBase
         /// </summary>
         public double pOpen
         {
-            get
-            {
-                double p = 0;
-                foreach (Section section in sections)
-                    p += section.pOpen;
-                return p;
-            }
+            get { return sections.Sum(section => section.pOpen); }
         }
 
         /// <summary>
@@ -155,13 +144,7 @@ namespace Talrovel.SimulationBase
         /// </summary>
         public double pApp
         {
-            get
-            {
-                double p = 0;
-                foreach (Section section in sections)
-                    p += section.pApp;
-                return p;
-            }
+            get { return sections.Sum(section => section.pApp); }
         }
 
         /// <summary>
@@ -169,13 +152,7 @@ namespace Talrovel.SimulationBase
         /// </summary>
         public double pValve
         {
-            get
-            {
-                double p = 0;
-                foreach (Section section in sections)
-                    p += section.pValve;
-                return p;
-            }
+            get { return sections.Sum(section => section.pValve); }
         }
 
         /// <summary>
@@ -183,13 +160,7 @@ namespace Talrovel.SimulationBase
         /// </summary>
         public double pThermValve
         {
-            get
-            {
-                double p = 0;
-                foreach (Section section in sections)
-                    p += section.pThermValve;
-                return p;
-            }
+            get { return sections.Sum(section => section.pThermValve); }
         }
 
         /// <summary>
@@ -197,13 +168,7 @@ namespace Talrovel.SimulationBase
         /// </summary>
         public double LxRZ
         {
-            get
-            {
-                double p = 0;
-                foreach (Section section in sections)
-                    p += section.RxLZ;
-                return p;
-            }
+            get { return sections.Sum(section => section.RxLZ); }
         }
 
         /// <summary>
@@ -211,13 +176,7 @@ namespace Talrovel.SimulationBase
         /// </summary>
         public double Length
         {
-            get
-            {
-                double l = 0;
-                foreach (Section section in sections)
-                    l += section.Length;
-                return l;
-            }
+            get { return sections.Sum(section => section.Length); }
         }
 
         /// <summary>
