@@ -30,19 +30,6 @@ namespace Product.Tests.Engine
     public class PluginServiceTests
     {
         [Fact]
-        public void TheDatanormPluginBesideTheApplicationIsLoaded()
-        {
-            var core = new ApplicationCore(new UnityContainer(), new ApplicationInfo(typeof(PluginServiceTests).Assembly));
-            Type plugin = typeof(Talrovel.Product.Database.Plugin);
-
-            core.LoadPlugins();
-
-            Assert.Contains(plugin.Assembly, core.PluginService.LoadedAssemblies);
-            Assert.Contains(plugin, core.PluginService.TypesWithName("Plugin"));
-            Assert.Empty(core.PluginService.ReflectionLogger[plugin.ToString()]);
-        }
-
-        [Fact]
         public void ThePluginServiceLoadsThePluginsFoundBesideTheApplication()
         {
             var core = new ApplicationCore(new UnityContainer(), new ApplicationInfo(typeof(PluginServiceTests).Assembly));

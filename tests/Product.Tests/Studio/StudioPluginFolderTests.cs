@@ -1,0 +1,52 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using Unity;
+using Xunit;
+using ZalroZo;
+using ZalroZo.Engine.Infos;
+using ZalroZo.Engine.PluginModel;
+
+namespace Product.Tests.Studio
+{
+    /// <summary>
+    /// The studio's start over its own output folder: the engine is created for ZalroZo.exe as
+    /// StudioApplication.InitializeApplication creates it (without the WPF window) and loads the plug-ins that the
+    /// studio's build put beside the executable. (An assembly this test process already holds is not loaded a
+    /// second time: the loader finds the file in the studio's folder and gets the one already loaded.)
+    /// </summary>
+    [Collection("ApplicationCore")]
+    public class StudioPluginFolderTests
+    {
+        internal static readonly string StudioFolder = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory,
+            "..", "..", "..", "..", "001_ZalroZo", "Studio", "bin", "Release"));
+
+        internal static ApplicationCore StartInStudioFolder()
+        {
+            Assembly studio = Assembly.LoadFrom(Path.Combine(StudioFolder, "ZalroZo.exe"));
+            var core = new ApplicationCore(new UnityContainer(), new ApplicationInfo(studio));
+            core.LoadPlugins();
+            return core;
+        }
+
+        internal static void AssertPluginLoaded(ApplicationCore core, string assemblyFile, Type plugin, params string[] commands)
+        {
+            Assert.True(File.Exists(Path.Combine(StudioFolder, assemblyFile)), assemblyFile + " is not beside ZalroZo.exe");
+            Assert.Contains(plugin.Assembly, core.PluginService.LoadedAssemblies);
+            Assert.Contains(plugin, core.PluginService.Types);
+            Assert.Empty(core.PluginService.ReflectionLogger[plugin.ToString()]);
+            Assert.Subset(core.CommandManager.Commands.Where(command => command.CommandType.Assembly == plugin.Assembly)
+                .Select(command => command.Name).ToHashSet(), commands.ToHashSet());
+        }
+
+        [Fact]
+        public void TheStudioLoadsTheDatanormPluginItsBuildPutBesideIt()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            Assert.Equal(StudioFolder, core.ApplicationInfo.ApplicationLocation);
+            AssertPluginLoaded(core, "Talrovel.Product.Database.dll", typeof(Talrovel.Product.Database.Plugin));
+        }
+    }
+}
