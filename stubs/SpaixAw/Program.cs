@@ -2,7 +2,8 @@
 // Call: SpaixAw /Ad "request.xml" /HIDEMF. The request (DataExchange) holds the duty point (Pump/Head in m, Pump/Flow
 // in m³/h) and the answer file (ProcessingParameter/XMLOutput). The answer is a DataExchange with the smallest pump of
 // the list that reaches the duty point: its largest and smallest curve with 11 points each (Q in m³/h, H in m,
-// P1 in W, German number format). No answer file is written when no pump reaches the point.
+// P1 in W, German number format), rated on the lower curve that reaches the point. No answer file is written when
+// no pump reaches the point.
 using System;
 using System.Globalization;
 using System.Xml;
@@ -53,7 +54,7 @@ namespace SpaixAw
                 Add(node, "Pn", "10");
                 Add(node, "Serie", (string)pump[2]);
                 Add(node, "Controltype", (string)pump[3]);
-                Add(node, "RatedLevel", "max");
+                Add(node, "RatedLevel", Head((double[])pump[5], q) < h ? "max" : "min");
                 AddCurve(node, "MaxCurve", "max", 2900, max);
                 AddCurve(node, "MinCurve", "min", 1400, (double[])pump[5]);
                 doc.Save(outFile);

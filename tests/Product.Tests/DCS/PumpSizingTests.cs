@@ -101,8 +101,9 @@ namespace Product.Tests.DCS
             Bratevel plugIn = new Bratevel();
             plugIn.Init();
             Assert.True(plugIn.IsAvailable);
-            PumpSizingItem item = new PumpSizingItem(null, 1000, 250);
+            PumpSizingItem item = new PumpSizingItem(null, 300, 100);
 
+            // 300 l/h at 100 hPa: the smallest pump reaches it on its lower curve
             plugIn.FindPump(item, SizingMode.Manual);
 
             PumpData pump = item.PumpData;
@@ -110,6 +111,7 @@ namespace Product.Tests.DCS
             Assert.Equal("Calio-Z 25/1-4", pump.Model);
             Assert.Equal(PumpControlType.CharacteristicLine, pump.ControlType);
             Assert.Equal(new[] { "min", "max" }, pump.Levels.Select(l => l.ID));
+            Assert.Equal("min", pump.RatedLevel);
             Assert.Equal(400, pump.GetLevel("max").GetH(0), 6);
             Assert.Equal(400 * (1 - 0.16), pump.GetLevel("max").GetH(1000), 6);
             Assert.Equal(0.5 * 2500, pump.GetLevel("max").GetQ(300), 6);

@@ -93,9 +93,12 @@ namespace Product.Tests.Product
                 con.Execute("INSERT INTO Merkmale_Rohr VALUES ('Sanitaer', 'R15', 'Kupfer', 15)");
             }
 
+            string kataloge = Path.Combine(_programData, "Kataloge");
+            Directory.Move(Path.Combine(_programData, "Database"), kataloge);
+
             using (var service = new ProductPlacementService(new RohrRegel()))
             {
-                service.OpenDatabase(ktsDb, Path.Combine(_programData, "Database"));
+                service.OpenDatabase(ktsDb, kataloge);
                 var stückliste = service.CreateStückliste(new IBauteilMerkmale[] { new Rohr { RohrArt = "Kupfer", Nennweite = 15 } });
 
                 var position = Assert.Single(stückliste.Positionen);
@@ -114,8 +117,9 @@ namespace Product.Tests.Product
 
             new Gaeb1990ExportFilter(new Fortschritt()).ExportiereMaterialAuszug(stückliste, datei);
 
-            var zeilen = File.ReadAllLines(datei, Encoding.Default);
+            var zeilen = File.ReadAllLines(datei, Encoding.GetEncoding(1252));
             Assert.All(zeilen, zeile => Assert.Equal(80, zeile.Length));
+            Assert.Equal(zeilen.Length * (80 + Environment.NewLine.Length), File.ReadAllBytes(datei).Length);
             Assert.Equal(new[] { "00", "01", "02", "03", "08", "21", "25", "25", "26", "26", "21", "25", "25", "26", "99" }, zeilen.Select(z => z.Substring(0, 2)));
             Assert.Equal(Enumerable.Range(1, 15).Select(n => n.ToString("000000")), zeilen.Select(z => z.Substring(74, 6)));
             Assert.Equal("81L", zeilen[0].Substring(10, 3));

@@ -22,6 +22,7 @@ namespace Talrovel.Product.Repositories
         #region Private Fields
 
         private SQLiteConnection _Connection;
+        private string _KatalogPath;
 
         #endregion Private Fields
 
@@ -35,10 +36,12 @@ namespace Talrovel.Product.Repositories
         /// <summary>
         /// Öffnet die Datanormkataloge
         /// </summary>
-        /// <param name="katalogPath">Der Ordner in welchem die Kataloge enthalten sind.</param>
+        /// <param name="katalogPath">Der Ordner in welchem die Kataloge enthalten sind, sonst der zuletzt geöffnete oder der Standardordner.</param>
         public void Open(string katalogPath = null)
         {
-            var katalogDateien = Directory.GetFiles(katalogPath ?? GetKatalogPath(), "*.katalog");
+            _KatalogPath = katalogPath ?? _KatalogPath ?? GetKatalogPath();
+            var katalogDateien = Directory.GetFiles(_KatalogPath, "*.katalog");
+            Dispose();
             _Connection = new SQLiteConnection(":memory:");
           
             foreach (var katalogDatei in katalogDateien)

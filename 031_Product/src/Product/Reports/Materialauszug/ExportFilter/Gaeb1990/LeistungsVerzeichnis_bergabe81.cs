@@ -124,7 +124,8 @@ namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.Gaeb1990
 
         internal void Write(string fileName)
         {
-            File.WriteAllLines(fileName, Lines.Select(l => l.Line.ToString()), System.Text.Encoding.Default);
+            // Windows-ANSI (1252) auf jeder Laufzeit: ein Byte je Zeichen, damit jeder Satz 80 Spalten behält
+            File.WriteAllLines(fileName, Lines.Select(l => l.Line.ToString()), System.Text.Encoding.GetEncoding(1252));
         }
 
         private string GetNextSatznummer()
