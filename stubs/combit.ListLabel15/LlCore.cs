@@ -1,7 +1,7 @@
 // Stand-in for combit.ListLabel15.LlCore (combit List & Label 15 is not served by any registry): the report
 // engine without its windows. The designer saves the defined tables, fields, relations and variables as the
 // project; printing runs through the project's tables as List & Label does and prints each page's variables
-// and each record's fields as text lines into "<project file without extension>.prn".
+// and each record's fields of the layout as text lines into "<project file without extension>.prn".
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -136,13 +136,15 @@ namespace combit.ListLabel15
         }
 
         /// <summary>
-        /// Prints the variables of the page.
+        /// Prints the variables of the page that its layout names.
         /// </summary>
         public bool LlPrint()
         {
-            foreach (var variable in _variables)
+            foreach (var variable in _project.Elements("Variable").Select(v => (string)v.Attribute("Name")))
             {
-                _printer.WriteLine("{0} = {1}", variable.Key, variable.Value);
+                string value;
+                _variables.TryGetValue(variable, out value);
+                _printer.WriteLine("{0} = {1}", variable, value);
             }
             return true;
         }

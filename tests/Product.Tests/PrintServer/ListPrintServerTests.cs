@@ -23,6 +23,7 @@ namespace Product.Tests.PrintServer
   </define>
   <data>
     <variable name='Projekt' value='Schule Nord' />
+    <variable name='Bearbeiter' value='Meier' />
     <table name='Valves' displayname='Ventile'>
       <record>
         <field name='ID' value='V1' /><field name='DN' value='15' />
