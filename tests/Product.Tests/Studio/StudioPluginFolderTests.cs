@@ -13,8 +13,9 @@ namespace Product.Tests.Studio
     /// <summary>
     /// The studio's start over its own output folder: the engine is created for ZalroZo.exe as
     /// StudioApplication.InitializeApplication creates it (without the WPF window) and loads the plug-ins that the
-    /// studio's build put beside the executable. (An assembly this test process already holds is not loaded a
-    /// second time: the loader finds the file in the studio's folder and gets the one already loaded.)
+    /// studio's build put beside the executable. The test process's own copies of those assemblies are loaded
+    /// first, so the loader, finding a file in the studio's folder, gets the copy already loaded: one copy of each
+    /// assembly and of the native SQLite library in the process (two copies of e_sqlite3 crash Mono).
     /// </summary>
     [Collection("ApplicationCore")]
     public class StudioPluginFolderTests
@@ -24,6 +25,12 @@ namespace Product.Tests.Studio
 
         internal static ApplicationCore StartInStudioFolder()
         {
+            string testFolder = AppDomain.CurrentDomain.BaseDirectory;
+            foreach (string file in Directory.GetFiles(StudioFolder, "*.dll").Select(Path.GetFileName)
+                .Where(file => File.Exists(Path.Combine(testFolder, file))))
+            {
+                Assembly.LoadFrom(Path.Combine(testFolder, file));
+            }
             Assembly studio = Assembly.LoadFrom(Path.Combine(StudioFolder, "ZalroZo.exe"));
             var core = new ApplicationCore(new UnityContainer(), new ApplicationInfo(studio));
             core.LoadPlugins();
