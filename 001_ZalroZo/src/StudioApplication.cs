@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Threading;
 using Talrovel.Services.UserInterface;
 using Talrovel.Services.UserInterface.StandardDialogs;
+using Talrovel.Services.UserInterface.ViewModels;
 using Unity;
 using Unity.Lifetime;
 using ZalroZo.Engine;
@@ -101,6 +102,7 @@ namespace ZalroZo.UI.WPF
             container.RegisterType<IRtfViewerDialog, RtfViewerDialog>();
             container.RegisterType<IPropertyDialog, PropertyDialog>();
             container.RegisterType<IComboBoxSelection, StudioShellDialog>();
+            container.RegisterType<IViewModelFactory, ViewModelFactory>();
             container.RegisterInstance(new ThemeManager(applicationCore.ApplicationInfo));
 
             applicationCore.LoadPlugins();

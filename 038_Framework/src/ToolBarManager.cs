@@ -190,7 +190,7 @@ namespace Talrovel.Util.ToolBars
             customizations.ForEach(
                 c =>
                 {
-                    var ts = _toolBarSets.First(t => t.ID == c.ToolbarSet);
+                    var ts = CreateToolbarSet(c.ToolbarSet); // a set the file names is set up (the shipped configuration names the application's)
                     c.CustomizedEntries.ToList().ForEach(e =>
                                                          _toolBarTrays.First(t => t.Key == e.Attribute("tray").Value).
                                                              Value.Toolbars.RestoreFromXml(e.Attribute("data").Value));
@@ -250,8 +250,9 @@ namespace Talrovel.Util.ToolBars
             if (_commandBrowser.IsLoaded)
                 return;
 
-            _commandBrowser.Show();
-            _commandBrowser.Activate();
+            _commandBrowser.Owner = MainFramework.OwnerWindow;
+            _commandBrowser.ShowDialog(); // it ends with a DialogResult
+            _commandBrowser = new CommandBrowser(); // a closed window is not shown again
         }
 
         public void ShowToolBarEditor(ToolbarItemCollection panel = null)
@@ -267,8 +268,9 @@ namespace Talrovel.Util.ToolBars
             if (_toolBarEditor.IsLoaded)
                 return;
 
-            _toolBarEditor.Show();
-            _toolBarEditor.Activate();
+            _toolBarEditor.Owner = MainFramework.OwnerWindow;
+            _toolBarEditor.ShowDialog(); // it ends with a DialogResult
+            _toolBarEditor = new ToolBarEditor(); // a closed window is not shown again
         }
 
         public void ShowToolbarSetEditor()

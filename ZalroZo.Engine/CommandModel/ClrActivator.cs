@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.Serialization;
 
 namespace ZalroZo.Engine.CommandModel
 {
@@ -8,12 +9,13 @@ namespace ZalroZo.Engine.CommandModel
     public static class ClrActivator
     {
         /// <summary>
-        /// Eine neue Instanz des Typs, oder <c>null</c>, wenn er keinen parameterlosen Konstruktor hat
-        /// (ein Befehl, der Dienste verlangt, wird über den Container erzeugt).
+        /// Eine neue Instanz des Typs. Hat er keinen parameterlosen Konstruktor (ein Befehl, der Dienste
+        /// verlangt), wird sie ohne Konstruktor angelegt: genug, damit sie sich beschreibt (z.B. ihre
+        /// Schaltfläche erzeugt); ausgeführt wird ein solcher Befehl über den Container.
         /// </summary>
         public static object CreateInstance(Type type)
         {
-            return type.GetConstructor(Type.EmptyTypes) == null ? null : Activator.CreateInstance(type);
+            return type.GetConstructor(Type.EmptyTypes) == null ? FormatterServices.GetUninitializedObject(type) : Activator.CreateInstance(type);
         }
     }
 }

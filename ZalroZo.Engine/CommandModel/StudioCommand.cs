@@ -1,10 +1,14 @@
+using Talrovel.Util.ToolBars.Commands;
+using Talrovel.Util.ToolBars.ToolBarControls;
+using ZalroZo.Engine.Extensions.System.Type;
+
 namespace ZalroZo.Engine.CommandModel
 {
     /// <summary>
     /// Basisklasse der Befehle des Studios. Ein Befehl fragt zuerst die Eingaben des Benutzers ab
     /// (<see cref="GetUserInput"/>) und wird dann ohne weitere Rückfragen ausgeführt (<see cref="ExecuteNonInteractive"/>).
     /// </summary>
-    public abstract class StudioCommand
+    public abstract class StudioCommand : IResourceBasedCommand
     {
         /// <summary>
         /// Führt den Befehl mit den vorher abgefragten Eingaben aus.
@@ -25,6 +29,20 @@ namespace ZalroZo.Engine.CommandModel
         public virtual bool CanExecute(object parameter)
         {
             return true;
+        }
+
+        /// <summary>
+        /// Die Schaltfläche des Befehls für Werkzeugleisten und Menüs: sie führt den Befehl unter seinem
+        /// angemeldeten Namen über den <see cref="StudioCommandManager"/> der Anwendung aus, der ihn mit
+        /// seinen Diensten erzeugt. Kennung, Text und Gruppe setzt, wer die Schaltfläche anmeldet.
+        /// </summary>
+        public virtual ToolBarControl CreateToolBarControl()
+        {
+            string name = GetType().GetCustomAttributeExt<CommandRegistrationAttribute>(false).Name;
+            return new ToolBarButton
+            {
+                FullCommand = new Command(() => ApplicationCore.Current.CommandManager.ExecuteCommand(name))
+            };
         }
     }
 }

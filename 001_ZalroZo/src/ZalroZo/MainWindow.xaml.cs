@@ -123,6 +123,7 @@ namespace ZalroZo
             _dockingManager = new DockManagerWrapper(Docking);
             _dockingManager.ActiveDocumentViewChanged += _dockingManager_ActiveEditorChanged;
             unityContainer.RegisterInstance<IDockingManager>(_dockingManager);
+            unityContainer.RegisterInstance<IProgressIndicator>(ProgressMessageEntry);
             _toolViews = new ToolViewManager(_dockingManager, projectServices);
             _ToolBarManager = new ToolBarManager() { TopPlacedToolBarPanel = MainToolBarPanel };
             unityContainer.RegisterInstance(_ToolBarManager);
@@ -330,10 +331,6 @@ namespace ZalroZo
             {
                 _ToolBarManager.LoadConfiguration(ToolBarConfigurationFilename);
             }
-            if (File.Exists(ToolBarUserConfigurationFilename))
-            {
-                _ToolBarManager.LoadConfiguration(ToolBarUserConfigurationFilename);
-            }
             _ToolBarManager.ControlCreated += Instance_ControlCreated;
             _ToolBarManager.InitializeToolbarSets += Instance_InitializeToolbarSets;
             RegisterResolvedDialogsAndViews();
@@ -341,6 +338,11 @@ namespace ZalroZo
             RegisterToolbarContexts();
             _ToolBarManager.TopPlacedToolBarPanel = MainToolBarPanel;
             _ToolBarManager.Initialize();
+            // the user's layout is laid onto the toolbars in their trays, which exist once initialized
+            if (File.Exists(ToolBarUserConfigurationFilename))
+            {
+                _ToolBarManager.LoadConfiguration(ToolBarUserConfigurationFilename);
+            }
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

@@ -54,6 +54,18 @@ namespace Product.Tests.Studio
         }
 
         [Fact]
+        public void EveryVisibleStudioCommandIsMadeAsToolbarCommandThoughItAsksForServices()
+        {
+            ApplicationCore core = StartStudioEngine();
+            var visible = core.CommandManager.Commands
+                .Where(command => command.Visible && command.CommandType.Assembly.GetName().Name == "ZalroZo.UI.WPF").ToList();
+
+            Assert.Contains(visible, command => command.Name == "ShowHelp");
+            Assert.DoesNotContain(visible, command => command.Name == "ClearMessages");
+            Assert.All(visible, command => Assert.IsAssignableFrom<IResourceBasedCommand>(ClrActivator.CreateInstance(command.CommandType)));
+        }
+
+        [Fact]
         public void ACommandCancelledInItsInputIsNotExecutedAndAnUnknownNameIsRefused()
         {
             ApplicationCore core = StartStudioEngine();
