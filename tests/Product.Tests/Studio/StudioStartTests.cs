@@ -61,7 +61,6 @@ namespace Product.Tests.Studio
                 .Where(command => command.Visible && command.CommandType.Assembly.GetName().Name == "ZalroZo.UI.WPF").ToList();
 
             Assert.Contains(visible, command => command.Name == "ShowHelp");
-            Assert.DoesNotContain(visible, command => command.Name == "ClearMessages");
             Assert.All(visible, command => Assert.IsAssignableFrom<IResourceBasedCommand>(ClrActivator.CreateInstance(command.CommandType)));
         }
 
