@@ -1,8 +1,7 @@
 namespace ZalroZo.WebBrowser
 {
     using Talrovel.Services.UserInterface.WebBrowser;
-    using ZalroZo.Engine.Resources;
-    using Microsoft.Practices.Unity;
+    using Unity;
 
     public class WebBrowserContext
     {
@@ -24,7 +23,7 @@ namespace ZalroZo.WebBrowser
         {
             get
             {
-                return Current.Kernel.Resolve<IWebBrowser>();
+                return ApplicationCore.Current.Container.Resolve<IWebBrowser>();
             }
         }
     }

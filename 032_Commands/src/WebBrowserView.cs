@@ -1,18 +1,14 @@
 namespace ZalroZo.WebBrowser
 {
     using Talrovel.Services.UserInterface;
-    using Talrovel.Services.UserInterface.Menu;
-    using Talrovel.Services.UserInterface.StudioCommanding;
     using Talrovel.Services.UserInterface.WebBrowser;
     using ZalroZo.Engine.CommandModel;
-    using ZalroZo.Engine.Configuration;
     using ZalroZo.Engine.Infos;
-    using ZalroZo.Engine.Resources;
     using ZalroZo.UI.WPF;
     using ZalroZo.UI.WPF.Views;
     using ZalroZo.WebBrowser.Commands;
     using ZalroZo.WebBrowser.Configuration;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
     using System.Runtime.CompilerServices;
     using System.Windows;
@@ -48,14 +44,14 @@ namespace ZalroZo.WebBrowser
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void _browser_LoadCompleted(object sender, NavigationEventArgs e)
         {
-            this._Statusbar.IsProcessRunning = false;
+            this._Statusbar.IsIndeterminate = false;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void _internalNavigate(string url)
         {
-            this._Statusbar.IsProcessRunning = true;
-            this._Statusbar.Message = string.Format(StringResources.Default.Navigate_to_in, (object) url);
+            this._Statusbar.IsIndeterminate = true;
+            this._Statusbar.StatusText = string.Format(StringResources.Default.Navigate_to_in, (object) url);
             this._browser.Source = new Uri(url);
         }
 
@@ -82,7 +78,7 @@ namespace ZalroZo.WebBrowser
             if (this._browser.CanGoBack)
                 this._browser.GoBack();
             else
-                this._Statusbar.Message = StringResources.Default.Navigate_back_not_possible;
+                this._Statusbar.StatusText = StringResources.Default.Navigate_back_not_possible;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -91,7 +87,7 @@ namespace ZalroZo.WebBrowser
             if (this._browser.CanGoForward)
                 this._browser.GoForward();
             else
-                this._Statusbar.Message = StringResources.Default.Navigate_forward_not_possible;
+                this._Statusbar.StatusText = StringResources.Default.Navigate_forward_not_possible;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,7 +102,7 @@ namespace ZalroZo.WebBrowser
             if (WebBrowserView.IsConnectedToInternet())
                 this._internalNavigate(url);
             else
-                this._Statusbar.Message = StringResources.Default.No_connection2Internet;
+                this._Statusbar.StatusText = StringResources.Default.No_connection2Internet;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -115,11 +111,11 @@ namespace ZalroZo.WebBrowser
             if (WebBrowserView.IsConnectedToInternet())
             {
                 this._internalNavigate(url);
-                if (this.Root != null)
-                    this.Root.ExecuteCommand(typeof (ShowWebBrowserCommand));
+                if (ApplicationCore.Current != null)
+                    ApplicationCore.Current.CommandManager.ExecuteCommand(typeof (ShowWebBrowserCommand));
             }
             else
-                this._Statusbar.Message = StringResources.Default.No_connection2Internet;
+                this._Statusbar.StatusText = StringResources.Default.No_connection2Internet;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -128,7 +124,7 @@ namespace ZalroZo.WebBrowser
             if (WebBrowserView.IsConnectedToInternet())
                 this._browser.Refresh(true);
             else
-                this._Statusbar.Message = StringResources.Default.No_connection2Internet;
+                this._Statusbar.StatusText = StringResources.Default.No_connection2Internet;
         }
     }
 }

@@ -66,5 +66,14 @@ namespace ZalroZo.Engine.CommandModel
             command.ExecuteNonInteractive();
             return true;
         }
+
+        /// <summary>
+        /// Führt den Befehl der angegebenen Befehlsklasse unter ihrem angemeldeten Namen aus.
+        /// </summary>
+        /// <returns><c>false</c>, wenn der Benutzer abgebrochen hat.</returns>
+        public bool ExecuteCommand(Type commandType)
+        {
+            return ExecuteCommand(commandType.GetCustomAttributeExt<CommandRegistrationAttribute>(false).Name);
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Configuration;
 using System.IO;
 using System.Reflection;
 
@@ -22,6 +23,7 @@ namespace ZalroZo.Engine.Infos
             var product = (AssemblyProductAttribute)Attribute.GetCustomAttribute(applicationAssembly, typeof(AssemblyProductAttribute));
             ProductName = product != null ? product.Product : applicationAssembly.GetName().Name;
             Directories = new ApplicationDirectories(CompanyName, ProductName);
+            ProductUpdateURL = ConfigurationManager.AppSettings["ProductUpdateURL"];
         }
 
         public string ApplicationLocation { get; private set; }
@@ -33,5 +35,7 @@ namespace ZalroZo.Engine.Infos
         public string ProductName { get; private set; }
 
         public ApplicationDirectories Directories { get; private set; }
+
+        public string ProductUpdateURL { get; private set; }
     }
 }

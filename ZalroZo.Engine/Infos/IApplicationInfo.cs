@@ -29,5 +29,10 @@ namespace ZalroZo.Engine.Infos
         /// Die Verzeichnisse der Anwendung.
         /// </summary>
         ApplicationDirectories Directories { get; }
+
+        /// <summary>
+        /// Die Internetseite mit den Aktualisierungen des Produkts (Einstellung "ProductUpdateURL" der Anwendung).
+        /// </summary>
+        string ProductUpdateURL { get; }
     }
 }

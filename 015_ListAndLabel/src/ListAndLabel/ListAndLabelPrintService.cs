@@ -39,7 +39,7 @@ namespace Talrovel.Services.Reporting.ListAndLabel
 
         public void PrintReport(object reportModel, string reportId)
         {
-            ReportLayout reportLayout = GetLayout(reportId);
+            ReportLayout reportLayout = GetReportLayouts(reportModel).FirstOrDefault(layout => layout.ReportId == reportId);
             if (reportLayout != null)
                 PrintReport(reportModel, reportLayout);
         }
@@ -125,13 +125,7 @@ namespace Talrovel.Services.Reporting.ListAndLabel
     {
 		internal IEnumerable<ReportLayout> GetReportLayouts(object reportModel)
 		{
-			var executingPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
-			var layoutFilesFolder = System.IO.Path.GetDirectoryName(executingPath);
-
-			const string cPrintFolderName = "ReportLayouts";
-			var printFolder = System.IO.Path.Combine(layoutFilesFolder, cPrintFolderName);
-
-			var reportSpecificFolder = System.IO.Path.Combine(printFolder, reportModel.GetType().Name);
+			var reportSpecificFolder = GetReportLayoutFolder(reportModel);
 
 			if (!System.IO.Directory.Exists(reportSpecificFolder))
 				yield break;
@@ -148,6 +142,20 @@ namespace Talrovel.Services.Reporting.ListAndLabel
 									 ReportModelType = reportModel.GetType()
 								 };
 			}
+		}
+
+		/// <summary>
+		/// Der Ordner der Layouts eines Berichtsmodells: ReportLayouts\&lt;Typname des Modells&gt; neben der Assembly.
+		/// </summary>
+		internal string GetReportLayoutFolder(object reportModel)
+		{
+			var executingPath = System.Reflection.Assembly.GetExecutingAssembly().Location;
+			var layoutFilesFolder = System.IO.Path.GetDirectoryName(executingPath);
+
+			const string cPrintFolderName = "ReportLayouts";
+			var printFolder = System.IO.Path.Combine(layoutFilesFolder, cPrintFolderName);
+
+			return System.IO.Path.Combine(printFolder, reportModel.GetType().Name);
 		}
     }
 }

@@ -1,5 +1,5 @@
 using ZalroZo.Engine.PluginModel;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace Talrovel.Services.Reporting.ListAndLabel
 {

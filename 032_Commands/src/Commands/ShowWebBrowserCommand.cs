@@ -2,8 +2,7 @@ namespace ZalroZo.WebBrowser.Commands
 {
     using Talrovel.Services.UserInterface.WebBrowser;
     using ZalroZo.Engine.CommandModel;
-    using ZalroZo.Engine.Resources;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
 
     [CommandRegistration("ShowBrowser", new Type[0])]

@@ -21,7 +21,8 @@ namespace Talrovel.Services.Reporting.ListAndLabel.ViewModels
 
         private void CopyReportLayout()
         {
-            var newReportLayout = new ReportLayout {ReportId = string.Format("Kopie von {0}", SelectedReportLayout.ReportId)};
+            var newReportLayout = NewReportLayout(string.Format("Kopie von {0}", SelectedReportLayout.ReportId));
+            File.Copy(SelectedReportLayout.LayoutFileName, newReportLayout.LayoutFileName);
             AvailableReportLayouts.Add(newReportLayout);
         }
 

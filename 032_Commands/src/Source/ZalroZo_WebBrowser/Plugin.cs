@@ -1,6 +1,8 @@
 using Talrovel.Services;
+using Talrovel.Services.UserInterface.WebBrowser;
+using Unity;
+using Unity.Lifetime;
 using ZalroZo.Engine.PluginModel;
-using ZalroZo.Engine.PluginModel.Input;
 using ZalroZo.Engine.PluginModel.Output;
 
 namespace ZalroZo.WebBrowser
@@ -10,6 +12,7 @@ namespace ZalroZo.WebBrowser
         public override void OnLoadingPlugin()
         {
             DataHelper.CreateFor<OutputAction>();
+            ApplicationCore.Current.Container.RegisterType<IWebBrowser, WebBrowserView>(new ContainerControlledLifetimeManager());
         }
     }
 }
