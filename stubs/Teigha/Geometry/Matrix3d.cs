@@ -1,0 +1,64 @@
+// Stand-in for Teigha.Geometry.Matrix3d (ODA Teigha .NET, not served by any registry): a transformation of space.
+// Only the rotation the CAD parts build is offered, computed for real; the stand-in keeps the affine part (three rows
+// of four), the fourth row of every matrix it builds being (0,0,0,1). default(Matrix3d) is all zeros, as in Teigha.
+using System;
+
+namespace Teigha.Geometry
+{
+    /// <summary>
+    /// A transformation matrix that moves points and vectors.
+    /// </summary>
+    public struct Matrix3d
+    {
+        private readonly double _m00, _m01, _m02, _m03;
+        private readonly double _m10, _m11, _m12, _m13;
+        private readonly double _m20, _m21, _m22, _m23;
+
+        private Matrix3d(double m00, double m01, double m02, double m03,
+                         double m10, double m11, double m12, double m13,
+                         double m20, double m21, double m22, double m23)
+        {
+            _m00 = m00; _m01 = m01; _m02 = m02; _m03 = m03;
+            _m10 = m10; _m11 = m11; _m12 = m12; _m13 = m13;
+            _m20 = m20; _m21 = m21; _m22 = m22; _m23 = m23;
+        }
+
+        /// <summary>
+        /// The rotation by <paramref name="angle"/> (radians, counter-clockwise looking down the axis towards its
+        /// start) about the axis with direction <paramref name="axis"/> through <paramref name="center"/>.
+        /// </summary>
+        public static Matrix3d Rotation(double angle, Vector3d axis, Point3d center)
+        {
+            Vector3d u = axis.GetNormal();
+            double c = Math.Cos(angle);
+            double s = Math.Sin(angle);
+            double t = 1.0 - c;
+
+            double r00 = t * u.X * u.X + c, r01 = t * u.X * u.Y - s * u.Z, r02 = t * u.X * u.Z + s * u.Y;
+            double r10 = t * u.X * u.Y + s * u.Z, r11 = t * u.Y * u.Y + c, r12 = t * u.Y * u.Z - s * u.X;
+            double r20 = t * u.X * u.Z - s * u.Y, r21 = t * u.Y * u.Z + s * u.X, r22 = t * u.Z * u.Z + c;
+
+            // The center stays where it is: translation = center - R * center.
+            return new Matrix3d(
+                r00, r01, r02, center.X - (r00 * center.X + r01 * center.Y + r02 * center.Z),
+                r10, r11, r12, center.Y - (r10 * center.X + r11 * center.Y + r12 * center.Z),
+                r20, r21, r22, center.Z - (r20 * center.X + r21 * center.Y + r22 * center.Z));
+        }
+
+        internal Point3d Transform(Point3d point)
+        {
+            return new Point3d(
+                _m00 * point.X + _m01 * point.Y + _m02 * point.Z + _m03,
+                _m10 * point.X + _m11 * point.Y + _m12 * point.Z + _m13,
+                _m20 * point.X + _m21 * point.Y + _m22 * point.Z + _m23);
+        }
+
+        internal Vector3d Transform(Vector3d vector)
+        {
+            return new Vector3d(
+                _m00 * vector.X + _m01 * vector.Y + _m02 * vector.Z,
+                _m10 * vector.X + _m11 * vector.Y + _m12 * vector.Z,
+                _m20 * vector.X + _m21 * vector.Y + _m22 * vector.Z);
+        }
+    }
+}
