@@ -1,0 +1,11 @@
+// Stand-in for Talrovel.Interface.Global.IMsg (the Talrovel calculation program is not in this repository): a message
+// of the program; its callers take it and read nothing from it.
+namespace Talrovel.Interface.Global
+{
+    /// <summary>
+    /// A message of the Talrovel program.
+    /// </summary>
+    public interface IMsg
+    {
+    }
+}
