@@ -5,7 +5,7 @@ using IniParser.Model;
 namespace Ixrafen.Tools
 {
     /// <summary>
-    /// Reads values from an INI file (sections, keys, values).
+    /// Reads values from an INI file (sections, keys, values) as Windows reads them.
     /// </summary>
     public class IniReader
     {
@@ -15,6 +15,10 @@ namespace Ixrafen.Tools
         {
             FileIniDataParser parser = new FileIniDataParser();
             parser.Parser.Configuration.SkipInvalidLines = true;
+            // as GetPrivateProfileString: names in any case, the first of repeated sections and keys counts
+            parser.Parser.Configuration.CaseInsensitive = true;
+            parser.Parser.Configuration.AllowDuplicateSections = true;
+            parser.Parser.Configuration.AllowDuplicateKeys = true;
             m_data = parser.ReadFile(fileName);
         }
 

@@ -814,7 +814,7 @@ namespace Talrovel.Schemagenerator
             String tempFile = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "$temp.sg2");
             string strFileName = m_strFileName;
             m_strFileName = tempFile;
-            this.saveFile();
+            XML_CreateProject().Save(m_strFileName);    // not saveFile(): the temporary project is no last project (registry)
             MyGlobals.g_AMainForm.OpenFile(m_strFileName);
             m_strFileName = strFileName;
             

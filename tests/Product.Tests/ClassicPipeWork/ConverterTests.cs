@@ -37,7 +37,7 @@ namespace Product.Tests.ClassicPipeWork
             CPWLayer flow = new CPWLayer(1, 5, 4);
             flow.SetSymbol(0, 0, new CPWSymbol("Rohr", 2));
             flow.SetSymbol(1, 0, new CPWSymbol("Rohr", 2));
-            flow.SetSymbol(2, 0, new CPWSymbol("Winkel", 0));
+            flow.SetSymbol(2, 0, new CPWSymbol("Winkel", 3)); // from the left down, as the Schemagenerator writes it
             flow.SetSymbol(2, 1, new CPWSymbol("Rohr", 1));
             flow.SetSymbol(2, 2, new CPWSymbol("Absperrung", 1));
             flow.SetSymbol(2, 3, new CPWSymbol("Rohr", 1));
@@ -46,11 +46,7 @@ namespace Product.Tests.ClassicPipeWork
             cpw.Trades.Add(water);
             cpw.Trades.Add(heating);
 
-            UPWDocument upw;
-            using (SymbolLibraryFolder library = new SymbolLibraryFolder())
-            {
-                upw = new Converter(library.Path).Convert(cpw);
-            }
+            UPWDocument upw = Convert(cpw);
 
             Assert.Equal(new[] { "TW", "HZ" }, upw.Trades.Select(t => t.ID));
             Assert.Equal(new[] { "TWOBJ", "GESCHOSS", "TWK" }, upw.Trades["TW"].Layers.Select(l => l.ID));
@@ -73,6 +69,46 @@ namespace Product.Tests.ClassicPipeWork
                 "VL|Rohr|Rohr|0.5|-0.25|0|0|0|0|0|0.5,-0.1,NEUTRAL,SELF,0;0.5,-0.4,NEUTRAL,SELF,0",
                 "VL|Rohr|Rohr|0.5|-0.7|0|0|0|0|0|0.5,-0.6,NEUTRAL,SELF,0;0.5,-0.8,NEUTRAL,SELF,0",
             }, Describe(upw.Trades["HZ"]));
+        }
+
+        [Fact]
+        public void HeatingPipesMeetInTheirCrossingAndTheRawCeilingBecomesALine()
+        {
+            // the heating schematic's names: Kreuzstueck in the flow layer, Rohdecke in the floor layer
+            CPWDocument cpw = new CPWDocument();
+            cpw.XSize = 3;
+            cpw.YSize = 3;
+            CPWTrade heating = new CPWTrade(3);
+            CPWLayer floor = new CPWLayer(0, 3, 3);
+            CPWLayer flow = new CPWLayer(1, 3, 3);
+            for (int i = 0; i < 3; i++)
+            {
+                floor.SetSymbol(i, 2, new CPWSymbol("Rohdecke", 2));
+                flow.SetSymbol(i, 1, new CPWSymbol(i == 1 ? "Kreuzstueck" : "Rohr_Verbraucherkreis", 0));
+                flow.SetSymbol(1, i, new CPWSymbol(i == 1 ? "Kreuzstueck" : "Rohr_Verbraucherkreis", 1));
+            }
+            heating.Layers.Add(floor);
+            heating.Layers.Add(flow);
+            cpw.Trades.Add(heating);
+
+            UPWDocument upw = Convert(cpw);
+
+            Assert.Equal(new[]
+            {
+                "GESCHOSS|Rohdecke_Linie|Rohdecke_Linie|0.3|-0.6|0|0|0|0|0|0,-0.6,NEUTRAL,SELF,0;0.6,-0.6,NEUTRAL,SELF,0",
+                "VL|Rohr|Rohr|0.15|-0.3|0|0|0|0|0|0,-0.3,NEUTRAL,SELF,0;0.3,-0.3,NEUTRAL,SELF,0",
+                "VL|Rohr|Rohr|0.3|-0.15|0|0|0|0|0|0.3,0,NEUTRAL,SELF,0;0.3,-0.3,NEUTRAL,SELF,0",
+                "VL|Rohr|Rohr|0.3|-0.45|0|0|0|0|0|0.3,-0.3,NEUTRAL,SELF,0;0.3,-0.6,NEUTRAL,SELF,0",
+                "VL|Rohr|Rohr|0.45|-0.3|0|0|0|0|0|0.3,-0.3,NEUTRAL,SELF,0;0.6,-0.3,NEUTRAL,SELF,0",
+            }, Describe(upw.Trades["HZ"]));
+        }
+
+        static UPWDocument Convert(CPWDocument cpw)
+        {
+            using (SymbolLibraryFolder library = new SymbolLibraryFolder())
+            {
+                return new Converter(library.Path).Convert(cpw);
+            }
         }
 
         static string[] Describe(UPWTrade trade)

@@ -4,10 +4,10 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
-using Product.Tests.Symbols;
 using Talrovel.ClassicPipeWork;
 using Talrovel.Schemagenerator;
 using Talrovel.UniversalPipeWork;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Product.Tests.Schemagenerator
@@ -223,12 +223,16 @@ namespace Product.Tests.Schemagenerator
             XmlDocument xml = (XmlDocument)Call(Handler(form), "XML_CreateProject");
             BuildingXml building = new BuildingXml(xml, Modul.TW);
             building.InsertFloor(0);
+            // a floor below the ground floor is a basement, deleting it again leaves the others' names
+            building.InsertFloor(4);
+            Assert.Equal(new[] { "3.OG", "2.OG", "1.OG", "EG", "1.UG" }, building.FloorLabels);
+            building.DeleteFloor(4);
             building.InsertStrand(0, "Neu");
             building.DeleteStrand(4);
             Handler(form).XML_Load_StrandCollection(xml, Modul.TW);
 
             StrandCollectionData data = Strands(form).StrandData;
-            Assert.Equal(4, data.m_objLevels.m_LevelList.Count);
+            Assert.Equal(new[] { "3.OG", "2.OG", "1.OG", "EG" }, data.m_objLevels.m_LevelList.Cast<Level>().Select(l => l.m_objLevelData.m_strLevelLabel));
             Assert.Equal(new[] { "Neu", "Strang 1", "Strang 2", "Strang 3" },
                 data.m_objCabels.m_CableList.Cast<Cable>().Select(c => c.m_objCableData.m_strCableLabel));
             // the copied floor (strand 3, floor 1) moved to strand index 3, floor index 2
@@ -244,29 +248,44 @@ namespace Product.Tests.Schemagenerator
         [Fact]
         public void SchematicIsTransferredAsCpwAndUpwDocumentAndTheProjectKeepsItsFileName()
         {
-            using (SymbolLibraryFolder library = new SymbolLibraryFolder())
+            // the default start: the symbol library shipped in the program folder
+            AMainForm form = StartWithWizard("1", Path.GetDirectoryName(typeof(AMainForm).Assembly.Location));
+            FurnishAllFloors(form);
+            string file = Path.Combine(m_dir, "projekt.sg2");
+            Handler(form).setFileName(file, false);
+            // property page: ball valve at the floor connection (as the transfer button takes the page's data)
+            DlgWizard_PropTW_Data prop = ((DlgWizard_PropTW)Field(form, "m_dlgPropTW")).m_dataProp;
+            prop.m_TW1 = ImageSubType.TW_KugelAbsperrHahn;
+            Handler(form).setData_PropTW(prop);
+
+            Assert.True(Handler(form).TransferDataToTalrovel(Modul.TW));
+            RegistryKey key = Registry.CurrentUser.OpenSubKey(MyGlobals.g_regPath);
+            Assert.DoesNotContain("$temp", key == null ? "" : (string)key.GetValue(MyGlobals.g_regPath_LastFileName, ""));
+            File.Delete(file);
+            Handler(form).saveFile();
+
+            CPWDocument cpw = form.GetCPWDoc();
+            UPWDocument upw = form.GetUPWDoc();
+            Assert.Equal(1, cpw.Trades[0].ID);
+            Assert.True(CountSymbols(cpw, "KugelAbsperrHahn") > 0);
+            Assert.Equal("TW", upw.Trades[0].ID);
+            // valve and consumers in the objects layer, each with its own library symbol
+            Assert.Superset(new[] { "KugelAbsperrHahn|001-1", "Waschtisch|001-40", "Dusche|001-48" }.ToHashSet(),
+                upw.Trades["TW"].Layers["TWOBJ"].Objects.Select(o => o.Class + "|" + o.SymID).ToHashSet());
+            Assert.True(File.Exists(file));
+            form.Dispose();
+        }
+
+        [Fact]
+        public void WizardLabelsAndTransferButtonsReadInFull()
+        {
+            Assert.Equal(new[] { "2. Obergeschoss", "1. Obergeschoss", "Erdgeschoss", "Kellergeschoss" },
+                new DlgWizard_Floors_Data().m_rowList.Cast<string[]>().Select(row => row[0]));
+            Assert.Equal(new[] { "1 (links)", "2", "3", "4 (rechts)" },
+                new DlgWizard_Strands_Data().m_rowList.Cast<string[]>().Select(row => row[0]));
+            using (DlgTransfer dialog = new DlgTransfer())
             {
-                AMainForm form = StartWithWizard("1", library.Path);
-                FurnishAllFloors(form);
-                string file = Path.Combine(m_dir, "projekt.sg2");
-                Handler(form).setFileName(file, false);
-                // property page: ball valve at the floor connection (as the transfer button takes the page's data)
-                DlgWizard_PropTW_Data prop = ((DlgWizard_PropTW)Field(form, "m_dlgPropTW")).m_dataProp;
-                prop.m_TW1 = ImageSubType.TW_KugelAbsperrHahn;
-                Handler(form).setData_PropTW(prop);
-
-                Assert.True(Handler(form).TransferDataToTalrovel(Modul.TW));
-                File.Delete(file);
-                Handler(form).saveFile();
-
-                CPWDocument cpw = form.GetCPWDoc();
-                UPWDocument upw = form.GetUPWDoc();
-                Assert.Equal(1, cpw.Trades[0].ID);
-                Assert.True(CountSymbols(cpw, "KugelAbsperrHahn") > 0);
-                Assert.Equal("TW", upw.Trades[0].ID);
-                Assert.Contains(upw.Trades["TW"].GetAllObjects(), o => o.SymID == "001-1");
-                Assert.True(File.Exists(file));
-                form.Dispose();
+                Assert.All(dialog.Controls.OfType<Button>(), b => Assert.True(TextRenderer.MeasureText(b.Text, b.Font).Width + 8 < b.Width, b.Text));
             }
         }
 

@@ -43,9 +43,13 @@ namespace Talrovel.Schemagenerator
 			get { return m_tradeNode.SelectNodes("strand_modul/flat"); }
 		}
 
+		/// <summary>
+		/// Anzahl der Geschosse unter dem Erdgeschoss, das Grundgeschoss mitgezählt (base_level_index)
+		/// </summary>
 		public int LowestFloorIndex
 		{
 			get { return int.Parse(m_tradeNode.SelectSingleNode("building_data").Attributes["base_level_index"].Value, MyGlobals.g_CultureInfo); }
+			set { ((XmlElement)m_tradeNode.SelectSingleNode("building_data")).SetAttribute("base_level_index", value.ToString()); }
 		}
 
 		public int FloorCount
@@ -87,12 +91,15 @@ namespace Talrovel.Schemagenerator
 
 		/// <summary>
 		/// Fügt ein Geschoss mit leeren Etagen in allen Strängen ein; es erhält den Geschossindex nLevelIndex
-		/// (0 = oberstes) und die Höhe des darunter liegenden Geschosses.
+		/// (0 = oberstes) und die Höhe des darunter liegenden Geschosses. Ein Geschoss unter dem Erdgeschoss
+		/// wird ein weiteres Untergeschoss, die übrigen behalten ihre Beschriftung.
 		/// </summary>
 		public void InsertFloor(int nLevelIndex)
 		{
 			XmlNodeList nodes = FloorNodes;
 			int nFileIndex = nodes.Count - nLevelIndex;
+			if (nFileIndex < LowestFloorIndex)
+				LowestFloorIndex++;
 			XmlNode neighbour = nodes[Math.Max(0, Math.Min(nFileIndex, nodes.Count) - 1)];
 			XmlElement floorNode = (XmlElement)neighbour.CloneNode(false);
 			if (nFileIndex < nodes.Count)
@@ -113,11 +120,14 @@ namespace Talrovel.Schemagenerator
 		}
 
 		/// <summary>
-		/// Löscht das Geschoss mit dem Geschossindex nLevelIndex (0 = oberstes) mit seinen Etagen.
+		/// Löscht das Geschoss mit dem Geschossindex nLevelIndex (0 = oberstes) mit seinen Etagen;
+		/// die übrigen behalten ihre Beschriftung (ein Untergeschoss weniger, wenn es darunter lag).
 		/// </summary>
 		public void DeleteFloor(int nLevelIndex)
 		{
 			XmlNodeList nodes = FloorNodes;
+			if (nodes.Count - 1 - nLevelIndex < LowestFloorIndex - 1)
+				LowestFloorIndex--;
 			XmlNode floorNode = nodes[nodes.Count - 1 - nLevelIndex];
 			floorNode.ParentNode.RemoveChild(floorNode);
 			foreach (XmlNode flatNode in FlatNodes)

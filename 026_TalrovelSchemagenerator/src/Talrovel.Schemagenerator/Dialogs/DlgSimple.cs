@@ -89,9 +89,9 @@ namespace Talrovel.Schemagenerator
 			labelText.Size = new Size(440, 40);
 			Controls.Add(labelText);
 			AddButton("Übergeben", DialogResult.OK, 12);
-			AddButton("Speichern und übergeben", DialogResult.Yes, 162);
-			AddButton("Speichern unter ...", DialogResult.Retry, 312);
-			Button btnCancel = AddButton("Abbrechen", DialogResult.Cancel, 462);
+			AddButton("Speichern und übergeben", DialogResult.Yes, 187);
+			AddButton("Speichern unter ...", DialogResult.Retry, 362);
+			Button btnCancel = AddButton("Abbrechen", DialogResult.Cancel, 537);
 			CancelButton = btnCancel;
 			Text = ResString.strAppName;
 			FormBorderStyle = FormBorderStyle.FixedDialog;
@@ -99,7 +99,7 @@ namespace Talrovel.Schemagenerator
 			MaximizeBox = false;
 			MinimizeBox = false;
 			ShowInTaskbar = false;
-			ClientSize = new Size(620, 100);
+			ClientSize = new Size(720, 100);
 		}
 
 		private Button AddButton(string strText, DialogResult result, int x)
@@ -108,7 +108,7 @@ namespace Talrovel.Schemagenerator
 			btn.Text = strText;
 			btn.DialogResult = result;
 			btn.Location = new Point(x, 64);
-			btn.Size = new Size(145, 24);
+			btn.Size = new Size(170, 24);
 			btn.Name = "btn" + result.ToString();
 			Controls.Add(btn);
 			return btn;
