@@ -24,6 +24,20 @@ namespace ZalroZo.Engine.CommandModel
         }
 
         /// <summary>
+        /// Wird aufgerufen, bevor der Befehl seine Eingaben abfragt.
+        /// </summary>
+        public virtual void OnStartingCommand()
+        {
+        }
+
+        /// <summary>
+        /// Wird aufgerufen, wenn der Befehl beendet ist (ausgeführt oder abgebrochen).
+        /// </summary>
+        public virtual void OnTerminatingCommand()
+        {
+        }
+
+        /// <summary>
         /// Gibt an, ob der Befehl im aktuellen Zustand ausgeführt werden kann.
         /// </summary>
         public virtual bool CanExecute(object parameter)

@@ -58,13 +58,21 @@ namespace ZalroZo.Engine.CommandModel
 
             var command = (StudioCommand)_container.Resolve(registration.CommandType);
             bool cancel = false;
-            command.GetUserInput(ref cancel);
-            if (cancel)
+            command.OnStartingCommand();
+            try
             {
-                return false;
+                command.GetUserInput(ref cancel);
+                if (cancel)
+                {
+                    return false;
+                }
+                command.ExecuteNonInteractive();
+                return true;
             }
-            command.ExecuteNonInteractive();
-            return true;
+            finally
+            {
+                command.OnTerminatingCommand();
+            }
         }
 
         /// <summary>

@@ -17,6 +17,11 @@ namespace ZalroZo.Engine.ViewModels
         }
 
         /// <summary>
+        /// Die Zeichnung, mit der der Dialog arbeitet.
+        /// </summary>
+        public object DrawingContext { get; set; }
+
+        /// <summary>
         /// Der Titel des Dialogs.
         /// </summary>
         public string DisplayName
@@ -52,12 +57,28 @@ namespace ZalroZo.Engine.ViewModels
         /// </summary>
         protected virtual void Ok()
         {
+            OkButtonClick();
         }
 
         /// <summary>
         /// Gibt an, ob die Eingaben übernommen werden können.
         /// </summary>
         protected virtual bool CanOk()
+        {
+            return OkButtonCanExecute();
+        }
+
+        /// <summary>
+        /// Übernimmt die Eingaben des Dialogs (der Name der Plugin-Dialoge für <see cref="Ok"/>).
+        /// </summary>
+        protected virtual void OkButtonClick()
+        {
+        }
+
+        /// <summary>
+        /// Gibt an, ob die Eingaben übernommen werden können (der Name der Plugin-Dialoge für <see cref="CanOk"/>).
+        /// </summary>
+        protected virtual bool OkButtonCanExecute()
         {
             return true;
         }

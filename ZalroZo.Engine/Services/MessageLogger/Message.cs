@@ -11,9 +11,20 @@ namespace ZalroZo.Engine.Services.MessageLogger
             Text = text;
         }
 
-        public string Source { get; private set; }
+        protected Message()
+        {
+        }
 
-        public string Text { get; private set; }
+        public string Source { get; protected set; }
+
+        public string Text { get; protected set; }
+
+        /// <summary>
+        /// Wird aufgerufen, wenn der Benutzer die Meldung anklickt.
+        /// </summary>
+        public virtual void OnMessageClick(object sender)
+        {
+        }
 
         public override string ToString()
         {

@@ -1,0 +1,28 @@
+using Teigha.Geometry;
+
+namespace ZalroZo.CadApi.GraphicPrimitives
+{
+    /// <summary>
+    /// Eine achsparallele Ellipse um <see cref="Center"/>.
+    /// </summary>
+    public class CadEllipse : CadGraphicObject
+    {
+        public CadEllipse(Point3d center, double radiusX, double radiusY)
+        {
+            Center = center;
+            RadiusX = radiusX;
+            RadiusY = radiusY;
+        }
+
+        public Point3d Center { get; set; }
+
+        public double RadiusX { get; set; }
+
+        public double RadiusY { get; set; }
+
+        public override BoundingBox GetBoundingBox()
+        {
+            return new BoundingBox(new Point3d(Center.X - RadiusX, Center.Y - RadiusY, Center.Z), new Point3d(Center.X + RadiusX, Center.Y + RadiusY, Center.Z));
+        }
+    }
+}

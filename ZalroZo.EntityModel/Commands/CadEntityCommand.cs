@@ -1,0 +1,11 @@
+using ZalroZo.CadApi.Commands;
+
+namespace ZalroZo.EntityModel.Commands
+{
+    /// <summary>
+    /// Basisklasse der Befehle, die Objekte einer Zeichnung bearbeiten.
+    /// </summary>
+    public abstract class CadEntityCommand : CadApiCommand
+    {
+    }
+}
