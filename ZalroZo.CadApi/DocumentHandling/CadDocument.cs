@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using System.Windows.Input;
+using Talrovel.Util.Patterns.MVVM;
 using ZalroZo.CadApi.DwgDocumentProvider;
 using ZalroZo.CadApi.GraphicPrimitives;
 
@@ -16,6 +18,9 @@ namespace ZalroZo.CadApi.DocumentHandling
         private readonly Dictionary<string, CadLayer> _layers = new Dictionary<string, CadLayer>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, CadBlock> _blocks = new Dictionary<string, CadBlock>(StringComparer.OrdinalIgnoreCase);
         private readonly ModelSpace _modelSpace;
+        private readonly List<CadDocument> _documents = new List<CadDocument>();
+        private readonly List<CadHandle> _selection = new List<CadHandle>();
+        private readonly List<string> _references = new List<string>();
         private DwgDocument _dwgDocument;
 
         public CadDocument()
@@ -24,6 +29,8 @@ namespace ZalroZo.CadApi.DocumentHandling
             Guid = Guid.NewGuid();
             DocumentProperties = new DocumentProperties();
             DocumentManager = new DocumentManager();
+            SelectObjectCommand = new DelegateCommand<SelectObjectsByHandleParam>(parameter => Select(parameter.Selection.Objects));
+            ZoomSelCommand = new DelegateCommand<SelectObjectsByHandleParam>(parameter => Select(parameter.Selection.Objects));
         }
 
         #region Events
@@ -54,6 +61,50 @@ namespace ZalroZo.CadApi.DocumentHandling
         public DocumentProperties DocumentProperties { get; set; }
 
         public bool IsActive { get; set; }
+
+        /// <summary>
+        /// Das Gewerk, in dem die Zeichnung gerade bearbeitet wird.
+        /// </summary>
+        public object ActiveGewerk { get; private set; }
+
+        /// <summary>
+        /// Verwaltet die Stammdaten, die neue Objekte der Zeichnung bekommen.
+        /// </summary>
+        public object ActiveStammdatenManager { get; set; }
+
+        /// <summary>
+        /// Wählt die Objekte mit den Handles aus (<see cref="SelectObjectsByHandleParam"/>).
+        /// </summary>
+        public ICommand SelectObjectCommand { get; private set; }
+
+        /// <summary>
+        /// Wählt die Objekte mit den Handles aus und zoomt auf sie (<see cref="SelectObjectsByHandleParam"/>).
+        /// </summary>
+        public ICommand ZoomSelCommand { get; private set; }
+
+        /// <summary>
+        /// Die Handles der ausgewählten Objekte.
+        /// </summary>
+        public IEnumerable<CadHandle> SelectedHandles
+        {
+            get { return _selection; }
+        }
+
+        /// <summary>
+        /// Die Zeichnungen, die dieser Zeichnung zugeordnet sind.
+        /// </summary>
+        public IEnumerable<CadDocument> Documents
+        {
+            get { return _documents; }
+        }
+
+        /// <summary>
+        /// Die Dateien, die als Referenz eingefügt sind.
+        /// </summary>
+        public IEnumerable<string> References
+        {
+            get { return _references; }
+        }
 
         /// <summary>
         /// Die Layer der Zeichnung.
@@ -123,6 +174,84 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
             return _dwgDocument ?? (_dwgDocument = new DwgDocument(this));
         }
+
+        #region Documents, selection and commands
+
+        /// <summary>
+        /// Gibt an, ob die Zeichnung weder Objekte noch zugeordnete Zeichnungen hat.
+        /// </summary>
+        public bool IsEmpty()
+        {
+            return !_documents.Any() && !ModelSpace.GetGraphicObjects().Any();
+        }
+
+        public void AddDocument(CadDocument document)
+        {
+            if (document != null)
+            {
+                _documents.Add(document);
+            }
+        }
+
+        /// <summary>
+        /// Legt aus der Vorlage eine neue Zeichnung an, ordnet sie dieser zu und öffnet sie in der Anwendung.
+        /// </summary>
+        public CadDocument AddAndOpenGlobalDocument(DocumentTemplate template)
+        {
+            var document = new CadDocument { Name = template.Name };
+            AddDocument(document);
+            if (CadApplication != null)
+            {
+                CadApplication.AddDocument(document);
+                CadApplication.ActiveDocument = document;
+            }
+            return document;
+        }
+
+        public void SetActiveGewerk(object gewerk)
+        {
+            ActiveGewerk = gewerk;
+        }
+
+        /// <summary>
+        /// Wählt die Objekte aus, auf die die Verweise zeigen.
+        /// </summary>
+        public void SelectMarker(IEnumerable<ObjectLink> links)
+        {
+            Select(links.Select(link => new CadHandle(link.Handle)));
+        }
+
+        private void Select(IEnumerable<CadHandle> handles)
+        {
+            _selection.Clear();
+            _selection.AddRange(handles);
+        }
+
+        /// <summary>
+        /// Fügt die Datei als Referenz in die Zeichnung ein.
+        /// </summary>
+        public virtual void InsertReference(string fileName, bool overlay)
+        {
+            _references.Add(fileName);
+        }
+
+        /// <summary>
+        /// Sendet einen Befehl an die Anwendung.
+        /// </summary>
+        public void SendCommand(string command)
+        {
+            DocumentManager.SendCommand(command);
+        }
+
+        /// <summary>
+        /// Der Befehlsinterpreter der Zeichnung.
+        /// </summary>
+        public CommandInterpreter RequestCommand()
+        {
+            return new CommandInterpreter(this);
+        }
+
+        #endregion
 
         #region Document properties
 

@@ -12,6 +12,7 @@ namespace ZalroZo.CadApi.DocumentHandling
         Modifier,
         OffsetHeight,
         TabSheetIndex,
+        DrawingSettings,
     }
 
     /// <summary>

@@ -26,6 +26,8 @@ namespace ZalroZo.Engine.DocumentModel
 
         public string Title { get; set; }
 
+        public ProjectValue ProjectValue { get; set; }
+
         /// <summary>
         /// Die Datei des Dokuments (<c>null</c>, solange es nicht gespeichert wurde).
         /// </summary>

@@ -6,6 +6,11 @@ namespace ZalroZo.Engine.DocumentModel
     public interface IDocument
     {
         /// <summary>
+        /// Der Eintrag des Dokuments im Projekt, zu dem es gehört.
+        /// </summary>
+        ProjectValue ProjectValue { get; }
+
+        /// <summary>
         /// Wird aufgerufen, wenn der Editor des Dokuments aktiv wird.
         /// </summary>
         void OnActivate(object sender, DocumentEventArgs e);

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
@@ -44,6 +45,29 @@ namespace ZalroZo.Engine.DocumentModel
         public void AddDocument(DocumentBase document)
         {
             _documents.Add(document);
+        }
+
+        /// <summary>
+        /// Das erste Dokument des Projekts (auch in Ordnern), das beide Bedingungen erfüllt.
+        /// </summary>
+        /// <param name="documentMatch">Wählt die Dokumente aus, die in Frage kommen.</param>
+        /// <param name="match">Prüft ein Dokument, das in Frage kommt.</param>
+        public IDocument FindDocument(Predicate<DocumentBase> documentMatch, Predicate<IDocument> match)
+        {
+            var pending = new Stack<DocumentBase>(_documents.AsEnumerable().Reverse());
+            while (pending.Count > 0)
+            {
+                DocumentBase document = pending.Pop();
+                if (documentMatch(document) && match(document))
+                {
+                    return document;
+                }
+                foreach (DocumentBase child in document.ChildDocuments.Reverse())
+                {
+                    pending.Push(child);
+                }
+            }
+            return null;
         }
 
         /// <summary>

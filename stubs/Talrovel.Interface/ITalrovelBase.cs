@@ -30,6 +30,11 @@ namespace Talrovel.Interface
         /// </summary>
         TalrovelDocument Document { get; }
 
+        /// <summary>
+        /// The services the program shares with the studio (its status bar).
+        /// </summary>
+        ITalrovelServices Services { get; }
+
         event ActiveProjectChangedEventHandler ActiveProjectChanged;
 
         event CloseDialogEventHandler CloseDialog;

@@ -1,25 +1,19 @@
-using ZalroZo.CadApi.CadDocumentEditing;
 using ZalroZo.CadApi.Commands;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.EditableEntities;
-using ZalroZo.CadApi.EventHandling;
 using ZalroZo.EntityModel;
-using ZalroZo.Haustechnik.CadDocument;
 using ZalroZo.Haustechnik.Commands;
-using ZalroZo.Haustechnik.Global;
-using ZalroZo.Haustechnik.GewerkModel.Bauteile;
-using ZalroZo.Haustechnik.GewerkModel.Leitung;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.LayerModel.Data;
 using ZalroZo.Haustechnik.ViewModels;
-using ZalroZo.UiServices.GlobalService;
 using Talrovel.Util.Graphics;
-using Microsoft.Practices.Unity;
+using Talrovel.Util.Patterns.MVVM;
+using Unity;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
+using System.Windows;
 using System.Windows.Input;
 
 namespace ZalroZo.Haustechnik.GewerkModel {
@@ -105,6 +99,42 @@ namespace ZalroZo.Haustechnik.GewerkModel {
 		}
 
 		public IEnumerable<LogicalLayer> VisibleLayers => this.Layers.Where(x => x.Visible);
+
+		Visibility _UserControlVisibility = Visibility.Visible;
+		/// <summary>
+		/// Die Sichtbarkeit der Bedienelemente des Gewerks in der Werkzeugleiste (nur das aktive Gewerk ist sichtbar).
+		/// </summary>
+		public Visibility UserControlVisibility {
+			get { return _UserControlVisibility; }
+			set { _UserControlVisibility = value; OnPropertyChanged("UserControlVisibility"); }
+		}
+
+		/// <summary>
+		/// Die Zeichnungseinstellungen des Gewerks.
+		/// </summary>
+		public DrawingSettings Settings { get; set; } = DrawingSettings.Default;
+
+		/// <summary>
+		/// Gibt an, ob das Gewerk die Punkte seiner Symbole automatisch erkennt.
+		/// </summary>
+		public bool UseAutomatedPointDetection { get; set; }
+
+		/// <summary>
+		/// Gibt an, ob die Symbole des Explorers zum Hersteller der Zeichnung passen.
+		/// </summary>
+		public bool IsExplorerSymbolValid { get; set; }
+
+		/// <summary>
+		/// Die Zeichnung, für die das Gewerk eingerichtet ist.
+		/// </summary>
+		public ZalroZo.CadApi.DocumentHandling.CadDocument CadDocument { get; private set; }
+
+		/// <summary>
+		/// Richtet das Gewerk für die Zeichnung ein.
+		/// </summary>
+		public virtual void Initialize(ZalroZo.CadApi.DocumentHandling.CadDocument cadDocument) {
+			CadDocument = cadDocument;
+		}
 
 		public GewerkViewModel(GewerkId gewerkId, string name, int sortOrder) {
 			this.GewerkId = gewerkId;

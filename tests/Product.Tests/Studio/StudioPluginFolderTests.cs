@@ -55,5 +55,17 @@ namespace Product.Tests.Studio
             Assert.Equal(StudioFolder, core.ApplicationInfo.ApplicationLocation);
             AssertPluginLoaded(core, "Talrovel.Product.Database.dll", typeof(Talrovel.Product.Database.Plugin));
         }
+    
+
+        [Fact]
+        public void TheStudioLoadsTheHaustechnikPluginAndRegistersItsCommands()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.Haustechnik.dll", typeof(ZalroZo.Haustechnik.Plugin),
+                "ExportDrawing", "ShowLayerTree", "ConfigureDrawingValidation", "EditBuildingData", "CreateLevelFrame",
+                "ScaleDrawing", "ChangeDrawingType", "AddEntity", "ShowDpniInfo", "StartVDIManager", "CreateAllStudioLayer",
+                "ShowXData", "ShowEntity", "ShowHandle", "RemoveHandle", "ZoomToPoint", "ShowScaleFactor");
+        }
     }
 }

@@ -3,7 +3,6 @@ namespace ZalroZo.Haustechnik.LayerModel.Data {
     using System.ComponentModel;
     using System.Xml.Serialization;
     using System.Collections.ObjectModel;
-    using ZalroZo.Haustechnik.ViewModels.Util;
     using ZalroZo.Haustechnik.GewerkModel;
     
     

@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.EntityModel;
-using ZalroZo.Engine.Commands;
-using ZalroZo.Engine.DocumentModel.Overrules;
 using System.Linq;
 
 namespace ZalroZo.Haustechnik.ExtensionMethods

@@ -1,9 +1,7 @@
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.DocumentModel;
 using ZalroZo.CadApi.GraphicPrimitives;
 using Talrovel.Symbols;
-using Talrovel.Symbols.Cad;
 using Talrovel.Symbols.Elements;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;

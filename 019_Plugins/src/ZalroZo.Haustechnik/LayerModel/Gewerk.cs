@@ -38,5 +38,10 @@ namespace ZalroZo.Haustechnik
         /// Gewerk ALL
         /// </summary>
         ALL,
+
+        /// <summary>
+        /// Allgemein (kein Fachgewerk)
+        /// </summary>
+        General,
     }
 }

@@ -12,26 +12,19 @@ using Talrovel.Interface.ProjectServices;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Engine.Services.Licensing;
-using ZalroZo.EntityModel.Entities;
 using ZalroZo.EntityModel.Entities.MarkerEntities;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Properties;
 using ZalroZo.Services;
-using ZalroZo.Tools;
-using ZalroZo.Utilities;
-using ZalroZo.Utilities.Towndoc;
-using Microsoft.Practices.Unity;
-using Talrovel.Util.Collections;
+using Unity;
 using Talrovel.Util.Events;
 using Talrovel.Util.Patterns;
 using Talrovel.Services.UserInterface;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.Extensions;
 using ZalroZo.CadApi;
 using System.Windows;
 using Talrovel.Util;
-using Talrovel.Util.Extensions.Enumerable;
-using ZalroZo.Towndoc;
+using Project = Talrovel.Interface.ProjectServices.Project;
 
 namespace ZalroZo.Haustechnik.ViewModels
 {
@@ -112,7 +105,7 @@ namespace ZalroZo.Haustechnik.ViewModels
 
 
         ZalroZo.Services.IProjectServices _projectServices;
-        Util.Events.EventAggregator _eventAggregator;
+        Talrovel.Util.Events.EventAggregator _eventAggregator;
         public RestartableTaskFactory _asyncMarkerCreator;
         bool _IsSelectionModeAsync;
 
@@ -663,6 +656,16 @@ namespace ZalroZo.Haustechnik.ViewModels
         #endregion
 
         #region Event Handling
+
+        void _CadDocument_DrawingActivated(object sender, EventArgs e)
+        {
+            IsActive = true;
+        }
+
+        void _CadDocument_DrawingClosed(object sender, EventArgs e)
+        {
+            IsActive = false;
+        }
 
         void _CadApplication_DrawingActivated(object sender, EventArgs e)
         {

@@ -3,9 +3,8 @@ using System.ComponentModel;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Engine.Services.MessageLogger;
-using Microsoft.Practices.Unity;
+using Unity;
 using Talrovel.Services.Persistence;
-using ZalroZo.Engine.Services.MessageLogger.Logging;
 
 namespace ZalroZo.Haustechnik.Services.DrawingValidation
 {

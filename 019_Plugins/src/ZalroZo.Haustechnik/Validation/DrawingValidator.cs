@@ -1,16 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Microsoft.Practices.Unity;
+using Unity;
 using ZalroZo.Haustechnik.GewerkModel;
 using Talrovel.Services.Persistence;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.EntityModel;
 using Talrovel.Util.Events;
-using ZalroZo.Haustechnik.ValidationRules.Events;
-using ZalroZo.Haustechnik.Exceptions;
-using ZalroZo.Haustechnik.Services.DrawingValidation.ValidationRules;
 using ZalroZo.Engine.Services.MessageLogger;
-using ZalroZo.Engine.Services.MessageLogger.Logging;
 using Talrovel.Services.UserInterface;
 
 namespace ZalroZo.Haustechnik.Services.DrawingValidation {
@@ -35,7 +31,7 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation {
 
     #region Methods
 
-    public bool? EditValidationOptions(Studio.Engine.ViewModels.StudioDialogFactory dialogFactory) {
+    public bool? EditValidationOptions(ZalroZo.Engine.ViewModels.StudioDialogFactory dialogFactory) {
 
       return new Nullable<bool>();
     }

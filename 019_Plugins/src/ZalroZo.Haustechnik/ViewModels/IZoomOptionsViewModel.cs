@@ -1,8 +1,7 @@
 namespace ZalroZo.Haustechnik.ViewModels
 {
     using Microsoft.Practices.Composite.Events;
-    using Events;
-    using Microsoft.Practices.Unity;
+    using Unity;
     public interface IZoomOptionsViewModel
     {
         ZoomOptionsViewModel.ZoomMode SelectedZoomMode { get; }

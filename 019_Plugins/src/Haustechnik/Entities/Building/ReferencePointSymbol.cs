@@ -1,9 +1,7 @@
-using ZalroZo.Haustechnik.CadAbstraction;
 using ZalroZo.Haustechnik.Configuration;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.Bibliotheken;
 
 namespace ZalroZo.Haustechnik.Entities.Building
 {

@@ -1,9 +1,5 @@
 using System.ComponentModel;
-using ZalroZo.Haustechnik.CadAbstraction;
-using ZalroZo.Haustechnik.Configuration.Hmi;
-using ZalroZo.Haustechnik.Configuration.Hmi.TypeConvertors;
 using ZalroZo.Haustechnik.Entities.Drawing;
-using ZalroZo.Haustechnik.Management;
 using ZalroZo.Engine.Services.Configuration;
 using Talrovel.Interface;
 using System.Configuration;

@@ -32,7 +32,7 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
         /// </summary>
         internal bool GetUserInput(IEnumerable<EtagenEntity> etagenEntities)
         {
-            _VorhandeneEtagen = etagenEntities.OrderBy(entity => entity.Etagennummer).ToList();
+            _VorhandeneEtagen = etagenEntities.OrderBy(entity => entity.FloorNr).ToList();
 
             return true;
         }

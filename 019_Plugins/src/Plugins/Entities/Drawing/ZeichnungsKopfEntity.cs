@@ -1,6 +1,5 @@
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.Haustechnik.Entities.MetaData;
 using System.Windows.Media;
 
 namespace ZalroZo.Haustechnik.Entities.Drawing
@@ -8,6 +7,11 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
     [CadEntityRegistration("ZeichnungsKopf", "ZeichnungsKopf")]
     public class ZeichnungsKopfEntity : CadEntity
     {
+        /// <summary>
+        /// Die Normhöhe 1,25 der Texte im Zeichnungskopf.
+        /// </summary>
+        public const double NormHeight1Dot25 = 1.25;
+
         [CadTextAttributeBinding(TagText = "Firma")]
         public string Firma
         {

@@ -1,8 +1,6 @@
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.ServiceLocator;
-using ZalroZo.EntityModel.Services;
-using ZalroZo.CadApi.Services;
 using ZalroZo.Haustechnik.ServiceLocator;
 
 namespace ZalroZo.Haustechnik.Errors

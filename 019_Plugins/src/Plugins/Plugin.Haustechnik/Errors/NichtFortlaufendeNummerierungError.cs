@@ -2,8 +2,6 @@ using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.ServiceLocator;
 using ZalroZo.Haustechnik.Entities.Building;
-using ZalroZo.CadApi.Services;
-using ZalroZo.EntityModel.Services;
 using ZalroZo.Haustechnik.ServiceLocator;
 
 namespace ZalroZo.Haustechnik.Errors

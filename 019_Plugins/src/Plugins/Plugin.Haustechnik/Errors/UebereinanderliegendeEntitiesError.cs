@@ -3,9 +3,6 @@ using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.ServiceLocator;
 using ZalroZo.Haustechnik.ServiceLocator;
 using ZalroZo.Haustechnik.Entities.Building;
-using ZalroZo.CadApi.Services;
-using ZalroZo.EntityModel.Services;
-using ZalroZo.DXF;
 
 namespace ZalroZo.Haustechnik.Errors
 {

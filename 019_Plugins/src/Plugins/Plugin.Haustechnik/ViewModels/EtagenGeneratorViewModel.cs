@@ -32,7 +32,7 @@ namespace ZalroZo.Haustechnik.ViewModels
 			List<EtagenEntity> entities = new List<EtagenEntity>();
 
 			int tmp = UntersteEtagenNummer;
-			int dir = Math.Sign(ObersteEtagenNummer - UntersteEtagenNummer);
+			int dir = ObersteEtagenNummer < UntersteEtagenNummer ? -1 : 1;
 			int sn;
 
 			if (EtagenEntities.Any(e => e.Farbe == System.Drawing.Color.LightGray))

@@ -2,12 +2,9 @@ using System;
 using System.Collections.ObjectModel;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.Engine.ServiceLocator;
-using ZalroZo.ExceptionsWarnings;
 using ZalroZo.EntityModel;
-using ZalroZo.EntityModel.Services;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.Services;
 using ZalroZo.Haustechnik.ServiceLocator;
 
 namespace ZalroZo.Haustechnik.ViewModels

@@ -21,6 +21,11 @@ namespace ZalroZo.Haustechnik.ViewModels
             get { return default(Double); }
         }
 
+        /// <summary>
+        /// Die Eigenschaften der Etage, die der Gebäudeeditor zeigt.
+        /// </summary>
+        public EtagenEigenschaften Eigenschaften { get; } = new EtagenEigenschaften();
+
         public EtagenViewModel(Gebaeude gebaeude, EtagenEntity etage) { }
 
         public void NotifyHoeheFussbodenOberkanteChanged() { }

@@ -321,6 +321,22 @@ namespace ZalroZo.Haustechnik.Services
       return vdDocument;
     }
 
+    /// <summary>
+    /// Eine Farbe der Zeichnung (0xRRGGBB) als HTML-Wert "#AARRGGBB", wie ihn die Layerzuordnung speichert.
+    /// </summary>
+    private static String IntToHTMLConverter(int color)
+    {
+      return String.Format(System.Globalization.CultureInfo.InvariantCulture, "#FF{0:X6}", color & 0xFFFFFF);
+    }
+
+    /// <summary>
+    /// Ein HTML-Wert "#RRGGBB" oder "#AARRGGBB" als Farbe der Zeichnung (0xRRGGBB).
+    /// </summary>
+    private static int ColorHexParser(String hexColor)
+    {
+      return int.Parse(hexColor.TrimStart('#'), System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture) & 0xFFFFFF;
+    }
+
     private void SaveDocument(VectorDraw.Professional.Components.vdDocumentComponent vdDocument, string outputFileName, String fileVersion)
     {
       switch (fileVersion)

@@ -1,10 +1,5 @@
-using ZalroZo.Haustechnik.CadAbstraction;
 using ZalroZo.Haustechnik.Configuration;
-using ZalroZo.Haustechnik.Controller.Callout;
-using ZalroZo.Haustechnik.Management;
 using ZalroZo.EntityModel;
-using ZalroZo.EntityModel.Callback;
-using ZalroZo.CadApi.Bibliotheken;
 using ZalroZo.CadApi.GraphicPrimitives;
 using System;
 using System.Collections.Concurrent;

@@ -1,17 +1,16 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.Engine.Services;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.Haustechnik.Interfaces;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using ZalroZo.Haustechnik.ViewModels;
 using Talrovel.Util.Graphics;
 using ZalroZo.Haustechnik.Services;
 using ZalroZo.EntityModel;
-using Microsoft.Practices.Composite.Presentation.Commands;
-using ZalroZo.Haustechnik.ViewModels.TreeNodeActions;
+using ZalroZo.Haustechnik.Settings;
 
 namespace ZalroZo.Haustechnik.ViewModels.LayerTree {
   public class LayerIdEqualityComparer : IEqualityComparer<CadLayer> {
@@ -26,6 +25,11 @@ namespace ZalroZo.Haustechnik.ViewModels.LayerTree {
   }
 
   public class LayersByGewerk {
+    public LayersByGewerk(GewerkSetting gewerk, IEnumerable<LayerSetting> layers) {
+      Gewerk = gewerk.Bezeichnung;
+      CadLayers = layers.Select(layer => layer.CadLayer).ToList();
+    }
+
     public string Gewerk { get; set; }
     public IEnumerable<CadLayer> CadLayers { get; set; }
     public LazyLoadedImage Image { get; set; }

@@ -5,11 +5,6 @@ using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.EntityModel.Commands;
-using ZalroZo.EntityModel.ConstraintModel;
-using ZalroZo.EntityModel.Documents;
-using ZalroZo.EntityModel.Entities;
-using ZalroZo.EntityModel.Workflow.Data;
-using ZalroZo.EntityModel.Workflow.Services;
 
 namespace ZalroZo.Haustechnik.Commands
 {

@@ -1,7 +1,6 @@
 using Talrovel.Services.UserInterface.StandardDialogs;
 using ZalroZo.CadApi.Commands;
 using ZalroZo.Engine.CommandModel;
-using ZalroZo.EntityModel.Documents;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
 using ZalroZo.Haustechnik.ViewModels;
 

@@ -1,7 +1,4 @@
-using ZalroZo.CadApi.Dpni;
 using ZalroZo.Engine.CommandModel;
-using ZalroZo.EntityModel.Documents;
-using ZalroZo.EntityModel.Workflow.Services;
 
 namespace ZalroZo.Haustechnik.Commands
 {

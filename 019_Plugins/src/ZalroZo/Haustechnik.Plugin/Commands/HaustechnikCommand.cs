@@ -1,7 +1,5 @@
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Haustechnik.ViewModels;
-using ZalroZo.Haustechnik.Workflow.Services;
-using ZalroZo.EntityModel.Entities.HaustechnikEntities;
 using ZalroZo.EntityModel.Commands;
 
 namespace ZalroZo.Haustechnik.Commands

@@ -1,13 +1,10 @@
 using System.Windows.Forms;
-using Talrovel.Utilities;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.Vector;
 using Talrovel.Services.UserInterface.StandardDialogs;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.Commands;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.VectorDrawProvider.Aggregates;
-using ZalroZo.CadApi.VectorDrawProvider.GraphicPrimitives;
 using ZalroZo.Engine.CommandModel;
 
 namespace ZalroZo.Haustechnik.Commands

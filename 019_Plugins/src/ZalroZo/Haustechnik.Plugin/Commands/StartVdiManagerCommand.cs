@@ -1,7 +1,5 @@
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.CommandLine;
 using ZalroZo.Engine.CommandModel;
-using ZalroZo.EntityModel.ConstraintModel;
 
 namespace ZalroZo.Haustechnik.Commands
 {

@@ -2,8 +2,6 @@ using VectorDraw.Geometry;
 using ZalroZo.CadApi;
 using ZalroZo.Engine.CommandModel;
 using Talrovel.Services.UserInterface.StandardDialogs;
-using ZalroZo.EntityModel.ConstraintModel;
-using ZalroZo.EntityModel.Entities;
 using ZalroZo.Haustechnik.GebaeudeModel;
 
 namespace ZalroZo.Haustechnik.Commands

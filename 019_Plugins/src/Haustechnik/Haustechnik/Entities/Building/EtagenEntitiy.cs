@@ -4,26 +4,16 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
-using ZalroZo.Haustechnik.CadAbstraction;
 using ZalroZo.Haustechnik.Configuration;
-using ZalroZo.Haustechnik.Controller.Building;
-using ZalroZo.Haustechnik.Entities.Management;
-using ZalroZo.Haustechnik.Management;
 using ZalroZo.Haustechnik.Properties;
 using ZalroZo.EntityModel;
-using ZalroZo.EntityModel.Callback;
-using ZalroZo.EntityModel.Management;
 using ZalroZo.CadApi.GraphicPrimitives;
 using Talrovel.Util.Commands;
-using ZalroZo.CadApi.Bibliotheken;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Integration;
 using Talrovel.Util;
 using ZalroZo.CadApi.DocumentHandling;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Teigha.Geometry;
-using Talrovel.Util.Contract;
-using ZalroZo.Haustechnik.Management.Controller.Verbraucher;
-using ZalroZo.Haustechnik.Management.Controller.MetaData;
 
 namespace ZalroZo.Haustechnik.Entities.Building
 {
@@ -40,6 +30,33 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// Gets the default layer.
         /// </summary>
         public const string DefaultLayer = "DEND_METADATEN";
+
+        /// <summary>
+        /// Der Name der Bezugsetage im Gebäudeeditor.
+        /// </summary>
+        public const string BezugsEtageName = "Bezugsetage";
+        #endregion
+
+        #region generator fields
+
+        /// <summary>
+        /// Die Farbe des Etagenrahmens im Etagengenerator (hellgrau: schon vorhandene Etage, rot: neu erzeugt).
+        /// </summary>
+        [XmlIgnore, Browsable(false)]
+        public System.Drawing.Color Farbe { get; set; }
+
+        /// <summary>
+        /// Die laufende Nummer, in der der Etagengenerator die Etage erzeugt hat.
+        /// </summary>
+        [Browsable(false)]
+        public int SerielleNummer { get; set; }
+
+        /// <summary>
+        /// Die Breite des Gebäudes (in m), über die der Etagenrahmen gezeichnet wird.
+        /// </summary>
+        [Browsable(false)]
+        public double Gebaeudebreite { get; set; }
+
         #endregion
 
         #region editable fields
@@ -189,6 +206,16 @@ namespace ZalroZo.Haustechnik.Entities.Building
         public EtagenEntity()
         {
 
+        }
+
+        /// <summary>
+        /// Eine neue Etage mit ihrer Nummer, der Höhe ihres Fußbodens und ihrer Geschosshöhe (in m).
+        /// </summary>
+        public EtagenEntity(int floorNr, double hoeheFussboden, double hoehe)
+        {
+            _FloorNr = floorNr;
+            _ReferencePoint = new Point3d(0, 0, hoeheFussboden);
+            _Hoehe = hoehe;
         }
 
         #endregion

@@ -1,8 +1,5 @@
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.Bibliotheken;
-using ZalroZo.Haustechnik.CadAbstraction;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.Haustechnik.Management;
 using Teigha.Geometry;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;

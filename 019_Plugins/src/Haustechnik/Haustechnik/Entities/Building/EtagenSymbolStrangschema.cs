@@ -1,9 +1,6 @@
-using ZalroZo.Haustechnik.Controller.Building;
-using ZalroZo.Engine.Serialization;
 using Teigha.Geometry;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.Bibliotheken;
 
 namespace ZalroZo.Haustechnik.Entities.Building
 {

@@ -1,8 +1,6 @@
-using ZalroZo.Haustechnik.CadAbstraction;
 using Teigha.Geometry;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.Bibliotheken;
 using ZalroZo.CadApi.GraphicPrimitives;
 using System.Windows;
 

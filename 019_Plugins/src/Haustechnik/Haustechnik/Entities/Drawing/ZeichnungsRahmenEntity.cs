@@ -1,12 +1,8 @@
 using System.Windows;
 using ZalroZo.Haustechnik.Configuration;
-using ZalroZo.Haustechnik.CadAbstraction;
 using ZalroZo.CadApi;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.Bibliotheken;
-using ZalroZo.Haustechnik.Controller.DrawingHead;
-using ZalroZo.Haustechnik.Controller.DrawingScale;
 using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Entities.Drawing

@@ -23,6 +23,11 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
 
         protected IEnumerable<EtagenEntity> ZuPruefendeEtagen { get; private set; }
 
+        public EtagenValidationRule()
+            : base("Etagen", "Prüft, ob die Etagen vollständig und mit plausiblen Werten erfasst sind.", GewerkId.ALL)
+        {
+        }
+
         public override void ValidateEntities(IEnumerable<CadEntity> zuPrüfendeEntities, GewerkViewModel zuPrüfendesGewerk)
             {   
            

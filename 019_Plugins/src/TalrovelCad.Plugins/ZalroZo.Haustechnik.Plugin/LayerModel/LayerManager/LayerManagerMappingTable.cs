@@ -36,6 +36,43 @@ namespace ZalroZo.Haustechnik.LayerModel
             set;
         }
 
+        /// <summary>
+        /// Die Zuordnung der Layernamen: DenCAD-Layer zu benutzerdefiniertem Layer, aus <see cref="Mappings"/>.
+        /// </summary>
+        public MappingElementCollection Layers
+        {
+            get
+            {
+                var layers = new MappingElementCollection();
+                if (Mappings != null)
+                {
+                    foreach (LayerMapping mapping in Mappings.LayerMapping)
+                    {
+                        if (!string.IsNullOrEmpty(mapping.DenCadLayerId) && !string.IsNullOrEmpty(mapping.UserDefinedLayerId))
+                        {
+                            layers.Add(mapping.DenCadLayerId, mapping.UserDefinedLayerId);
+                        }
+                    }
+                }
+                return layers;
+            }
+        }
+
+        /// <summary>
+        /// Die Zuordnung der Linientypen (Name zu Name).
+        /// </summary>
+        public MappingElementCollection Linetypes { get; } = new MappingElementCollection();
+
+        /// <summary>
+        /// Die Zuordnung der Linienstärken (in mm, z.B. "0.25").
+        /// </summary>
+        public MappingElementCollection Lineweights { get; } = new MappingElementCollection();
+
+        /// <summary>
+        /// Die Zuordnung der Farben (HTML-Werte "#AARRGGBB").
+        /// </summary>
+        public MappingElementCollection Colors { get; } = new MappingElementCollection();
+
         public event PropertyChangedEventHandler PropertyChanged = delegate { };
 
         /// <summary>

@@ -64,7 +64,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         {
             foreach (var LogLayer in RegisteredLayers)
             {
-                doc.AddOrGetStudioLayerForLayerName(LogLayer.CadId);
+                doc.AddOrGetStudioLayerForLayerName(LogLayer.CadLayerID);
             }
         }
 

@@ -1,7 +1,6 @@
 using Talrovel.Services.UserInterface.StandardDialogs;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.Commands;
-using ZalroZo.CadApi.CommandLine;
 using ZalroZo.Engine.CommandModel;
 
 namespace ZalroZo.Haustechnik.Commands.Hidden

@@ -1,10 +1,6 @@
 using ZalroZo.CadApi;
-using Talrovel.Utilities.Wpf.View;
 using ZalroZo.Engine.CommandModel;
-using ZalroZo.EntityModel.Entities;
-using ZalroZo.CadApi.CommandLine;
 using Talrovel.Services.UserInterface.StandardDialogs;
-using ZalroZo.Haustechnik.ViewModels.HiddenCommands;
 
 namespace ZalroZo.Haustechnik.Commands.Hidden
 {

@@ -1,6 +1,5 @@
 using ZalroZo.CadApi;
 using ZalroZo.Engine.CommandModel;
-using ZalroZo.CadApi.CommandLine;
 
 namespace ZalroZo.Haustechnik.Commands.Hidden
 {

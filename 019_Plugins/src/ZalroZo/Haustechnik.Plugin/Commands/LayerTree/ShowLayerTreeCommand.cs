@@ -3,8 +3,6 @@ using System.Windows;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Haustechnik.ViewModels.LayerTree;
-using ZalroZo.Haustechnik.Views.LayerTree;
-using Talrovel.Utilities;
 
 namespace ZalroZo.Haustechnik.Commands
 {

@@ -55,11 +55,20 @@ namespace Talrovel.Util.Patterns.MVVM
     public class DelegateCommand : ICommand
     {
         private readonly Action _execute;
+        private readonly Action<object> _executeWithParameter;
         private readonly Func<bool> _canExecute;
 
         public DelegateCommand(Action execute)
             : this(execute, null)
         {
+        }
+
+        /// <summary>
+        /// Ein Befehl, der den Parameter seiner Ausführung bekommt.
+        /// </summary>
+        public DelegateCommand(Action<object> execute)
+        {
+            _executeWithParameter = execute;
         }
 
         public DelegateCommand(Action execute, Func<bool> canExecute)
@@ -81,7 +90,14 @@ namespace Talrovel.Util.Patterns.MVVM
 
         public void Execute(object parameter)
         {
-            _execute();
+            if (_executeWithParameter != null)
+            {
+                _executeWithParameter(parameter);
+            }
+            else
+            {
+                _execute();
+            }
         }
     }
 }
