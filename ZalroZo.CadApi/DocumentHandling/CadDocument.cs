@@ -6,6 +6,7 @@ using System.Windows.Input;
 using Talrovel.Util.Patterns.MVVM;
 using ZalroZo.CadApi.DwgDocumentProvider;
 using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.CadApi.VectorDrawProvider;
 
 namespace ZalroZo.CadApi.DocumentHandling
 {
@@ -298,5 +299,31 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
             return Name;
         }
+
+        #region Internal CAD (VectorDraw)
+
+        private VectorDrawViewer _intViewer;
+
+        private SpaceIndependentViewer _intSpaceIndependentViewer;
+
+        /// <summary>
+        /// Der Viewer des internen CAD (VectorDraw), in dem die Zeichnung bearbeitet wird; ohne gesetzten einer über
+        /// einem neuen, leeren Dokument.
+        /// </summary>
+        public VectorDrawViewer IntViewer
+        {
+            get { return _intViewer ?? (_intViewer = new VectorDrawViewer()); }
+            set { _intViewer = value; }
+        }
+
+        /// <summary>
+        /// Rechnet im internen CAD unabhängig vom angezeigten Bereich (z.B. die Ausdehnung einer Zeichnung).
+        /// </summary>
+        public SpaceIndependentViewer IntSpaceIndependentViewer
+        {
+            get { return _intSpaceIndependentViewer ?? (_intSpaceIndependentViewer = new SpaceIndependentViewer()); }
+        }
+
+        #endregion
     }
 }

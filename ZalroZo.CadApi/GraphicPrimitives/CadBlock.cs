@@ -33,5 +33,20 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         {
             get { return Entities.OfType<CadAttribute>(); }
         }
+
+        /// <summary>
+        /// Ein Block, dessen Grafikobjekte die der Zeichnungsdatei sind.
+        /// </summary>
+        public CadBlock(string name, string fileName)
+            : this()
+        {
+            Name = name;
+            FileName = fileName;
+        }
+
+        /// <summary>
+        /// Die Zeichnungsdatei des Blocks, oder <c>null</c>.
+        /// </summary>
+        public string FileName { get; set; }
     }
 }

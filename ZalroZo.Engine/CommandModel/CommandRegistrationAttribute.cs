@@ -57,5 +57,11 @@ namespace ZalroZo.Engine.CommandModel
         /// Die angemeldete Befehlsklasse (gesetzt von <c>GetCustomAttributeExt</c>).
         /// </summary>
         public Type CommandType { get; set; }
+
+        /// <summary>
+        /// Der <see cref="Adapter.CommandAdapter"/>, der entscheidet, ob der Befehl im aktuellen Zustand ausgeführt
+        /// werden kann, oder <c>null</c>.
+        /// </summary>
+        public Type CommandAdapterType { get; set; }
     }
 }

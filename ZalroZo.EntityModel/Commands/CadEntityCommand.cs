@@ -7,5 +7,11 @@ namespace ZalroZo.EntityModel.Commands
     /// </summary>
     public abstract class CadEntityCommand : CadApiCommand
     {
+        /// <summary>
+        /// Ein Befehl, der keine eigene Ausführung hat, ändert nichts.
+        /// </summary>
+        public override void ExecuteNonInteractive()
+        {
+        }
     }
 }

@@ -1,9 +1,6 @@
 using ZalroZo.Engine.PluginModel;
-using ZalroZo.Engine.CommandManagement;
-using Talrovel.Util.WPF.Wizards.Interfaces;
 using Talrovel.Util.WPF.Wizards;
 using ZalroZo.CadEditor.XRefWizard.ViewModels;
-using Talrovel.Util.VDraw.ExternalReference;
 using VectorDraw.Professional.PrimeObjects;
 
 namespace ZalroZo.CadEditor.XRefWizard

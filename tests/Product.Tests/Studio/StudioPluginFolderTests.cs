@@ -67,5 +67,20 @@ namespace Product.Tests.Studio
                 "ScaleDrawing", "ChangeDrawingType", "AddEntity", "ShowDpniInfo", "StartVDIManager", "CreateAllStudioLayer",
                 "ShowXData", "ShowEntity", "ShowHandle", "RemoveHandle", "ZoomToPoint", "ShowScaleFactor");
         }
+
+
+        [Fact]
+        public void TheStudioLoadsTheXRefWizardAndThePlotWizardAndRegistersTheirCommands()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.CadEditor.XRefWizard.dll", typeof(ZalroZo.CadEditor.XRefWizard.Plugin), "SetXRef");
+            // The plot wizard has no plug-in class: the engine registers its commands.
+            Assembly plotWizard = typeof(ZalroZo.CadEditor.PlotWizard.PlotModel).Assembly;
+            Assert.True(File.Exists(Path.Combine(StudioFolder, "ZalroZo.CadEditor.PlotWizard.dll")));
+            Assert.Contains(plotWizard, core.PluginService.LoadedAssemblies);
+            Assert.Equal(new[] { "PlotWizard", "PrintDocument" }, core.CommandManager.Commands
+                .Where(command => command.CommandType.Assembly == plotWizard).Select(command => command.Name).OrderBy(name => name));
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ZalroZo.CadEditor.XRefWizard.Calculator
 {
@@ -47,6 +48,40 @@ namespace ZalroZo.CadEditor.XRefWizard.Calculator
         public int FloorCount
         {
             get { return _floorCount; }
+        }
+
+        #endregion
+
+        #region Floors below and above
+
+        /// <summary>
+        /// The floors of the building, from the lowest to the highest.
+        /// </summary>
+        private readonly IList<FloorItem> _availableFloors;
+
+        /// <summary>
+        /// A calculator over the floors of the building, from the lowest to the highest.
+        /// </summary>
+        public AvailableFloorsCalculator(IList<FloorItem> availableFloors)
+            : this(availableFloors.Count)
+        {
+            _availableFloors = availableFloors;
+        }
+
+        /// <summary>
+        /// The floors below the given one, from the top down: the first is the one directly below.
+        /// </summary>
+        public List<FloorItem> CalculateLowerSetOfAvailableFloors(FloorItem floor, int? floorPosition)
+        {
+            return _availableFloors.Take(floorPosition ?? _availableFloors.IndexOf(floor)).Reverse().ToList();
+        }
+
+        /// <summary>
+        /// The floors above the given one, from the top down: the last is the one directly above.
+        /// </summary>
+        public List<FloorItem> CalculateUpperSetOfAvailableFloors(FloorItem floor, int? floorPosition)
+        {
+            return _availableFloors.Skip((floorPosition ?? _availableFloors.IndexOf(floor)) + 1).Reverse().ToList();
         }
 
         #endregion

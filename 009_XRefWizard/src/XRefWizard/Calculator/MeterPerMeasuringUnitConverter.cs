@@ -30,7 +30,7 @@ namespace ZalroZo.CadEditor.XRefWizard.Calculator
                         {vdDocument.InsUnitsEnum.DM, 0.1},
                         {vdDocument.InsUnitsEnum.Dam, 10},
                         {vdDocument.InsUnitsEnum.Him, 100},
-                        {vdDocument.InsUnitsEnum.Hmm, 10000000000},
+                        {vdDocument.InsUnitsEnum.Hmm, 1000000000},
                         {vdDocument.InsUnitsEnum.AU, 149597871000},
                         {vdDocument.InsUnitsEnum.LY, 9.460730000000000e+015},
                         {vdDocument.InsUnitsEnum.PARSEC, 3.085677600000000e+016}
@@ -44,6 +44,14 @@ namespace ZalroZo.CadEditor.XRefWizard.Calculator
             this vdDocument.InsUnitsEnum insUnitsEnum)
         {
             return 0;
+        }
+
+        /// <summary>
+        /// The metres per drawing unit of the document (its <see cref="vdDocument.InsUnits"/>).
+        /// </summary>
+        public static double MeasurementConvert(this vdDocument document)
+        {
+            return MeasuringUnits[document.InsUnits];
         }
 
         #endregion

@@ -6,6 +6,11 @@ namespace ZalroZo.CadEditor.XRefWizard.Enums
     public enum ArrangeTypes
     {
         ArrangeHorizontal,
-        ArrangeVertical
+        ArrangeVertical,
+
+        /// <summary>
+        /// The drawings one above the other, in the order of their floors.
+        /// </summary>
+        Range = ArrangeVertical
     }
 }

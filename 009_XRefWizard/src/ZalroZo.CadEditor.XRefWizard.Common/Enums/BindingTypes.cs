@@ -8,6 +8,8 @@ namespace ZalroZo.CadEditor.XRefWizard.Enums
     public enum BindingTypes
     {
         BindAsXref,
-        BindAsBlock
+        BindAsBlock,
+        AsXref = BindAsXref,
+        AsBlock = BindAsBlock
     }
 }

@@ -1,5 +1,4 @@
 using System.Collections.ObjectModel;
-using ZalroZo.Engine.WindowManagement;
 using System.IO;
 using Microsoft.Win32;
 using System.Windows;

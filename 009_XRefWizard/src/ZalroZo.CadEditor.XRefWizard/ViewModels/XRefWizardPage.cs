@@ -1,4 +1,5 @@
 using Talrovel.Util.WPF.Wizards.ViewModels;
+using ZalroZo.CadEditor.XRefWizard.Resources;
 
 namespace ZalroZo.CadEditor.XRefWizard.ViewModels
 {
@@ -7,6 +8,17 @@ namespace ZalroZo.CadEditor.XRefWizard.ViewModels
     /// </summary>
     class XRefWizardPage : WizardPageViewModel
     {
+        #region Constructors
+
+        /// <summary>
+        /// A page of the wizard, titled with the wizard's title.
+        /// </summary>
+        public XRefWizardPage()
+            : base(XRefWizardStrings.WizardTitle)
+        {
+        }
+
+        #endregion
         #region Properties
 
         /// <summary>

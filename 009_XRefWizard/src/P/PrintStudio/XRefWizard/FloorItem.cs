@@ -38,6 +38,12 @@ namespace ZalroZo.CadEditor.XRefWizard
 
 
         /// <summary>
+        /// Gets or sets the number of the floor in the building (0 is the ground floor, below it negative).
+        /// </summary>
+        public int FloorNumber { get; set; }
+
+
+        /// <summary>
         /// Notifies the property changed.
         /// </summary>
         /// <param name="info">The info.</param>

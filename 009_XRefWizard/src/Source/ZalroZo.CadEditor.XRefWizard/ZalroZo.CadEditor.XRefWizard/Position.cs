@@ -9,5 +9,24 @@ namespace ZalroZo.CadEditor.XRefWizard
     {
         public Point3d InsertionPoint;
         public double MeterPerMeasuringUnit;
+
+        /// <summary>
+        /// A position at the given coordinates.
+        /// </summary>
+        public Position(double x, double y)
+            : this()
+        {
+            InsertionPoint = new Point3d(x, y, 0.0);
+        }
+
+        public double X
+        {
+            get { return InsertionPoint.X; }
+        }
+
+        public double Y
+        {
+            get { return InsertionPoint.Y; }
+        }
     }
 }

@@ -5,11 +5,9 @@ namespace ZalroZo.CadEditor.XRefWizard
     using System.Collections.ObjectModel;
     using System.IO;
     using System.Linq;
-    using System.Windows;
 
     using ZalroZo.CadApi.GraphicPrimitives;
     using ZalroZo.CadApi.VectorDrawProvider;
-    using ZalroZo.CadEditor.CommonTypes;
     using ZalroZo.CadEditor.XRefWizard.Calculator;
     using ZalroZo.CadEditor.XRefWizard.Enums;
     using ZalroZo.CadEditor.XRefWizard.Resources;
@@ -126,7 +124,7 @@ namespace ZalroZo.CadEditor.XRefWizard
         {
             get
             {
-                return this.SelectedDrawingFileNamesToImport.OrderBy(drawingItem => drawingItem.Floor.FloorLabel).ToList();
+                return this.SelectedDrawingFileNamesToImport.OrderBy(drawingItem => drawingItem.Floor.FloorNumber).ToList();
             }
         }
 
@@ -166,6 +164,7 @@ namespace ZalroZo.CadEditor.XRefWizard
         public XRefModel(IProgressIndicator progressIndicator)
         {
             this._progressIndicator = progressIndicator;
+            this._selectedDrawingFileNamesToImport = new ObservableCollection<DrawingItem>();
         }
 
 
@@ -186,21 +185,25 @@ namespace ZalroZo.CadEditor.XRefWizard
                 boundingBoxes = new List<BoundingBoxWithBasePoint>();
                 foreach (DrawingItem drawingItem in this.SortedDrawingFileNamesToImport)
                 {
-                    this._progressIndicator.CurrentStepPreview = "Loading drawings ...\n" + drawingItem.Name;
+                    this._progressIndicator.Description = "Loading drawings ...\n" + drawingItem.Name;
                     vdDocumentComponent tempDoc = ZalroZo.CadApi.VectorDrawProvider.VectorDrawDocument.CreateFromDocument(staticVectorDocument);
 
                     bool loadSuccessfull = TryLoadDrawingIntoTemporaryDocument(drawingItem, tempDoc);
 
                     if (loadSuccessfull)
                     {
-                        this._progressIndicator.CurrentStepPreview = "Calculating bounding boxes ...\n" + drawingItem.Name;
+                        this._progressIndicator.Description = "Calculating bounding boxes ...\n" + drawingItem.Name;
                         BoundingBoxWithBasePoint boundingBoxToAdd = this.CadDocument.IntSpaceIndependentViewer.GetCurrentDrawingBoundingBoxAndBasePoint(tempDoc.Document);
                         boundingBoxToAdd.MeterPerMeasuringUnit = tempDoc.Document.ActiveLayOut.Document.MeasurementConvert();
 
                         boundingBoxes.Add(boundingBoxToAdd);
                     }
+                    else
+                    {
+                        this.SelectedDrawingFileNamesToImport.Remove(drawingItem);
+                    }
 
-                    this._progressIndicator.CurrentStep++;
+                    this._progressIndicator.ProgressValue++;
                 }
             }
 
@@ -271,7 +274,7 @@ namespace ZalroZo.CadEditor.XRefWizard
         {
             for (int itemNumber = 0; itemNumber < this.SortedDrawingFileNamesToImport.Count; itemNumber++)
             {
-                Position insertingPosition = arrangeBoxesCalculator.InsertionPositions[itemNumber];
+                Position insertingPosition = arrangeBoxesCalculator.OrderedPositions[itemNumber];
 
                 Point3d artificialInsertPosition = this.SortedDrawingFileNamesToImport[itemNumber].InsertPosition;
 
@@ -308,7 +311,7 @@ namespace ZalroZo.CadEditor.XRefWizard
                     }
                 }
 
-                this._progressIndicator.CurrentStep++;
+                this._progressIndicator.ProgressValue++;
             }
         }
 

@@ -6,7 +6,6 @@ namespace ZalroZo.CadEditor.XRefWizard
     using System.ComponentModel;
     using System.IO;
     using System.Linq;
-    using System.Windows;
     using System.Windows.Input;
 
     using ZalroZo.CadApi.GraphicPrimitives;
@@ -14,8 +13,8 @@ namespace ZalroZo.CadEditor.XRefWizard
     using ZalroZo.CadEditor.XRefWizard.Calculator;
     using ZalroZo.CadEditor.XRefWizard.Enums;
     using ZalroZo.CadEditor.XRefWizard.Resources;
-    using ZalroZo.Engine.BackstageModel.Commands;
-    using Talrovel.Util.WPF.MVVMHelpers;
+    using Talrovel.Services.UserInterface;
+    using Talrovel.Util.Patterns.MVVM;
 
     using Microsoft.Win32;
 
@@ -433,13 +432,13 @@ namespace ZalroZo.CadEditor.XRefWizard
 
             int? fixedDrawingFloorPosition = this.AvailableFloors.IndexOf(currentDrawingItem.Floor);
 
-            this._availableFloorsCalculator = new AvailableFloorsCalculator();
+            this._availableFloorsCalculator = new AvailableFloorsCalculator(this.AvailableFloors);
             List<List<FloorItem>> lowerAndUpperFloorLists = new List<List<FloorItem>>();
             lowerAndUpperFloorLists.Add(this._availableFloorsCalculator.CalculateLowerSetOfAvailableFloors(currentDrawingItem.Floor, fixedDrawingFloorPosition));
             lowerAndUpperFloorLists.Add(this._availableFloorsCalculator.CalculateUpperSetOfAvailableFloors(currentDrawingItem.Floor, fixedDrawingFloorPosition));
 
-            this.LowerButtonText = lowerAndUpperFloorLists[0][0].FloorLabel;
-            this.UpperButtonText = lowerAndUpperFloorLists[1].Last().FloorLabel;
+            this.LowerButtonText = lowerAndUpperFloorLists[0].FirstOrDefault()?.FloorLabel;
+            this.UpperButtonText = lowerAndUpperFloorLists[1].LastOrDefault()?.FloorLabel;
         }
 
 
@@ -486,12 +485,12 @@ namespace ZalroZo.CadEditor.XRefWizard
 
             this.SetPositionsToSelectedDrawingFileNamesToImport();
 
-            this.AddDrawingCommand = new RelayCommand(this.AddDrawing);
-            this.ClickButtonLowerCommand = new RelayCommand(this.ClickButtonLower);
-            this.ClickButtonMinusLowestFloorCommand = new RelayCommand(this.ClickButtonMinus);
-            this.ClickButtonPlusLowestFloorCommand = new RelayCommand(this.ClickButtonPlus);
-            this.ClickButtonUpperCommand = new RelayCommand(this.ClickButtonUpper);
-            this.DeleteDrawingCommand = new RelayCommand<object>(this.DeleteDrawing);
+            this.AddDrawingCommand = new DelegateCommand(this.AddDrawing);
+            this.ClickButtonLowerCommand = new DelegateCommand(this.ClickButtonLower);
+            this.ClickButtonMinusLowestFloorCommand = new DelegateCommand(this.ClickButtonMinus);
+            this.ClickButtonPlusLowestFloorCommand = new DelegateCommand(this.ClickButtonPlus);
+            this.ClickButtonUpperCommand = new DelegateCommand(this.ClickButtonUpper);
+            this.DeleteDrawingCommand = new DelegateCommand<object>(this.DeleteDrawing);
 
         }
 
@@ -552,7 +551,7 @@ namespace ZalroZo.CadEditor.XRefWizard
         {
             int? lowerFloorPosition = this.AvailableFloors.IndexOf(this.SelectedDrawingItem.Floor) - 1;
              
-            this.SelectedDrawingItem.Floor = this.AvailableFloors[lowerFloorPosition.Value];
+            this.SelectedDrawingItem.Floor = this.AvailableFloors[Math.Max(lowerFloorPosition.Value, 0)];
             this.CalculateButtonTextsOnlyWhenSelcetionIsValid();
             this.ClickButtonMinus();
         }
@@ -612,7 +611,7 @@ namespace ZalroZo.CadEditor.XRefWizard
         {
             int? upperFloorPosition = this.AvailableFloors.IndexOf(this.SelectedDrawingItem.Floor) + 1;
 
-            this.SelectedDrawingItem.Floor = this.AvailableFloors[upperFloorPosition.Value];
+            this.SelectedDrawingItem.Floor = this.AvailableFloors[Math.Min(upperFloorPosition.Value, this.AvailableFloors.Count - 1)];
             this.CalculateButtonTextsOnlyWhenSelcetionIsValid();
             this.ClickButtonPlus();
         }

@@ -14,7 +14,7 @@ namespace ZalroZo.CadEditor.PlotWizard.Calculators
         private int _bitmapWidth;
 
         [DllImport("gdi32")]
-        private static extern int GetObject(int o, int c, ref BITMAP pBitMap);
+        private static extern int GetObject(IntPtr o, int c, ref BITMAP pBitMap);
         [DllImport("gdi32.dll")]
         static extern bool DeleteObject(IntPtr hObject);
 
@@ -28,6 +28,8 @@ namespace ZalroZo.CadEditor.PlotWizard.Calculators
 
         public BitmapSource GetPreviewImage()
         {
+            _bitmapWidth = (int)Math.Ceiling(Math.Max(RectAvailable.Right, RectNeeded.Right)) + 1;
+            _bitmapHeight = (int)Math.Ceiling(Math.Max(RectAvailable.Bottom, RectNeeded.Bottom)) + 1;
             var drawingBitmap = new Bitmap(_bitmapWidth, _bitmapHeight);
             var rectAvailable = new RectangleF((float)RectAvailable.X, (float)RectAvailable.Y, (float)RectAvailable.Width, (float)RectAvailable.Height);
             var rectNeeded = new RectangleF((float)RectNeeded.X, (float)RectNeeded.Y, (float)RectNeeded.Width, (float)RectNeeded.Height);
@@ -46,7 +48,7 @@ namespace ZalroZo.CadEditor.PlotWizard.Calculators
                 IntPtr hBmp = drawingBitmap.GetHbitmap();
                 BITMAP bmp = new BITMAP();
 
-                if (GetObject((Int32)hBmp, Marshal.SizeOf(bmp), ref bmp) <= 0)
+                if (GetObject(hBmp, Marshal.SizeOf(bmp), ref bmp) <= 0)
                 {
                     return null;
                 }
@@ -115,7 +117,7 @@ namespace ZalroZo.CadEditor.PlotWizard.Calculators
             public int bmWidthBytes;
             public short bmPlanes;
             public short bmBitsPixel;
-            public int bmBits;
+            public IntPtr bmBits;
         }
     }
 }

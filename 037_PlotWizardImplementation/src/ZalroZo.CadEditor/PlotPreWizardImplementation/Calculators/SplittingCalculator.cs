@@ -21,6 +21,10 @@ namespace ZalroZo.CadEditor.PlotWizard.Calculators
 
         public void CalculateSplittings()
         {
+            _paperAvailableWidth = RectAvailable.Width;
+            _paperAvailableHeight = RectAvailable.Height;
+            _paperNeededWidth = RectNeeded.Width;
+            _paperNeededHeight = RectNeeded.Height;
             CountWidth = (int)Math.Ceiling(_paperNeededWidth / _paperAvailableWidth);
             CountHeight = (int)Math.Ceiling(_paperNeededHeight / _paperAvailableHeight);
             MaxWidth = _paperNeededWidth;

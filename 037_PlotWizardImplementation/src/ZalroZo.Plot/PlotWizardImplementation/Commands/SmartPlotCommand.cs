@@ -3,8 +3,7 @@ using ZalroZo.Engine.CommandModel;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Services;
 using Talrovel.Util.WPF.Wizards;
-using Talrovel.Util.WPF.Wizards.VM;
-using Talrovel.Util.WPF.Wizards.Patterns;
+using Talrovel.Util.WPF.Wizards.ViewModels;
 
 namespace ZalroZo.CadEditor.PlotWizard.Commands
 {

@@ -4,8 +4,7 @@ using ZalroZo.EntityModel.Commands;
 using ZalroZo.Haustechnik.Commands;
 using ZalroZo.Services;
 using Talrovel.Util.WPF.Wizards;
-using Talrovel.Util.WPF.Wizards.VM;
-using Talrovel.Util.WPF.Wizards.Patterns;
+using Talrovel.Util.WPF.Wizards.ViewModels;
 
 namespace ZalroZo.CadEditor.PlotWizard.Commands
 {

@@ -1,19 +1,12 @@
-using ZalroZo.CadApi.CadEntities;
-using ZalroZo.CadApi.Connection;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.Primitives;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.EntityModel.Commands;
-using ZalroZo.EntityModel.Concrete;
-using ZalroZo.EntityModel.Selection;
 using ZalroZo.CadEditor.XRefWizard.Calculator;
 using Teigha.Geometry;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using Talrovel.Util.WPF.Wizards;
 using VectorDraw.Render;
-using ZalroZo.CadApi.LayerManager;
-using ZalroZo.CadApi.Entities;
 
 namespace ZalroZo.CadEditor.XRefWizard.Commands
 {

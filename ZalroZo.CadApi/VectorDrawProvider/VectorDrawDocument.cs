@@ -1,0 +1,99 @@
+using System.Collections.Generic;
+using System.Linq;
+using VectorDraw.Geometry;
+using VectorDraw.Professional.Components;
+using VectorDraw.Professional.vdFigures;
+using VectorDraw.Professional.vdObjects;
+
+namespace ZalroZo.CadApi.VectorDrawProvider
+{
+    /// <summary>
+    /// Eine Zeichnung des internen CAD: ein VectorDraw-Dokument mit dem Punkt, an dem die nächste Aktion einfügt.
+    /// </summary>
+    public class VectorDrawDocument
+    {
+        private readonly InsertionPoint _actionPoint = new InsertionPoint();
+
+        public VectorDrawDocument(vdDocument document)
+        {
+            Document = document;
+        }
+
+        public vdDocument Document { get; private set; }
+
+        /// <summary>
+        /// Das Layout, in dem gearbeitet wird.
+        /// </summary>
+        public vdLayout ActiveLayOut
+        {
+            get { return Document.ActiveLayOut; }
+        }
+
+        /// <summary>
+        /// Eine neue, leere Komponente neben der Zeichnung, in die eine andere Zeichnung geladen werden kann.
+        /// </summary>
+        public static vdDocumentComponent CreateFromDocument(VectorDrawDocument document)
+        {
+            return new vdDocumentComponent();
+        }
+
+        /// <summary>
+        /// Der Punkt, an dem die nächste Aktion (z.B. <see cref="DefineInsertPoint"/>) einfügt.
+        /// </summary>
+        public InsertionPoint DocumentActionPoint()
+        {
+            return _actionPoint;
+        }
+
+        /// <summary>
+        /// Fügt eine Referenz auf den Block am Punkt in das Layout ein. Gibt es den Block noch nicht, wird er aus dem
+        /// Modellbereich der Zeichnungsdatei angelegt (mit ihren Layern und den Blöcken, die sie referenziert).
+        /// </summary>
+        public vdInsert InsertBlock(string blockName, string fileName, gPoint position, vdLayout layout)
+        {
+            vdBlock block = Document.Blocks.FindName(blockName);
+            if (block == null)
+            {
+                var drawing = new vdDocument();
+                drawing.Open(fileName);
+                block = CopyBlock(blockName, drawing.Model.Entities);
+            }
+
+            var insert = new vdInsert { Block = block, Layer = Document.Layers.FindName("0") };
+            insert.InsertionPoint.SetPosition(position.x, position.y, position.z);
+            layout.Entities.AddItem(insert);
+            return insert;
+        }
+
+        /// <summary>
+        /// Legt einen Block mit Kopien der Figuren an; ihre Layer und referenzierten Blöcke werden übernommen, wo die
+        /// Zeichnung keine gleichnamigen hat.
+        /// </summary>
+        private vdBlock CopyBlock(string blockName, IEnumerable<vdFigure> figures)
+        {
+            var block = new vdBlock(blockName);
+            foreach (vdFigure figure in figures)
+            {
+                vdFigure copy = figure.Clone(Document);
+                copy.Layer = Document.Layers.FindName(figure.Layer.Name) ?? AddLayer(figure.Layer);
+                var insert = copy as vdInsert;
+                if (insert != null)
+                {
+                    insert.Block = Document.Blocks.FindName(insert.Block.Name) ?? CopyBlock(insert.Block.Name, insert.Block.Entities.ToList());
+                }
+
+                block.Entities.AddItem(copy);
+            }
+
+            Document.Blocks.AddItem(block);
+            return block;
+        }
+
+        private vdLayer AddLayer(vdLayer layer)
+        {
+            var copy = new vdLayer(layer.Name) { Color = layer.Color };
+            Document.Layers.AddItem(copy);
+            return copy;
+        }
+    }
+}

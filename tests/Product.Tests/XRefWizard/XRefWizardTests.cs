@@ -1,0 +1,108 @@
+using System;
+using System.IO;
+using System.Linq;
+using Product.Tests.Product;
+using VectorDraw.Professional.Components;
+using VectorDraw.Professional.Constants;
+using VectorDraw.Professional.vdFigures;
+using VectorDraw.Professional.vdObjects;
+using VectorDraw.Professional.vdPrimaries;
+using Xunit;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadEditor.XRefWizard;
+using ZalroZo.CadEditor.XRefWizard.Calculator;
+using ZalroZo.CadEditor.XRefWizard.Enums;
+
+namespace Product.Tests.XRefWizard
+{
+    /// <summary>
+    /// The XRef wizard (009) without its WPF pages: floor drawings (files of the VectorDraw stand-in) arranged one above
+    /// the other in floor order and inserted into the drawing, the metres per drawing unit.
+    /// </summary>
+    public class XRefWizardTests : IDisposable
+    {
+        private readonly string _directory = Path.Combine(Path.GetTempPath(), "XRefWizard" + Guid.NewGuid().ToString("N"));
+
+        private readonly CadDocument _building = new CadDocument { Name = "Gebaeude" };
+
+        private readonly FloorItem _groundFloor = new FloorItem { FloorLabel = "EG", FloorNumber = 0 };
+
+        private readonly FloorItem _firstFloor = new FloorItem { FloorLabel = "1.OG", FloorNumber = 1 };
+
+        public XRefWizardTests()
+        {
+            Directory.CreateDirectory(_directory);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_directory, true);
+        }
+
+        /// <summary>
+        /// A drawing in metres whose model space holds the two corners of its floor plan.
+        /// </summary>
+        private DrawingItem WriteDrawing(string name, FloorItem floor, double left, double bottom, double right, double top)
+        {
+            var drawing = new vdDocumentComponent();
+            drawing.Document.InsUnits = vdDocument.InsUnitsEnum.m;
+            drawing.Model.Entities.AddItem(new vdPoint(left, bottom, 0.0));
+            drawing.Model.Entities.AddItem(new vdPoint(right, top, 0.0));
+            string file = Path.Combine(_directory, name);
+            drawing.SaveAs(file, enumDrawingType.vdDrawingDwg, vdConstants.vdWriteDrawingTypes.VectorDrawR15Dwg);
+            return new DrawingItem { FileName = file, Name = name, Floor = floor };
+        }
+
+        private static double[] Coordinates(vdInsert insert)
+        {
+            return new[] { Math.Round(insert.InsertionPoint.x, 9), Math.Round(insert.InsertionPoint.y, 9) };
+        }
+
+        [Fact]
+        public void TwoFloorDrawingsAreInsertedAsBlocksOneAboveTheOtherInFloorOrder()
+        {
+            var model = new XRefModel(new Fortschritt { IsCancelButtonEnabled = true })
+            {
+                CadDocument = _building,
+                ArrangeType = ArrangeTypes.Range,
+                BindingType = BindingTypes.AsBlock,
+            };
+            model.SelectedDrawingFileNamesToImport.Add(WriteDrawing("OG.dwg", _firstFloor, 2.0, 1.0, 22.0, 13.0));
+            model.SelectedDrawingFileNamesToImport.Add(WriteDrawing("EG.dwg", _groundFloor, 0.0, 0.0, 20.0, 12.0));
+
+            model.ArrangeDrawings();
+
+            vdInsert[] inserts = _building.IntViewer.GetActivePaperSpaceDocument().ActiveLayOut.GetEntities<vdInsert>().ToArray();
+            Assert.Equal(new[] { "EG", "OG" }, inserts.Select(insert => insert.Block.Name));
+            // EG stays in place; OG's plan (2..22 x 1..13) goes above it, a tenth of the highest plan (1.2 m) apart.
+            Assert.Equal(new[] { 0.0, 0.0 }, Coordinates(inserts[0]));
+            Assert.Equal(new[] { -2.0, 12.2 }, Coordinates(inserts[1]));
+            Assert.Equal(2, inserts[1].Block.Entities.Count);
+            Assert.Equal(new[] { "EG", "OG" }, _building.Blocks.Select(block => block.Name).OrderBy(name => name));
+        }
+
+        [Fact]
+        public void ADrawingAttachedAsXrefIsAReferenceOfTheDrawingInModelSpace()
+        {
+            var model = new XRefModel(new Fortschritt()) { CadDocument = _building, ArrangeType = ArrangeTypes.Range, BindingType = BindingTypes.AsXref };
+            DrawingItem drawing = WriteDrawing("KG.dwg", _groundFloor, 5.0, 5.0, 25.0, 17.0);
+            model.SelectedDrawingFileNamesToImport.Add(drawing);
+
+            model.ArrangeDrawings();
+
+            Assert.Equal(new[] { drawing.FileName }, _building.References);
+            vdInsert insert = _building.IntViewer.GetActivePaperSpaceDocument().Document.Model.GetEntities<vdInsert>().Single();
+            Assert.Equal(new[] { 0.0, 0.0 }, Coordinates(insert));
+        }
+
+        [Theory]
+        [InlineData(vdDocument.InsUnitsEnum.Mm, 0.001)]
+        [InlineData(vdDocument.InsUnitsEnum.Hmm, 1e9)]
+        public void TheMetresPerDrawingUnitFollowTheDrawingsUnits(vdDocument.InsUnitsEnum units, double metres)
+        {
+            var drawing = new vdDocument { InsUnits = units };
+
+            Assert.Equal(metres, drawing.MeasurementConvert());
+        }
+    }
+}
