@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Linq;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.Components;
 using VectorDraw.Professional.vdFigures;
@@ -79,7 +78,7 @@ namespace ZalroZo.CadApi.VectorDrawProvider
                 var insert = copy as vdInsert;
                 if (insert != null)
                 {
-                    insert.Block = Document.Blocks.FindName(insert.Block.Name) ?? CopyBlock(insert.Block.Name, insert.Block.Entities.ToList());
+                    insert.Block = Document.Blocks.FindName(insert.Block.Name) ?? CopyBlock(insert.Block.Name, insert.Block.Entities);
                 }
 
                 block.Entities.AddItem(copy);

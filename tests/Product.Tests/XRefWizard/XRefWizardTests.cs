@@ -61,7 +61,7 @@ namespace Product.Tests.XRefWizard
         [Fact]
         public void TwoFloorDrawingsAreInsertedAsBlocksOneAboveTheOtherInFloorOrder()
         {
-            var model = new XRefModel(new Fortschritt { IsCancelButtonEnabled = true })
+            var model = new XRefModel(new Fortschritt())
             {
                 CadDocument = _building,
                 ArrangeType = ArrangeTypes.Range,

@@ -11,12 +11,15 @@ namespace Talrovel.Services.UserInterface
         private readonly IProgressIndicator _progressIndicator;
 
         /// <param name="progressIndicator">Die Fortschrittsanzeige.</param>
-        /// <param name="stepCount">Die Zahl der Schritte der Arbeit.</param>
+        /// <param name="stepCount">Die Zahl der Schritte der Arbeit (0: unbekannt).</param>
         /// <param name="description">Liefert die Beschreibung der Arbeit.</param>
         /// <param name="owner">Das Objekt, dessen Arbeit angezeigt wird.</param>
         public ScopedProgressIndicatorState(IProgressIndicator progressIndicator, int stepCount, Func<string> description, object owner)
-            : this(progressIndicator, stepCount, description, true)
         {
+            _progressIndicator = progressIndicator;
+            _progressIndicator.IsIndeterminate = stepCount == 0;
+            _progressIndicator.StartWork(description(), stepCount);
+            _progressIndicator.IsVisible = true;
         }
 
         /// <summary>
@@ -24,17 +27,9 @@ namespace Talrovel.Services.UserInterface
         /// </summary>
         /// <param name="isCancelButtonEnabled">Ob der Benutzer die Arbeit abbrechen kann.</param>
         public ScopedProgressIndicatorState(IProgressIndicator progressIndicator, Func<string> description, object owner, bool isCancelButtonEnabled)
-            : this(progressIndicator, 0, description, isCancelButtonEnabled)
+            : this(progressIndicator, 0, description, owner)
         {
-        }
-
-        private ScopedProgressIndicatorState(IProgressIndicator progressIndicator, int stepCount, Func<string> description, bool isCancelButtonEnabled)
-        {
-            _progressIndicator = progressIndicator;
             _progressIndicator.IsCancelButtonEnabled = isCancelButtonEnabled;
-            _progressIndicator.IsIndeterminate = stepCount == 0;
-            _progressIndicator.StartWork(description(), stepCount);
-            _progressIndicator.IsVisible = true;
         }
 
         public void Dispose()
