@@ -7,7 +7,7 @@ namespace ZalroZo.CadApi.DocumentHandling
     /// <summary>
     /// Die CAD-Anwendung, in der die Zeichnungen offen sind.
     /// </summary>
-    public class CadApplication
+    public partial class CadApplication
     {
         private readonly List<CadDocument> _documents = new List<CadDocument>();
 

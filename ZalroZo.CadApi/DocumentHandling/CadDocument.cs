@@ -13,7 +13,7 @@ namespace ZalroZo.CadApi.DocumentHandling
     /// Eine Zeichnung: ihre Layer, Blockdefinitionen und der Modellbereich mit seinen Grafikobjekten, im Speicher.
     /// Ein CAD-Provider (z.B. AutoCAD) leitet davon ab und gleicht sie mit seinem Kern ab.
     /// </summary>
-    public class CadDocument
+    public partial class CadDocument
     {
         private readonly Dictionary<string, CadLayer> _layers = new Dictionary<string, CadLayer>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, CadBlock> _blocks = new Dictionary<string, CadBlock>(StringComparer.OrdinalIgnoreCase);
@@ -282,7 +282,7 @@ namespace ZalroZo.CadApi.DocumentHandling
             DrawingClosing?.Invoke(this, e);
         }
 
-        protected internal void OnDrawingClosed()
+        protected internal virtual void OnDrawingClosed()
         {
             DrawingClosed?.Invoke(this, EventArgs.Empty);
         }

@@ -6,7 +6,7 @@ namespace ZalroZo.CadApi.DwgDocumentProvider
     /// <summary>
     /// Ein Dokument des Studios, das eine DWG-Zeichnung zeigt.
     /// </summary>
-    public class DwgDocument : DocumentBase
+    public class DwgDocument : DocumentBase, IDwgDocument
     {
         public DwgDocument(CadDocument cadDocument)
             : base(cadDocument.Name, cadDocument.Name)

@@ -57,5 +57,26 @@ namespace ZalroZo.Engine.CommandModel
         /// Die angemeldete Befehlsklasse (gesetzt von <c>GetCustomAttributeExt</c>).
         /// </summary>
         public Type CommandType { get; set; }
+
+        /// <summary>
+        /// Der Name des Befehls in der Befehlszeile einer CAD-Anwendung (ohne Angabe <see cref="Name"/>).
+        /// </summary>
+        public string Command
+        {
+            get { return _command ?? Name; }
+            set { _command = value; }
+        }
+
+        /// <summary>
+        /// Der Hilfetext des Befehls.
+        /// </summary>
+        public string Tip { get; set; }
+
+        /// <summary>
+        /// Der Pfad des Symbols des Befehls.
+        /// </summary>
+        public string IconPath { get; set; }
+
+        private string _command;
     }
 }

@@ -125,6 +125,7 @@ namespace ZalroZo
             unityContainer.RegisterInstance<IDockingManager>(_dockingManager);
             unityContainer.RegisterInstance<IProgressIndicator>(ProgressMessageEntry);
             _toolViews = new ToolViewManager(_dockingManager, projectServices);
+            unityContainer.RegisterInstance(_toolViews);
             _ToolBarManager = new ToolBarManager() { TopPlacedToolBarPanel = MainToolBarPanel };
             unityContainer.RegisterInstance(_ToolBarManager);
             _PluginService = pluginService;

@@ -1,9 +1,6 @@
 using System;
 using System.Runtime.Serialization.Formatters.Binary;
-using ZalroZo.Engine.Helper;
-using ZalroZo.Engine.LogSystem;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.Excepts;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
 

@@ -4,9 +4,6 @@ using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using Talrovel.Util;
 using Teigha.Geometry;
-using CoordinateSystem = ZalroZo.CadApi.GraphicPrimitives.CoordinateSystem;
-using Point3d = ZalroZo.CadApi.GraphicPrimitives.Point3d;
-using Vector3d = ZalroZo.CadApi.GraphicPrimitives.Vector3d;
 
 
 namespace ZalroZo.CadApi.AutoCadProvider

@@ -8,7 +8,6 @@ using Talrovel.Util.Commands;
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
-using ZalroZo.CadApi.LayoutHandling;
 using ZalroZo.CadApi.Repositories;
 using Cursor = System.Windows.Input.Cursor;
 using Point3d = Teigha.Geometry.Point3d;

@@ -1,4 +1,3 @@
-using ZalroZo.CadApi.Configuration;
 using ZalroZo.CadApi.GraphicPrimitives;
 using AutoCAD;
 using ZalroZo.CadApi.DocumentHandling;

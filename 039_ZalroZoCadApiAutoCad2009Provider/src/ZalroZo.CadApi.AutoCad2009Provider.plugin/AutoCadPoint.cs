@@ -4,7 +4,6 @@ using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using Talrovel.Util;
 using Teigha.Geometry;
-using Point3d = ZalroZo.CadApi.GraphicPrimitives.Point3d;
 
 namespace ZalroZo.CadApi.AutoCadProvider
 {

@@ -1,4 +1,3 @@
-using ZalroZo.CadApi.Configuration;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.Repositories;
 

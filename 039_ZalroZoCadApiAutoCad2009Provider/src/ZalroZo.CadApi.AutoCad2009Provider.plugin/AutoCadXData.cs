@@ -1,6 +1,5 @@
 using ZalroZo.CadApi.GraphicPrimitives;
 using XData = ZalroZo.CadApi.GraphicPrimitives.XData;
-using XUsageType = ZalroZo.CadApi.GraphicPrimitives.XUsageType;
 
 namespace ZalroZo.CadApi.AutoCadProvider
 {

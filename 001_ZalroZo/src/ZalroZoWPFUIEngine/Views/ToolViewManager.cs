@@ -118,5 +118,13 @@ namespace ZalroZo.UI.WPF.Views
         public event NotifyCollectionChangedEventHandler CollectionChanged;
 
         #endregion
+
+        /// <summary>
+        /// Die Werkzeugfenster des Studios, wie seine Dienste sie führen (<c>null</c>, wenn das Studio keine hat).
+        /// </summary>
+        public static ToolViewManager GetFor(IServiceProvider services)
+        {
+            return (ToolViewManager)services.GetService(typeof(ToolViewManager));
+        }
     }
 }

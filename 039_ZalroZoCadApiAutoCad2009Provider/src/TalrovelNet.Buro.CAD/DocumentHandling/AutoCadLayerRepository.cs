@@ -1,9 +1,6 @@
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Interop;
-using Autodesk.AutoCAD.Runtime;
 using ZalroZo.CadApi.AutoCadProvider.GraphicPrimitives;
-using ZalroZo.CadApi.BasicDataTypes;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.Repositories;
@@ -104,7 +101,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected LayerState GetLayerState(string layerName)
         {
-            return null;
+            return default(LayerState);
         }
 
         /// <summary>

@@ -4,22 +4,12 @@ using System.Windows;
 using System.Collections;
 using Teigha.Runtime;
 using Teigha.DatabaseServices;
-using Teigha.EditorInput;
 using Teigha.Geometry;
 
-using DsEngine = ZalroZo.Engine.DsEngine;
 
-using ZalroZo.Engine.Helper;
-using ZalroZo.EntityModel.Datawork;
-using ZalroZo.EntityModel.Document;
-using ZalroZo.Engine.LogSystem;
-using ZalroZo.Engine.Interfaces;
-using ZalroZo.EntityModel.Enums;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.Excepts;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
-using Talrovel.Util.WpfHelper.WpfResource;
 
 namespace ZalroZo.CadApi.AutoCadProvider
 {

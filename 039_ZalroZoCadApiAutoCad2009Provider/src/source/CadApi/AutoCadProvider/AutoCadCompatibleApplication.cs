@@ -1,11 +1,9 @@
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.Interop;
-using Autodesk.AutoCAD.Interop.Common;
 using ZalroZo.CadApi.AutoCadProvider.Adapter;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.CommandModel;
-using ZalroZo.Engine.Controllers;
 using ZalroZo.Engine.PluginModel;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.UI.WPF.Views;
@@ -24,14 +22,12 @@ using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Interop;
 using Window = System.Windows.Window;
-using TabControl = ZalroZo.UI.WPF.Views.TabControl;
 using System.Threading;
 using System.Xml.Schema;
 using System.Windows.Input;
 using System.ComponentModel;
 using ZalroZo.CadApi.AutoCadProvider.DocumentHandling;
 using ZalroZo.EntityModel;
-using Autodesk.AutoCAD.Geometry;
 using System.Runtime.CompilerServices;
 
 namespace ZalroZo.CadApi.AutoCadProvider
@@ -145,7 +141,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
                 case CadObjectType.AcDbArc:
                     return Vault.CreateAdapterInstance<AutoCadArcObjectAdapter>(this);
                 case CadObjectType.AcDbAttdef:
-                    return Vault.CreateAdapterInstance<AutoCadBlockAttributeAdapter>(this);
+                    return Vault.CreateAdapterInstance<AutoCadAttribute>(this);
                 case CadObjectType.AcDbAttribute:
                     return null;
                 case CadObjectType.AcDbBlockReference:
@@ -161,9 +157,9 @@ namespace ZalroZo.CadApi.AutoCadProvider
                 case CadObjectType.AcDbMText:
                     return Vault.CreateAdapterInstance<AutoCadMTextObjectAdapter>(this);
                 case CadObjectType.AcDbPoint:
-                    return Vault.CreateAdapterInstance<AutoCadPointGraphicObjectAdapter>(this);
+                    return Vault.CreateAdapterInstance<AutoCadPoint>(this);
                 case CadObjectType.AcDbPolyline:
-                    return Vault.CreateAdapterInstance<AutoCadPolylineObjectAdapter>(this);
+                    return Vault.CreateAdapterInstance<AutoCadPolyLine>(this);
                 case CadObjectType.AcDbRegion:
                     return Vault.CreateAdapterInstance<AutoCadRegionObjectAdapter>(this);
                 case CadObjectType.AcDbSolid:
@@ -343,7 +339,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
         {
             try
             {
-                _cadEvent.CadCommandInput += _cadEvent_CommandInput;
+                _cadEvent.CommandInput += _cadEvent_CommandInput;
 
                 _acadApp.AppActivate += _AcadApp_AppActivate;
                 _acadApp.BeginQuit += _AcadApp_BeginQuit;
@@ -561,7 +557,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void RegisterCommands()
         {
-            foreach (CommandRegistrationAttribute commandRegistrationAttr in Vault.CommandRepository.CommandRegistrationAttributes)
+            foreach (CommandRegistrationAttribute commandRegistrationAttr in Vault.CommandRepository.Commands)
             {
                 _acadSuppMenu.Commands.AddXboxCommand(commandRegistrationAttr.Command.ToUpper(),
                     commandRegistrationAttr.Command.ToUpper(),

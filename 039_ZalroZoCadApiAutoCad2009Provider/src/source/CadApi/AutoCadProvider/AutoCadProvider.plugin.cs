@@ -6,7 +6,6 @@ using ZalroZo.CadApi.AutoCadProvider.GraphicPrimitives;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.Repositories;
 using ZalroZo.Engine.CommandModel;
-using ZalroZo.Engine.Controllers;
 using ZalroZo.Engine.PluginModel;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.EntityModel;

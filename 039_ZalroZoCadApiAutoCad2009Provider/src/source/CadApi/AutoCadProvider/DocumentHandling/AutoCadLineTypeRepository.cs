@@ -1,8 +1,5 @@
 using Autodesk.AutoCAD.ApplicationServices;
-using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Interop;
-using Autodesk.AutoCAD.Internal;
-using Autodesk.AutoCAD.Runtime;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.Repositories;
 using System;

@@ -1,11 +1,7 @@
-using Autodesk.AutoCAD.DatabaseServices;
-using Autodesk.AutoCAD.Interop.Common;
 using ZalroZo.CadApi.Repositories;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.Engine.Controllers;
 using Autodesk.AutoCAD.ApplicationServices;
 using System.Windows.Controls;
-using ZalroZo.EntityModel.Attributes;
 using System.Runtime.CompilerServices;
 
 namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling

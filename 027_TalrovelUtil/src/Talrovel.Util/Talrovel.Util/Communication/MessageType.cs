@@ -1,0 +1,10 @@
+namespace Talrovel.Util.Communication
+{
+    /// <summary>
+    /// Die Art einer Nachricht an eine andere Anwendung.
+    /// </summary>
+    public enum MessageType
+    {
+        GeneralMessage,
+    }
+}

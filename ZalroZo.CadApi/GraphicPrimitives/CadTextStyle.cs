@@ -1,0 +1,9 @@
+namespace ZalroZo.CadApi.GraphicPrimitives
+{
+    /// <summary>
+    /// Ein Textstil einer Zeichnung.
+    /// </summary>
+    public class CadTextStyle
+    {
+    }
+}

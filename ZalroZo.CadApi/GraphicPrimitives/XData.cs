@@ -1,0 +1,9 @@
+namespace ZalroZo.CadApi.GraphicPrimitives
+{
+    /// <summary>
+    /// Erweiterte Daten (XData) eines Grafikobjekts.
+    /// </summary>
+    public class XData
+    {
+    }
+}
