@@ -67,5 +67,13 @@ namespace Product.Tests.Studio
                 "ScaleDrawing", "ChangeDrawingType", "AddEntity", "ShowDpniInfo", "StartVDIManager", "CreateAllStudioLayer",
                 "ShowXData", "ShowEntity", "ShowHandle", "RemoveHandle", "ZoomToPoint", "ShowScaleFactor");
         }
+
+        [Fact]
+        public void TheStudioLoadsTheAutoCadProviderPlugin()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.CadApi.AutoCad2009Provider.plugin.dll", typeof(ZalroZo.CadApi.AutoCadProvider.Plugin));
+        }
     }
 }
