@@ -1,7 +1,7 @@
 namespace ZalroZo.CadApi.GraphicPrimitives
 {
     /// <summary>
-    /// Das Format eines Grafikobjekts: Farbe, Linientyp und Linienstärke.
+    /// Das Format eines Grafikobjekts, wie die CAD-Anwendung es überträgt.
     /// </summary>
     public class CadFormat
     {
