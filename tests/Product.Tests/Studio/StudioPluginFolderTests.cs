@@ -55,7 +55,6 @@ namespace Product.Tests.Studio
             Assert.Equal(StudioFolder, core.ApplicationInfo.ApplicationLocation);
             AssertPluginLoaded(core, "Talrovel.Product.Database.dll", typeof(Talrovel.Product.Database.Plugin));
         }
-    
 
         [Fact]
         public void TheStudioLoadsTheHaustechnikPluginAndRegistersItsCommands()
@@ -67,7 +66,6 @@ namespace Product.Tests.Studio
                 "ScaleDrawing", "ChangeDrawingType", "AddEntity", "ShowDpniInfo", "StartVDIManager", "CreateAllStudioLayer",
                 "ShowXData", "ShowEntity", "ShowHandle", "RemoveHandle", "ZoomToPoint", "ShowScaleFactor");
         }
-
 
         [Fact]
         public void TheStudioLoadsTheXRefWizardAndThePlotWizardAndRegistersTheirCommands()
@@ -81,6 +79,14 @@ namespace Product.Tests.Studio
             Assert.Contains(plotWizard, core.PluginService.LoadedAssemblies);
             Assert.Equal(new[] { "PlotWizard", "PrintDocument" }, core.CommandManager.Commands
                 .Where(command => command.CommandType.Assembly == plotWizard).Select(command => command.Name).OrderBy(name => name));
+        }
+
+        [Fact]
+        public void TheStudioLoadsTheAutoCadProviderPlugin()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.CadApi.AutoCad2009Provider.plugin.dll", typeof(ZalroZo.CadApi.AutoCadProvider.Plugin));
         }
     }
 }
