@@ -9,7 +9,9 @@ using Unity.Lifetime;
 using ZalroZo.Engine;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.Infos;
+using ZalroZo.Engine.Interfaces;
 using ZalroZo.Engine.PluginModel;
+using ZalroZo.Engine.PluginModel.Menu;
 using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.Services;
 
@@ -92,6 +94,16 @@ namespace ZalroZo
         {
             _pluginService.RaiseStartupEvents();
         }
+
+        /// <summary>
+        /// Das Hauptmenü mit den Registerkarten, die die Plugins anlegen (<see cref="PluginBase.GetOrCreateMenuTab"/>).
+        /// </summary>
+        public MenuGroup MainMenu { get; } = new MenuGroup(null);
+
+        /// <summary>
+        /// Der Arbeitsbereich der offenen Zeichnung, <c>null</c>, solange keine offen ist; der CAD-Anbieter setzt ihn.
+        /// </summary>
+        public IDocumentWorkspace DocumentWorkspace { get; set; }
     }
 
     /// <summary>

@@ -124,8 +124,8 @@ namespace Talrovel.Util.ToolBars
 
         /// <summary>
         /// Adds the registered controls meant for the set (those whose contexts name it, and those
-        /// without context) to a toolbar and a submenu named after the control's group. New toolbars
-        /// go to the top tray.
+        /// without context) to a toolbar and a submenu named after the control's group (a group
+        /// "Tab/Group" is a submenu in a submenu). New toolbars go to the top tray.
         /// </summary>
         void AddToolBarControlsTo(ToolbarSet toolbarSet)
         {
@@ -145,7 +145,9 @@ namespace Talrovel.Util.ToolBars
                 }
                 toolbar.AddToolBarItem(control);
 
-                var menu = group.Length > 0 ? GetOrCreateMenu(group, toolbarSet.MainMenu) : toolbarSet.MainMenu;
+                ToolbarItemCollection menu = toolbarSet.MainMenu;
+                foreach (var name in group.Split(new[] { '/' }, StringSplitOptions.RemoveEmptyEntries))
+                    menu = GetOrCreateMenu(name, menu);
                 menu.AddToolBarItem(control);
             }
         }

@@ -298,5 +298,10 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
             return Name;
         }
+
+        /// <summary>
+        /// Die benannten Datensätze (XRecords) der Zeichnung: je Name ihre Einträge.
+        /// </summary>
+        public IDictionary<string, IDictionary<string, string>> XRecords { get; } = new Dictionary<string, IDictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Reflection;
+using ZalroZo.Engine.PluginModel.Menu;
 
 namespace ZalroZo.Engine.PluginModel
 {
@@ -81,6 +82,22 @@ namespace ZalroZo.Engine.PluginModel
             yield return new KeyValuePair<string, string>("Name", Name);
             yield return new KeyValuePair<string, string>("Version", Version.ToString());
             yield return new KeyValuePair<string, string>("Beschreibung", Description);
+        }
+
+        /// <summary>
+        /// Der Kern der laufenden Anwendung (z.B. mit dem Arbeitsbereich der offenen Zeichnung).
+        /// </summary>
+        protected ApplicationCore Application
+        {
+            get { return ApplicationCore.Current; }
+        }
+
+        /// <summary>
+        /// Die Registerkarte des Hauptmenüs mit dem Namen; sie wird angelegt, wenn es sie noch nicht gibt.
+        /// </summary>
+        protected MenuGroup GetOrCreateMenuTab(string name)
+        {
+            return ApplicationCore.Current.MainMenu.GetOrCreateMenuGroup(name);
         }
     }
 }

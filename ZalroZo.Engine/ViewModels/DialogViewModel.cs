@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using System.Windows.Input;
 using Talrovel.Util.Patterns.MVVM;
 
@@ -6,7 +7,7 @@ namespace ZalroZo.Engine.ViewModels
     /// <summary>
     /// ViewModel eines Dialogs: sein Titel, sein OK-Befehl und sein Ergebnis.
     /// </summary>
-    public class DialogViewModel : ViewModelBase
+    public class DialogViewModel : ViewModelBase, IDataErrorInfo
     {
         private string _displayName;
         private bool? _dialogResult;
@@ -87,6 +88,46 @@ namespace ZalroZo.Engine.ViewModels
         {
             Ok();
             DialogResult = true;
+        }
+
+        private XDataModel _xDataModel;
+
+        /// <summary>
+        /// Die erweiterten Daten, die der Dialog für die Objekte sammelt, die er in die Zeichnung einfügt.
+        /// </summary>
+        public XDataModel XDataModel
+        {
+            get { return _xDataModel ?? (_xDataModel = new XDataModel()); }
+        }
+
+        /// <summary>
+        /// Gibt an, ob der Benutzer seit dem Öffnen des Dialogs eine Eingabe geändert hat.
+        /// </summary>
+        public bool IsChanged { get; protected set; }
+
+        /// <summary>
+        /// Meldet die Änderung einer Eigenschaft; der Dialog gilt danach als geändert.
+        /// </summary>
+        protected void RaisePropertyChanged(string propertyName)
+        {
+            IsChanged = true;
+            OnPropertyChanged(propertyName);
+        }
+
+        /// <summary>
+        /// Der Fehler der Eingabe in der Eigenschaft, <c>null</c>, wenn sie gültig ist.
+        /// </summary>
+        public virtual string this[string columnName]
+        {
+            get { return null; }
+        }
+
+        /// <summary>
+        /// Der Fehler des Dialogs, <c>null</c>, wenn seine Eingaben gültig sind.
+        /// </summary>
+        public virtual string Error
+        {
+            get { return null; }
         }
     }
 }

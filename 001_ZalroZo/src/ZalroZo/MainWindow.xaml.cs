@@ -25,6 +25,9 @@ using ZalroZo.UI.WPF.Services.Docking;
 using ZalroZo.UI.WPF.ViewModels;
 using ZalroZo.UI.WPF.Views;
 using Talrovel.Util.ToolBars;
+using Talrovel.Util.ToolBars.Commands;
+using Talrovel.Util.ToolBars.ToolBarControls;
+using ZalroZo.Engine.PluginModel.Menu;
 using Unity;
 using Telerik.Windows.Controls.Docking;
 using Label = System.Windows.Controls.Label;
@@ -335,6 +338,10 @@ namespace ZalroZo
             _ToolBarManager.InitializeToolbarSets += Instance_InitializeToolbarSets;
             RegisterResolvedDialogsAndViews();
             RegisterStudioCommandsAsToolBarButtons();
+            foreach (MenuGroup menuTab in ApplicationCore.Current.MainMenu.Groups)
+            {
+                RegisterPluginMenuItems(menuTab, menuTab.Name);
+            }
             RegisterToolbarContexts();
             _ToolBarManager.TopPlacedToolBarPanel = MainToolBarPanel;
             _ToolBarManager.Initialize();
@@ -434,6 +441,28 @@ namespace ZalroZo
                         _UnityContainer.Resolve<IStudioPartLocalizer>().GetLocalizedString(button.Text),
                         button.Enabled);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Meldet die Einträge, die die Plugins im Hauptmenü angelegt haben, als Schaltflächen an: jede Gruppe wird
+        /// ein Untermenü (Registerkarte/Gruppe/...), jeder Eintrag führt den Befehl seines Plugins aus.
+        /// </summary>
+        private void RegisterPluginMenuItems(MenuGroup menuGroup, string groupPath)
+        {
+            foreach (MenuEntry entry in menuGroup.Items)
+            {
+                ICommand command = entry.Command;
+                _ToolBarManager.RegisterControlType(
+                    new ToolBarButton { FullCommand = new Command(() => command.Execute(null), () => command.CanExecute(null)) },
+                    groupPath,
+                    groupPath + "/" + entry.Name,
+                    entry.Name,
+                    true);
+            }
+            foreach (MenuGroup group in menuGroup.Groups)
+            {
+                RegisterPluginMenuItems(group, groupPath + "/" + group.Name);
             }
         }
 

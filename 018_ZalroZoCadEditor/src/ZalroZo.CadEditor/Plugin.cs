@@ -2,7 +2,6 @@ using ZalroZo.CadApi.Services.CadApi;
 using ZalroZo.CadEditor.ViewModels;
 using ZalroZo.Engine.CoordinateSystems;
 using ZalroZo.Engine.Enumerations;
-using ZalroZo.Engine.ExtensionsMethods;
 using ZalroZo.Engine.Interfaces;
 using ZalroZo.Engine.PluginModel;
 using ZalroZo.Engine.Services;
@@ -13,6 +12,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Input;
+using Talrovel.Util.Patterns.MVVM;
 using Teigha.Geometry;
 
 namespace ZalroZo.CadEditor.Logic
@@ -27,7 +27,7 @@ namespace ZalroZo.CadEditor.Logic
         {
             var talrovelMenuTab = GetOrCreateMenuTab("Talrovel");
             talrovelMenuTab.GetOrCreateMenuGroup("Edit").GetOrCreateMenuGroup("Insert")
-                .GetOrCreateMenuItem("Insert bitmap", command: new RelayCommand(obj =>
+                .GetOrCreateMenuItem("Insert bitmap", command: new DelegateCommand<object>(obj =>
                 {
                     if (Application.DocumentWorkspace == null) return;
                     var scheduledActionsList = new List<ScheduledActionParameterModel>();

@@ -67,5 +67,16 @@ namespace Product.Tests.Studio
                 "ScaleDrawing", "ChangeDrawingType", "AddEntity", "ShowDpniInfo", "StartVDIManager", "CreateAllStudioLayer",
                 "ShowXData", "ShowEntity", "ShowHandle", "RemoveHandle", "ZoomToPoint", "ShowScaleFactor");
         }
+
+        [Fact]
+        public void TheStudioLoadsTheCadEditorPluginWhichAddsInsertBitmapToTheMenu()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.CadEditor.dll", typeof(ZalroZo.CadEditor.Logic.Plugin));
+            var insert = core.MainMenu.Groups.Single(tab => tab.Name == "Talrovel")
+                .Groups.Single(group => group.Name == "Edit").Groups.Single(group => group.Name == "Insert");
+            Assert.NotNull(insert.Items.Single(item => item.Name == "Insert bitmap").Command);
+        }
     }
 }

@@ -1,4 +1,3 @@
-using ZalroZo.Engine.Coordinates;
 using ZalroZo.Engine.CoordinateSystems;
 using ZalroZo.Engine.Interfaces;
 using ZalroZo.Engine.Properties;

@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Threading;
+
+namespace ZalroZo.Engine.Services
+{
+    /// <summary>
+    /// Hilfen für den Ablauf in der Oberfläche.
+    /// </summary>
+    public static class ApplicationUtils
+    {
+        /// <summary>
+        /// Führt die Aktion später im Thread der Oberfläche aus.
+        /// </summary>
+        public static void BeginInvoke(Action action)
+        {
+            Dispatcher.CurrentDispatcher.BeginInvoke(action);
+        }
+    }
+}
