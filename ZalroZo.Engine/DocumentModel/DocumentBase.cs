@@ -72,5 +72,10 @@ namespace ZalroZo.Engine.DocumentModel
         {
             return Title;
         }
+
+        /// <summary>
+        /// Die Beschreibung des Plugins, das das Dokument geöffnet hat (z.B. eines CAD-Anbieters).
+        /// </summary>
+        public object DocProviderDescription { get; set; }
     }
 }

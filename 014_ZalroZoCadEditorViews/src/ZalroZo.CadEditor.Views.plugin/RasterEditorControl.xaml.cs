@@ -6,18 +6,13 @@ using System.Windows.Media.Animation;
 
 namespace ZalroZo.CadEditor.Views.Controls
 {
-    using ZalroZo.Cad.ViewModels;
     using ZalroZo.Haustechnik.Contracts;
-    using ZalroZo.Haustechnik.Menu;
     using ZalroZo.Haustechnik.ViewModels;
-    using ZalroZo.PlugInManagement;
-    using ZalroZo.Ribbon;
-    using Telerik.Windows.Controls.StatusBar;
     using Telerik.Windows;
     using Telerik.Windows.Controls;
     using Services;
     using Dialogs;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System.Windows.Controls.Primitives;
     using System.Windows.Input;
 

@@ -4,7 +4,7 @@ using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using ZalroZo.Haustechnik.ViewModels;
 using ZalroZo.Haustechnik.Contracts;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.CadEditor.Views.Controls
 {

@@ -78,5 +78,14 @@ namespace Product.Tests.Studio
                 .Groups.Single(group => group.Name == "Edit").Groups.Single(group => group.Name == "Insert");
             Assert.NotNull(insert.Items.Single(item => item.Name == "Insert bitmap").Command);
         }
+
+        [Fact]
+        public void TheStudioLoadsTheCadEditorViewsItsBuildPutBesideIt()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            Assert.True(File.Exists(Path.Combine(StudioFolder, "ZalroZo.CadEditor.Views.dll")));
+            Assert.Contains(core.PluginService.LoadedAssemblies, assembly => assembly.GetName().Name == "ZalroZo.CadEditor.Views");
+        }
     }
 }

@@ -11,8 +11,6 @@ namespace ZalroZo.CadEditor.Views.Controls
 	using Telerik.Windows;
 	using Telerik.Windows.Controls;
 	using Telerik.Windows.Controls.GridView;
-	using ZalroZo.Haustechnik.Project;
-	using ZalroZo.Cad.Contracts;
     using System.Windows;
 
 	/// <summary>

@@ -6,8 +6,6 @@ namespace ZalroZo.CadEditor.Views.Controls
 	using System.Windows.Controls;
 	using ZalroZo.Haustechnik.LayerModel.Data;
 	using ZalroZo.UI.WPF.Views.Dialogs;
-	using ZalroZo.CadApi.Layers;
-	using ZalroZo.CadApi.Allgemein;
 	using Services;
 
 	/// <summary>

@@ -329,5 +329,21 @@ namespace ZalroZo.Haustechnik.LayerModel.Data {
                 return ((LayerMapping)(serializer.Deserialize(System.Xml.XmlReader.Create(file))));
             }
         }
+        
+        private string autoCadLayerTypeField;
+        
+        /// <summary>
+        /// The type of the AutoCAD layer the studio layer is exported to (set in the drawing exporter's grid).
+        /// </summary>
+        [System.Xml.Serialization.XmlAttributeAttribute()]
+        public string AutoCadLayerType {
+            get {
+                return this.autoCadLayerTypeField;
+            }
+            set {
+                this.autoCadLayerTypeField = value;
+                this.OnPropertyChanged("AutoCadLayerType");
+            }
+        }
     }
 }

@@ -33,5 +33,10 @@ namespace ZalroZo.Haustechnik.Contracts {
         event PropertyChangedEventHandler PropertyChanged;
 
         #endregion
+
+        /// <summary>
+        /// Gets the work area of the active document (its grid).
+        /// </summary>
+        CadWorkarea CadWorkarea { get; }
     }
 }

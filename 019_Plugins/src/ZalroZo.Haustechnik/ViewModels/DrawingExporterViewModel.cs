@@ -136,5 +136,10 @@ namespace ZalroZo.Haustechnik.ViewModels {
                 return 0;
             }
         }
+
+        /// <summary>
+        /// The CAD interface the drawing is exported for (the description of its provider plug-in).
+        /// </summary>
+        public object SelectedApi { get; set; }
     }
 }

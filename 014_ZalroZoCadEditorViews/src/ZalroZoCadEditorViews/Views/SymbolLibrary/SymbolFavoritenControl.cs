@@ -1,6 +1,6 @@
 using System.Windows.Controls;
 using ZalroZo.Haustechnik.Rohrnetz.Symbols;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.CadEditor.Views.SymbolLibrary
 {

@@ -2,7 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using ZalroZo.Haustechnik.Rohrnetz.Symbols;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.CadEditor.Views.SymbolLibrary
 {

@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using ZalroZo.Haustechnik.Rohrnetz.Symbols;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.CadEditor.Views.SymbolLibrary
 {

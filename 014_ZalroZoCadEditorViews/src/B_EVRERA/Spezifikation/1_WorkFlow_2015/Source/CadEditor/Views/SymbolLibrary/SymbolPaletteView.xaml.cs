@@ -1,6 +1,4 @@
 using System.Windows;
-using ZalroZo.Packages.SmartSymbols.Editor;
-using ZalroZo.UI.WPF.Presenters;
 using ZalroZo.UI.WPF.Views;
 
 namespace ZalroZo.CadEditor.Views.SymbolLibrary
