@@ -325,5 +325,9 @@ namespace ZalroZo.CadApi.DocumentHandling
         }
 
         #endregion
+        /// <summary>
+        /// Die benannten Datensätze (XRecords) der Zeichnung: je Name ihre Einträge.
+        /// </summary>
+        public IDictionary<string, IDictionary<string, string>> XRecords { get; } = new Dictionary<string, IDictionary<string, string>>(StringComparer.OrdinalIgnoreCase);
     }
 }

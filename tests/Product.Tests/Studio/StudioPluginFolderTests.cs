@@ -88,5 +88,25 @@ namespace Product.Tests.Studio
 
             AssertPluginLoaded(core, "ZalroZo.CadApi.AutoCad2009Provider.plugin.dll", typeof(ZalroZo.CadApi.AutoCadProvider.Plugin));
         }
+
+        [Fact]
+        public void TheStudioLoadsTheCadEditorPluginWhichAddsInsertBitmapToTheMenu()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.CadEditor.dll", typeof(ZalroZo.CadEditor.Logic.Plugin));
+            var insert = core.MainMenu.Groups.Single(tab => tab.Name == "Talrovel")
+                .Groups.Single(group => group.Name == "Edit").Groups.Single(group => group.Name == "Insert");
+            Assert.NotNull(insert.Items.Single(item => item.Name == "Insert bitmap").Command);
+        }
+
+        [Fact]
+        public void TheStudioLoadsTheCadEditorViewsItsBuildPutBesideIt()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            Assert.True(File.Exists(Path.Combine(StudioFolder, "ZalroZo.CadEditor.Views.dll")));
+            Assert.Contains(core.PluginService.LoadedAssemblies, assembly => assembly.GetName().Name == "ZalroZo.CadEditor.Views");
+        }
     }
 }
