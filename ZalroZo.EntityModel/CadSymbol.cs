@@ -1,5 +1,6 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using Teigha.Geometry;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 
@@ -30,12 +31,13 @@ namespace ZalroZo.EntityModel
             }
             if (Entity != null)
             {
-                cadObject.LayerID = cadObject.LayerID ?? Entity.LayerID;
+                cadObject.LayerID = cadObject.LayerID ?? LayerId ?? Entity.LayerID;
                 Entity.Handle = cadDocument.ModelSpace.AddGraphicObject(cadObject);
                 Entity.CadDocument = cadDocument;
             }
             else
             {
+                cadObject.LayerID = cadObject.LayerID ?? LayerId;
                 cadDocument.ModelSpace.AddGraphicObject(cadObject);
             }
             return true;
@@ -50,5 +52,66 @@ namespace ZalroZo.EntityModel
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        #region Symbols of blocks and lines
+
+        private EntityMetadata _entityMetadata;
+
+        protected CadSymbol()
+        {
+        }
+
+        /// <summary>
+        /// Das Symbol eines Objekts als Referenz des Blocks am Einfügepunkt auf dem Layer.
+        /// </summary>
+        protected CadSymbol(CadBlock blockDefinition, Point3d insertionPoint, T entity, string layerId, double[] rotation)
+        {
+            BlockDefinition = blockDefinition;
+            InsertionPoint = insertionPoint;
+            Entity = entity;
+            LayerId = layerId;
+            Rotation = rotation;
+        }
+
+        /// <summary>
+        /// Das Symbol eines Objekts als Linie vom Start- zum Endpunkt auf dem Layer.
+        /// </summary>
+        protected CadSymbol(Point3d startPoint, Point3d endPoint, string layerId)
+        {
+            StartPoint = startPoint;
+            EndPoint = endPoint;
+            LayerId = layerId;
+        }
+
+        /// <summary>
+        /// Der Block, den das Symbol einfügt.
+        /// </summary>
+        public CadBlock BlockDefinition { get; private set; }
+
+        public Point3d InsertionPoint { get; private set; }
+
+        /// <summary>
+        /// Die Drehung des Symbols (je Achse, in Bogenmaß), <c>null</c>, wenn es nicht gedreht ist.
+        /// </summary>
+        public double[] Rotation { get; private set; }
+
+        public Point3d StartPoint { get; private set; }
+
+        public Point3d EndPoint { get; private set; }
+
+        /// <summary>
+        /// Der Layer, auf den das Symbol gezeichnet wird (ohne Angabe der des Objekts).
+        /// </summary>
+        public string LayerId { get; private set; }
+
+        /// <summary>
+        /// Die Fachdaten, die das Symbol seinem Grafikobjekt gibt: das Objekt, das es darstellt.
+        /// </summary>
+        public EntityMetadata EntityMetadata
+        {
+            get { return _entityMetadata == null || _entityMetadata.Entity != Entity ? (_entityMetadata = new EntityMetadata(Entity)) : _entityMetadata; }
+        }
+
+        #endregion
     }
 }

@@ -57,5 +57,14 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
             DrawingClosed?.Invoke(this, EventArgs.Empty);
         }
+
+        /// <summary>
+        /// Der Text eines Befehls (Aufforderungen, Meldungen) unter seinem Schlüssel in der Sprache der Benutzeroberfläche.
+        /// Das Studio hat keine Übersetzungstabelle der CAD-Befehle: der Text ist der Schlüssel.
+        /// </summary>
+        public static string GetLocalizedCommandName(string key)
+        {
+            return key;
+        }
     }
 }

@@ -298,5 +298,67 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
             return Name;
         }
+
+        #region Members the pipe-network plug-in calls
+
+        private readonly List<CadConnection> _connections = new List<CadConnection>();
+        private CadEditor _editor;
+        private CadDocumentEntities _entities;
+        private CadLinetypes _linetypes;
+
+        /// <summary>
+        /// Die Nummer der Zeichnung im CAD-Kern.
+        /// </summary>
+        public int DocumentId { get; set; }
+
+        /// <summary>
+        /// Die Grafikobjekte des Modellbereichs.
+        /// </summary>
+        public IEnumerable<CadGraphicObject> Primitives
+        {
+            get { return ModelSpace.GetGraphicObjects(); }
+        }
+
+        /// <summary>
+        /// Die Verbindungen zwischen den Objekten der Zeichnung.
+        /// </summary>
+        public List<CadConnection> Connections
+        {
+            get { return _connections; }
+        }
+
+        /// <summary>
+        /// Die Eingaben des Benutzers in der Zeichenfläche.
+        /// </summary>
+        public CadEditor Editor
+        {
+            get { return _editor ?? (_editor = new CadEditor(this)); }
+        }
+
+        /// <summary>
+        /// Die Objekte, die die Grafikobjekte der Zeichnung darstellen.
+        /// </summary>
+        public CadDocumentEntities Entities
+        {
+            get { return _entities ?? (_entities = new CadDocumentEntities(this)); }
+        }
+
+        /// <summary>
+        /// Die Linientypen der Zeichnung.
+        /// </summary>
+        public CadLinetypes Linetype
+        {
+            get { return _linetypes ?? (_linetypes = new CadLinetypes()); }
+        }
+
+        /// <summary>
+        /// Bringt die Darstellung der Geometrie auf den Stand der Objekte. Im Speicher ist sie es immer; ein CAD-Kern
+        /// gleicht hier ab.
+        /// </summary>
+        public virtual void GeometrieAktualisieren()
+        {
+        }
+
+        #endregion
     }
 }

@@ -72,5 +72,84 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         {
             return point.X >= MinPoint.X && point.X <= MaxPoint.X && point.Y >= MinPoint.Y && point.Y <= MaxPoint.Y;
         }
+
+        #region Members the pipe-network plug-in calls
+
+        /// <summary>
+        /// Die vier Ecken des Quaders in der XY-Ebene (auf der Höhe seines Minimums), gegen den Uhrzeigersinn.
+        /// </summary>
+        public IEnumerable<Point3d> Corners
+        {
+            get
+            {
+                yield return new Point3d(Left, Bottom, MinPoint.Z);
+                yield return new Point3d(Right, Bottom, MinPoint.Z);
+                yield return new Point3d(Right, Top, MinPoint.Z);
+                yield return new Point3d(Left, Top, MinPoint.Z);
+            }
+        }
+
+        /// <summary>
+        /// Die Punkte, in denen die Linie den Rand des Quaders (in der XY-Ebene) schneidet.
+        /// </summary>
+        public Point3d[] IntersectWith(CadLine line)
+        {
+            return GetEdgeIntersections(line.LineSegment).ToArray();
+        }
+
+        /// <summary>
+        /// Gibt an, ob die Strecke den Rand des Quaders (in der XY-Ebene) schneidet.
+        /// </summary>
+        public bool HasIntersections(LineSegment3d lineSegment)
+        {
+            return GetEdgeIntersections(lineSegment).Any();
+        }
+
+        /// <summary>
+        /// Gibt an, ob die Linie ganz oder teilweise im Quader liegt (ein Punkt innen oder ein Schnitt mit dem Rand).
+        /// </summary>
+        public bool IsInBoundingBox(CadLine line)
+        {
+            return IsInBoundingBox(line.LineSegment);
+        }
+
+        /// <summary>
+        /// Gibt an, ob die Strecke ganz oder teilweise im Quader liegt (ein Punkt innen oder ein Schnitt mit dem Rand).
+        /// </summary>
+        public bool IsInBoundingBox(LineSegment3d lineSegment)
+        {
+            return IsInBoundingBox(lineSegment.StartPoint) || IsInBoundingBox(lineSegment.EndPoint) || HasIntersections(lineSegment);
+        }
+
+        private IEnumerable<Point3d> GetEdgeIntersections(LineSegment3d lineSegment)
+        {
+            Point3d[] corners = Corners.ToArray();
+            var points = new List<Point3d>();
+            for (int i = 0; i < corners.Length; i++)
+            {
+                Point3d a = corners[i];
+                Point3d b = corners[(i + 1) % corners.Length];
+                double dx = lineSegment.EndPoint.X - lineSegment.StartPoint.X, dy = lineSegment.EndPoint.Y - lineSegment.StartPoint.Y;
+                double ex = b.X - a.X, ey = b.Y - a.Y;
+                double denominator = dx * ey - dy * ex;
+                if (Math.Abs(denominator) < 1e-12)
+                {
+                    continue;
+                }
+                double t = ((a.X - lineSegment.StartPoint.X) * ey - (a.Y - lineSegment.StartPoint.Y) * ex) / denominator;
+                double u = ((a.X - lineSegment.StartPoint.X) * dy - (a.Y - lineSegment.StartPoint.Y) * dx) / denominator;
+                if (t >= 0 && t <= 1 && u >= 0 && u <= 1)
+                {
+                    Point3d point = lineSegment.StartPoint + (lineSegment.EndPoint - lineSegment.StartPoint) * t;
+                    if (!points.Any(p => p.IsEqualTo(point)))
+                    {
+                        points.Add(point);
+                    }
+                }
+            }
+            return points;
+        }
+
+        #endregion
     }
 }

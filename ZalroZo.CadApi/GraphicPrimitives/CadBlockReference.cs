@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Teigha.Geometry;
+using ZalroZo.CadApi.DocumentHandling;
 
 namespace ZalroZo.CadApi.GraphicPrimitives
 {
@@ -51,5 +53,186 @@ namespace ZalroZo.CadApi.GraphicPrimitives
                 .Select(point => point.RotateBy(Rotation, Vector3d.ZAxis, Position));
             return BoundingBox.FromPoints(corners);
         }
+
+        #region Members the pipe-network plug-in calls
+
+        private readonly CadExtensionDictionary _extensionDictionary = new CadExtensionDictionary();
+        private readonly List<DVector> _positions = new List<DVector>();
+
+        /// <summary>
+        /// Das Erweiterungsverzeichnis der Blockreferenz.
+        /// </summary>
+        public CadExtensionDictionary ExtensionDictionary
+        {
+            get { return _extensionDictionary; }
+        }
+
+        /// <summary>
+        /// Die Positionen, an denen der CAD-Kern die Referenz (z.B. als Cursor) zeigt.
+        /// </summary>
+        public List<DVector> Positions
+        {
+            get { return _positions; }
+        }
+
+        /// <summary>
+        /// Der Name des Symbols, das die Referenz darstellt.
+        /// </summary>
+        public string SymbolName { get; set; }
+
+        /// <summary>
+        /// Die Zeichnung der Referenz.
+        /// </summary>
+        public CadDocument Document
+        {
+            get { return CadDocument; }
+        }
+
+        /// <summary>
+        /// Die Datenbank des CAD-Kerns der Zeichnung.
+        /// </summary>
+        public object DrawingDatabase
+        {
+            get { return CadDocument; }
+        }
+
+        /// <summary>
+        /// Das Koordinatensystem der Referenz: Ursprung an der Position, Achsen gedreht und skaliert.
+        /// </summary>
+        public CadCoordinateSystem LocalCS
+        {
+            get
+            {
+                Vector3d x = Vector3d.XAxis.TransformBy(Matrix3d.Rotation(Rotation, Vector3d.ZAxis, Point3d.Origin)) * Scale;
+                Vector3d y = Vector3d.YAxis.TransformBy(Matrix3d.Rotation(Rotation, Vector3d.ZAxis, Point3d.Origin)) * Scale;
+                return new CadCoordinateSystem(Position, x, y, Vector3d.ZAxis * Scale);
+            }
+        }
+
+        /// <summary>
+        /// Die Umrechnung zwischen den Koordinaten des Blocks und der Zeichnung.
+        /// </summary>
+        public CoordTransformationMatrix CoordTransformX
+        {
+            get
+            {
+                CadCoordinateSystem cs = LocalCS;
+                return new CoordTransformationMatrix(cs.X, cs.Y, cs.Z, cs.Origin - (Block.BasePoint.GetAsVector() * Scale));
+            }
+        }
+
+        /// <summary>
+        /// Die Umrechnung zwischen den Koordinaten des Blocks (mit seinen Attributen) und der Zeichnung.
+        /// </summary>
+        public CoordTransformationMatrix CoordTransformWithAttributes
+        {
+            get { return CoordTransformX; }
+        }
+
+        /// <summary>
+        /// Die Ausdehnung der Referenz.
+        /// </summary>
+        public BoundingBox BoundingBox
+        {
+            get { return GetBoundingBox(); }
+        }
+
+        /// <summary>
+        /// Dreht die Referenz um den Punkt.
+        /// </summary>
+        public void Rotate(Point3d center, double angle)
+        {
+            Position = Position.RotateBy(angle, Vector3d.ZAxis, center);
+            Rotation += angle;
+        }
+
+        /// <summary>
+        /// Dreht die Platzierung der Referenz um den Punkt.
+        /// </summary>
+        public void DrehePlatzierungUm(object drawingDatabase, Point3d center, double angle)
+        {
+            Rotate(center, angle);
+        }
+
+        /// <summary>
+        /// Der Abstand der Referenz (ihrer Position) zur Linie.
+        /// </summary>
+        public double DistanceTo(CadLine line)
+        {
+            Vector3d direction = line.DirectionTo;
+            double length = direction.Length;
+            if (length == 0)
+            {
+                return Position.DistanceTo(line.StartPoint);
+            }
+            Vector3d toPosition = line.StartPoint.GetVectorTo(Position);
+            double t = Math.Max(0, Math.Min(1, (toPosition.X * direction.X + toPosition.Y * direction.Y + toPosition.Z * direction.Z) / (length * length)));
+            return Position.DistanceTo(line.StartPoint + direction * t);
+        }
+
+        /// <summary>
+        /// Die Grafikobjekte des Blocks, in Zeichnungskoordinaten an die Stelle der Referenz gelegt.
+        /// </summary>
+        public IEnumerable<CadGraphicObject> ExplodeToOwnerSpace()
+        {
+            Matrix3d transform = CoordTransformX.PCS2WCS;
+            foreach (CadGraphicObject graphicObject in Block.Entities)
+            {
+                var line = graphicObject as CadLine;
+                if (line != null)
+                {
+                    var copy = (CadLine)line.Clone();
+                    copy.TransformBy(transform);
+                    yield return copy;
+                }
+                else
+                {
+                    yield return graphicObject;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Die Grafikobjekte des Blocks der Referenz.
+        /// </summary>
+        public IEnumerable<CadGraphicObject> GetGraphicObjects(bool includeNested)
+        {
+            return Block.Entities.ToList();
+        }
+
+        /// <summary>
+        /// Fügt dem Block der Referenz ein Grafikobjekt hinzu.
+        /// </summary>
+        public void AddGraphicObject(CadGraphicObject graphicObject)
+        {
+            Block.Entities.Add(graphicObject);
+        }
+
+        /// <summary>
+        /// Entfernt ein Grafikobjekt aus dem Block der Referenz.
+        /// </summary>
+        public void RemoveGraphicObject(CadGraphicObject graphicObject)
+        {
+            Block.Entities.Remove(graphicObject);
+        }
+
+        /// <summary>
+        /// Eine Kopie der Referenz (derselbe Block) mit ihren Attributwerten, in keiner Zeichnung.
+        /// </summary>
+        public object Clone()
+        {
+            var copy = CopyGraphicPropertiesTo(new CadBlockReference(Block, Position) { Rotation = Rotation, Scale = Scale, SymbolName = SymbolName });
+            foreach (CadAttribute attribute in Attributes)
+            {
+                CadAttribute copied = copy.Attributes[attribute.Tag];
+                if (copied != null)
+                {
+                    copied.Text = attribute.Text;
+                }
+            }
+            return copy;
+        }
+
+        #endregion
     }
 }

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using ZalroZo.CadApi.DocumentHandling;
 
 namespace ZalroZo.CadApi.GraphicPrimitives
@@ -51,5 +52,110 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         /// Die Ausdehnung des Objekts.
         /// </summary>
         public abstract BoundingBox GetBoundingBox();
+
+        #region Fachdaten, erweiterte Daten und Bearbeitung
+
+        /// <summary>
+        /// Die Fachdaten, die dem Objekt zugewiesen sind (das Objekt der Zeichnung, das es darstellt, und seine Anschlüsse).
+        /// </summary>
+        public IEntityMetadataProvider AssignedEntityMetadataProvider { get; set; }
+
+        /// <summary>
+        /// Die Fachdaten des Objekts, <c>null</c>, wenn es keine hat.
+        /// </summary>
+        public IEntityMetadataProvider EntityMetadataProvider
+        {
+            get { return AssignedEntityMetadataProvider; }
+        }
+
+        /// <summary>
+        /// Die Klasse des Objekts der Zeichnung, das dieses Grafikobjekt darstellt.
+        /// </summary>
+        public string EntityClassId { get; set; }
+
+        /// <summary>
+        /// Die Nummer des Layers in der Layertabelle des CAD-Kerns, <c>null</c>, wenn sie nicht gesetzt ist.
+        /// </summary>
+        public int? LayerNumber { get; set; }
+
+        /// <summary>
+        /// Die Blockreferenz, an der das Objekt hängt: bei einer Blockreferenz sie selbst, sonst <c>null</c>.
+        /// </summary>
+        public CadBlockReference GetAttachedBlock()
+        {
+            return this as CadBlockReference;
+        }
+
+        /// <summary>
+        /// Die erweiterten Daten des Talrovel-CAD unter dem Namen.
+        /// </summary>
+        public TalrovelCadXData GetXDataByTalrovelCadName(string name)
+        {
+            return new TalrovelCadXData(name).ApplyOn(this);
+        }
+
+        /// <summary>
+        /// Die erweiterten Daten des Objekts, die beim Auftrennen auf die neuen Teile kopiert werden.
+        /// </summary>
+        public IEnumerable<TalrovelCadXData> GetExtensionDictionaryWithCloneableObjects(CadDocument cadDocument)
+        {
+            return _xData.Keys.ToList().Select(GetXDataByTalrovelCadName);
+        }
+
+        /// <summary>
+        /// Löscht das Objekt aus seiner Zeichnung.
+        /// </summary>
+        public void Erase()
+        {
+            if (CadDocument != null)
+            {
+                CadDocument.ModelSpace.Remove(this);
+            }
+        }
+
+        /// <summary>
+        /// Übernimmt Änderungen am Objekt in die Zeichnung. Im Speicher gelten sie sofort; ein CAD-Kern gleicht hier ab.
+        /// </summary>
+        public virtual void Update()
+        {
+        }
+
+        /// <summary>
+        /// Übergibt Layer, Farbe, Linientyp, Linienstärke, erweiterte Daten und Fachdaten an die Kopie eines Objekts.
+        /// </summary>
+        protected T CopyGraphicPropertiesTo<T>(T copy) where T : CadGraphicObject
+        {
+            copy.LayerID = LayerID;
+            copy.Color = Color;
+            copy.LinePattern = LinePattern;
+            copy.LineWeight = LineWeight;
+            copy.LayerNumber = LayerNumber;
+            copy.EntityClassId = EntityClassId;
+            copy.AssignedEntityMetadataProvider = AssignedEntityMetadataProvider;
+            foreach (KeyValuePair<string, string> entry in _xData)
+            {
+                copy.XData[entry.Key] = entry.Value;
+            }
+            return copy;
+        }
+
+        /// <summary>
+        /// Der Eintrag des Objekts in der Datenbank der Zeichnung.
+        /// </summary>
+        public CadObjectRecord Database
+        {
+            get { return new CadObjectRecord(this); }
+        }
+
+        /// <summary>
+        /// Das Objekt, das aus dem Grafikobjekt gebildet wurde (das Objekt, dessen Fachdaten es trägt), <c>null</c>, wenn
+        /// es keines gibt.
+        /// </summary>
+        public object GetConvertedEntity()
+        {
+            return EntityMetadataProvider == null ? null : EntityMetadataProvider.Entity;
+        }
+
+        #endregion
     }
 }

@@ -57,5 +57,10 @@ namespace ZalroZo.Engine.CommandModel
         /// Die angemeldete Befehlsklasse (gesetzt von <c>GetCustomAttributeExt</c>).
         /// </summary>
         public Type CommandType { get; set; }
+
+        /// <summary>
+        /// Der Adapter (<see cref="Adapter.CommandAdapter"/>), der entscheidet, ob der Befehl ausgeführt werden kann.
+        /// </summary>
+        public Type CommandAdapterType { get; set; }
     }
 }

@@ -37,5 +37,10 @@ namespace ZalroZo.Engine.Infos
         public ApplicationDirectories Directories { get; private set; }
 
         public string ProductUpdateURL { get; private set; }
+
+        public string PersonalLocalAppdataPath
+        {
+            get { return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), CompanyName ?? string.Empty, ProductName ?? string.Empty); }
+        }
     }
 }

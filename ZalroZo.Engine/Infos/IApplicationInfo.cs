@@ -34,5 +34,10 @@ namespace ZalroZo.Engine.Infos
         /// Die Internetseite mit den Aktualisierungen des Produkts (Einstellung "ProductUpdateURL" der Anwendung).
         /// </summary>
         string ProductUpdateURL { get; }
+
+        /// <summary>
+        /// Das Verzeichnis des Benutzers für die lokalen Daten der Anwendung (z.B. AppData\Local\Firma\Produkt).
+        /// </summary>
+        string PersonalLocalAppdataPath { get; }
     }
 }

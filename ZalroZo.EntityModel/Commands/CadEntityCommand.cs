@@ -1,11 +1,194 @@
+using System.ComponentModel;
+using System.Linq;
+using Teigha.Geometry;
+using Unity;
+using ZalroZo.CadApi;
 using ZalroZo.CadApi.Commands;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.Engine;
+using ZalroZo.Engine.CommandModel;
+using ZalroZo.Engine.Extensions.System.Type;
 
 namespace ZalroZo.EntityModel.Commands
 {
     /// <summary>
     /// Basisklasse der Befehle, die Objekte einer Zeichnung bearbeiten.
     /// </summary>
-    public abstract class CadEntityCommand : CadApiCommand
+    public abstract class CadEntityCommand : CadApiCommand, INotifyPropertyChanged
     {
+        #region Command string and options
+
+        /// <summary>
+        /// Der Befehl als Text für die Befehlszeile: sein angemeldeter Name.
+        /// </summary>
+        public virtual string ToCommandString()
+        {
+            CommandRegistrationAttribute registration = GetType().GetCustomAttributeExt<CommandRegistrationAttribute>(false);
+            return registration == null ? GetType().Name : registration.Name;
+        }
+
+        /// <summary>
+        /// Die Optionen des Befehls, die sich der Befehl zwischen seinen Aufrufen merkt; <c>null</c>, wenn er keine hat.
+        /// </summary>
+        public virtual object CommandOptions
+        {
+            get { return null; }
+        }
+
+        #endregion
+
+        #region Members of the interactive entity commands
+
+        private EntityCommandService _commandService;
+        private EntityModelController _entityModelController;
+        private EntitySelector _selector;
+
+        /// <summary>
+        /// Die Zeichnung, an der der Befehl arbeitet.
+        /// </summary>
+        public CadDocument CadDocument { get; set; }
+
+        /// <summary>
+        /// Das Objekt, an dem der Befehl arbeitet.
+        /// </summary>
+        public CadEntity Entity { get; set; }
+
+        /// <summary>
+        /// Die Id des Objekts, an dem der Befehl arbeitet.
+        /// </summary>
+        public string EntityId { get; set; }
+
+        /// <summary>
+        /// Die Id des Grafikobjekts, an dem der Befehl arbeitet.
+        /// </summary>
+        public string ObjectId { get; set; }
+
+        /// <summary>
+        /// Das Gewerk, in dem der Befehl läuft.
+        /// </summary>
+        public object Gewerk { get; set; }
+
+        /// <summary>
+        /// Der Text der Statuszeile während des Befehls.
+        /// </summary>
+        public string StatusBar { get; set; }
+
+        /// <summary>
+        /// Gibt an, ob der Befehl gleich beim Start ausgeführt wird (ohne Eingaben).
+        /// </summary>
+        public bool IsExecuteOnStart { get; set; }
+
+        /// <summary>
+        /// Gibt an, ob der Befehl gerade ausgeführt wird.
+        /// </summary>
+        public bool IsProcessing { get; set; }
+
+        /// <summary>
+        /// Wie die Ausführung ausgegangen ist.
+        /// </summary>
+        public ExcecutionResult ExcecutionResult { get; set; }
+
+        /// <summary>
+        /// Die Befehle, die der Befehl zur Ausführung nach sich zurückstellt.
+        /// </summary>
+        public EntityCommandService CommandService
+        {
+            get { return _commandService ?? (_commandService = new EntityCommandService()); }
+        }
+
+        /// <summary>
+        /// Die Objekte der Zeichnung des Befehls.
+        /// </summary>
+        public EntityModelController EntityModelController
+        {
+            get { return _entityModelController ?? (_entityModelController = new EntityModelController(this)); }
+        }
+
+        /// <summary>
+        /// Die Auswahl der Objekte in der Zeichnung des Befehls.
+        /// </summary>
+        public EntitySelector Selector
+        {
+            get { return _selector ?? (_selector = new EntitySelector(this)); }
+        }
+
+        /// <summary>
+        /// Der Zugriff auf die Grafikobjekte der Zeichnung des Befehls.
+        /// </summary>
+        public ICadGraphicService CadInstanceProvider
+        {
+            get { return new CadGraphicService(CadDocument); }
+        }
+
+        /// <summary>
+        /// Lässt den Benutzer einen Punkt wählen; <c>null</c>, wenn er abbricht (ohne Zeichenfläche immer).
+        /// </summary>
+        public PointCursor GetPoint(string prompt)
+        {
+            Point3d? point = CadDocument == null ? null : CadDocument.Editor.GetPoint(prompt);
+            return point.HasValue ? new PointCursor(point.Value, null) : null;
+        }
+
+        /// <summary>
+        /// Lässt den Benutzer den nächsten Punkt nach dem Punkt wählen; <c>null</c>, wenn er abbricht.
+        /// </summary>
+        public PointCursor GetNextPoint(Point3d previousPoint, string prompt)
+        {
+            Point3d? point = CadDocument == null ? null : CadDocument.Editor.GetPoint(prompt);
+            return point.HasValue ? new PointCursor(point.Value, previousPoint) : null;
+        }
+
+        /// <summary>
+        /// Lässt den Benutzer ein Objekt wählen: das erste ausgewählte Objekt der Zeichnung, <c>null</c>, wenn keines.
+        /// </summary>
+        public CadEntity QueryForEntity(string prompt)
+        {
+            return Selector.SelectEntities<CadEntity>(prompt).FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Zeigt einen Text der Höhe am Punkt in der Zeichnung des Befehls.
+        /// </summary>
+        public void ShowText(Point3d position, double size, string text)
+        {
+            if (CadDocument != null)
+            {
+                CadDocument.ModelSpace.AddGraphicObject(new CadText(position, size, text));
+            }
+        }
+
+        /// <summary>
+        /// Die Komponente, die unter dem Namen im Container der Anwendung angemeldet ist, <c>null</c>, wenn es keine gibt.
+        /// </summary>
+        public object Import(string contractName)
+        {
+            IUnityContainer container = ApplicationCore.Current == null ? null : ApplicationCore.Current.Container;
+            return container != null && container.IsRegistered<object>(contractName) ? container.Resolve<object>(contractName) : null;
+        }
+
+        /// <summary>
+        /// Verbindet den Befehl mit der Oberfläche (Menüband, Statuszeile). Ohne Oberfläche gibt es nichts zu verbinden.
+        /// </summary>
+        public void Connect()
+        {
+        }
+
+        /// <summary>
+        /// Eine Kopie des Befehls mit seinen Eingaben.
+        /// </summary>
+        public CadEntityCommand Clone()
+        {
+            return (CadEntityCommand)MemberwiseClone();
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected void NotifyPropertyChanged(string propertyName)
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        #endregion
     }
 }

@@ -176,5 +176,22 @@ namespace ZalroZo.Haustechnik.GewerkModel {
 		public event EventHandler SelectedLayerChanged;
 
 
+
+		#region Members the plug-ins of the trades call
+
+		ValidationMessagesViewModel _ValidationMessagesViewModel;
+		/// <summary>
+		/// Die Meldungen der Zeichnungsprüfung des Gewerks.
+		/// </summary>
+		public ValidationMessagesViewModel ValidationMessagesViewModel {
+			get { return _ValidationMessagesViewModel ?? (_ValidationMessagesViewModel = new ValidationMessagesViewModel()); }
+		}
+
+		/// <summary>
+		/// Die Befehle, an die die Symbole des Gewerks ihre Aktivierung weitergeben.
+		/// </summary>
+		public object CommandForwarders { get; set; }
+
+		#endregion
 	}
 }

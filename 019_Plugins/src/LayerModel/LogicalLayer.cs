@@ -1,6 +1,7 @@
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Haustechnik.GewerkModel;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
@@ -118,5 +119,25 @@ namespace ZalroZo.Haustechnik.LayerModel {
 			OnPropertyChanged("IsSelected");
 
 		}
+
+		#region Members the pipe-network plug-in calls
+
+		readonly List<CadPluginObject> _Cadobjects = new List<CadPluginObject>();
+		/// <summary>
+		/// Die Objekte der Plugins, die auf dem Layer liegen.
+		/// </summary>
+		public List<CadPluginObject> Cadobjects {
+			get { return _Cadobjects; }
+		}
+
+		/// <summary>
+		/// Die Messdefinition des Layers mit der Id (wie Objekte auf ihm gemessen werden), <c>null</c>, wenn er keine hat.
+		/// Die Layer der Haustechnik haben keine Messdefinitionen.
+		/// </summary>
+		public object FindMeasurementDefinition(string id) {
+			return null;
+		}
+
+		#endregion
 	}
 }

@@ -2,16 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZalroZo.Engine.Extensions;
-using ZalroZo.Engine.Model;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Resources;
-using ZalroZo.Haustechnik.Rohrnetz.Services.Rohrnetz.Rules;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
-using CoordinateSystem = ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules.CoordinateSystem;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 {
@@ -29,7 +25,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
                 {
                     var etage = EtagenEntities.FirstOrDefault();
                     if ( etage != null )
-                        return etage.Etage.Nr;
+                        return etage.FloorNr;
                     return Int32.MaxValue;
                 }
             }
@@ -50,7 +46,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
                 var text = ResourceHelper.GetResourceById<string>( "strangsymbolIstKeinerEtageZugeordnet" );
                 var strangName = mitFehler.StrangEntity.PropertyAssignments.First( s => s.ObjectDefinition.Code == "STR" ).Value;
                 var validationMessage = CreateMessage( mitFehler.StrangEntity.ID, String.Format( text, strangName ) );
-                myValidationMessages.Add( validationMessage );
+                validationMessages.Add( validationMessage );
             }
 
             return _StrangInfos.Except( ungueltigeEntities );
@@ -72,7 +68,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
                 var text = ResourceHelper.GetResourceById<string>( "strangsymbolIstKeinerEtageZugeordnet" );
                 var strangName = strangInfo.StrangEntity.PropertyAssignments.First( s => s.ObjectDefinition.Code == "STR" ).Value;
                 var validationMessage = CreateMessage( strangInfo.StrangEntity.ID, String.Format( text, strangName ) );
-                myValidationMessages.Add( validationMessage );
+                validationMessages.Add( validationMessage );
             }
         }
 

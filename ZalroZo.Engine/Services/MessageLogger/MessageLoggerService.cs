@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
+using System.Xml.Linq;
 
 namespace ZalroZo.Engine.Services.MessageLogger
 {
@@ -29,5 +32,29 @@ namespace ZalroZo.Engine.Services.MessageLogger
         {
             Clear();
         }
+
+        public void GenerateMessage(IEnumerable<object> objectIds, Func<XElement, XElement> createMessage)
+        {
+            List<object> ids = objectIds.ToList();
+            if (!ids.Any())
+            {
+                return;
+            }
+            XElement idList = new XElement("Ids", ids.Select(id => new XElement("Id", id)));
+            _messages.Add(new XmlMessage(ids, createMessage(idList)));
+        }
+
+        /// <summary>
+        /// Meldet, dass die Meldungen gezeigt werden sollen (das Meldungsfenster des Studios zeigt sie an).
+        /// </summary>
+        public void ShowMessages()
+        {
+            MessagesShown?.Invoke(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Wird ausgelöst, wenn die Meldungen dem Benutzer gezeigt werden sollen.
+        /// </summary>
+        public event EventHandler MessagesShown;
     }
 }

@@ -35,5 +35,15 @@ namespace ZalroZo.EntityModel.Entities.MarkerEntities
         {
             _highlightMarkers.Add(marker);
         }
+
+        public void RemoveHighlightMarker(MarkerEntity marker)
+        {
+            _highlightMarkers.Remove(marker);
+        }
+
+        public void ClearSelectionMarkers()
+        {
+            _selectionMarkers.Clear();
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for Teigha.Geometry.Matrix3d (ODA Teigha .NET, not served by any registry): a transformation of space.
-// Only the rotation the CAD parts build is offered, computed for real; the stand-in keeps the affine part (three rows
+// Only the rotation and the alignment of coordinate systems the CAD parts build are offered, computed for real; the stand-in keeps the affine part (three rows
 // of four), the fourth row of every matrix it builds being (0,0,0,1). default(Matrix3d) is all zeros, as in Teigha.
 using System;
 
@@ -59,6 +59,40 @@ namespace Teigha.Geometry
                 _m00 * vector.X + _m01 * vector.Y + _m02 * vector.Z,
                 _m10 * vector.X + _m11 * vector.Y + _m12 * vector.Z,
                 _m20 * vector.X + _m21 * vector.Y + _m22 * vector.Z);
+        }
+
+        /// <summary>
+        /// The transformation that maps the coordinate system (origin, axes) "from" onto the coordinate system "to":
+        /// a point with coordinates (a, b, c) in "from" goes to the point with the same coordinates in "to".
+        /// </summary>
+        public static Matrix3d AlignCoordinateSystem(Point3d fromOrigin, Vector3d fromXAxis, Vector3d fromYAxis, Vector3d fromZAxis,
+            Point3d toOrigin, Vector3d toXAxis, Vector3d toYAxis, Vector3d toZAxis)
+        {
+            // F = the matrix with the "from" axes as columns; its inverse gives the coordinates in "from".
+            double a = fromXAxis.X, b = fromYAxis.X, c = fromZAxis.X;
+            double d = fromXAxis.Y, e = fromYAxis.Y, f = fromZAxis.Y;
+            double g = fromXAxis.Z, h = fromYAxis.Z, k = fromZAxis.Z;
+            double det = a * (e * k - f * h) - b * (d * k - f * g) + c * (d * h - e * g);
+            double i00 = (e * k - f * h) / det, i01 = (c * h - b * k) / det, i02 = (b * f - c * e) / det;
+            double i10 = (f * g - d * k) / det, i11 = (a * k - c * g) / det, i12 = (c * d - a * f) / det;
+            double i20 = (d * h - e * g) / det, i21 = (b * g - a * h) / det, i22 = (a * e - b * d) / det;
+
+            // M = T * F^-1, T the matrix with the "to" axes as columns.
+            double m00 = toXAxis.X * i00 + toYAxis.X * i10 + toZAxis.X * i20;
+            double m01 = toXAxis.X * i01 + toYAxis.X * i11 + toZAxis.X * i21;
+            double m02 = toXAxis.X * i02 + toYAxis.X * i12 + toZAxis.X * i22;
+            double m10 = toXAxis.Y * i00 + toYAxis.Y * i10 + toZAxis.Y * i20;
+            double m11 = toXAxis.Y * i01 + toYAxis.Y * i11 + toZAxis.Y * i21;
+            double m12 = toXAxis.Y * i02 + toYAxis.Y * i12 + toZAxis.Y * i22;
+            double m20 = toXAxis.Z * i00 + toYAxis.Z * i10 + toZAxis.Z * i20;
+            double m21 = toXAxis.Z * i01 + toYAxis.Z * i11 + toZAxis.Z * i21;
+            double m22 = toXAxis.Z * i02 + toYAxis.Z * i12 + toZAxis.Z * i22;
+
+            // The "from" origin goes to the "to" origin.
+            return new Matrix3d(
+                m00, m01, m02, toOrigin.X - (m00 * fromOrigin.X + m01 * fromOrigin.Y + m02 * fromOrigin.Z),
+                m10, m11, m12, toOrigin.Y - (m10 * fromOrigin.X + m11 * fromOrigin.Y + m12 * fromOrigin.Z),
+                m20, m21, m22, toOrigin.Z - (m20 * fromOrigin.X + m21 * fromOrigin.Y + m22 * fromOrigin.Z));
         }
     }
 }

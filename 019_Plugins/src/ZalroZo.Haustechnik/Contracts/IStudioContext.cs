@@ -33,5 +33,49 @@ namespace ZalroZo.Haustechnik.Contracts {
         event PropertyChangedEventHandler PropertyChanged;
 
         #endregion
+
+        #region Members the pipe-network plug-in calls
+
+        /// <summary>
+        /// Die Id des Moduls (des Gewerks), in dem der Benutzer gerade arbeitet.
+        /// </summary>
+        int ModuleId { get; }
+
+        /// <summary>
+        /// Der Dienst der Haustechnik: die Gewerke und die Objekte, die sie laden.
+        /// </summary>
+        IHaustechnikService HaustechnikService { get; }
+
+        /// <summary>
+        /// Der Zugriff auf die Grafikobjekte der aktiven Zeichnung.
+        /// </summary>
+        ZalroZo.CadApi.ICadGraphicService CadGraphicService { get; }
+
+        /// <summary>
+        /// Das Modell der aktiven Zeichnung.
+        /// </summary>
+        ICadModelController CadModelController { get; }
+
+        /// <summary>
+        /// Die Layerverwaltung der Haustechnik.
+        /// </summary>
+        LayerModel.LayerManager LayerManager { get; }
+
+        /// <summary>
+        /// Der Editor der Trassenlayouts, der gerade offen ist.
+        /// </summary>
+        TrassenLayoutEditorViewModel TrassenLayoutEditorViewModel { get; set; }
+
+        /// <summary>
+        /// Die logischen Layer der Haustechnik.
+        /// </summary>
+        LayerModel.LogicalLayers GetLogicalLayers();
+
+        /// <summary>
+        /// Der Dienst der Art <typeparamref name="T"/>; es muss ihn geben.
+        /// </summary>
+        T GetRequiredService<T>();
+
+        #endregion
     }
 }

@@ -13,7 +13,9 @@ using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Engine.Services.Licensing;
 using ZalroZo.EntityModel.Entities.MarkerEntities;
+using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.GewerkModel;
+using ZalroZo.Haustechnik.ViewModels.ModuleFunctions;
 using ZalroZo.Haustechnik.Properties;
 using ZalroZo.Services;
 using Unity;
@@ -775,5 +777,41 @@ namespace ZalroZo.Haustechnik.ViewModels
             _CadDocument.SendCommand(cmd);
         }
 
+
+        #region The tool bar of the pipe-network trades
+
+        IHaustechnikContext _haustechnikContext;
+        SnapManager _snapManager;
+
+        ///<summary>
+        ///Die Werkzeugleiste eines Gewerks des Rohrnetzes in der Registerkarte der Haustechnik: für den Kontext, mit dem
+        ///Fangmodus und den Funktionen des Gewerks (z.B. der Rohrnetzberechnung).
+        ///</summary>
+        public HaustechnikToolbarViewModel(IHaustechnikContext haustechnikContext, SnapManager snapManager, IGewerkFunction gewerkFunction)
+        {
+            _haustechnikContext = haustechnikContext;
+            _snapManager = snapManager;
+            GewerkFunction = gewerkFunction;
+            _CadDocument = haustechnikContext == null ? null : haustechnikContext.ActiveDocument;
+            HaustechnikTabViewModel = new HaustechnikTabViewModel("Haustechnik");
+            RohrnetzRibbonGroupViewModel = new RohrnetzRibbonGroupViewModel();
+        }
+
+        ///<summary>
+        ///Die Registerkarte der Haustechnik im Menüband.
+        ///</summary>
+        public HaustechnikTabViewModel HaustechnikTabViewModel { get; private set; }
+
+        ///<summary>
+        ///Die Gruppe des Rohrnetzes in der Registerkarte.
+        ///</summary>
+        public RohrnetzRibbonGroupViewModel RohrnetzRibbonGroupViewModel { get; private set; }
+
+        ///<summary>
+        ///Die Funktionen des Gewerks, für das die Werkzeugleiste angelegt ist.
+        ///</summary>
+        public IGewerkFunction GewerkFunction { get; private set; }
+
+        #endregion
     }
 }

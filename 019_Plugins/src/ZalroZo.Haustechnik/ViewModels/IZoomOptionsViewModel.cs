@@ -5,5 +5,10 @@ namespace ZalroZo.Haustechnik.ViewModels
     public interface IZoomOptionsViewModel
     {
         ZoomOptionsViewModel.ZoomMode SelectedZoomMode { get; }
+
+        /// <summary>
+        /// Das Fenster, in dem gezoomt wird.
+        /// </summary>
+        object ZoomWindow { get; }
     }
 }

@@ -3,7 +3,6 @@ using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
-using ZalroZo.Services.Logger;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 {

@@ -1,18 +1,11 @@
 using System;
 using ZalroZo.Engine.CommandModel.Adapter;
-using ZalroZo.Engine.Commands;
-using ZalroZo.Haustechnik.Constants;
 using ZalroZo.Haustechnik.LayerModel;
-using ZalroZo.Haustechnik.Rohrnetz.Constants;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.ViewModels.CommandModel;
-using Talrovel.Symbols.Model;
-using DriftModel = ZalroZo.Haustechnik.Rohrnetz.Constants.DriftModel;
-using ObjektStatus = ZalroZo.Haustechnik.Rohrnetz.Constants.ObjektStatus;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.CommandAdapter
 {
-    public class IstErfasstCommandAdapter : Studio.Engine.CommandModel.Adapter.CommandAdapter
+    public class IstErfasstCommandAdapter : ZalroZo.Engine.CommandModel.Adapter.CommandAdapter
     {
         public override bool CanExecute( Object parameter )
         {

@@ -1,12 +1,11 @@
 namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 {
-    using ZalroZo.Engine.UISystem.ViewModels;
     using ZalroZo.EntityModel;
     using ZalroZo.Haustechnik.Entities.Building;
     using System.Collections.Generic;
 
     [CadEntityRegistration("Strangsymbol", "Strangsymbol")]
-    public class StrangEntity : RohrnetzEntity
+    public partial class StrangEntity : RohrnetzEntity
     {
         public override bool ConvertToDpni
         {

@@ -5,36 +5,18 @@ using Talrovel.Interface.DPNI;
 using Talrovel.Interface.DPNI.Base;
 using ZalroZo.CadApi;
 using ZalroZo.Engine.ViewModels;
-using ZalroZo.Haustechnik.Rohrnetz.Actions;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.DachablaeufEditing;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.EinstellungenEditing;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.Exporting;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.InteliDraw;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.ViewModels;
-using ZalroZo.Haustechnik.Rohrnetz.Model;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.Berechnung.Heizung;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.Berechnung.Abwasser;
-using ZalroZo.Localization;
 using ZalroZo.EntityModel;
-using Talrovel.UniversalPipework.Resources;
 using ZalroZo.Haustechnik.GewerkModel;
-using ZalroZo.Haustechnik.Rohrnetz.Command.Berechnung.Abwasser;
-using ZalroZo.Haustechnik.Rohrnetz.Command.Berechnung.Heizung;
-using Microsoft.Practices.ObjectBuilder2;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.Berechnung.TrinkwasserWarm;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.Berechnung.TrinkwasserKalt;
-using ZalroZo.Engine.DPNIModule.Actions;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.ErrorNavigating;
-using ZalroZo.Haustechnik.Rohrnetz.Communication.Outbound;
 
 
 namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 {
     #region RohrnetzGewerkViewModel
 
-    public abstract class RohrnetzGewerkViewModel : GewerkViewModel
+    public abstract partial class RohrnetzGewerkViewModel : GewerkViewModel
     {
         #region Event generic Changed
 

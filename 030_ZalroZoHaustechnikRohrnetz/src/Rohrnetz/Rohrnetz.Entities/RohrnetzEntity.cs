@@ -10,19 +10,15 @@ using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Haustechnik.Commands;
 using ZalroZo.Haustechnik.Contracts;
-using ZalroZo.Haustechnik.Extensions;
-using ZalroZo.Haustechnik.Rohrnetz.Extensions;
-using ZalroZo.Haustechnik.Rohrnetz.Helpers;
-using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using Talrovel.Util.Commands;
 using System.ComponentModel;
-using Talrovel.UniversalPipework;
+using Talrovel.UniversalPipeWork;
 using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 {
     [CadEntityRegistration("RohrnetzEntity", "Rohrnetz Bauteil")]
-    public class RohrnetzEntity :RohrnetzBaseEntity
+    public partial class RohrnetzEntity :RohrnetzBaseEntity
     {
         [Browsable(false)]
         public virtual bool ConvertToDpni => true;
@@ -191,10 +187,10 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 
         private void VerschiebeEntityAufLeitung(CadBlockReference entityBlockRef, RohrsegmentEntity nearestPipe)
         {
-            var blk = nearestPipe.CadObject.GetAttachedBlock();
+            CadBlockReference blk = nearestPipe.CadObject.GetAttachedBlock();
             if (blk == null || blk.Document == null) return;
             var polyLine = blk.ExplodeToOwnerSpace().OfType<CadPolyLine>().FirstOrDefault(pl => pl.IsConvertable);
-            var polylineTM = polyLine.Parent.CoordTransform;
+            var polylineTM = polyLine.Parent.CoordTransformX;
 
             var pbrStart = polyLine.StartPoint.TransformBy(polylineTM.PCS2WCS);
             var pbrStartPunkt = pbrStart.TransformBy(nearestPipe.CadObject.CoordTransformX.WCS2PCS);
@@ -207,7 +203,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
             var mpoint = pbrStartPunkt.GetMidPoint(pbrEndPunkt);
             var dif = mpoint - blkRef;
             var newPoint = entityBlockRef.CoordTransformWithAttributes.PointToModel(Point3d.Origin) - dif;
-            entityBlockRef.InsertionPoint = newPoint;
+            entityBlockRef.Position = newPoint;
         }
 
         private void TrenneAnschlussleitung(CadBlockReference entityBlockRef, IEnumerable<CadEntityConnection> connections)
@@ -233,7 +229,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 
             if (nearestPipe == null) return null;
 
-            var blk = nearestPipe.CadObject.GetAttachedBlock();
+            CadBlockReference blk = nearestPipe.CadObject.GetAttachedBlock();
             if (blk == null || blk.Document == null) return null;
 
             var polyLine = blk.ExplodeToOwnerSpace().OfType<CadPolyLine>().FirstOrDefault(pl => pl.IsConvertable);
@@ -241,7 +237,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 
             var refBlkPoint = entityBlockRef.CoordTransformWithAttributes.PointToModel(Point3d.Origin);
 
-            var polylineTM = polyLine.Parent.CoordTransform;
+            var polylineTM = polyLine.Parent.CoordTransformX;
 
             var pbrStart = polyLine.StartPoint.TransformBy(polylineTM.PCS2WCS);
             var pbrStartPunkt = pbrStart.TransformBy(nearestPipe.CadObject.CoordTransformX.WCS2PCS);
@@ -270,7 +266,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 
             foreach (var kreisBogen in explodedObjects.OfType<CadArc>())
             {
-                var circleCenter = entityBlockRef.InsertionPoint;
+                var circleCenter = entityBlockRef.Position;
                 kreisBogen.Center = circleCenter;
                 kreisBogen.StartAngle = Math.PI/2;
                 kreisBogen.EndAngle = Math.PI;
@@ -299,14 +295,14 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 
             foreach (var con in connections)
             {
-                if (cadLine.StartPoint.IsInRange(con.Point, 1))
+                if (cadLine.StartPoint.IsInRange(con.VerbindungsPunkt, 1))
                 {
-                    bool intersects = Math.PI / 2 - cadLine.StartPoint.Vector3dTo(cadLine.EndPoint).GetAngleTo(cadLine.StartPoint.Vector3dTo(con.Point)) >= minWinkelRad;
+                    bool intersects = Math.PI / 2 - cadLine.StartPoint.Vector3dTo(cadLine.EndPoint).GetAngleTo(cadLine.StartPoint.Vector3dTo(con.VerbindungsPunkt)) >= minWinkelRad;
                     return !intersects;
                 }
 
-                if (!cadLine.EndPoint.IsInRange(con.Point, 1)) continue;
-                bool intersectsEnd = Math.PI / 2 - cadLine.EndPoint.Vector3dTo(cadLine.StartPoint).GetAngleTo(cadLine.EndPoint.Vector3dTo(con.Point)) >= minWinkelRad;
+                if (!cadLine.EndPoint.IsInRange(con.VerbindungsPunkt, 1)) continue;
+                bool intersectsEnd = Math.PI / 2 - cadLine.EndPoint.Vector3dTo(cadLine.StartPoint).GetAngleTo(cadLine.EndPoint.Vector3dTo(con.VerbindungsPunkt)) >= minWinkelRad;
                 return !intersectsEnd;
             }
 

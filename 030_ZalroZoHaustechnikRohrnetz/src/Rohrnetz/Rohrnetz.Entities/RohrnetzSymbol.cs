@@ -1,7 +1,7 @@
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Contracts;
-using Talrovel.UniversalPipework;
+using Talrovel.UniversalPipeWork;
 using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Entities

@@ -1,21 +1,16 @@
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel;
-using ZalroZo.Haustechnik.Attributes;
 using ZalroZo.Haustechnik.Commands;
-using Talrovel.UniversalPipework;
-using ZalroZo.Haustechnik.Extensions;
+using Talrovel.UniversalPipeWork;
 using System;
 using System.ComponentModel;
-using ZalroZo.Haustechnik.Rohrnetz.Extensions;
-using ZalroZo.Haustechnik.Rohrnetz.Resources;
-using CoordTransforms3DLib;
 using Teigha.Geometry;
 using Vector3d = Teigha.Geometry.Vector3d;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 {
     [CadEntityRegistration("RohrsegmentEntity", "<Rohr>")]
-    public class RohrsegmentEntity : RohrnetzBaseEntity
+    public partial class RohrsegmentEntity : RohrnetzBaseEntity
     {
         public override CadEntityConnection[] Connections
         {

@@ -1,8 +1,6 @@
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Events;
-using ZalroZo.Haustechnik.Rohrnetz.TextDarstellung;
 using System.Collections.Generic;
 using System.Linq;
 using Teigha.Geometry;
@@ -52,11 +50,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 						.Select(rohr => new
 						{
 							Rohrsegment = rohr,
-							RohrPoint = rohr.StartPoint.DistanceTo(connection.Position) < rohr.EndPoint.DistanceTo(connection.Position) ? rohr.StartPoint : rohr.EndPoint
+							RohrPoint = rohr.StartPoint.DistanceTo(connection.VerbindungsPunkt) < rohr.EndPoint.DistanceTo(connection.VerbindungsPunkt) ? rohr.StartPoint : rohr.EndPoint
 						})
-						.Select(b => new { RohrMitPunkt = b, AbstandsVector = connection.Position - b.RohrPoint })
+						.Select(b => new { RohrMitPunkt = b, AbstandsVector = connection.VerbindungsPunkt - b.RohrPoint })
 						.Where(b => _AnbindungsOptionen.GetAnbindungsStrategie(b.RohrMitPunkt.Rohrsegment.LayerID).CanConnect(connection, b.RohrMitPunkt.Rohrsegment))
-						.OrderBy(b => b.RohrMitPunkt.RohrPoint.DistanceTo(connection.Position))
+						.OrderBy(b => b.RohrMitPunkt.RohrPoint.DistanceTo(connection.VerbindungsPunkt))
 						.Select(b => new { Rohr = b.RohrMitPunkt.Rohrsegment, Punkt = b.RohrMitPunkt.RohrPoint })
 						.FirstOrDefault();
 

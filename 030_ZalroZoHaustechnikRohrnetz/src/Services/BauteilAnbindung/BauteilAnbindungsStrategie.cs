@@ -1,15 +1,11 @@
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.ObjectWrappers;
-using ZalroZo.CadApi.SymbolHandling;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using System;
 using System.Linq;
 using Teigha.Geometry;
 using ZalroZo.CadApi;
 using ZalroZo.EntityModel;
-using ZalroZo.CadApi.UIHelper.Dialogs;
-using ZalroZo.Haustechnik.Rohrnetz.Utilities;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 {
@@ -55,7 +51,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 		{
 			var connectionDirection = anzubindenderAnschluss.GetAnbindungsWinkel().GetAnbindungsVektorAsVector3d();
 
-			Vector3d betweenPoints = nearestRohrPoint - anzubindenderAnschluss.Position;
+			Vector3d betweenPoints = nearestRohrPoint - anzubindenderAnschluss.VerbindungsPunkt;
 			double angleBetweenRohrPointAndAnchorToDirection = connectionDirection.GetAngleTo(betweenPoints);
 			double angleBetweenRohrPointAndAnchorFromDirection = connectionDirection.TransformBy(Matrix3d.Rotation(Math.PI, connectionDirection, connectionDirection.Equals(Vector3d.ZAxis) ? Point3d.Origin : new Point3d(connectionDirection.X, connectionDirection.Y, 0.0))).GetAngleTo(betweenPoints);
 			double tolerance = 0.1;
@@ -73,7 +69,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 		/// </summary>
 		protected Point3d GetNearestRohrPoint(CadEntityConnection anzubindenderAnschluss, CadLine originalLeitung)
 		{
-			Point3d point = anzubindenderAnschluss.Position;
+			Point3d point = anzubindenderAnschluss.VerbindungsPunkt;
 
 			Point3d originRohrpoint1 = originalLeitung.StartPoint;
 			Point3d originRohrPoint2 = originalLeitung.EndPoint;

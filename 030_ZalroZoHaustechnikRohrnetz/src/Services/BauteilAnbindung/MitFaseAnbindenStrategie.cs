@@ -1,7 +1,6 @@
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.Haustechnik.Rohrnetz.ExtensionOfClasses;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using Teigha.Geometry;
 
@@ -11,7 +10,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 	{
 		public override RohrsegmentEntity ErstelleAnbindung(CadEntityConnection anzubindenderAnschluss, RohrsegmentEntity anzubindendesRohr, CadDocument cadDocument)
 		{
-			var point = anzubindenderAnschluss.Position;
+			var point = anzubindenderAnschluss.VerbindungsPunkt;
 			var nearestRohrPoint = anzubindendesRohr.GetClosestPoint(point);
 			var distance = anzubindendesRohr.RohrsegmentCad.StartPoint.DistanceTo(point);
 			Vector3d anbindungsDirection = GetAnbindungsDirection(anzubindenderAnschluss, nearestRohrPoint);

@@ -11,7 +11,7 @@ using System.Xml.Linq;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 {
-	public class FindRohrnetzEntitiesWithoutConnectionsValidationRule
+	public partial class FindRohrnetzEntitiesWithoutConnectionsValidationRule
 	{
 		private readonly IMessageLoggerService _messageLogger;
 

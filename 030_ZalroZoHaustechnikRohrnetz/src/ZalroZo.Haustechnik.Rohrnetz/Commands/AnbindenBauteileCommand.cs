@@ -1,20 +1,16 @@
 using System.Collections.Generic;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.CadApi_Enums;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.DomainModel;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Commands;
 using Talrovel.Services.Persistence;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Helper;
 using ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
 using Talrovel.Symbols;
-using ZalroZo.CadApi.AcCoreTypes;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 {

@@ -1,4 +1,3 @@
-using ZalroZo.CadApi.CadApi_Enums;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.CommandModel;

@@ -7,21 +7,14 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 
     using ZalroZo.Engine.CommandModel;
     using ZalroZo.EntityModel.Commands;
-    using ZalroZo.Haustechnik.Actions;
     using ZalroZo.Haustechnik.Entities;
-    using ZalroZo.Haustechnik.Rohrnetz.Actions;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
     using ZalroZo.Haustechnik.Rohrnetz.Trajectory;
     using ZalroZo.CadApi.GraphicPrimitives;
-    using ZalroZo.Haustechnik.Utils.Geometry;
-    using ZalroZo.Haustechnik.LayerModel.Utils;
 
     using Teigha.Geometry;
+    using ZalroZo.CadApi.Authoring;
 
-    using Trajectory = ZalroZo.Haustechnik.Trajectory.Trajectory;
-    using ZalroZo.CadApi.GraphicPrimitives.Helpers;
-    using ZalroZo.Haustechnik.Rohrnetz.Utils;
-    using Studio.CadApi.Authoring;
 
     public class FaseRohrCommand : CadEntityCommand
     {

@@ -1,6 +1,5 @@
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.AcCoreTypes;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel.Commands;
 

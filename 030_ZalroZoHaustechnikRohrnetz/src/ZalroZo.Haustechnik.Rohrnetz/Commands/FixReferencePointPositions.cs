@@ -1,7 +1,5 @@
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.CadApi_Enums;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.AcCoreTypes;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.EntityModel.Commands;
 using Teigha.Geometry;

@@ -10,19 +10,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
     using ZalroZo.Engine.CommandModel;
     using ZalroZo.EntityModel.Commands;
     using ZalroZo.EntityModel.Entities.MarkerEntities;
-    using ZalroZo.Haustechnik.Rohrnetz.Actions;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
-    using ZalroZo.Haustechnik.Rohrnetz.Utils;
-    using ZalroZo.Haustechnik.Serialization;
-    using ZalroZo.Haustechnik.Utils.Extensions;
     using ZalroZo.CadApi.GraphicPrimitives;
-    using ZalroZo.Haustechnik.LayerModel.Utils;
-    using ZalroZo.Haustechnik.Rohrnetz.Entities.MarkerEntities;
-    using ZalroZo.Haustechnik.Rohrnetz.Settings;
 
     using Teigha.Geometry;
-    using ZalroZo.CadApi.GraphicPrimitives.Helpers;
-    using Studio.CadApi.Authoring;
+    using ZalroZo.CadApi.Authoring;
 
     [CommandRegistration("CopyShaftSymbol")]
     public class KopiereStrangSymbolCommand : CadEntityCommand

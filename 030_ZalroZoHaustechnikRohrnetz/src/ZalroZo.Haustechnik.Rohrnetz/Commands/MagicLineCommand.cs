@@ -6,7 +6,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
     using ZalroZo.Engine.CommandModel;
 
     [CommandRegistration("MagicLine")]
-    public class MagicLineCommand : SmartPipeCommand
+    public partial class MagicLineCommand : SmartPipeCommand
     {
         /// <summary>
         /// Wird beim Starten des PipeCreationssbefehls gecalled

@@ -8,14 +8,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
     using ZalroZo.Engine.CommandModel;
     using ZalroZo.EntityModel.Commands;
     using ZalroZo.Haustechnik.Commands;
-    using ZalroZo.Haustechnik.Rohrnetz.Actions;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
-    using ZalroZo.Haustechnik.Rohrnetz.Properties;
     using ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung;
-    using ZalroZo.Haustechnik.Rohrnetz.Utils;
+    using ZalroZo.CadApi.DocumentHandling;
     using ZalroZo.CadApi.GraphicPrimitives;
     using Talrovel.Services.Persistence;
-    using Studio.CadApi.Authoring;
+    using ZalroZo.CadApi.Authoring;
     using Teigha.Geometry;
 
     [CommandRegistration("SmartPipe")]
@@ -90,9 +88,9 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
                 if (pickResult is RohrsegmentEntity)
                 {
                     RohrsegmentEntity r = (RohrsegmentEntity)pickResult;
-                    if ((this._CreatedLine != null) && (this._CreatedLine.LayerId != r.LayerId))
+                    if ((this._CreatedLine != null) && (this._CreatedLine.LayerID != r.LayerID))
                     {
-                        r.LayerId = this._CreatedLine.LayerId;
+                        r.LayerID = this._CreatedLine.LayerID;
                         r.Color = this._CreatedLine.Color;
                     }
 

@@ -1,16 +1,11 @@
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.CadApi_Enums;
 using ZalroZo.CadApi.Commands.Adapter;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.ExceptionHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.Settings;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Commands;
-using ZalroZo.Haustechnik.Controls;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Extensions;
 using ZalroZo.Haustechnik.Rohrnetz.Services;
 using ZalroZo.Haustechnik.Rohrnetz.Services.SmartCopyServices;
 using JetBrains.Annotations;

@@ -11,8 +11,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
     using ZalroZo.Haustechnik.ViewModels;
     using ZalroZo.CadApi.GraphicPrimitives;
     using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
-    using ZalroZo.Haustechnik.Rohrnetz.Actions;
-    using Studio.CadApi.Authoring;
+    using ZalroZo.CadApi.Authoring;
     using Teigha.Geometry;
 
     using Talrovel.Services.Persistence;

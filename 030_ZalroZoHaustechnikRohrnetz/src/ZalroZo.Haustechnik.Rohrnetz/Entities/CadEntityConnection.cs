@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Xml.Serialization;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.Extentions;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Rohrnetz.Services;
@@ -14,7 +13,7 @@ using System.Windows;
 namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 {
 	[Serializable()]
-	public class CadEntityConnection
+	public partial class CadEntityConnection
 	{
 		#region Properties
 
@@ -104,7 +103,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 
 		public bool CanConnectTo(RohrsegmentEntity rohr)
 		{
-			return CanConnect(rohr.CadLayerId);
+			return CanConnect(rohr.LayerID);
 		}
 
 		public bool CanConnect(string cadLayerId)

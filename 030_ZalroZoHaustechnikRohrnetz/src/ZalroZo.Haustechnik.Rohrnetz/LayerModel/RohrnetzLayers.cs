@@ -1,8 +1,6 @@
 namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
 {
-    using ZalroZo.Haustechnik.Common.Schedule;
     using ZalroZo.Haustechnik.LayerModel;
-    using ZalroZo.Haustechnik.Rohrnetz.Schedule;
 
     public class RohrnetzLayers
     {

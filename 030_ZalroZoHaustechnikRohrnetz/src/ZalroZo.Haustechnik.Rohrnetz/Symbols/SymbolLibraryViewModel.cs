@@ -10,9 +10,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
     using System.Xml;
     using System.Xml.Linq;
 
-    using ZalroZo.CadApi.Symbols;
-    using ZalroZo.Haustechnik.Gewerk.CommandForwarders;
-    using ZalroZo.Haustechnik.Gewerk.SymbolManagement;
+    using Talrovel.Util.Patterns.MVVM;
     using ZalroZo.Haustechnik.GewerkModel;
     using ZalroZo.Haustechnik.Rohrnetz.LayerModel;
     using ZalroZo.Haustechnik.SymbolManagement;
@@ -113,9 +111,9 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
             this._gewerk = SymbolManagementHelpers.GetSymbolEnumerationEntry(HaustechnikGewerkEnum.Rohrnetz)
                 .GewerkViewModel;
 
-            this.CommandClearSymbolFilterKeyWord = new RelayCommand(_ => this.ClearSymbolFilterKeyWord());
-            this.CommandInsertSymbol = new RelayCommand(sym => this.InsertSymbol(sym as Symbol, true));
-            this.CommandClearFavourites = new RelayCommand(_ => this.ClearFavourites());
+            this.CommandClearSymbolFilterKeyWord = new DelegateCommand(_ => this.ClearSymbolFilterKeyWord());
+            this.CommandInsertSymbol = new DelegateCommand(sym => this.InsertSymbol(sym as Symbol, true));
+            this.CommandClearFavourites = new DelegateCommand(_ => this.ClearFavourites());
 
             this.DinMode = true;
 
@@ -129,7 +127,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
             this.FavouriteSymbols.CollectionChanged +=
                 (s, e) => this.OnPropertyChanged("SymbolFilteredAndGroupedByManufacturer");
             var favouritesBuilder = this.FavouriteSymbols;
-            var sortedSymbols = this.GetManufacturerSymbols().OrderBy(sym => sym.Click);
+            var sortedSymbols = this.GetManufacturerSymbols().OrderBy(sym => sym.ClickCount);
 
             sortedSymbols.Where(sym => !sym.StartGruppe.EndsWith(Symbol.EditorSymbolGroup)).ToList()
                 .ForEach(
@@ -151,7 +149,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
                    group sym by sym.Group
                    into grouping
                    select
-                       new SymbolGroupContainer { Group = grouping.Key, Symbols = grouping.OrderBy(gg => gg.Click) };
+                       new SymbolGroupContainer { Group = grouping.Key, Symbols = grouping.OrderBy(gg => gg.ClickCount) };
         }
 
         private IEnumerable<Symbol> GetManufacturerSymbolGroups(string symbolFilterKeyword)
@@ -272,7 +270,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
                     foreach (var symbolElement in loaded)
                     {
                         var symbolId = symbolElement.Attribute("Id").Value;
-                        var symbol = herstellerSymbole.FirstOrDefault(s => s.Id == symbolId);
+                        var symbol = herstellerSymbole.FirstOrDefault(s => s.ID == symbolId);
                         if (symbol == null)
                         {
                             continue;
@@ -280,7 +278,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 
                         int value = 0;
                         int.TryParse(symbolElement.Attribute("ClickCount").Value, out value);
-                        symbol.Click = value;
+                        symbol.ClickCount = value;
                     }
                 }
             }
@@ -294,7 +292,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
             var xdoc = new XDocument();
             var element = new XElement("Symbolliste");
 
-            herstellerSymbole.Where(s => s.Click > 0).OrderByDescending(s => s.Click).Take(200).ToList().ForEach(
+            herstellerSymbole.Where(s => s.ClickCount > 0).OrderByDescending(s => s.ClickCount).Take(200).ToList().ForEach(
                 sym => { element.Add(sym.GetClickInfo()); });
 
             xdoc.Add(element);

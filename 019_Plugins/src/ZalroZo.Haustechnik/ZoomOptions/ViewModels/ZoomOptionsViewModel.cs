@@ -79,5 +79,10 @@ namespace ZalroZo.Haustechnik.ViewModels
             get {return _availableZoomModeItems;}
             private set {_availableZoomModeItems=value;} 
         }
+
+        /// <summary>
+        /// Das Fenster, in dem gezoomt wird (ohne CAD-Oberfläche keines).
+        /// </summary>
+        public object ZoomWindow { get; set; }
     }
 }

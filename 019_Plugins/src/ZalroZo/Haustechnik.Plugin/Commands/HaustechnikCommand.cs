@@ -1,6 +1,7 @@
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Haustechnik.ViewModels;
 using ZalroZo.EntityModel.Commands;
+using ZalroZo.Haustechnik.Model;
 
 namespace ZalroZo.Haustechnik.Commands
 {
@@ -16,6 +17,23 @@ namespace ZalroZo.Haustechnik.Commands
 
     public override void OnStartingCommand()
     {
+    }
+
+    HaustechnikProvider _HaustechnikProvider;
+    /// <summary>
+    /// Die Verbindung des Befehls zur Rohrnetzberechnung (DPNI).
+    /// </summary>
+    public HaustechnikProvider HaustechnikProvider
+    {
+        get { return _HaustechnikProvider ?? (_HaustechnikProvider = new HaustechnikProvider()); }
+    }
+
+    /// <summary>
+    /// Das Menüband des Studios, in das der Befehl seine Registerkarten legt.
+    /// </summary>
+    public ToolbarService ToolbarService
+    {
+        get { return ComponentInterface.Instance.Resolve<ToolbarService>(); }
     }
   }
 }

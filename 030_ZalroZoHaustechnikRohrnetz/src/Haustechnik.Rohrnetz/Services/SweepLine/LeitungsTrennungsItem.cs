@@ -2,7 +2,6 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine
 {
     using ZalroZo.CadApi.GraphicPrimitives;
     using ZalroZo.CadApi.Services.SweepLine;
-    using ZalroZo.CadApi.Utils;
     using System.Collections.Generic;
     using Teigha.Geometry;
 

@@ -3,37 +3,23 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Media.Media3D;
-using Talrovel.Services.Abstraction.ChangeTracking;
-using ZalroZo.Engine.DrawingModel;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Attributes;
 using ZalroZo.EntityModel.Elements;
-using ZalroZo.EntityModel.Geometrie;
-using ZalroZo.EntityModel.Reflection;
-using ZalroZo.Haustechnik.GeometryConverters;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Services.CadApiServices;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
-using ZalroZo.Haustechnik.Services.CadApiServices;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
-using ZalroZo.Haustechnik.Syp;
-using ZalroZo.Haustechnik.UebergabepunktService;
-using Talrovel.UniversalPipework.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 using Teigha.Colors;
 using Teigha.DatabaseServices;
-using Teigha.GraphicsInterface;
-using Teigha.GraphicsSystem;
 using Teigha.Runtime;
 using Teigha.Geometry;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.GraphicPrimitives.Factories;
-using ZalroZo.Haustechnik.LayerModel.DTOs;
 using Point3d = Teigha.Geometry.Point3d;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
@@ -78,7 +64,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
                             String.Format(
                                 "NormErkenner.Services.DrawingValidation.OverlappingEntities.ToolTip"),
                         DrawingPosition = pointGroup.Key,
-                        GewerkId = zuPrüfendesGewerk.Id
+                        GewerkId = zuPrüfendesGewerk.GewerkId
                     });
             this.validationMessages.AddRange(rs);
         }

@@ -1,10 +1,7 @@
 using ZalroZo.CadApi;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.EntityModel;
-using ZalroZo.EntityModel.AcDbExtensionObjects;
 using ZalroZo.Haustechnik.Commands.CommandAdapter;
-using ZalroZo.Haustechnik.Entities.RohrArten;
-using ZalroZo.Haustechnik.Rohrnetz.Contracts;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 {

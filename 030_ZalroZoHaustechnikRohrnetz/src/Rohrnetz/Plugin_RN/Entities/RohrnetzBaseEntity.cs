@@ -1,15 +1,11 @@
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Beschriftung;
-using ZalroZo.EntityModel.Beschriftung.Tokens;
 using ZalroZo.EntityModel.Material;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Services;
 using System;
 using System.ComponentModel;
-using ZalroZo.EntityModel.FunctionalExtensions;
 using ZalroZo.Haustechnik.Rohrnetz.Services;
-using ZalroZo.Haustechnik.Rohrnetz.Services.Beschriftung;
-using ZalroZo.Haustechnik.Rohrnetz.Services.KomponentenTexturierung;
 using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Entities
@@ -17,7 +13,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
     /// <summary>
     /// Objekt-Klasse eines Bauteils im Rohrnetz-Plugin; es erfasst grundlegende Attribute und Eigenschaften aller Bauteile.
     /// </summary>
-    public abstract class RohrnetzBaseEntity : CadEntity, IBeschriftbareEntity
+    public abstract partial class RohrnetzBaseEntity : CadEntity, IBeschriftbareEntity
     {
 
         #region Konstruktor

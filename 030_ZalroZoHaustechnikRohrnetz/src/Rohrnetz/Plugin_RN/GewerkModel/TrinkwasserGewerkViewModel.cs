@@ -2,18 +2,9 @@ using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.ViewModels;
 using ZalroZo.Haustechnik.LayerModel;
-using ZalroZo.Localization;
 using Talrovel.Interface.DPNI;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.InteliDraw;
 using Talrovel.Interface;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.Berechnung.Heizung;
-using Talrovel.UniversalPipework.Resources;
-using ZalroZo.Haustechnik.Rohrnetz.Model;
 using ZalroZo.Haustechnik.GewerkModel;
-using ZalroZo.Haustechnik.Rohrnetz.ViewModels.TrinkwasserKaltWarm;
-using ZalroZo.Haustechnik.Rohrnetz.Command.Berechnung.Abwasser;
-using ZalroZo.Engine.DPNIModule.Actions;
-using ZalroZo.Haustechnik.Rohrnetz.Actions.ErrorNavigating;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 {
@@ -21,6 +12,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
     {
 
         #region ctor
+
+        public TrinkwasserGewerkViewModel()
+            : base(GewerkId.TW, "Trinkwasser")
+        {
+        }
+
         #endregion ctor
 
         #region method

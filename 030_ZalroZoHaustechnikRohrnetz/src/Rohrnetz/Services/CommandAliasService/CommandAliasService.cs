@@ -1,7 +1,4 @@
-using ZalroZo.Haustechnik.Events;
-using ZalroZo.Haustechnik.Rohrnetz.Events;
-using ZalroZo.Services.EventAggregationService;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.CommandAliasService
 {

@@ -2,12 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.Extentions;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine;
-using ZalroZo.SpatialIndexing;
-using Teigha.BoundaryRepresentation;
 using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine

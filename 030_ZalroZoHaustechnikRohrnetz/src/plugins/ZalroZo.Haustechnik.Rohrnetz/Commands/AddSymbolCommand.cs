@@ -1,6 +1,5 @@
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.CadApi_Enums;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel;
@@ -9,10 +8,8 @@ using ZalroZo.Haustechnik.Contracts;
 using JetBrains.Annotations;
 using Teigha.Geometry;
 using Talrovel.Symbols;
-using ZalroZo.CadApi.AcCoreTypes;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Extensions;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 {

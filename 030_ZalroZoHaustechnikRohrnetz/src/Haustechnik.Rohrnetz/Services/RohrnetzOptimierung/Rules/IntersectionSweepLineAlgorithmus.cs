@@ -1,7 +1,6 @@
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
 {
     using ZalroZo.CadApi.Services.SweepLine;
-    using ZalroZo.CadApi.Utils;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

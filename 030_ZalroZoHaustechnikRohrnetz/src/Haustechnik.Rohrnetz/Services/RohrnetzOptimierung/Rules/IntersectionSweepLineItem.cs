@@ -2,7 +2,6 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
 {
     using ZalroZo.CadApi.GraphicPrimitives;
     using ZalroZo.CadApi.Services.SweepLine;
-    using ZalroZo.CadApi.Utils;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
     using Teigha.Geometry;
 

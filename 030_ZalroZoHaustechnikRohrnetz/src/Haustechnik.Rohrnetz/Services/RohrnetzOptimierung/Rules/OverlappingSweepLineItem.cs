@@ -4,7 +4,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
     using System.Collections.Generic;
 
-    public class OverlappingSweepLineItem : SweepLineItem
+    public partial class OverlappingSweepLineItem : SweepLineItem
     {
         public CadEntityConnection CadEntityConnection
         {

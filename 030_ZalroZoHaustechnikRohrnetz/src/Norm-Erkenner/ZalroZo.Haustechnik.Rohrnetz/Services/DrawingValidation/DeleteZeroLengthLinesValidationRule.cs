@@ -3,37 +3,23 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Media.Media3D;
-using Talrovel.Services.Abstraction.ChangeTracking;
-using ZalroZo.Engine.DrawingModel;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Attributes;
 using ZalroZo.EntityModel.Elements;
-using ZalroZo.EntityModel.Geometrie;
-using ZalroZo.EntityModel.Reflection;
-using ZalroZo.Haustechnik.GeometryConverters;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
-using ZalroZo.Haustechnik.LayerModel.DTOs;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Services.CadApiServices;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
-using ZalroZo.Haustechnik.Services.CadApiServices;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
-using ZalroZo.Haustechnik.Syp;
-using ZalroZo.Haustechnik.UebergabepunktService;
-using Talrovel.UniversalPipework.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 using Teigha.Colors;
 using Teigha.DatabaseServices;
-using Teigha.GraphicsInterface;
-using Teigha.GraphicsSystem;
 using Teigha.Runtime;
 using RohrsegmentEntity = ZalroZo.Haustechnik.Rohrnetz.Entities.RohrsegmentEntity;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.GraphicPrimitives.Factories;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 {
@@ -61,7 +47,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
                     .Select(a => new
                     {
                         a.Rohr,
-                        ProblematischeLinien = a.Lines.Where(l => l.LocalizationPoints[0] == l.LocalizationPoints[1])
+                        ProblematischeLinien = a.Lines.Where(l => l.StartPoint == l.EndPoint)
                     }).Where(a => a.ProblematischeLinien.Any()).ToArray();
             foreach (var zeroLengthLine in zeroLenghtLines)
             {

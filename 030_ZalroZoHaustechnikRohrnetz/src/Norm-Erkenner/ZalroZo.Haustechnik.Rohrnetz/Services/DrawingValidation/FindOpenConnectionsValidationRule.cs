@@ -3,37 +3,23 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Media.Media3D;
-using Talrovel.Services.Abstraction.ChangeTracking;
-using ZalroZo.Engine.DrawingModel;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Attributes;
 using ZalroZo.EntityModel.Elements;
-using ZalroZo.EntityModel.Geometrie;
-using ZalroZo.EntityModel.Reflection;
-using ZalroZo.Haustechnik.GeometryConverters;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
-using ZalroZo.Haustechnik.LayerModel.DTOs;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Services.CadApiServices;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
-using ZalroZo.Haustechnik.Services.CadApiServices;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
-using ZalroZo.Haustechnik.Syp;
-using ZalroZo.Haustechnik.UebergabepunktService;
-using Talrovel.UniversalPipework.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using Microsoft.Practices.Unity;
+using Unity;
 using Microsoft.Win32;
 using Teigha.Colors;
 using Teigha.DatabaseServices;
-using Teigha.GraphicsInterface;
-using Teigha.GraphicsSystem;
 using Teigha.Runtime;
 using RohrsegmentEntity = ZalroZo.Haustechnik.Rohrnetz.Entities.RohrsegmentEntity;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.GraphicPrimitives.Factories;
 using Point3d = Teigha.Geometry.Point3d;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
@@ -99,12 +85,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         {
             var rohrnetzConnectionInfos = (from entity in zuPrüfendeEntities.OfType<RohrnetzEntity>()
                                            from con in entity.AttributeContainer.Connections
-                                           where IsConnectionUsedByGewerk(con, zuPrüfendesGewerk.Id)
+                                           where IsConnectionUsedByGewerk(con, zuPrüfendesGewerk.GewerkId)
                                            select new ConnectionInfo { Connection = con, Rohr = entity }).ToArray();
 
             var rohrsegmentConnectionInfos = (from entity in zuPrüfendeEntities.OfType<RohrsegmentEntity>()
                                               from con in entity.AttributeContainer.Connections
-                                              where IsConnectionUsedByGewerk(con, zuPrüfendesGewerk.Id)
+                                              where IsConnectionUsedByGewerk(con, zuPrüfendesGewerk.GewerkId)
                                               select new ConnectionInfo { Connection = con, Rohr = entity }).ToArray();
 
             return rohrnetzConnectionInfos.Concat(rohrsegmentConnectionInfos).ToArray();
@@ -118,7 +104,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// <returns></returns>
         private bool IsConnectionUsedByGewerk(CadEntityConnection connection, GewerkId gewerkId)
         {
-            return connection.Element.GetAttributesByType<GewerkIdAttribute>().Any(a => a.Value == gewerkId.Id);
+            return connection.Element.GetAttributesByType<GewerkIdAttribute>().Any(a => a.Value == (int)gewerkId);
         }
 
         /// <summary>
@@ -174,7 +160,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 
             public CadEntityConnection Connection { get; set; }
 
-            public RohrsegmentEntity Rohr { get; set; }
+            public RohrnetzBaseEntity Rohr { get; set; }
 
             /// <summary>
             /// Gets the connection to the start or endpoint of the rohrsegment if there is such a connection

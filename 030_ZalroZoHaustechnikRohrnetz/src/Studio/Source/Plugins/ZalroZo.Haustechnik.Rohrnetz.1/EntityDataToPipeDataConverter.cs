@@ -4,26 +4,17 @@ using System.Linq;
 using Teigha.DatabaseServices;
 using Teigha.Colors;
 using Teigha.Geometry;
-using Teigha.DatabaseServices.Filters;
-using Teigha.Runtime;
 using ZalroZo.Haustechnik.GewerkModel;
 using Talrovel.Interface.DPNI;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.CadApi.TeighaWrapper;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
-using ZalroZo.Haustechnik.Systems;
-using ZalroZo.Haustechnik.BuildingModel;
 using ZalroZo.Haustechnik.GebaeudeModel;
 using ZalroZo.EntityModel;
 using Talrovel.Util;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.Helpers;
 using ZalroZo.CadApi.DocumentHandling;
-using Talrovel.Services.Log;
 using ZalroZo.Haustechnik.LayerModel;
-using ZalroZo.CommonModel;
-using ZalroZo.Service;
 using Talrovel.Services.UserInterface;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
 
@@ -90,7 +81,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz
 
                 graphicObject = CreateDpniObject(
                     bauteil.BauKomponentenSymbol.ID, DPNIClassificator.Bauteil,
-                    bauteil.BauKomponentenSymbol.Symbol, layer.TechnischeBezeichnung, position);
+                    bauteil.BauKomponentenSymbol.Symbol, layer.ToString(), position);
 
                 if (graphicObject == null)
                     return null;
@@ -160,7 +151,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz
 
             obj.PipeDataId = _pipeData.ID;
 
-            obj.SymbolGroup = "TGA/" + _gewerk.Id;
+            obj.SymbolGroup = "TGA/" + _gewerk;
             obj.Symbol = symbolId;
 
             try
@@ -221,7 +212,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz
 
         private EtagenEntity GetEtage(StrangEntity strangsymbol)
         {
-            var etagenSymbole = _cadDocument.EntityRepository.
+            var etagenSymbole = _cadDocument.Entities.
                    SearchEntities<EtagenEntity>(e => e.Extents.Contains(strangsymbol.CurrentBox));
 
             if (etagenSymbole.Count > 0)

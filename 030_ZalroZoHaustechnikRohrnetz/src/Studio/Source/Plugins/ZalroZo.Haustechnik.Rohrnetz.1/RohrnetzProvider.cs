@@ -4,7 +4,6 @@ using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
-using ZalroZo.Haustechnik.Util;
 using ZalroZo.CadApi.DocumentHandling;
 using Talrovel.Services.UserInterface;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
@@ -14,7 +13,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz
     /// <summary>
     /// WorkflowObjekt für die Rohrnetzberechnung (TGA).
     /// </summary>
-    public class RohrnetzProvider
+    public partial class RohrnetzProvider
     {
         #region – properties –
         public CadDocument CadDocument

@@ -5,7 +5,7 @@ using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 {
-    public class MitHygienesystemAnbindenStrategie : BauteilAnbindungsStrategie
+    public partial class MitHygienesystemAnbindenStrategie : BauteilAnbindungsStrategie
     {
         /// <summary>
         /// Abstand, den das bisher angebundene Hygienesystem in Y-Richtung in Richtung Anschluss

@@ -1,5 +1,4 @@
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.CadApi_Enums;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using Teigha.DatabaseServices;

@@ -1,11 +1,7 @@
-using ZalroZo.Services.Haustechnik;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using Teigha.Geometry;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.ObjectWrappers;
-using ZalroZo.CadApi.TeighaExtensions;
-using ZalroZo.CadApi.SymbolHandling;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 {

@@ -1,26 +1,17 @@
 using Talrovel.Symbols;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Talrovel.Quasatra.TGA.Model;
 using System.Windows;
 using Talrovel.Interface;
 using Talrovel.Services.Persistence;
-using Talrovel.RepositoryV2.Core;
-using Talrovel.RepositoryV2.Tgas;
-using Talrovel.RepositoryV2.Migration;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.CadApi.TeighaWrapper;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.Helpers;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.Haustechnik.Rohrnetz.Utility;
 using ZalroZo.Haustechnik.GewerkModel;
-using ZalroZo.Haustechnik.DrawingSettingsModel;
 using ZalroZo.Haustechnik.LayerModel;
-using ZalroZo.CommonModel;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 {
@@ -62,7 +53,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 
         public IEnumerable<Symbol> Symbols
         {
-            get;            
+            get; set;
         }
 
         public Symbol ActiveSymbol

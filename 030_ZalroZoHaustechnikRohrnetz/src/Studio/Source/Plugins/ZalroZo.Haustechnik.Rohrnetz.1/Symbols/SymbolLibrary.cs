@@ -3,25 +3,15 @@ using System.Collections.Generic;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.CadApi.TeighaWrapper;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.Helpers;
-using Talrovel.Quasatra.TGA.Model;
 using Talrovel.Services.Persistence;
-using Talrovel.RepositoryV2.Core;
-using Talrovel.RepositoryV2.Tgas;
-using Talrovel.RepositoryV2.Migration;
 using Teigha.Geometry;
 using System.Windows;
 using Talrovel.Symbols.Elements;
-using ZalroZo.Haustechnik.Rohrnetz.Utility;
 using ZalroZo.Haustechnik.GewerkModel;
-using ZalroZo.CommonModel;
 using ZalroZo.Haustechnik.LayerModel;
-using ZalroZo.Haustechnik.SettingsService;
-using ZalroZo.Haustechnik.DrawingSettingsModel;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 {

@@ -5,24 +5,15 @@ using Teigha.Runtime;
 using System.Windows;
 using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.CadApi.TeighaWrapper;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.Helpers;
 using ZalroZo.Haustechnik.Rohrnetz.Symbols;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.Haustechnik.Utility;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Entities.Building;
-using Talrovel.Services.Log;
 using ZalroZo.Haustechnik.LayerModel;
-using ZalroZo.Haustechnik.SettingsService;
-using ZalroZo.Haustechnik.GebäudeModel;
 using Teigha.Colors;
 using ZalroZo.EntityModel;
-using ZalroZo.Service;
-using ZalroZo.Haustechnik.GebaudeModel;
-using ZalroZo.Haustechnik.Rohrnetz.Utility;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.ViewModels
 {

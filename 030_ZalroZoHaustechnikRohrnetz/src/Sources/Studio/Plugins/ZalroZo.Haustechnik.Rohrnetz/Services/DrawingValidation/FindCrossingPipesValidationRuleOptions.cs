@@ -1,7 +1,5 @@
 using Talrovel.Services.UserInterface;
-using ZalroZo.Haustechnik.Rohrnetz.Properties;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
-using Talrovel.UniversalPipework.Properties;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 {

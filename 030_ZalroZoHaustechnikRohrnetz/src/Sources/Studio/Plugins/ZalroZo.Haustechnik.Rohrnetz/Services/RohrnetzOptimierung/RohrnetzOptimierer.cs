@@ -4,13 +4,10 @@ using System.Linq;
 using Talrovel.Services.UserInterface;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.Haustechnik.Layer.SectorModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Properties;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine;
-using ZalroZo.Haustechnik.Services.ProgressIndicatorService;
 using Teigha.Geometry;
 using EntityId = System.String;
 

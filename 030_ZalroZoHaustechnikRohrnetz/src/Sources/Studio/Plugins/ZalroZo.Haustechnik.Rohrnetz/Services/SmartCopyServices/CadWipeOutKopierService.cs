@@ -8,13 +8,8 @@ using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Properties;
-using ZalroZo.Haustechnik.Symbols.Services;
-using Talrovel.Symbols.Definition;
-using Talrovel.Symbols.Paths;
 using Teigha.Colors;
 using Teigha.Geometry;
-using Teigha.Math;
 using Vector3d = Teigha.Geometry.Vector3d;
 using System.Linq;
 

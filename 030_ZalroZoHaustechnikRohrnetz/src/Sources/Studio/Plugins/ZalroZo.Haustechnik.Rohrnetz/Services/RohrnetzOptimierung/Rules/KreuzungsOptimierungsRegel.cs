@@ -3,16 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.Haustechnik.Cadapi.Settings;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine;
-using ZalroZo.Haustechnik.Symbols.Services;
-using ZalroZo.Haustechnik.Symbols.Table;
 using Teigha.Geometry;
-using Teigha.Math;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
 {

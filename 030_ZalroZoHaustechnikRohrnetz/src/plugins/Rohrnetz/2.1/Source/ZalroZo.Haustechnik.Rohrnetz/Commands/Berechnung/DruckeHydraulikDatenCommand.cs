@@ -1,9 +1,7 @@
 using System.Linq;
 using ZalroZo.CadApi;
 using ZalroZo.Haustechnik.Entities;
-using ZalroZo.Haustechnik.Entities.SectionGraphRepresentations;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using Representations.GraphicRepresentations;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 {

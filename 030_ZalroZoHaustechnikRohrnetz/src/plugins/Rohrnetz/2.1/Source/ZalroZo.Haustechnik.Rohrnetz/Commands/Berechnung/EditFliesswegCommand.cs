@@ -10,7 +10,7 @@ using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 {
-    public class EditFliesswegCommand : HaustechnikCommand
+    public partial class EditFliesswegCommand : HaustechnikCommand
     {
         #region Constructors
 

@@ -1,13 +1,9 @@
 using Talrovel.Interface.DPNI;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.GraphicPrimitives.SnapClasses;
-using ZalroZo.CadApi.Interaction;
-using ZalroZo.CadApi.Interfaces.SnapClasses;
 using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.EntityModel.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.GraphicRepresentations;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
@@ -17,7 +13,6 @@ using ZalroZo.Engine.CommandModel;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Entities;
 using ZalroZo.Haustechnik.ViewModels;
-using ZalroZo.CadApi.Interfaces.Services;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 {

@@ -8,9 +8,8 @@ using ZalroZo.Haustechnik.Model;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.ViewModels;
-using ZalroZo.Haustechnik.Rohrnetz.Projectmodel;
 using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
-using Microsoft.Practices.Unity;
+using Unity;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 {

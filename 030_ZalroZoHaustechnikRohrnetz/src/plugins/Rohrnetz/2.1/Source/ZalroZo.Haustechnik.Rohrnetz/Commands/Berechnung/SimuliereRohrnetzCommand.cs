@@ -4,7 +4,6 @@ using Talrovel.Services.Persistence;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel.Entities;
-using ZalroZo.Haustechnik.Rohrnetz.Projectmodel;
 
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 

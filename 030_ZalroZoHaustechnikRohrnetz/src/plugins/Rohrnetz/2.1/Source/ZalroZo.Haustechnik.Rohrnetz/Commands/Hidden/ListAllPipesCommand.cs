@@ -9,7 +9,7 @@ using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Hidden
 {
     [Engine.CommandModel.CommandRegistration("ListAllPipes", Hidden = true)]
-    internal class ListAllPipesCommand : CadEntityCommand
+    internal partial class ListAllPipesCommand : CadEntityCommand
     {
         public override void ExecuteNonInteractive()
         {
@@ -23,7 +23,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Hidden
         {
             ((RohrnetzGewerkViewModel) Gewerk).MessageLogger.ShowMessages();
 
-            var cadLines = HaustechnikContext.LayerManager.LogicalLayers.OrderBy(item => item.Layername).SelectMany(item => item.Cadobjects).Select(item => item.GetValue<RohrsegmentEntity>()).Where(item => item != null);
+            var cadLines = HaustechnikContext.LayerManager.LogicalLayers.OrderBy(item => item.CadLayerID).SelectMany(item => item.Cadobjects).Select(item => item.GetValue<RohrsegmentEntity>()).Where(item => item != null);
 
             foreach (var pipe in cadLines)
             {

@@ -20,7 +20,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Hidden
             {
                 if (cadBlockReference != null)
                 {
-                    cadBlockReference.CenterPosition = cadBlockReference.CenterPosition.New(x: cadBlockReference.CenterPosition.X, y: cadBlockReference.CenterPosition.Y, z: 0.0);
+                    cadBlockReference.Position = cadBlockReference.Position.New(x: cadBlockReference.Position.X, y: cadBlockReference.Position.Y, z: 0.0);
                 }
             }
         }

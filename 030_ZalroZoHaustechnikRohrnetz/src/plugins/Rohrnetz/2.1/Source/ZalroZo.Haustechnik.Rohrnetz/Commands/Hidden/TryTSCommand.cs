@@ -72,7 +72,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Hidden
             {
                 foreach (CadPluginObject cadPluginObject in layer.Cadobjects)
                 {
-                    RohrsegmentEntity rohrsegmentEntity = cadPluginObject.GetValue<Entity>() as RohrsegmentEntity;
+                    RohrsegmentEntity rohrsegmentEntity = cadPluginObject.GetValue<CadEntity>() as RohrsegmentEntity;
                     if (rohrsegmentEntity != null)
                     {
                         foreach (IDenDPNI dpni in rohrsegmentEntity.DependentEntities.Where(ce => ce is IDenDPNI).Cast<IDenDPNI>())
@@ -116,11 +116,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Hidden
             var line = ce as CadLine;
             if (line != null)
             {
-                ShowText((line.StartPoint + line.EndPoint) / 2, 10, handle);
+                ShowText(line.MidPoint, 10, handle);
                 return;
             }
 
-            var polyline = ce as CadPolyline;
+            var polyline = ce as CadPolyLine;
             if (polyline != null)
             {
                 ShowText(polyline.ClosedAreaCenter, 10, handle);

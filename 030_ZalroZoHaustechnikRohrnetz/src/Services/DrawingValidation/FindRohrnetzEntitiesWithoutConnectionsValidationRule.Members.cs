@@ -1,0 +1,8 @@
+using ZalroZo.Haustechnik.Services.DrawingValidation;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
+{
+	public partial class FindRohrnetzEntitiesWithoutConnectionsValidationRule : IDrawingValidationRule
+	{
+	}
+}

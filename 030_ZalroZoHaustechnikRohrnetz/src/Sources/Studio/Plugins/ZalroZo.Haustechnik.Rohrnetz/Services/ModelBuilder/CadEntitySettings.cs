@@ -1,0 +1,6 @@
+namespace ZalroZo.Haustechnik.Rohrnetz.Services
+{
+    public class CadEntitySettings
+    {
+    }
+}

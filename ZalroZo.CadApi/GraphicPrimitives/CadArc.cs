@@ -1,0 +1,32 @@
+using System;
+using Teigha.Geometry;
+
+namespace ZalroZo.CadApi.GraphicPrimitives
+{
+    /// <summary>
+    /// Ein Kreisbogen um <see cref="Center"/> vom Start- zum Endwinkel (Bogenmaß, gegen den Uhrzeigersinn).
+    /// </summary>
+    public class CadArc : CadGraphicObject
+    {
+        public CadArc(Point3d center, double radius, double startAngle, double endAngle)
+        {
+            Center = center;
+            Radius = radius;
+            StartAngle = startAngle;
+            EndAngle = endAngle;
+        }
+
+        public Point3d Center { get; set; }
+
+        public double Radius { get; set; }
+
+        public double StartAngle { get; set; }
+
+        public double EndAngle { get; set; }
+
+        public override BoundingBox GetBoundingBox()
+        {
+            return new BoundingBox(new Point3d(Center.X - Radius, Center.Y - Radius, Center.Z), new Point3d(Center.X + Radius, Center.Y + Radius, Center.Z));
+        }
+    }
+}
