@@ -33,5 +33,17 @@ namespace ZalroZo.CadApi
         {
             return Value;
         }
+
+        #region Members the pipe-network plug-in calls
+
+        /// <summary>
+        /// Der Handle als Text (<c>null</c> bleibt <c>null</c>): die Ids der Objektmodelle sind Handles als Text.
+        /// </summary>
+        public static implicit operator string(CadHandle handle)
+        {
+            return handle == null ? null : handle.Value;
+        }
+
+        #endregion
     }
 }

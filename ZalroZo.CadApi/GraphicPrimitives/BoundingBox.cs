@@ -121,6 +121,14 @@ namespace ZalroZo.CadApi.GraphicPrimitives
             return IsInBoundingBox(lineSegment.StartPoint) || IsInBoundingBox(lineSegment.EndPoint) || HasIntersections(lineSegment);
         }
 
+        /// <summary>
+        /// Gibt an, ob der andere Quader ganz in diesem liegt.
+        /// </summary>
+        public bool Contains(BoundingBox other)
+        {
+            return other != null && IsInBoundingBox(other.MinPoint) && IsInBoundingBox(other.MaxPoint);
+        }
+
         private IEnumerable<Point3d> GetEdgeIntersections(LineSegment3d lineSegment)
         {
             Point3d[] corners = Corners.ToArray();

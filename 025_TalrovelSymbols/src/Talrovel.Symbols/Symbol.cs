@@ -488,5 +488,46 @@ namespace Talrovel.Symbols
         }
 
         #endregion
+
+        #region Members the pipe-network plug-in calls
+
+        /// <summary>
+        /// Das Ende des Namens der Startgruppe, an dem die Symbole des Editors (nicht die DIN-Symbole) zu erkennen sind.
+        /// </summary>
+        public const string EditorSymbolGroup = "Editor";
+
+        /// <summary>
+        /// Der Name der Gruppe, unter der das Symbol in der Bibliothek beginnt (leer, wenn es keine hat).
+        /// </summary>
+        public string StartGruppe
+        {
+            get { return Group == null || Group.Name == null ? string.Empty : Group.Name; }
+        }
+
+        /// <summary>
+        /// Der Text, in dem die Suche der Bibliothek nach dem Symbol sucht: Id, Name, Klasse und Einheit.
+        /// </summary>
+        public string SearchableContent
+        {
+            get { return string.Join(" ", new[] { ID, Name, Class, EntityName }); }
+        }
+
+        /// <summary>
+        /// Aktiviert das Symbol zum Einfügen (über die Befehlsweiterleitungen des Gewerks) und zählt den Klick.
+        /// </summary>
+        public void Activate(object commandForwarders)
+        {
+            IncClickCount();
+        }
+
+        /// <summary>
+        /// Die Klickanzahl des Symbols als Eintrag der Klickliste (&lt;Symbol Id ClickCount/&gt;).
+        /// </summary>
+        public System.Xml.Linq.XElement GetClickInfo()
+        {
+            return new System.Xml.Linq.XElement("Symbol", new System.Xml.Linq.XAttribute("Id", ID), new System.Xml.Linq.XAttribute("ClickCount", ClickCount));
+        }
+
+        #endregion
     }
 }

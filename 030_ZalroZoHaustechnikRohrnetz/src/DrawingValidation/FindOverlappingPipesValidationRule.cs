@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
 

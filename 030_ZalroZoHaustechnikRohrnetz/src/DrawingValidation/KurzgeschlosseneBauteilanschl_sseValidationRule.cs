@@ -3,6 +3,7 @@ using ZalroZo.Engine.Extensions;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Rohrnetz.ViewModels;
 using ZalroZo.Haustechnik.Services.DrawingValidation;

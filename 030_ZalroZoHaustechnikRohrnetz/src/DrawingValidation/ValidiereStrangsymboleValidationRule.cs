@@ -6,6 +6,7 @@ using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
 

@@ -135,15 +135,55 @@ namespace ZalroZo.Haustechnik.Rohrnetz
         /// </summary>
         public static Point3d ProjectOnToHorizontalLine(this LineSegment3d lineSegment, Point3d point)
         {
+            return lineSegment.StartPoint + lineSegment.StartPoint.GetVectorTo(lineSegment.EndPoint) * GetLineParameter(lineSegment, point);
+        }
+
+        /// <summary>
+        /// Der Punkt der Strecke, der dem Punkt am nächsten liegt (der Lotfußpunkt, an den Enden begrenzt).
+        /// </summary>
+        public static Point3d GetClosestPointTo(this LineSegment3d lineSegment, Point3d point)
+        {
+            double t = Math.Max(0, Math.Min(1, GetLineParameter(lineSegment, point)));
+            return lineSegment.StartPoint + lineSegment.StartPoint.GetVectorTo(lineSegment.EndPoint) * t;
+        }
+
+        /// <summary>
+        /// Der Parameter des Lotfußpunkts auf der Geraden der Strecke (0 am Anfang, 1 am Ende; 0 bei einer Strecke ohne
+        /// Länge).
+        /// </summary>
+        private static double GetLineParameter(LineSegment3d lineSegment, Point3d point)
+        {
             Vector3d direction = lineSegment.StartPoint.GetVectorTo(lineSegment.EndPoint);
             double lengthSquared = direction.LengthSqrd;
             if (lengthSquared == 0)
             {
-                return lineSegment.StartPoint;
+                return 0;
             }
             Vector3d toPoint = lineSegment.StartPoint.GetVectorTo(point);
-            double t = (toPoint.X * direction.X + toPoint.Y * direction.Y + toPoint.Z * direction.Z) / lengthSquared;
-            return lineSegment.StartPoint + direction * t;
+            return (toPoint.X * direction.X + toPoint.Y * direction.Y + toPoint.Z * direction.Z) / lengthSquared;
+        }
+
+        /// <summary>
+        /// Der Schnittpunkt der Strecken in der XY-Ebene (auf der Höhe der ersten), <c>null</c>, wenn sie sich nicht
+        /// schneiden oder parallel sind.
+        /// </summary>
+        public static Point3d? GetIntersectionPoint(this LineSegment3d lineSegment, LineSegment3d other)
+        {
+            double dx = lineSegment.EndPoint.X - lineSegment.StartPoint.X, dy = lineSegment.EndPoint.Y - lineSegment.StartPoint.Y;
+            double ex = other.EndPoint.X - other.StartPoint.X, ey = other.EndPoint.Y - other.StartPoint.Y;
+            double denominator = dx * ey - dy * ex;
+            if (Math.Abs(denominator) < Tolerance)
+            {
+                return null;
+            }
+            double fx = other.StartPoint.X - lineSegment.StartPoint.X, fy = other.StartPoint.Y - lineSegment.StartPoint.Y;
+            double t = (fx * ey - fy * ex) / denominator;
+            double u = (fx * dy - fy * dx) / denominator;
+            if (t < -Tolerance || t > 1 + Tolerance || u < -Tolerance || u > 1 + Tolerance)
+            {
+                return null;
+            }
+            return lineSegment.StartPoint + lineSegment.StartPoint.GetVectorTo(lineSegment.EndPoint) * t;
         }
 
         /// <summary>
@@ -187,6 +227,22 @@ namespace ZalroZo.Haustechnik.Rohrnetz
         public static bool IsSmallerThanTolerance(this double value)
         {
             return Math.Abs(value) < Tolerance;
+        }
+
+        /// <summary>
+        /// Gibt an, ob der Wert kleiner als der andere ist oder ihm bis auf die Toleranz gleicht.
+        /// </summary>
+        public static bool IsLessThanOrAlmostEqual(this double value, double other)
+        {
+            return value < other || IsEqualTo(value, other);
+        }
+
+        /// <summary>
+        /// Gibt an, ob der Wert dem anderen bis auf die Toleranz gleicht.
+        /// </summary>
+        public static bool IsEqualTo(this double value, double other)
+        {
+            return Math.Abs(value - other) < Tolerance;
         }
 
         public static double RoundToDecimalPlaces(this double value, int decimalPlaces)

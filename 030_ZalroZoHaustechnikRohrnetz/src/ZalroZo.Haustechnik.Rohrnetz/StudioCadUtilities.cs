@@ -77,4 +77,30 @@ namespace ZalroZo.Haustechnik.Rohrnetz
         /// </summary>
         public const string LuL_ResourceId = "LuL";
     }
+    /// <summary>
+    /// Die Konventionen der Ids im Talrovel-CAD.
+    /// </summary>
+    public static class TalrovelCad
+    {
+        /// <summary>
+        /// Das Trennzeichen zwischen den Teilen einer zusammengesetzten Id (z.B. Objekt und Gebäude).
+        /// </summary>
+        public const string StringIdSeparator = "|";
+    }
+
+    /// <summary>
+    /// Die Farben (Indizes der CAD-Farbtabelle) der Markierungen des Rohrnetzes.
+    /// </summary>
+    public static class Colors
+    {
+        /// <summary>
+        /// Der Rahmen der Box, die kopiert wird (Grün).
+        /// </summary>
+        public const int LineColorIndex = 3;
+
+        /// <summary>
+        /// Die Füllung der Box, die kopiert wird (Hellgrau).
+        /// </summary>
+        public const int FillColorIndex = 9;
+    }
 }

@@ -177,5 +177,19 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		{
 			return true;
 		}
+
+		#region Members the pipe-network plug-in calls
+
+		/// <summary>
+		/// Konstruktor für das Gebäude eines Geometriedokuments.
+		/// </summary>
+		/// <param name="cadDocument">Das Geometriedokument, in dem die Geschoss-Hilfslinien liegen.</param>
+		public Gebaeude(CadDocument cadDocument)
+			: this()
+		{
+			CadDocument = cadDocument;
+		}
+
+		#endregion
 	}
 }

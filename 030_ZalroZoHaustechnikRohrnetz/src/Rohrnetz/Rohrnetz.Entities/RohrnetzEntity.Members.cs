@@ -7,7 +7,6 @@ using Teigha.Geometry;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Haustechnik.Rohrnetz.Services;
-using ZalroZo.Haustechnik.Rohrnetz.Services;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 {
@@ -43,10 +42,10 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         public RohrnetzCad RohrnetzCad { get; set; }
 
         /// <summary>
-        /// Die Messdefinition des Bauteils im Modell.
+        /// Die Messungen des Bauteils im Modell (Anfangs- und Endpunkt je Messung).
         /// </summary>
         [Browsable(false)]
-        public MeasurementDefinitionElement MeasurementDefinitionElement { get; set; }
+        public List<Tuple<Point3d, Point3d>> Measurements { get; } = new List<Tuple<Point3d, Point3d>>();
 
         #endregion
 

@@ -10,6 +10,7 @@ using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Haustechnik.Commands;
 using ZalroZo.Haustechnik.Contracts;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using Talrovel.Util.Commands;
 using System.ComponentModel;
 using Talrovel.UniversalPipeWork;

@@ -61,6 +61,27 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         }
 
         /// <summary>
+        /// Gibt an, ob die Leitung umgewandelt werden kann: sie hat eine Linie mit einer Länge.
+        /// </summary>
+        [Browsable(false)]
+        public bool IsConvertable
+        {
+            get { return RohrsegmentCad != null && RohrsegmentCad.StartPoint != RohrsegmentCad.EndPoint; }
+        }
+
+        [Browsable(false)]
+        public override Point3d Start
+        {
+            get { return StartPoint; }
+        }
+
+        [Browsable(false)]
+        public override Point3d Ende
+        {
+            get { return EndPoint; }
+        }
+
+        /// <summary>
         /// Die Strecke des Rohrs.
         /// </summary>
         [Browsable(false)]
@@ -92,14 +113,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         /// </summary>
         public Point3d GetClosestPoint(Point3d point)
         {
-            Vector3d direction = StartPoint.GetVectorTo(EndPoint);
-            double lengthSquared = direction.LengthSqrd;
-            if (lengthSquared == 0)
-                return StartPoint;
-
-            Vector3d toPoint = StartPoint.GetVectorTo(point);
-            double t = (toPoint.X * direction.X + toPoint.Y * direction.Y + toPoint.Z * direction.Z) / lengthSquared;
-            return StartPoint + direction * System.Math.Max(0, System.Math.Min(1, t));
+            return LineSegment.GetClosestPointTo(point);
         }
 
         /// <summary>
@@ -163,13 +177,16 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         }
 
         /// <summary>
-        /// Die Länge des Rohrs.
+        /// Die Länge des Rohrs (gesetzt die berechnete Länge, sonst die Länge seiner Linie).
         /// </summary>
         [Browsable(false)]
         public double Laenge
         {
-            get { return RohrsegmentCad == null ? 0 : RohrsegmentCad.LineSegment.LineLength; }
+            get { return _laenge ?? (RohrsegmentCad == null ? 0 : RohrsegmentCad.LineSegment.LineLength); }
+            set { _laenge = value; }
         }
+
+        private double? _laenge;
 
         /// <summary>
         /// Die Lage des Rohrs (Y am Anfang).
@@ -209,6 +226,123 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 
             rohr.CadDocument.ModelSpace.AddGraphicObject(new CadLine(rohr.LayerID, letzterStuetzpunkt.Value, stuetzpunkt));
         }
+
+        #endregion
+
+        #region Modell des Talrovel-CAD
+
+        public RohrsegmentEntity()
+        {
+        }
+
+        /// <summary>
+        /// Ein Rohr, das die Linie darstellt, mit seiner Id im Modell, im Gebäude und auf dem logischen Layer.
+        /// </summary>
+        public RohrsegmentEntity(CadLine cadLine, string elementId, string gebaeudeId, string logicalLayerId)
+        {
+            AttachCadLine(cadLine);
+            ID = elementId;
+            GebaeudeId = gebaeudeId;
+            if (!string.IsNullOrEmpty(logicalLayerId))
+                LayerID = logicalLayerId;
+        }
+
+        /// <summary>
+        /// Die Id des Gebäudes, in dem das Rohr liegt.
+        /// </summary>
+        [Browsable(false)]
+        public string GebaeudeId { get; set; }
+
+        /// <summary>
+        /// Der Handle der Linie des Rohrs als Text.
+        /// </summary>
+        [Browsable(false)]
+        public string CadLineHandle
+        {
+            get { return RohrsegmentCad == null || RohrsegmentCad.Handle == null ? null : RohrsegmentCad.Handle.Value; }
+        }
+
+        /// <summary>
+        /// Die Kennung des Anfangspunkts des Rohrs (der Handle seiner Linie mit ".Start").
+        /// </summary>
+        [Browsable(false)]
+        public string StartPointHandle
+        {
+            get { return CadLineHandle + ".Start"; }
+        }
+
+        /// <summary>
+        /// Die Kennung des Endpunkts des Rohrs (der Handle seiner Linie mit ".Ende").
+        /// </summary>
+        [Browsable(false)]
+        public string EndPointHandle
+        {
+            get { return CadLineHandle + ".Ende"; }
+        }
+
+        /// <summary>
+        /// Die Länge des Rohrs in der Ebene (ohne den Höhenunterschied).
+        /// </summary>
+        public double GetArc()
+        {
+            return RohrsegmentCad == null ? 0 : new Point3d(StartPoint.X, StartPoint.Y, 0).DistanceTo(new Point3d(EndPoint.X, EndPoint.Y, 0));
+        }
+
+        /// <summary>
+        /// Der Höhenunterschied zwischen Anfang und Ende des Rohrs.
+        /// </summary>
+        public double GetHeight()
+        {
+            return RohrsegmentCad == null ? 0 : System.Math.Abs(EndPoint.Z - StartPoint.Z);
+        }
+
+        /// <summary>
+        /// Das Gefälle des Rohrs (Anteil des Höhenunterschieds, der zur Länge zählt).
+        /// </summary>
+        [Category("Technische Daten")]
+        public double Gefaelle { get; set; }
+
+        /// <summary>
+        /// Die Menge (Datensätze je 100 m).
+        /// </summary>
+        [Category("Technische Daten")]
+        public int Menge { get; set; }
+
+        /// <summary>
+        /// Die Baulänge des Rohrs in Metern.
+        /// </summary>
+        [Category("Technische Daten")]
+        public double Baulaenge { get; set; }
+
+        /// <summary>
+        /// Die Position des Rohrs in der Stückliste.
+        /// </summary>
+        [Category("Technische Daten")]
+        public int Position { get; set; }
+
+        /// <summary>
+        /// Die Nummer der Teilstrecke, zu der das Rohr gehört.
+        /// </summary>
+        [Category("Technische Daten")]
+        public int Teilstreckennummer { get; set; }
+
+        /// <summary>
+        /// Der Bemessungsstrom des Rohrs.
+        /// </summary>
+        [Category("Technische Daten")]
+        public double Bemessungsstrom { get; set; }
+
+        /// <summary>
+        /// Die Id des Anschlusses, an dem das Rohr zuletzt verbunden wurde.
+        /// </summary>
+        [Browsable(false)]
+        public int Verbindungspunkte { get; set; }
+
+        /// <summary>
+        /// Die Metadaten des Rohrs im Modell (Name und Wert).
+        /// </summary>
+        [Browsable(false)]
+        public IDictionary<string, string> Metadata { get; } = new Dictionary<string, string>();
 
         #endregion
     }

@@ -4,6 +4,7 @@ using ZalroZo.Haustechnik.Commands;
 using Talrovel.UniversalPipeWork;
 using System;
 using System.ComponentModel;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using Teigha.Geometry;
 using Vector3d = Teigha.Geometry.Vector3d;
 

@@ -42,7 +42,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 
 		private void GenerateRohrnetzEntitiesError(IEnumerable<RohrnetzEntity> rohrnetzEntities)
 		{
-			string message = Messages.ResourceManager.GetString(Messages.Rohrnetz_FindRohrnetzEntitiesWithoutConnectionsValidationRule);
+			string message = Messages.ResourceManager.GetString(nameof(Messages.Rohrnetz_FindRohrnetzEntitiesWithoutConnectionsValidationRule));
 
 			_messageLogger.GenerateMessage(rohrnetzEntities.Select(entity => entity.DbId), xml =>
 				new XElement(HaustechnikMessageElementNames.Entities, new XAttribute(HaustechnikMessageAttributeNames.Vers, GeneralMessageVersions.Version2),

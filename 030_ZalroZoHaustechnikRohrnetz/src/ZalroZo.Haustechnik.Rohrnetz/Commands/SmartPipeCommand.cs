@@ -9,6 +9,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
     using ZalroZo.EntityModel.Commands;
     using ZalroZo.Haustechnik.Commands;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
+    using ZalroZo.Haustechnik.Rohrnetz.Properties;
     using ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung;
     using ZalroZo.CadApi.DocumentHandling;
     using ZalroZo.CadApi.GraphicPrimitives;

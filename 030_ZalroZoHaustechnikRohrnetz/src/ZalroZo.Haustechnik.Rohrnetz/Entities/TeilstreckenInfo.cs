@@ -172,5 +172,14 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 				_teilstreckendatenChanged = (EventHandler)Delegate.Remove(_teilstreckendatenChanged, value);
 			}
 		}
+
+		#region Members the crossing rule uses
+
+		/// <summary>
+		/// Die Zahl der Teilstrecken, in die die Strecke aufgeteilt ist.
+		/// </summary>
+		public int TeilstreckeAnzahl { get; set; }
+
+		#endregion
 	}
 }

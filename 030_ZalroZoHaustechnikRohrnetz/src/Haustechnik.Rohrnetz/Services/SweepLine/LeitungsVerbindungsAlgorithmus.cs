@@ -4,7 +4,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine
     using ZalroZo.CadApi.Services.SweepLine;
     using System.Collections.Generic;
 
-    public class LeitungsVerbindungsAlgorithmus : SweepLineAlgorithm<LeitungsVerbindungsItem>
+    public partial class LeitungsVerbindungsAlgorithmus : SweepLineAlgorithm<LeitungsVerbindungsItem>
     {
         public IEnumerable<string> ConnectPipes(CadDocument cadDocument)
         {

@@ -102,12 +102,51 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         public Point3d TargetPosition { get; set; }
 
         /// <summary>
+        /// Wo das Objekt beim Kopieren liegt (unter dem Cursor: in der gewählten Box).
+        /// </summary>
+        public Ownership Ownership { get; set; }
+
+        /// <summary>
+        /// Die Messdefinition des Objekts im Modell.
+        /// </summary>
+        public MeasurementDefinitionElement MeasurementDefinitionElement { get; set; }
+
+        /// <summary>
         /// Die Objekte, die im Symbol des Objekts an seinen Ankerpunkten liegen (verschachtelte Symbole). Die Symbole des
         /// Rohrnetzes sind nicht verschachtelt: es gibt keine.
         /// </summary>
         public IEnumerable<CadEntity> CalculateChildrenFromAnchorPointAndFacette()
         {
             return Enumerable.Empty<CadEntity>();
+        }
+
+        /// <summary>
+        /// Übernimmt die technischen Daten eines anderen Objekts (Material, Teilstrecke, Messdefinition, Beschriftung), z.B.
+        /// für die Teile einer aufgetrennten Leitung.
+        /// </summary>
+        internal void UebernimmTechnischeDaten(RohrnetzBaseEntity quelle)
+        {
+            Material = quelle.Material;
+            Teilstreckendaten = quelle.Teilstreckendaten;
+            MeasurementDefinitionElement = quelle.MeasurementDefinitionElement;
+            Beschriftung = quelle.Beschriftung;
+            IstAutomatischEingebaut = quelle.IstAutomatischEingebaut;
+        }
+
+        /// <summary>
+        /// Der Anfangspunkt des Objekts: bei einer Leitung ihr Anfang, sonst der Punkt des ersten Anschlusses.
+        /// </summary>
+        public virtual Point3d Start
+        {
+            get { return GetAllConnections().Select(c => c.VerbindungsPunkt).FirstOrDefault(); }
+        }
+
+        /// <summary>
+        /// Der Endpunkt des Objekts: bei einer Leitung ihr Ende, sonst der Punkt des letzten Anschlusses.
+        /// </summary>
+        public virtual Point3d Ende
+        {
+            get { return GetAllConnections().Select(c => c.VerbindungsPunkt).LastOrDefault(); }
         }
 
         #endregion

@@ -46,10 +46,10 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         {
             var relevanteInfos = connectionInfos.Where(con => !con.Connected).ToArray();
 
-            var fehlerStrings = relevanteInfos.Select(con => Tuple.Create(con.Rohr, new[] { con.Rohr.GeoPolylinie.Geometrie.Start, con.Rohr.GeoPolylinie.Geometrie.End  }.ToDistinctArray()))
+            var fehlerStrings = relevanteInfos.Select(con => Tuple.Create(con.Rohr, new[] { con.Rohr.Start, con.Rohr.Ende  }.ToDistinctArray()))
                 .Select(pair => new DrawingValidationErrorMessage(
                             String.Format("NormErkenner.Services.DrawingValidation.UnverbundenesRohr_OpenPipes",
-                                pair.Item1.GeoPolylinie.Geometrie.Start, pair.Item1.GeoPolylinie.Geometrie.End), MessageTypeEnum.Error, pair.Item1, pair.Item2)
+                                pair.Item1.Start, pair.Item1.Ende), MessageTypeEnum.Error, pair.Item1, pair.Item2)
                         {
                             ToolTip =
                                 String.Format(

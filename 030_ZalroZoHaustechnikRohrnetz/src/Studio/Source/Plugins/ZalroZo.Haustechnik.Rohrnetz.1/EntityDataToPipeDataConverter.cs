@@ -213,7 +213,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz
         private EtagenEntity GetEtage(StrangEntity strangsymbol)
         {
             var etagenSymbole = _cadDocument.Entities.
-                   SearchEntities<EtagenEntity>(e => e.Extents.Contains(strangsymbol.CurrentBox));
+                   SearchEntities<EtagenEntity>(e => e.GetBoundingBox().Contains(strangsymbol.GetBoundingBox()));
 
             if (etagenSymbole.Count > 0)
             {

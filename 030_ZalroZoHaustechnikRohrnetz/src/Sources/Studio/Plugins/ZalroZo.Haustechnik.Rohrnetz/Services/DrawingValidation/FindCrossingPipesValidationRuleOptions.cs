@@ -1,4 +1,5 @@
 using Talrovel.Services.UserInterface;
+using ZalroZo.Haustechnik.Rohrnetz.Properties;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation

@@ -6,6 +6,7 @@ using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Properties;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine;
 using Teigha.Geometry;
@@ -39,7 +40,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung
 
             _ProgressIndicator = progressIndicator;
 
-            var layerIds = zuOptimierendeLayer.Select(layer => layer.Id).ToList();
+            var layerIds = zuOptimierendeLayer.Select(layer => layer.CadLayerID).ToList();
             var cadLines = cadDocument.ModelSpace.GetGraphicObjectsByLayers(layerIds);
             var cadGraphicsToBeRemovedFromDrawing = cadLines.ToList();
 
@@ -67,7 +68,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung
 
             var leitungsVerbindungsAlgorithmus = new LeitungsVerbindungsAlgorithmus(rohrZuRohrnetzZuboxRegel);
             var angepassteCadLines = leitungsVerbindungsAlgorithmus.VerbindeLeitungen(rohsegmentEntities, layerIds).ToList();
-            cadDocument.ModelSpace.Insert(angepassteCadLines);
+            cadDocument.ModelSpace.Add(angepassteCadLines);
 
             cadDocument.ModelSpace.Remove(cadGraphicsToBeRemovedFromDrawing);
             SelectionVisualizer.Instance.RemoveSelectedCadObjects(cadGraphicsToBeRemovedFromDrawing);
@@ -104,7 +105,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung
 
             foreach (var cadLine in cadLines)
             {
-                cadDocument.ModelSpace.Add(cadLine);
+                cadDocument.ModelSpace.AddGraphicObject(cadLine);
             }
 
             var cadLinesNeu = EnqueueSplitCadLines(cadDocument, connections, cadLines).ToList();
@@ -149,7 +150,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung
             var lineSegment = lineSegments.OrderBy(n => n.LineLength).FirstOrDefault() ?? new LineSegment3d(line1.StartVertices.FirstOrDefault(), line1.EndVertices.FirstOrDefault());
 
             var line3 = new CadLine(line1.CadDocument, new[] { lineSegment.StartPoint.ToPoint3d(), lineSegment.EndPoint.ToPoint3d() });
-            cadDocument.ModelSpace.Insert(line3);
+            cadDocument.ModelSpace.AddGraphicObject(line3);
 
             var allCadLines = new List<CadLine> { line1, line2, line3 };
 

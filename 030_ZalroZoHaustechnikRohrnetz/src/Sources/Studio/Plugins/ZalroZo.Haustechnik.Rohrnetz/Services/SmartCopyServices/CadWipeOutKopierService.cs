@@ -8,6 +8,7 @@ using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Properties;
 using Teigha.Colors;
 using Teigha.Geometry;
 using Vector3d = Teigha.Geometry.Vector3d;

@@ -250,7 +250,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
                         new CadEntityConnection(newCadlines1[0], tempPipe, ConnectionPointEnum.EndPoint),
                         new CadEntityConnection(newCadlines1[1], tempPipe, ConnectionPointEnum.EndPoint),
                 };
-                _cadDocument.ModelSpace.RemoveEntity(zuTrennendeCadLine);
+                _cadDocument.ModelSpace.Remove(zuTrennendeCadLine);
 
                 modelBuilder.CopyPropertyValues(rohrsegmentEntity, tempPipe, false);
             }
@@ -279,7 +279,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
             var newCadlines = splitter.Split(zuTrennendeCadLine, new Point3d[] { overCrossingLine.StartPoint, overCrossingLine.EndPoint });
             if (newCadlines.Length < 2)
                 return;
-            _cadDocument.ModelSpace.RemoveEntity(zuTrennendeCadLine);
+            _cadDocument.ModelSpace.Remove(zuTrennendeCadLine);
             _cadDocument.ModelSpace.AddGraphicObject(overCrossingLine);
 
             TeileTechnischeDatenAuf(newCadlines[0], newCadlines[1], new TeilstreckenInfo { TeilstreckeAnzahl = 1 });
@@ -299,7 +299,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
             {
                 return;
             }
-            _cadDocument.ModelSpace.RemoveEntity(_cadDocument.ModelSpace.GetEntity<CadLine>(cadLine.Handle));
+            _cadDocument.ModelSpace.Remove(_cadDocument.ModelSpace.GetEntity<CadLine>(cadLine.Handle));
 
             if (tempPipe is SymbolEntityBase)
             {
@@ -315,7 +315,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
                 TeileTechnischeDatenAuf(newCadlines2.ToArray()[0], newCadlines2.ToArray()[1], new TeilstreckenInfo { TeilstreckeAnzahl = 1 });
             }
 
-            var logicalLayer = _haustechnikContext.GetLogicalLayers().FindById(tempPipe.LogicalLayerId);
+            var logicalLayer = _haustechnikContext.GetLogicalLayers()[tempPipe.LogicalLayerId];
             if (logicalLayer != null)
             {
                 var measurementDefinition = logicalLayer.FindMeasurementDefinition(tempPipe.MeasurementDefinitionElement.Id);
@@ -409,15 +409,15 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
             else
                 cadBlockName = RohrnetzConstants.CrossingSymbol;
 
-            var cadBlock = _cadDocument.BlockRepository.GetCadBlock(cadBlockName);
+            var cadBlock = _cadDocument.GetBlock(cadBlockName);
             if (cadBlock == null)
             {
                 var symbolTable = new SymbolTable(_haustechnikContext);
                 if (symbolTable.InsertCrossingSymbol(symbolWidth))
-                    cadBlock = _cadDocument.BlockRepository.GetCadBlock(cadBlockName);
+                    cadBlock = _cadDocument.GetBlock(cadBlockName);
             }
 
-            var blockReference = _cadDocument.ModelSpace.AppendBlockReference(insertionPoint, cadBlock.Id);
+            var blockReference = _cadDocument.ModelSpace.AppendBlockReference(insertionPoint, cadBlock.Name);
             blockReference.Rotate(insertionPoint, rotation);
 
             blockReference.ExtensionDictionary.UpdateObject("RohrtechnikTalrovelCadObject", rohrnetzEntity.GetXDataObject());

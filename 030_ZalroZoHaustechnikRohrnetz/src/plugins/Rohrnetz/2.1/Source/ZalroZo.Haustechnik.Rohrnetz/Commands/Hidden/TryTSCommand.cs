@@ -5,6 +5,7 @@ using Talrovel.Interface.DPNI;
 using Talrovel.Services.Persistence;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.EntityModel.Entities;
 using ZalroZo.Haustechnik.Contracts;

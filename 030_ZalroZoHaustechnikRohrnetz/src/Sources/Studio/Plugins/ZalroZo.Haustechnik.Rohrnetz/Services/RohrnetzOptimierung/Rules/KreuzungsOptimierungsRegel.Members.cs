@@ -1,0 +1,75 @@
+using System.Collections.Generic;
+using System.Linq;
+using Teigha.Geometry;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.Haustechnik.Rohrnetz.Entities;
+
+namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
+{
+    public partial class KreuzungsOptimierungsRegel
+    {
+        /// <summary>
+        /// Der Abstand, unter dem ein Schnittpunkt als Ende einer Leitung gilt (dort sind die Leitungen verbunden, sie
+        /// kreuzen sich nicht).
+        /// </summary>
+        private const double EndToleranz = CadLine.IgnoreModifiedLineThicknessInMM / 1000;
+
+        /// <summary>
+        /// Die Kreuzungen zweier Rohre unter den Schnitten der Sweep-Line: je Kreuzung der Punkt und für beide Rohre der
+        /// Handle ihrer Linie mit dem Handle des Endes, das der Kreuzung am nächsten liegt ("Linie,Ende").
+        /// </summary>
+        private List<IntersectionItem> GetIntersectionPoints(List<IGrouping<Point3d, LinienSchnitt>> groups, Dictionary<string, RohrsegmentEntity> rohre, List<RohrsegmentEntity> pipes)
+        {
+            var items = new List<IntersectionItem>();
+            foreach (LinienSchnitt schnitt in groups.SelectMany(g => g).Where(s => s.IsCrossing(EndToleranz)))
+            {
+                RohrsegmentEntity rohr1 = FindeRohr(rohre, pipes, schnitt.Line1);
+                RohrsegmentEntity rohr2 = FindeRohr(rohre, pipes, schnitt.Line2);
+                if (rohr1 == null || rohr2 == null)
+                {
+                    continue;
+                }
+
+                items.Add(new IntersectionItem
+                {
+                    IntersectionPoint = schnitt.Point,
+                    IntersectionHandle1 = GetIntersectionHandle(rohr1, schnitt.Point),
+                    IntersectionHandle2 = GetIntersectionHandle(rohr2, schnitt.Point)
+                });
+            }
+            return items;
+        }
+
+        private static RohrsegmentEntity FindeRohr(Dictionary<string, RohrsegmentEntity> rohre, List<RohrsegmentEntity> pipes, CadLine linie)
+        {
+            string handle = linie.Handle == null ? null : linie.Handle.Value;
+            return rohre.Values.Concat(pipes).FirstOrDefault(p => p.CadLineHandle == handle);
+        }
+
+        private static string GetIntersectionHandle(RohrsegmentEntity rohr, Point3d punkt)
+        {
+            string ende = rohr.StartPoint.DistanceTo(punkt) <= rohr.EndPoint.DistanceTo(punkt) ? rohr.StartPointHandle : rohr.EndPointHandle;
+            return rohr.CadLineHandle + "," + ende;
+        }
+
+        /// <summary>
+        /// Die Kreuzungen des Rohrs mit den anderen Rohren seiner Zeichnung (für ein Rohr, das gerade erfasst wurde).
+        /// </summary>
+        public List<IntersectionItem> Validate(RohrsegmentEntity rohr)
+        {
+            if (rohr.CadDocument == null || rohr.CadLineHandle == null)
+            {
+                return new List<IntersectionItem>();
+            }
+
+            List<RohrsegmentEntity> pipes = rohr.CadDocument.ModelSpace.GetGraphicObjects()
+                .OfType<CadLine>()
+                .Select(l => l.GetConvertedEntity())
+                .OfType<RohrsegmentEntity>()
+                .ToList();
+            var sweepLine = new IntersectionSweepLine(rohr.CadDocument, pipes.Select(p => p.CadLineHandle));
+            var schnitte = sweepLine.Connections.Where(s => s.Line1 == rohr.RohrsegmentCad || s.Line2 == rohr.RohrsegmentCad);
+            return GetIntersectionPoints(schnitte.GroupBy(s => s.Point).ToList(), new Dictionary<string, RohrsegmentEntity>(), pipes);
+        }
+    }
+}
