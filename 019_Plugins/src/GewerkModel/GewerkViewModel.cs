@@ -100,12 +100,13 @@ namespace ZalroZo.Haustechnik.GewerkModel {
 
 		public IEnumerable<LogicalLayer> VisibleLayers => this.Layers.Where(x => x.Visible);
 
-		Visibility _UserControlVisibility = Visibility.Visible;
+		// Boxed, so that the class loads where the WPF enum is absent (Mono, in the tests); unset means Visible.
+		object _UserControlVisibility;
 		/// <summary>
 		/// Die Sichtbarkeit der Bedienelemente des Gewerks in der Werkzeugleiste (nur das aktive Gewerk ist sichtbar).
 		/// </summary>
 		public Visibility UserControlVisibility {
-			get { return _UserControlVisibility; }
+			get { return _UserControlVisibility == null ? Visibility.Visible : (Visibility)_UserControlVisibility; }
 			set { _UserControlVisibility = value; OnPropertyChanged("UserControlVisibility"); }
 		}
 

@@ -67,5 +67,18 @@ namespace Product.Tests.Studio
                 "ScaleDrawing", "ChangeDrawingType", "AddEntity", "ShowDpniInfo", "StartVDIManager", "CreateAllStudioLayer",
                 "ShowXData", "ShowEntity", "ShowHandle", "RemoveHandle", "ZoomToPoint", "ShowScaleFactor");
         }
+
+        [Fact]
+        public void TheStudioLoadsTheRohrnetzPluginAndRegistersItsCommands()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.Haustechnik.Rohrnetz.dll", typeof(ZalroZo.Haustechnik.Rohrnetz.Plugin),
+                "ScanPipeNetwork", "QuickScanPipeNetwork", "ValidateDrawing", "ShowVdiManager", "EditRoofDrain", "ListAllPipes",
+                "SetRohrnetzEntityZCoordinateToZero", "SetRohrsegmentZCoordinateToZero", "FixEntityPositions",
+                "FixReferencePointPositions", "ConnectObject", "SmartPipe", "MagicLine", "SmartTrace", "CreateTrace",
+                "SmartStamp", "AddObject", "AlignUserCoordinateSystem", "RotateUserCoordinateSystemToZero", "ClearFavourites",
+                "FindeUngültigeLeitungen", "AddÜberSprünge", "TryTS", "StartSchemaGenerator");
+        }
     }
 }

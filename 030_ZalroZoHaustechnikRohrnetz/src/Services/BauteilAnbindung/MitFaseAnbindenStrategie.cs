@@ -12,7 +12,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 		{
 			var point = anzubindenderAnschluss.VerbindungsPunkt;
 			var nearestRohrPoint = anzubindendesRohr.GetClosestPoint(point);
-			var distance = anzubindendesRohr.RohrsegmentCad.StartPoint.DistanceTo(point);
+			var distance = nearestRohrPoint.DistanceTo(point);
 			Vector3d anbindungsDirection = GetAnbindungsDirection(anzubindenderAnschluss, nearestRohrPoint);
 
 			var endPoint = point + (anbindungsDirection * (distance - (anzubindenderAnschluss.Diameter ?? 0)));
