@@ -15,6 +15,13 @@ namespace Product.Tests.Services
         public int Anzahl { get; set; }
     }
 
+    public class Abschnitt : IXmlEntity
+    {
+        public string Handle { get; set; }
+
+        public string Name { get; set; }
+    }
+
     public class ObjectRepositoryTests
     {
         static string NewFolder()
@@ -67,6 +74,26 @@ namespace Product.Tests.Services
             Assert.Equal("Vorgabe", user.GetObject<Einstellungen>().Name);
             Assert.Equal("Datei", user.LoadObject<Einstellungen>("vorlage").Name);
             Assert.Null(user.GetObject<Einstellungen>("anderer", false));
+        }
+
+        [Fact]
+        public void EntitiesOfTheXmlStoreAreLoadedByModuleAndHandleAndDeleted()
+        {
+            string folder = NewFolder();
+            File.WriteAllText(Path.Combine(folder, "XmlEntities.xml"),
+                "<XmlEntities><Module Id='3'>" +
+                "<Entity Type='Abschnitt' Handle='A1'><Abschnitt><Handle>A1</Handle><Name>TS 1</Name></Abschnitt></Entity>" +
+                "<Entity Type='Abschnitt' Handle='B2'><Abschnitt><Handle>B2</Handle><Name>TS 2</Name></Abschnitt></Entity>" +
+                "</Module></XmlEntities>");
+            IUserRepository repository = new UserRepository(Path.Combine(folder, "user.storage"));
+
+            Abschnitt abschnitt = Assert.Single(repository.LoadEntitiesOfXml<Abschnitt>(3, "a1"));
+            Assert.Equal("TS 1", abschnitt.Name);
+            Assert.Empty(repository.LoadEntitiesOfXml<Abschnitt>(4, "A1"));
+
+            repository.DeleteEntitiesOfXml(3, abschnitt);
+            Assert.Empty(repository.LoadEntitiesOfXml<Abschnitt>(3, "A1"));
+            Assert.Single(repository.LoadEntitiesOfXml<Abschnitt>(3, "B2"));
         }
     }
 }
