@@ -63,6 +63,8 @@ namespace ZalroZo.Engine.CommandModel
         /// werden kann, oder <c>null</c>.
         /// </summary>
         public Type CommandAdapterType { get; set; }
+
+        /// <summary>
         /// Der Name des Befehls in der Befehlszeile einer CAD-Anwendung (ohne Angabe <see cref="Name"/>).
         /// </summary>
         public string Command

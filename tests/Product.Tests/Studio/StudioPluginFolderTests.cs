@@ -108,5 +108,18 @@ namespace Product.Tests.Studio
             Assert.True(File.Exists(Path.Combine(StudioFolder, "ZalroZo.CadEditor.Views.dll")));
             Assert.Contains(core.PluginService.LoadedAssemblies, assembly => assembly.GetName().Name == "ZalroZo.CadEditor.Views");
         }
+
+        [Fact]
+        public void TheStudioLoadsTheRohrnetzPluginAndRegistersItsCommands()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.Haustechnik.Rohrnetz.dll", typeof(ZalroZo.Haustechnik.Rohrnetz.Plugin),
+                "ScanPipeNetwork", "QuickScanPipeNetwork", "ValidateDrawing", "ShowVdiManager", "EditRoofDrain", "ListAllPipes",
+                "SetRohrnetzEntityZCoordinateToZero", "SetRohrsegmentZCoordinateToZero", "FixEntityPositions",
+                "FixReferencePointPositions", "ConnectObject", "SmartPipe", "MagicLine", "SmartTrace", "CreateTrace",
+                "SmartStamp", "AddObject", "AlignUserCoordinateSystem", "RotateUserCoordinateSystemToZero", "ClearFavourites",
+                "FindeUngültigeLeitungen", "AddÜberSprünge", "TryTS", "StartSchemaGenerator");
+        }
     }
 }
