@@ -1,11 +1,15 @@
+using VectorDraw.Professional.vdObjects;
+
 namespace ZalroZo.CadApi.GraphicPrimitives
 {
     /// <summary>
-    /// Ein Layer einer Zeichnung mit seiner Farbe, seinem Linientyp und seiner Linienstärke.
+    /// Ein Layer einer Zeichnung mit seiner Farbe, seinem Linientyp und seiner Linienstärke. Er ist zugleich ein Layer
+    /// des internen CAD (VectorDraw), auf den dessen Figuren gelegt werden können.
     /// </summary>
-    public class CadLayer
+    public class CadLayer : vdLayer
     {
         public CadLayer(string id, CadColor color, CadLineType lineType, CadLineWeight lineWeight)
+            : base(id)
         {
             Id = id;
             Color = color ?? CadColor.Black;
@@ -24,7 +28,7 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         /// </summary>
         public string Id { get; set; }
 
-        public string Name
+        public override string Name
         {
             get { return Id; }
         }
@@ -42,6 +46,16 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         public override string ToString()
         {
             return Id;
+        }
+
+        /// <summary>
+        /// Gibt dem Layer des internen CAD den Stift: den eigenen Stift des Layers (<paramref name="layerPenColor"/>),
+        /// wo er einen hat, sonst den des Studio-Layers (<paramref name="penColor"/>); Layer des internen CAD haben keine
+        /// eigene Linienstärke (<paramref name="lineWeight"/>).
+        /// </summary>
+        public static void SetVectorDrawLayer(vdLayer layer, int penColor, int lineWeight, int layerPenColor)
+        {
+            layer.PenColor = layerPenColor != 0 ? layerPenColor : penColor;
         }
     }
 }

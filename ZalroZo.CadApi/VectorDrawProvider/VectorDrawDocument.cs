@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.Components;
 using VectorDraw.Professional.vdFigures;
@@ -94,5 +97,42 @@ namespace ZalroZo.CadApi.VectorDrawProvider
             Document.Layers.AddItem(copy);
             return copy;
         }
+
+        #region Talrovel drawings
+
+        /// <summary>
+        /// Öffnet die Zeichnungsdatei; <c>null</c>, wenn sie sich nicht lesen lässt.
+        /// </summary>
+        /// <param name="fileName">Die Datei der Zeichnung.</param>
+        /// <param name="owner">Wer die Zeichnung öffnet (z.B. der Befehl).</param>
+        public static VectorDrawDocument OpenDocument(string fileName, object owner)
+        {
+            var document = new vdDocument();
+            try
+            {
+                document.Open(fileName);
+            }
+            catch (Exception error) when (error is IOException || error is NotSupportedException || error is UnauthorizedAccessException)
+            {
+                return null;
+            }
+
+            return new VectorDrawDocument(document);
+        }
+
+        /// <summary>
+        /// Die Geschosse der Zeichnung, nach ihrer Nummer aufsteigend: eines je Geschossnummer, die eine Figur des
+        /// Modellbereichs trägt (<see cref="FloorBase.FloorNrKey"/>; Figuren ohne Nummer gehören zum Geschoss 0).
+        /// </summary>
+        public IList<FloorBase> Geschosse
+        {
+            get
+            {
+                return Document.Model.Entities.Select(FloorBase.GetFloorNr).Distinct().OrderBy(nummer => nummer)
+                    .Select(nummer => new FloorBase(this, nummer)).ToList();
+            }
+        }
+
+        #endregion
     }
 }

@@ -84,5 +84,10 @@ namespace ZalroZo.Engine.CommandModel
         public string IconPath { get; set; }
 
         private string _command;
+
+        /// <summary>
+        /// Die Schlüssel, unter denen der Befehl angeboten wird (z.B. im Kontextmenü eines Dokuments).
+        /// </summary>
+        public string[] KeyString { get; set; }
     }
 }

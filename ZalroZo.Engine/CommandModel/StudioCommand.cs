@@ -58,5 +58,34 @@ namespace ZalroZo.Engine.CommandModel
                 FullCommand = new Command(() => ApplicationCore.Current.CommandManager.ExecuteCommand(name))
             };
         }
+
+        #region Display
+
+        private CommandRegistrationAttribute _commandRegistrationAttribute;
+
+        /// <summary>
+        /// Die Anmeldung der Befehlsklasse (eine je Befehl, damit er sie ergänzen kann).
+        /// </summary>
+        public CommandRegistrationAttribute CommandRegistrationAttribute
+        {
+            get { return _commandRegistrationAttribute ?? (_commandRegistrationAttribute = GetType().GetCustomAttributeExt<CommandRegistrationAttribute>(false)); }
+        }
+
+        /// <summary>
+        /// Der Name des Befehls, wie der Benutzer ihn sieht.
+        /// </summary>
+        public string DisplayName { get; set; }
+
+        /// <summary>
+        /// Der Hinweis zum Befehl.
+        /// </summary>
+        public string ToolTip { get; set; }
+
+        /// <summary>
+        /// Die Seite der Hilfe zum Befehl (relativ zur Hilfe der Anwendung).
+        /// </summary>
+        public string HelpUrl { get; set; }
+
+        #endregion
     }
 }

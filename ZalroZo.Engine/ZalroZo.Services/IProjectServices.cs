@@ -28,5 +28,19 @@ namespace ZalroZo.Services
         /// Das Meldungsprotokoll, in das die Projektdienste berichten.
         /// </summary>
         IMessageLoggerService MessageLog { get; }
+
+        /// <summary>
+        /// Fügt das Dokument dem aktiven Projekt hinzu, als Aufgabe des Benutzers.
+        /// </summary>
+        void AssignStudioDocumentToCurrentProject(DocumentBase document, UserTask userTask);
+
+        /// <summary>
+        /// Lässt den Benutzer eine oder mehrere Dateien wählen; <c>false</c>, wenn er abbricht.
+        /// </summary>
+        /// <param name="title">Der Titel des Dialogs.</param>
+        /// <param name="filterIndex">Der Dateifilter, der zuerst gewählt ist.</param>
+        /// <param name="fileNames">Die gewählten Dateien.</param>
+        /// <param name="selectedFilterIndex">Der Dateifilter, den der Benutzer zuletzt gewählt hat.</param>
+        bool DlgOpenMultipleDocuments(string title, int filterIndex, out string[] fileNames, out int selectedFilterIndex);
     }
 }

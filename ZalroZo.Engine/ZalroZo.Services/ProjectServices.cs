@@ -35,5 +35,32 @@ namespace ZalroZo.Services
         public ProjectDeckblatt ProjectDeckblatt { get; set; }
 
         public IMessageLoggerService MessageLog { get; private set; }
+
+        /// <summary>
+        /// Fügt das Dokument dem aktiven Projekt hinzu und meldet die Aufgabe im Meldungsprotokoll; ohne offenes Projekt
+        /// geschieht nichts.
+        /// </summary>
+        public void AssignStudioDocumentToCurrentProject(DocumentBase document, UserTask userTask)
+        {
+            var project = ActiveProject as Project;
+            if (project == null)
+            {
+                return;
+            }
+            project.AddDocument(document);
+            MessageLog.AddInfo(userTask.Name, document.DocumentFile);
+        }
+
+        /// <summary>
+        /// Zeigt den Dialog zum Öffnen von Dateien (Mehrfachauswahl).
+        /// </summary>
+        public bool DlgOpenMultipleDocuments(string title, int filterIndex, out string[] fileNames, out int selectedFilterIndex)
+        {
+            var dialog = new Microsoft.Win32.OpenFileDialog { Title = title, Multiselect = true, FilterIndex = filterIndex };
+            bool chosen = dialog.ShowDialog() == true;
+            fileNames = chosen ? dialog.FileNames : new string[0];
+            selectedFilterIndex = dialog.FilterIndex;
+            return chosen;
+        }
     }
 }

@@ -197,5 +197,49 @@ namespace ZalroZo.EntityModel.Commands
         }
 
         #endregion
+
+        #region Name, undo buffer and design
+
+        protected CadEntityCommand()
+        {
+        }
+
+        /// <param name="displayName">Der Name des Befehls, wie der Benutzer ihn sieht.</param>
+        protected CadEntityCommand(string displayName)
+        {
+            DisplayName = displayName;
+        }
+
+        /// <summary>
+        /// Beginnt den Rückgängig-Schritt der folgenden Änderungen an der Zeichnung des Befehls.
+        /// </summary>
+        protected void UndoBufferStart()
+        {
+            if (CadDocument != null)
+            {
+                CadDocument.BeginUndoBlock();
+            }
+        }
+
+        /// <summary>
+        /// Schließt den Rückgängig-Schritt ab.
+        /// </summary>
+        protected void UndoBufferEnd()
+        {
+            if (CadDocument != null)
+            {
+                CadDocument.EndUndoBlock();
+            }
+        }
+
+        /// <summary>
+        /// Der Entwurf, an dem der Befehl arbeitet: seine Zeichnung und die Zeichnungen der Anwendung.
+        /// </summary>
+        public DesignService DesignService
+        {
+            get { return new DesignService(CadDocument); }
+        }
+
+        #endregion
     }
 }

@@ -50,6 +50,9 @@ namespace VectorDraw.Professional.vdFigures.Figure2d
         vdFigTEXT,
         vdFigATTDEF,
         vdFigBLOCKREF,
-        vdFigDIMENSION
+        vdFigDIMENSION,
+        vdFigATTRIB,
+        vdFigBLOCKSETTING,
+        vdFigAREA
     }
 }

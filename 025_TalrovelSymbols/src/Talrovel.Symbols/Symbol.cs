@@ -529,5 +529,44 @@ namespace Talrovel.Symbols
         }
 
         #endregion
+
+        #region Symbol lists
+
+        /// <summary>
+        /// Der Pfad des Symbols in einer Symbolliste (z.B. "Layout").
+        /// </summary>
+        public string Path { get; set; }
+
+        /// <summary>
+        /// Die Datei, auf die das Symbol einer Symbolliste verweist (relativ zum Datenverzeichnis).
+        /// </summary>
+        public string Source { get; set; }
+
+        /// <summary>
+        /// Lädt eine Symbolliste: eine XML-Datei &lt;symbols&gt; mit einem Element &lt;symbol id name path source/&gt;
+        /// je Symbol.
+        /// </summary>
+        /// <param name="filename">Die Datei der Symbolliste.</param>
+        /// <returns>Die Bibliothek mit den Symbolen der Liste.</returns>
+        public static SymbolLib Load(string filename)
+        {
+            var doc = new System.Xml.XmlDocument();
+            doc.Load(filename);
+
+            var library = new SymbolLib();
+            foreach (System.Xml.XmlElement node in doc.SelectNodes("symbols/symbol"))
+            {
+                library.AddSymbol(new Symbol
+                {
+                    id = node.GetAttribute("id"),
+                    name = node.GetAttribute("name"),
+                    Path = node.GetAttribute("path"),
+                    Source = node.GetAttribute("source")
+                });
+            }
+            return library;
+        }
+
+        #endregion
     }
 }

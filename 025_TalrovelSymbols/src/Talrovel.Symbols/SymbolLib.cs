@@ -159,5 +159,13 @@ namespace Talrovel.Symbols
         }
 
         #endregion
+
+        /// <summary>
+        /// Nimmt das Symbol einer Symbolliste in die Bibliothek auf.
+        /// </summary>
+        internal void AddSymbol(Symbol symbol)
+        {
+            _symbols.Add(symbol);
+        }
     }
 }

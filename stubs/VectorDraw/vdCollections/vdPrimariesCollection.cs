@@ -102,6 +102,11 @@ namespace VectorDraw.Professional.vdCollections
         {
             _items.Clear();
         }
+
+        internal void RemoveItem(T item)
+        {
+            _items.Remove(item);
+        }
     }
 
     public class vdLayers : vdPrimariesCollection<vdLayer>

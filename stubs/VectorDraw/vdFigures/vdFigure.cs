@@ -5,6 +5,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using VectorDraw.Professional.vdCollections;
 using VectorDraw.Professional.vdFigures.Figure2d;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
@@ -128,6 +129,8 @@ namespace VectorDraw.Professional.vdFigures
         {
             var clone = (vdFigure)MemberwiseClone();
             clone._userData = new Dictionary<string, string>(_userData, StringComparer.OrdinalIgnoreCase);
+            clone._clientData = new Dictionary<object, object>(_clientData);
+            clone._extendedEntity = null;
             clone.BaseObjects = null;
             clone.Document = document;
             CompleteClone(clone, document);
@@ -216,6 +219,114 @@ namespace VectorDraw.Professional.vdFigures
             }
 
             return false;
+        }
+
+        #endregion
+
+        #region Members of the customised VectorDraw (010's drawing converter)
+
+        private vdExtendedEntity _extendedEntity;
+
+        private Dictionary<object, object> _clientData = new Dictionary<object, object>();
+
+        /// <summary>
+        /// The name of the figure (null unless set); a block reference is named after its block.
+        /// </summary>
+        public virtual string Name { get; set; }
+
+        /// <summary>
+        /// The sub id of the figure: the pen it is drawn with within its layer.
+        /// </summary>
+        public double SubId { get; set; }
+
+        /// <summary>
+        /// The pen colour of the layer the figure had in the drawing it came from (0 until it is known).
+        /// </summary>
+        public double OKAParentPenColor { get; set; }
+
+        /// <summary>
+        /// What the application keeps with the figure: the object it belongs to and how.
+        /// </summary>
+        public vdExtendedEntity ExtendedEntity
+        {
+            get { return _extendedEntity ?? (_extendedEntity = new vdExtendedEntity(this)); }
+        }
+
+        /// <summary>
+        /// The block reference the figure is an attribute of; null for a figure of a layout or block.
+        /// </summary>
+        public vdInsert Root
+        {
+            get { return BaseObjects as vdInsert; }
+        }
+
+        /// <summary>
+        /// The object the application attached to the figure under the key, or null.
+        /// </summary>
+        public object ClientData(object key)
+        {
+            object value;
+            return _clientData.TryGetValue(key, out value) ? value : null;
+        }
+
+        /// <summary>
+        /// Attaches the object to the figure under the key; null removes it.
+        /// </summary>
+        public void ClientData(object key, object value)
+        {
+            if (value == null)
+            {
+                _clientData.Remove(key);
+            }
+            else
+            {
+                _clientData[key] = value;
+            }
+        }
+
+        /// <summary>
+        /// VectorDraw tells the views of every open document about a changed figure unless this is switched off; the
+        /// stand-in has no views, so there is nobody to tell.
+        /// </summary>
+        public void SetUnRegisterAllDocuments(bool unregister)
+        {
+        }
+
+        /// <summary>
+        /// Puts the figure on the layer; the layer is added to the figure's document if the document has no layer of
+        /// its name.
+        /// </summary>
+        public void Set(vdLayer layer)
+        {
+            Layer = layer;
+            if (Document != null && Document.Layers.FindName(layer.Name) == null)
+            {
+                Document.Layers.AddItem(layer);
+            }
+        }
+
+        /// <summary>
+        /// Puts the figure on the layer (see <see cref="Set(vdLayer)"/>) with the colour.
+        /// </summary>
+        public void Set(vdLayer layer, vdColor color)
+        {
+            Set(layer);
+            Color = color;
+        }
+
+        /// <summary>
+        /// Takes the figure out of the layout, block or block reference it belongs to.
+        /// </summary>
+        public void Erase()
+        {
+            var layout = BaseObjects as vdLayout;
+            var block = BaseObjects as vdBlock;
+            var insert = BaseObjects as vdInsert;
+            vdEntities owner = layout != null ? layout.Entities : block != null ? block.Entities : insert != null ? insert.AttributeEntities : null;
+            if (owner != null)
+            {
+                owner.RemoveItem(this);
+            }
         }
 
         #endregion

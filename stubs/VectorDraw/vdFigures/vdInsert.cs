@@ -2,6 +2,7 @@
 // any registry): a reference to a block at an insertion point, with its attributes. The stand-in cannot read or
 // write DWG/DXF and draws nothing.
 using System.Collections.Generic;
+using System.Globalization;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.vdCollections;
 using VectorDraw.Professional.vdFigures.Figure2d;
@@ -34,6 +35,14 @@ namespace VectorDraw.Professional.vdFigures
             return enumFigure2DType.vdFigBLOCKREF;
         }
 
+        /// <summary>
+        /// The name of the block.
+        /// </summary>
+        public override string Name
+        {
+            get { return Block == null ? null : Block.Name; }
+        }
+
         internal override void DescribeProperties(List<DocumentTextForm.Property> properties, vdDocument document)
         {
             base.DescribeProperties(properties, document);
@@ -53,6 +62,9 @@ namespace VectorDraw.Professional.vdFigures
         {
             InsertionPoint = new gPoint();
             AttributeEntities = new vdEntities(this);
+            Xscale = 1.0;
+            Yscale = 1.0;
+            Zscale = 1.0;
         }
 
         /// <summary>
@@ -61,6 +73,45 @@ namespace VectorDraw.Professional.vdFigures
         public gPoint InsertionPoint { get; private set; }
 
         public vdEntities AttributeEntities { get; private set; }
+
+        #region Members of the customised VectorDraw (010's drawing converter)
+
+        /// <summary>
+        /// Where the block's base point is placed (the same point as <see cref="InsertionPoint"/>).
+        /// </summary>
+        public gPoint Position
+        {
+            get { return InsertionPoint; }
+        }
+
+        /// <summary>
+        /// The scale factors of the block along its axes (1 when not scaled; negative where mirrored).
+        /// </summary>
+        public double Xscale { get; set; }
+
+        public double Yscale { get; set; }
+
+        public double Zscale { get; set; }
+
+        /// <summary>
+        /// The rotation of the block about the Z axis, in radians.
+        /// </summary>
+        public double Rotation { get; set; }
+
+        /// <summary>
+        /// The number stored in the user data under the key (text in the invariant culture), or null if there is
+        /// none or it is no number.
+        /// </summary>
+        public double? this[string key]
+        {
+            get
+            {
+                double value;
+                return double.TryParse(GetStringValue(key, null), NumberStyles.Float, CultureInfo.InvariantCulture, out value) ? value : (double?)null;
+            }
+        }
+
+        #endregion
 
         protected override void CompleteClone(vdFigure clone, vdDocument document)
         {

@@ -15,12 +15,26 @@ namespace VectorDraw.Professional.vdObjects
             Color = 0xFFFFFF;
         }
 
-        public string Name { get; set; }
+        public virtual string Name { get; set; }
 
         /// <summary>
         /// The colour of the figures on the layer whose colour is "Layer" (white when not set).
         /// </summary>
         public vdColor Color { get; set; }
+
+        /// <summary>
+        /// The id of the layer: its name.
+        /// </summary>
+        public string Id
+        {
+            get { return Name; }
+        }
+
+        /// <summary>
+        /// The pen (colour number) of the layer in the customised VectorDraw; negative marks the layer of figures laid
+        /// in the ground.
+        /// </summary>
+        public int PenColor { get; set; }
     }
 
     /// <summary>

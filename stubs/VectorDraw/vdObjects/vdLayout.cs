@@ -71,5 +71,10 @@ namespace VectorDraw.Professional.vdObjects
         }
 
         public vdEntities Entities { get; private set; }
+
+        /// <summary>
+        /// The layer of the block (the customised VectorDraw keeps one with each block), or null.
+        /// </summary>
+        public vdLayer Layer { get; set; }
     }
 }

@@ -207,5 +207,11 @@ namespace ZalroZo.Haustechnik {
         
         /// <remarks/>
         Viewport,
+        
+        /// <remarks>Der Layer der Geschossrahmen (Talrovel-Zeichnungen).</remarks>
+        GeschossRahmenGsw,
+        
+        /// <remarks>Kein bekannter Layer.</remarks>
+        Unknown,
     }
 }

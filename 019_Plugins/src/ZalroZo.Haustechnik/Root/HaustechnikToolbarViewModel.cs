@@ -33,7 +33,7 @@ namespace ZalroZo.Haustechnik.ViewModels
     ///<summary>
     ///Main ViewModel for the haustechnik toolbar
     ///</summary>
-    public class HaustechnikToolbarViewModel : ICadDocumentObject, INotifyPropertyChanged
+    public partial class HaustechnikToolbarViewModel : ICadDocumentObject, INotifyPropertyChanged
     {
         ///<summary>
         ///Default Constructor

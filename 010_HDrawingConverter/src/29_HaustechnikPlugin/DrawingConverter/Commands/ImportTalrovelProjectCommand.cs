@@ -8,7 +8,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter.Commands
 {
     [CommandRegistration("ImportTalrovelProject", new[] { typeof(DocumentFolder), typeof(Project) },
          CommandAdapterType = typeof(ProjectIsOpenAdapter))]
-    class ImportD4cProjectCommand : StudioCommand
+    partial class ImportD4cProjectCommand : StudioCommand
     {
         readonly IProjectServices _ProjectServices;
         readonly Converter _DrawingConverter;

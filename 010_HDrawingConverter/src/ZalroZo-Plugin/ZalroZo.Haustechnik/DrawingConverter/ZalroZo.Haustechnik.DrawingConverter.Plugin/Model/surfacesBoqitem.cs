@@ -3,7 +3,7 @@
 [System.Diagnostics.DebuggerStepThrough]
 [System.Xml.Serialization.XmlType(AnonymousType = true, Namespace = "http://schemas.example/hsi")]
 [System.CodeDom.Compiler.GeneratedCode("xsd", "4.0.30319.1")]
-public class surfacesBoqitem
+public partial class surfacesBoqitem
 {
 	private string dnField;
 	private string dnvirtualField;
@@ -115,7 +115,7 @@ public class surfacesBoqitem
 [System.CodeDom.Compiler.GeneratedCode("xsd", "4.0.30319.1")]
 [System.ComponentModel.DesignerCategory("code")]
 [System.Xml.Serialization.XmlType(AnonymousType = true, Namespace = "http://schemas.example/hsi")]
-public class surfacesBoqitemArticle
+public partial class surfacesBoqitemArticle
 {
 	private string symbolField;
 	private string subidField;

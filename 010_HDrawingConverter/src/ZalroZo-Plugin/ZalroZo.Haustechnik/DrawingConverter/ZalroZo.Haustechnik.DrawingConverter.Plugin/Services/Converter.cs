@@ -4,6 +4,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using VectorDraw.Geometry;
 using VectorDraw.Professional.vdFigures;
+using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.VectorDrawProvider;
@@ -13,7 +14,7 @@ using Talrovel.Symbols;
 
 namespace ZalroZo.Haustechnik.DrawingConverter
 {
-	public class Converter
+	public partial class Converter
 	{
 		private Haustechnik.ViewModels.HaustechnikToolbarViewModel _haustechnik;
 		private double _scaleFactor;
@@ -22,8 +23,9 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 		private surfaces _heizflaechen;
 
 		private VectorDrawDocument _cadDocument;
+		private FloorBase _geschoss;
 
-		[Microsoft.Practices.Unity.Dependency]
+		[Unity.Dependency]
 		public Talrovel.Services.UserInterface.IProgressIndicator ProgressIndicator { get; set; }
 
 		public void ConvertDocument(VectorDrawDocument cadDocument, string heizflaechenDatei = null)
@@ -33,11 +35,11 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 			_drawingType = _haustechnik.VerfahrenssymboleDrawingSubType1;
 
 
-			var symbolsLibrary = _haustechnik.DatenOrdner + @"\Symbollisten\verfahrenssymbole\verfahrenssymbole.xml";
+			var symbolsLibrary = System.IO.Path.Combine(_haustechnik.DatenOrdner, "Symbollisten", "verfahrenssymbole", "verfahrenssymbole.xml");
 
 			var symbolManager = Symbol.Load(symbolsLibrary);
 			var layerMappingsFile = symbolManager.Symbols.Where(item => item.Path == "Layout").First().Source;
-			using (var reader = XmlReader.Create(_haustechnik.DatenOrdner + "\\" + layerMappingsFile, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+			using (var reader = XmlReader.Create(System.IO.Path.Combine(_haustechnik.DatenOrdner, layerMappingsFile), new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
 			{
 				_layerMappings = (layermappings)new XmlSerializer(typeof(layermappings)).Deserialize(reader);
 			}
@@ -49,6 +51,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 			
 			foreach (var geschoss in _cadDocument.Geschosse)
 			{
+				_geschoss = geschoss;
 				(geschoss as CadSpace).UpdateEntity();
 
 				_scaleFactor = (double)_haustechnik.DrawingScaleDenominator / (double)_haustechnik.DrawingScaleNumerator;
@@ -58,12 +61,12 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 				}
 
 				KonvertiereGeschossRahmen();
+				SkaliereBlockReferenzen();
+				SkaliereBloecke();
 
 				foreach (var layermapping in _layerMappings.layermapping)
 				{
 					KonvertiereSymbole(layermapping);
-					SkaliereBlockReferenzen();
-					SkaliereBloecke();
 					VerschiebeElementeDerBloeckeAufStudioLayer();
 					VerschiebeSymboleAufStudioLayer(layermapping);
 					LoescheBeschriftungen(layermapping.TalrovelLayer);
@@ -117,6 +120,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 							
 							// Hole nach der Position (ohne Z-Koordinate) und dem Layoutelement-Namen den entsprechenden Datensatz aus der Heizfläche-Boq-Datei
 							var layoutelementBoqItem = boqItemForHeizflaeche.LayoutelementBOQItems.Where(item => item.Id == anschlussTeil && item.positionx == blockRef.Position.x && Math.Abs(item.positiony - blockRef.Position.y) < 0.01).FirstOrDefault();
+							propert = layoutelementBoqItem;
 							
 							// Hole das Boq-Objekt mit demselben SubID-Wert wie das Heizfläche-Kabel-Symbol aus der BOQItems-Liste des zug. Layoutelement-Boq-Objektes
 							var attachedSymbol = layoutelementBoqItem.LayoutelementBOQItems.Where(item => item.SubIDBase == PipeService.LayerIdToDn(blockRef.Block.Layer.Id)).FirstOrDefault();
@@ -266,8 +270,8 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 		private void KonvertiereGeschossRahmen()
 		{
-			var geschoss = _cadDocument.Geschosse[0] as FloorBase;
-			var rahmenliste = geschoss.WaendeAfl.ToList().Where(f => !(f is CadArea) && f as vdBlockSetting == null && f.Layer.Name == ((CadLayer)_cadDocument.GeschossLayerDic[Haustechnik.LayerModel.LogicalLayer.GeschossRahmenGsw]).Name).ToList();
+			var geschoss = _geschoss as FloorBase;
+			var rahmenliste = geschoss.WaendeAfl.ToList().Where(f => !(f is CadArea) && f as vdBlockSetting == null && f.Layer.Name == ((CadLayer)_cadDocument.GeschossLayerDic[Haustechnik.TalrovelLayerId.GeschossRahmenGsw]).Name).ToList();
 			foreach (var rahmen in rahmenliste)
 			{
 				// Beschränkung auf die Geschossrahmen-Blöcke 850111 und 850121
@@ -442,7 +446,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 		private void KonvertiereSymbole(layermappingsLayermapping layermapping)
 		{
-			var geschoss = _cadDocument.Geschosse[0] as FloorBase;
+			var geschoss = _geschoss as FloorBase;
 			var symbole = geschoss.WaendeAfl.ToList().Where(f => !(f is CadArea) && f as vdBlockSetting == null && f.Layer.Name == HaustechnikToolbarViewModel.Aai1LayerBezeichnung(layermapping.TalrovelLayer, null) && f.ExtendedEntity.ParentsRelationshipType.Id != 0).ToList();
 			foreach (var symbol in symbole)
 			{
@@ -452,7 +456,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 				if (Math.Abs(symbol.OKAParentPenColor) < 1 || Math.Abs(symbol.OKAParentPenColor - symbol.SubId) > 0.01)
 				{
-					symbol.OKAParentPenColor = Convert.ToDouble(symbol.Layer.Name);
+					symbol.OKAParentPenColor = symbol.Layer.PenColor;
 				}
 
 				symbol.SetUnRegisterAllDocuments(false);
@@ -463,7 +467,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 		private void LoescheBeschriftungen(string layerID)
 		{
-			var geschoss = _cadDocument.Geschosse[0] as FloorBase;
+			var geschoss = _geschoss as FloorBase;
 			var texte = geschoss.WaendeAfl.ToList().Where(f => f is vdText && f.Layer.Name == HaustechnikToolbarViewModel.Aai1LayerBezeichnung(layerID, null)).ToList();
 			foreach (var text in texte)
 			{
@@ -489,7 +493,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 		private void SkaliereBlockReferenzen()
 		{
-			var geschoss = _cadDocument.Geschosse[0] as FloorBase;
+			var geschoss = _geschoss as FloorBase;
 			var rahmenliste = geschoss.WaendeAfl.ToList().Where(f => !(f is CadArea) && f as vdBlockSetting == null).OfType<vdInsert>().Where(ptn => !ptn.Name.StartsWith("DBK")).ToList();
 			foreach (var rahmen in rahmenliste)
 			{
@@ -519,7 +523,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 		private void SkaliereBloecke()
 		{
-			var geschoss = _cadDocument.Geschosse[0] as FloorBase;
+			var geschoss = _geschoss as FloorBase;
 			var rahmenliste = geschoss.WaendeAfl.ToList().Where(f => !(f is CadArea) && f as vdBlockSetting == null && f is vdInsert).ToList();
 			foreach (var rahmen in rahmenliste)
 			{
@@ -559,7 +563,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 		private void VerschiebeElementeDerBloeckeAufStudioLayer()
 		{
-			var geschoss = _cadDocument.Geschosse[0] as FloorBase;
+			var geschoss = _geschoss as FloorBase;
 			var rahmenliste = geschoss.WaendeAfl.ToList().Where(f => !(f is CadArea) && f as vdBlockSetting == null && f is vdInsert).Cast<vdInsert>().ToList();
 			foreach (var rahmen in rahmenliste)
 			{
@@ -584,7 +588,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 						}
 					}
 
-					var blockLayer = Haustechnik.LayerModel.LogicalLayer.Unknown;
+					var blockLayer = Haustechnik.TalrovelLayerId.Unknown;
 					var clientRef = ((rahmen.ClientData(Metadata.Entities.MdClientData.mdClientDataReference)) != null) ? (DbkModel.ClientRef)rahmen.ClientData(Metadata.Entities.MdClientData.mdClientDataReference) : null;
 					if (clientRef != null)
 					{
@@ -607,7 +611,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 								{
 									if (newLayer.PenColor > 0 && symbol.ClientData(ZalroZo.Metadata.Entities.MdClientData.mdClientDataReference) == null)
 									{
-										newLayer.PenColor *= -1;
+										newLayer = new CadLayer(newLayer.Id, newLayer.Color, newLayer.LineType, newLayer.LineWeight) { PenColor = -newLayer.PenColor };
 									}
 								}
 							}
@@ -619,10 +623,10 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 		private void VerschiebeSymboleAufStudioLayer(layermappingsLayermapping layermapping)
 		{
-			var geschoss = _cadDocument.Geschosse[0] as FloorBase;
+			var geschoss = _geschoss as FloorBase;
 			var symbole = geschoss.WaendeAfl.ToList().Where(f => !(f is vdBlockSetting) && !(f is vdAttribute)).ToList()
 				.Where(s => s.ClientData(Metadata.Entities.MdClientData.mdClientDataReference) != null 
-				            && ((DbkModel.ClientRef)s.ClientData(Metadata.Entities.MdClientData.mdClientDataReference)).Layer == (Haustechnik.LayerModel.LogicalLayer)Enum.Parse(typeof(Haustechnik.LayerModel.LogicalLayer), layermapping.StudioLayer))
+				            && ((DbkModel.ClientRef)s.ClientData(Metadata.Entities.MdClientData.mdClientDataReference)).Layer == (Haustechnik.TalrovelLayerId)Enum.Parse(typeof(Haustechnik.TalrovelLayerId), layermapping.StudioLayer))
 				.ToList();
 
 			foreach (var symbol in symbole)
@@ -632,7 +636,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 
 				if (layermapping.Erdreichverlegt && symbol.ClientData(Metadata.Entities.MdClientData.mdClientDataReference) == null && ((CadLayer)newLayer).PenColor > 0)
 				{
-					newLayer.PenColor *= -1;
+					newLayer = new CadLayer(newLayer.Id, newLayer.Color, newLayer.LineType, newLayer.LineWeight) { PenColor = -newLayer.PenColor };
 				}
 
 				symbol.SetUnRegisterAllDocuments(false);
