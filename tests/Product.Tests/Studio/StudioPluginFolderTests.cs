@@ -121,5 +121,14 @@ namespace Product.Tests.Studio
                 "SmartStamp", "AddObject", "AlignUserCoordinateSystem", "RotateUserCoordinateSystemToZero", "ClearFavourites",
                 "FindeUngültigeLeitungen", "AddÜberSprünge", "TryTS", "StartSchemaGenerator");
         }
+
+        [Fact]
+        public void TheStudioLoadsTheDrawingConverterPluginAndRegistersItsCommands()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.Haustechnik.DrawingConverter.dll", typeof(ZalroZo.Haustechnik.DrawingConverter.Plugin),
+                "ImportTalrovelProject", "RemoveAecLayer", "ConvertCommand");
+        }
     }
 }

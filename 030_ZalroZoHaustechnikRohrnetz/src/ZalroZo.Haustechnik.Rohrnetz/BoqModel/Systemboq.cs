@@ -67,50 +67,38 @@ namespace ZalroZo.Haustechnik.Rohrnetz.BoqModel
     }
 
     /// <summary>
-    /// Der Artikel eines Heizkörper-Mehrfachanschlusses mit den Anbindungen seiner Anschlüsse.
+    /// Die Anbindung eines Anschlusses: Nennweite, Außendurchmesser, Rohrart (mit den Angaben, ob sie gesetzt sind).
     /// </summary>
-    public class ArticleHeizkoerpermehrfachanschluss : IBoqItem
+    public class Anbindung
+    {
+        public string dn { get; set; }
+
+        public string dnvirtual { get; set; }
+
+        public double da { get; set; }
+
+        public bool daSpecified { get; set; }
+
+        public string pipekind { get; set; }
+
+        public bool pipekindSpecified { get; set; }
+    }
+
+    /// <summary>
+    /// Der Artikel eines Heizkörper-Mehrfachanschlusses: seine Anbindung und die Anbindungen seiner beiden Anschlüsse.
+    /// </summary>
+    public class ArticleHeizkoerpermehrfachanschluss : Anbindung, IBoqItem
     {
         public ArticleHeizkoerpermehrfachanschluss()
         {
-            manifoldsupply = new[] { new ArticleHeizkoerpermehrfachanschlussSupply(), new ArticleHeizkoerpermehrfachanschlussSupply() };
+            manifoldsupply = new[] { new Anbindung(), new Anbindung() };
         }
 
         public double count { get; set; }
 
-        public string dn { get; set; }
-
-        public string dnvirtual { get; set; }
-
-        public double da { get; set; }
-
-        public bool daSpecified { get; set; }
-
-        public string pipekind { get; set; }
-
-        public bool pipekindSpecified { get; set; }
-
         /// <summary>
         /// Die Anbindungen der beiden Anschlüsse.
         /// </summary>
-        public ArticleHeizkoerpermehrfachanschlussSupply[] manifoldsupply { get; set; }
-    }
-
-    /// <summary>
-    /// Die Anbindung eines Anschlusses eines Heizkörper-Mehrfachanschlusses.
-    /// </summary>
-    public class ArticleHeizkoerpermehrfachanschlussSupply
-    {
-        public string dn { get; set; }
-
-        public string dnvirtual { get; set; }
-
-        public double da { get; set; }
-
-        public bool daSpecified { get; set; }
-
-        public string pipekind { get; set; }
-
-        public bool pipekindSpecified { get; set; }
+        public Anbindung[] manifoldsupply { get; set; }
     }
 }
