@@ -15,6 +15,7 @@ using ZalroZo.Haustechnik.DrawingConverter;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Heizlast.Entities.Heizflaechen;
 using ZalroZo.Haustechnik.LayerModel;
+using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Parts.PipeParts;
 using ZalroZo.Haustechnik.ViewModels;
 using ZalroZo.Metadata.Entities;
@@ -158,6 +159,27 @@ namespace Product.Tests.DrawingConverter
             Assert.Same(rahmen, heizkoerper.BlockLayout);
             Assert.Equal(new[] { 2.0, 1.0, 1.1 }, new[] { heizkoerper.Position.x, heizkoerper.Position.y, Math.Round(heizkoerper.Position.z, 9) });
             Assert.Equal(2, heizkoerper.ConstructiveElementsLayout.Count());
+        }
+
+        [Fact]
+        public void APipeOfTheDrawingGetsAPipeSegmentWithItsSectionDataWhichIsWrittenBackUnderTheStudiosKeys()
+        {
+            var rohr = Add(new vdPoint(), 1, "idLayerDBKHeizung");
+            rohr.SetUserData(ConverterExtensions.ClassId_Key, "rohr ");
+            rohr.SetUserData(ConverterExtensions.Length_Key, 2.5);
+            rohr.SetUserData(ConverterExtensions.StrangNr_Key, "S1");
+            var converter = new Converter();
+            var document = new VectorDrawDocument(_talrovel);
+            document.Haustechnik = _haustechnik;
+            converter.ConvertDocument(document);
+
+            converter.ConvertGeneratePipes();
+            converter.ConvertGeneratePipeModelEntities();
+
+            var segment = Assert.IsType<RohrsegmentEntity>(rohr.ExtendedEntity.Parent);
+            Assert.Equal(new object[] { "ROHR", 1, 2.5, "S1" }, new object[] { segment.Class, segment.FloorNr, segment.Length, segment.Strangnr });
+            Assert.Equal("ROHR", rohr.GetValue(ConverterExtensions.ClassId_Key));
+            Assert.True(rohr.ValueExists("DIAMETER"));
         }
 
         /// <summary>
