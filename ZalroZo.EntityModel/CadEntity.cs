@@ -17,7 +17,7 @@ namespace ZalroZo.EntityModel
     /// Ein Fachobjekt einer Zeichnung (Etage, Rohr, Bauteil ...). Es wird durch sein Symbol
     /// (<see cref="CreateSymbol"/>) als Grafikobjekt in die Zeichnung gebracht.
     /// </summary>
-    public class CadEntity : INotifyPropertyChanged
+    public partial class CadEntity : INotifyPropertyChanged
     {
         public CadEntity()
         {

@@ -33,5 +33,14 @@ namespace ZalroZo.EntityModel
         {
             return (CadEntityRegistrationAttribute)GetCustomAttribute(entityType, typeof(CadEntityRegistrationAttribute), false);
         }
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Der Editor der Objekte der Klasse (ein <see cref="Editors.ICadEntityEditor"/>), <c>null</c>, wenn sie keinen hat.
+        /// </summary>
+        public Type EditorType { get; set; }
+
+        #endregion
     }
 }

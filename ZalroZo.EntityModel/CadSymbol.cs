@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Teigha.Geometry;
+using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 
@@ -110,6 +111,71 @@ namespace ZalroZo.EntityModel
         public EntityMetadata EntityMetadata
         {
             get { return _entityMetadata == null || _entityMetadata.Entity != Entity ? (_entityMetadata = new EntityMetadata(Entity)) : _entityMetadata; }
+        }
+
+        #endregion
+
+        #region Members the labelling plug-in calls
+
+        private CadBlockReference _cadBlockReference;
+
+        /// <summary>
+        /// Ein Symbol, das in die Zeichnung gezeichnet wird.
+        /// </summary>
+        protected CadSymbol(CadDocument cadDocument)
+        {
+            CadDocument = cadDocument;
+        }
+
+        /// <summary>
+        /// Die Zeichnung des Symbols.
+        /// </summary>
+        public CadDocument CadDocument { get; private set; }
+
+        /// <summary>
+        /// Die Stelle, an der das Symbol eingefügt wird.
+        /// </summary>
+        public Point3d CurrentPos
+        {
+            get { return InsertionPoint; }
+        }
+
+        /// <summary>
+        /// Zeichnet das Symbol in die Zeichnung (sein Grafikobjekt in ihren Modellbereich).
+        /// </summary>
+        public virtual void AddToDrawing(CadDocument cadDocument)
+        {
+            CadDocument = cadDocument;
+            CadGraphicObject cadObject = CadBlockReference;
+            cadObject.LayerID = cadObject.LayerID ?? LayerId ?? (Entity == null ? null : Entity.LayerID);
+            CadHandle handle = cadDocument.ModelSpace.AddGraphicObject(cadObject);
+            if (Entity != null)
+            {
+                Entity.Handle = handle;
+                Entity.CadDocument = cadDocument;
+            }
+        }
+
+        /// <summary>
+        /// Die Blockreferenz, die das Symbol zeichnet (beim ersten Zugriff aus seinem Grafikobjekt erzeugt).
+        /// </summary>
+        public CadBlockReference CadBlockReference
+        {
+            get
+            {
+                if (_cadBlockReference == null)
+                {
+                    CadGraphicObject cadObject = CreateCadObject();
+                    _cadBlockReference = cadObject as CadBlockReference;
+                    if (_cadBlockReference == null)
+                    {
+                        var block = new CadBlock();
+                        block.Add(cadObject);
+                        _cadBlockReference = (CadBlockReference)(CadGraphicObject)block;
+                    }
+                }
+                return _cadBlockReference;
+            }
         }
 
         #endregion

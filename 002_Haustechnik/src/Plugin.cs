@@ -4,7 +4,6 @@ using ZalroZo.Engine.PluginModel;
 using ZalroZo.Haustechnik.Beschriftung.Presenters;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
-using mivalio.Studio.Room;
 
 namespace ZalroZo.Haustechnik.Beschriftung
 {
@@ -21,9 +20,9 @@ namespace ZalroZo.Haustechnik.Beschriftung
         #region private Member
         private void ProjectCreated(object sender, ProjectEventArgs e)
         {
-            if (e.Project.Plugins.ContainsKey("room"))
+            if (e.NewProject.Plugins.ContainsKey("room"))
             {
-                RoomTextPresenter.RegisterRoomChangedWorker(e.Project);
+                RoomTextPresenter.RegisterRoomChangedWorker(e.NewProject);
             }
         }
         #endregion

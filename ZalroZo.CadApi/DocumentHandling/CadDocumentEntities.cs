@@ -57,5 +57,17 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
             return box.Left <= other.Right && other.Left <= box.Right && box.Bottom <= other.Top && other.Bottom <= box.Top;
         }
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Die Objekte der Art <typeparamref name="T"/>.
+        /// </summary>
+        public IEnumerable<T> Find<T>() where T : class
+        {
+            return GetEntities().OfType<T>().ToList();
+        }
+
+        #endregion
     }
 }

@@ -39,5 +39,17 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
             return null;
         }
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Lässt den Benutzer einen Text eingeben; <c>null</c>, wenn er abbricht.
+        /// </summary>
+        public virtual string GetTextString(string prompt)
+        {
+            return null;
+        }
+
+        #endregion
     }
 }

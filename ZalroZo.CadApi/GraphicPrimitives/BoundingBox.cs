@@ -23,21 +23,25 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         public double Left
         {
             get { return MinPoint.X; }
+            set { MinPoint = new Point3d(value, MinPoint.Y, MinPoint.Z); }
         }
 
         public double Right
         {
             get { return MaxPoint.X; }
+            set { MaxPoint = new Point3d(value, MaxPoint.Y, MaxPoint.Z); }
         }
 
         public double Bottom
         {
             get { return MinPoint.Y; }
+            set { MinPoint = new Point3d(MinPoint.X, value, MinPoint.Z); }
         }
 
         public double Top
         {
             get { return MaxPoint.Y; }
+            set { MaxPoint = new Point3d(MaxPoint.X, value, MaxPoint.Z); }
         }
 
         public double Width
@@ -156,6 +160,70 @@ namespace ZalroZo.CadApi.GraphicPrimitives
                 }
             }
             return points;
+        }
+
+        #endregion
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Ein leerer Quader im Ursprung; seine Seiten werden danach gesetzt.
+        /// </summary>
+        public BoundingBox()
+            : this(Point3d.Origin, Point3d.Origin)
+        {
+        }
+
+        /// <summary>
+        /// Ein leerer Quader (im Ursprung, ohne Ausdehnung).
+        /// </summary>
+        public static BoundingBox Empty
+        {
+            get { return new BoundingBox(); }
+        }
+
+        /// <summary>
+        /// Die obere rechte Ecke in der XY-Ebene.
+        /// </summary>
+        public Point3d HighPoint
+        {
+            get { return new Point3d(Right, Top, MinPoint.Z); }
+        }
+
+        /// <summary>
+        /// Die untere linke Ecke in der XY-Ebene.
+        /// </summary>
+        public Point3d LowPoint
+        {
+            get { return new Point3d(Left, Bottom, MinPoint.Z); }
+        }
+
+        /// <summary>
+        /// Der Hauptpunkt des Quaders in der XY-Ebene: seine Mitte auf der Höhe 0.
+        /// </summary>
+        public Point3d PrimaryPointInXYPlane
+        {
+            get { return new Point3d(Center.X, Center.Y, 0); }
+        }
+
+        /// <summary>
+        /// Der größte Durchmesser: die Länge der Diagonale in der XY-Ebene.
+        /// </summary>
+        public double Greatdiameter()
+        {
+            return Math.Sqrt(Width * Width + Height * Height);
+        }
+
+        /// <summary>
+        /// Die vier Kanten des Quaders in der XY-Ebene, gegen den Uhrzeigersinn.
+        /// </summary>
+        public IEnumerable<BoundingBoxKante> Kanten
+        {
+            get
+            {
+                Point3d[] corners = Corners.ToArray();
+                return corners.Select((corner, i) => new BoundingBoxKante(corner, corners[(i + 1) % corners.Length])).ToList();
+            }
         }
 
         #endregion

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using Teigha.Geometry;
+using ZalroZo.CadApi.GraphicPrimitives.BackgroundTextStyle;
 
 namespace ZalroZo.CadApi.GraphicPrimitives
 {
@@ -139,6 +141,123 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         public void Erase()
         {
             Entities.Clear();
+        }
+
+        #endregion
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Die Richtung, in der ein Text im Block geschrieben wird (Drehung in Vierteldrehungen).
+        /// </summary>
+        public enum Rotation
+        {
+            Angle0,
+            Angle90ccw,
+            Angle90cw,
+            Angle180,
+            Angle270cw
+        }
+
+        /// <summary>
+        /// Ein Block als Grafikobjekt der Zeichnung: eine Referenz auf seine Grafikobjekte an seinem Basispunkt (die
+        /// Grafikobjekte liegen relativ zum Basispunkt).
+        /// </summary>
+        public static implicit operator CadGraphicObject(CadBlock block)
+        {
+            var definition = new CadBlock { Name = block.Name };
+            definition.Entities.AddRange(block.Entities);
+            return new CadBlockReference(definition, block.BasePoint);
+        }
+
+        /// <summary>
+        /// Fügt dem Block ein Grafikobjekt hinzu.
+        /// </summary>
+        public void AddCadObject(CadGraphicObject graphicObject)
+        {
+            Add(graphicObject);
+        }
+
+        /// <summary>
+        /// Fügt dem Block ein Grafikobjekt hinzu, um den Vektor vom Ursprung zum Punkt verschoben.
+        /// </summary>
+        public void AddCadObject(CadGraphicObject graphicObject, Point3d point)
+        {
+            Vector3d offset = point.GetAsVector();
+            if (graphicObject is CadLine line)
+            {
+                line.StartPoint += offset;
+                line.EndPoint += offset;
+            }
+            else if (graphicObject is CadText text)
+            {
+                text.BasePoint += offset;
+            }
+            else if (graphicObject is CadBlockReference blockReference)
+            {
+                blockReference.Position += offset;
+            }
+            else if (graphicObject is CadPolyLine polyLine)
+            {
+                for (int i = 0; i < polyLine.Points.Count; i++)
+                {
+                    polyLine.Points[i] += offset;
+                }
+            }
+            Add(graphicObject);
+        }
+
+        /// <summary>
+        /// Die Ausdehnung der Grafikobjekte des Blocks (ohne Objekte: ein leerer Quader im Ursprung).
+        /// </summary>
+        public BoundingBox GetBoundingBox()
+        {
+            if (!Entities.Any())
+            {
+                return BoundingBox.Empty;
+            }
+            return BoundingBox.FromPoints(Entities.Select(entity => entity.GetBoundingBox()).SelectMany(box => new[] { box.MinPoint, box.MaxPoint }));
+        }
+
+        /// <summary>
+        /// Zeichnet den Rahmen und darin die Zeilen des Textblocks (die erste zuunterst, eine Zeilenhöhe von zwei
+        /// Textgrößen, vom linken Rand um den Versatz und eine halbe Textgröße eingerückt, senkrecht im Rahmen mittig) in
+        /// den Block und dreht alles um den Ursprung des Blocks in die Schreibrichtung.
+        /// </summary>
+        public void RectangleWithText(BoundingBox rectangle, CadFormat format, double leftOffset, Rotation direction)
+        {
+            TextParameter.GetTextParameter(out double textSize, out _, out _);
+            double angle = GetAngle(direction);
+            Matrix3d rotation = Matrix3d.Rotation(angle, Vector3d.ZAxis, Point3d.Origin);
+
+            Add(new CadPolyLine(rectangle.Corners.Select(corner => corner.TransformBy(rotation))) { IsClosed = true });
+
+            double zeilenhoehe = 2 * textSize;
+            double unten = rectangle.Bottom + (rectangle.Height - format.Texts.Count * zeilenhoehe) / 2 + textSize / 2;
+            for (int i = 0; i < format.Texts.Count; i++)
+            {
+                CadText text = format.Texts[i];
+                text.Height = textSize;
+                text.BasePoint = new Point3d(rectangle.Left + leftOffset + textSize / 2, unten + i * zeilenhoehe, 0).TransformBy(rotation);
+                text.Rotation = angle;
+                Add(text);
+            }
+        }
+
+        private static double GetAngle(Rotation direction)
+        {
+            switch (direction)
+            {
+                case Rotation.Angle90ccw:
+                case Rotation.Angle270cw:
+                    return Math.PI / 2;
+                case Rotation.Angle90cw:
+                    return -Math.PI / 2;
+                case Rotation.Angle180:
+                    return Math.PI;
+                default:
+                    return 0;
+            }
         }
 
         #endregion

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Teigha.DatabaseServices;
 using Teigha.Geometry;
 using ZalroZo.CadApi.DocumentHandling;
 
@@ -231,6 +232,69 @@ namespace ZalroZo.CadApi.GraphicPrimitives
                 }
             }
             return copy;
+        }
+
+        #endregion
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Eine Referenz eines (noch leeren) Blocks auf dem Layer, mit Skalierung, Drehung (Bogenmaß) und Attributen.
+        /// </summary>
+        public CadBlockReference(CadLayerReference layer, double scale, double rotation, CadAttributeList attributes)
+            : this(new CadBlock(), Point3d.Origin)
+        {
+            LayerID = layer.LayerName;
+            Scale = scale;
+            Rotation = rotation;
+            Attributes = attributes;
+        }
+
+        /// <summary>
+        /// Setzt den Text des Attributs mit der Bezeichnung; fehlt das Attribut, wird es angelegt.
+        /// </summary>
+        public void SetAttributeProperty(string tag, string value)
+        {
+            CadAttribute attribute = Attributes[tag];
+            if (attribute == null)
+            {
+                Attributes.Add(new CadAttribute(tag, value) { Position = Position });
+            }
+            else
+            {
+                attribute.Text = value;
+            }
+        }
+
+        /// <summary>
+        /// Holt die Referenz in der Zeichenreihenfolge ihrer Zeichnung nach vorn (ans Ende des Modellbereichs).
+        /// </summary>
+        public void MoveToFront()
+        {
+            if (CadDocument != null && CadDocument.ModelSpace.Remove(this))
+            {
+                CadDocument.ModelSpace.AddGraphicObject(this);
+            }
+        }
+
+        /// <summary>
+        /// Die Attribute der Referenz als Objekte der Datenbank des CAD-Kerns.
+        /// </summary>
+        public IEnumerable<DBObject> AttributeCollection
+        {
+            get { return Attributes.Select(attribute => new AttributeReference { Tag = attribute.Tag }).ToList(); }
+        }
+
+        /// <summary>
+        /// Die achsparallele Ellipse, die die Ausdehnung der Referenz umschreibt.
+        /// </summary>
+        public CadEllipse OrthoEllipse
+        {
+            get
+            {
+                BoundingBox box = GetBoundingBox();
+                return new CadEllipse(box.Center, box.Width / 2, box.Height / 2);
+            }
         }
 
         #endregion

@@ -24,5 +24,17 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         {
             return new BoundingBox(new Point3d(Center.X - RadiusX, Center.Y - RadiusY, Center.Z), new Point3d(Center.X + RadiusX, Center.Y + RadiusY, Center.Z));
         }
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Die Ausdehnung der Ellipse.
+        /// </summary>
+        public BoundingBox BoundingBox
+        {
+            get { return GetBoundingBox(); }
+        }
+
+        #endregion
     }
 }

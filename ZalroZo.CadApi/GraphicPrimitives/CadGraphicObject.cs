@@ -157,5 +157,21 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         }
 
         #endregion
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Zeichnet die Ausdehnung des Objekts als geschlossene Polylinie in seine Zeichnung (auf Wunsch auf seinem Layer).
+        /// </summary>
+        public void Zeichne_BoundingBox(bool aufLayerDesObjekts = false)
+        {
+            if (CadDocument == null)
+            {
+                return;
+            }
+            CadDocument.ModelSpace.AddGraphicObject(new CadPolyLine(GetBoundingBox().Corners) { IsClosed = true, LayerID = aufLayerDesObjekts ? LayerID : null });
+        }
+
+        #endregion
     }
 }

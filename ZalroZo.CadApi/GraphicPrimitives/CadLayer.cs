@@ -43,5 +43,19 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         {
             return Id;
         }
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Gibt an, ob der Layer ausgeschaltet ist (seine Objekte werden nicht gezeigt).
+        /// </summary>
+        public bool IsOff { get; set; }
+
+        /// <summary>
+        /// Die Beschreibung des Layers.
+        /// </summary>
+        public string Description { get; set; }
+
+        #endregion
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Input;
 
@@ -27,5 +28,14 @@ namespace ZalroZo.Engine.DocumentModel
         /// Wird ausgelöst, bevor ein Dokument geschlossen wird (Absender: das Dokument); kann abgebrochen werden.
         /// </summary>
         event CancelEventHandler DocumentClosing;
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Die Plugins, die das Projekt verwendet, unter ihrem Namen.
+        /// </summary>
+        IDictionary<string, object> Plugins { get; }
+
+        #endregion
     }
 }

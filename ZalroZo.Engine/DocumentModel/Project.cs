@@ -19,6 +19,7 @@ namespace ZalroZo.Engine.DocumentModel
         {
             FullName = fullName;
             CloseCommand = new DelegateCommand<object>(parameter => CloseDocuments(), parameter => _documents.All(document => document.CanClose));
+            Workspace.OnProjectCreated(this);
         }
 
         public event CancelEventHandler Closing;
@@ -110,5 +111,14 @@ namespace ZalroZo.Engine.DocumentModel
         {
             return Path.GetFileNameWithoutExtension(FullName);
         }
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Die Plugins, die das Projekt verwendet, unter ihrem Namen.
+        /// </summary>
+        public IDictionary<string, object> Plugins { get; } = new Dictionary<string, object>();
+
+        #endregion
     }
 }

@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Input;
 using Talrovel.Util.Patterns.MVVM;
+using ZalroZo.Engine.ResolvedDialogs;
 
 namespace ZalroZo.Engine.ViewModels
 {
@@ -129,5 +130,18 @@ namespace ZalroZo.Engine.ViewModels
         {
             get { return null; }
         }
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Zeigt den Dialog modal über den Dialogdienst der Anwendung; ohne Dialogdienst <c>null</c>.
+        /// </summary>
+        public bool? ShowDialog()
+        {
+            IDataTemplateDialog dialogViewer = ApplicationCore.Current == null ? null : ApplicationCore.Current.ApplicationController.FirstOrDefault<IDataTemplateDialog>();
+            return dialogViewer == null ? null : dialogViewer.ShowDialog(this);
+        }
+
+        #endregion
     }
 }

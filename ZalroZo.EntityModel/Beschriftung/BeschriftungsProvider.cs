@@ -3,7 +3,7 @@ namespace ZalroZo.EntityModel.Beschriftung
     /// <summary>
     /// Die Beschriftungseinstellungen eines beschriftbaren Objekts.
     /// </summary>
-    public class BeschriftungsProvider
+    public class BeschriftungsProvider : PlaceholderHolder
     {
     }
 }

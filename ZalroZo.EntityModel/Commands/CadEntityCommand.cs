@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using Teigha.Geometry;
@@ -25,15 +26,6 @@ namespace ZalroZo.EntityModel.Commands
         }
 
         #region Command string and options
-
-        /// <summary>
-        /// Der Befehl als Text für die Befehlszeile: sein angemeldeter Name.
-        /// </summary>
-        public virtual string ToCommandString()
-        {
-            CommandRegistrationAttribute registration = GetType().GetCustomAttributeExt<CommandRegistrationAttribute>(false);
-            return registration == null ? GetType().Name : registration.Name;
-        }
 
         /// <summary>
         /// Die Optionen des Befehls, die sich der Befehl zwischen seinen Aufrufen merkt; <c>null</c>, wenn er keine hat.
@@ -194,6 +186,55 @@ namespace ZalroZo.EntityModel.Commands
         protected void NotifyPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        #endregion
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Die Objekte, die der Befehl zwischen Eingabe und Ausführung aufbewahrt.
+        /// </summary>
+        public IEnumerable<object> ObjectStore { get; set; }
+
+        /// <summary>
+        /// Die Objekte, die in der Zeichnung des Befehls ausgewählt (gezeigt) sind.
+        /// </summary>
+        public List<CadEntity> ShownEntities
+        {
+            get
+            {
+                CadDocument document = Context.CurrentDocument;
+                if (document == null)
+                {
+                    return new List<CadEntity>();
+                }
+                return document.SelectedHandles
+                    .Select(handle => document.ModelSpace.GetGraphicObject(handle))
+                    .Where(graphicObject => graphicObject != null && graphicObject.EntityMetadataProvider != null)
+                    .Select(graphicObject => graphicObject.EntityMetadataProvider.Entity)
+                    .OfType<CadEntity>()
+                    .Distinct()
+                    .ToList();
+            }
+        }
+
+        /// <summary>
+        /// Zeigt die Optionen des Befehls in ihrer Ansicht <typeparamref name="TVisualizer"/> zum Einstellen. Ohne
+        /// Oberfläche bleiben sie, wie sie sind.
+        /// </summary>
+        /// <returns><c>false</c>, wenn der Benutzer abgebrochen hat.</returns>
+        public bool ShowCommandParameterWindow<TVisualizer>(ref SmartEraseOptions options, ref bool cancel)
+        {
+            return !cancel;
+        }
+
+        /// <summary>
+        /// Löscht das Objekt mit seinem Grafikobjekt aus der Zeichnung.
+        /// </summary>
+        public void DeleteEntity(CadEntity entity)
+        {
+            entity.Erase();
         }
 
         #endregion

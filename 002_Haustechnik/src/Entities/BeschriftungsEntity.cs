@@ -3,22 +3,18 @@ using System.Linq;
 using System.Collections.Generic;
 using Teigha.Geometry;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.BitmapProviders;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.EntityModel.Editors;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
-using ZalroZo.Haustechnik.EntityModel;
-using ZalroZo.Haustechnik.EntityModel.Entities;
-using ZalroZo.EntityModel.PropertyAttributes;
 using ZalroZo.EntityModel.Beschriftung;
 using BeschriftungResources = ZalroZo.Haustechnik.Beschriftung.Properties.Resources;
 
 namespace ZalroZo.Haustechnik.Beschriftung.Entities
 {
     [CadEntityRegistration("BeschriftungsEntity", "Beschriftungsfeld", EditorType = typeof(BeschriftungsEntityEditor))]
-    public class BeschriftungsEntity : CadEntity
+    public partial class BeschriftungsEntity : CadEntity
     {
         public String BeschriftungsText { get; set; }
         public String BeschrifteteEntityHandle { get; set; }
@@ -67,7 +63,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
 
             foreach (var bezug in Bezugsverweise)
             {
-                bezug.EntityId = BeschriftungsSymbol.GetBeschriftungsLayerId(movedBlockRef.LayerName);
+                bezug.EntityId = BeschriftungsSymbol.GetBeschriftungsLayerId(movedBlockRef.LayerID);
                 bezug.Update();
             }
         }
@@ -120,7 +116,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
         {
             if (targetEntity == null)
                 return false;
-            if (BeschrifteteEntityHandle != targetEntity.CadHandle)
+            if (BeschrifteteEntityHandle != targetEntity.CadObjectId)
                 return false;
 
             switch (Art)

@@ -1,12 +1,10 @@
-using Talrovel.Haustechnik.Util;
+using ZalroZo.Engine;
 
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.GraphicPrimitives.BackgroundTextStyle;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.EntityModel;
-using ZalroZo.EntityModel.PropertyAttributes;
-using ZalroZo.Haustechnik.EntityModel.Entities;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
 using BeschriftungResources = ZalroZo.Haustechnik.Beschriftung.Properties.Resources;
 
@@ -16,8 +14,6 @@ using System.Linq;
 using Teigha.Geometry;
 using Teigha.DatabaseServices;
 using Teigha.Colors;
-using Telerik.Windows.Data;
-using TalrovelColor = ZalroZo.EntityModel.PropertyAttributes.TalrovelColor;
 using ZalroZo.EntityModel.Beschriftung;
 using System.Windows;
 using System.Windows.Media;
@@ -33,9 +29,9 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             var textLayer = LogicalLayers.Beschriftung;
             var ebene = String.IsNullOrEmpty(layerId) ? "" : LayerConverter.GetLayerGroupDigit(layerId) + "_";
             return string.Format("{0}{1}_{2}",
-                LayerConverter.GetLayerGroupDigit(textLayer.Identifier),
+                LayerConverter.GetLayerGroupDigit(textLayer.CadLayerID),
                 ebene,
-                textLayer.DefaultProperties.LayerProperties.LayerName);
+                textLayer.CadLayerID);
         }
 
         private CadDocument _CadDocument;
@@ -66,7 +62,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
         {
             _BeschrifteteEntity = zuBeschriftendeEntity;
             var beschriftungsEntity = _CadDocument.Entities.Find<BeschriftungsEntity>()
-                         .FirstOrDefault(x =>x.BeschrifteteEntityHandle == _BeschrifteteEntity.CadHandle);
+                         .FirstOrDefault(x =>x.BeschrifteteEntityHandle == _BeschrifteteEntity.CadObjectId);
 
             if (beschriftungsEntity != null)
             {
@@ -122,27 +118,27 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             var fahnenAnfangsPunktOffset = _FahnenAnfangsPunkt - _Position.GetAsVector();
             var line = new CadLine(fahnenAnfangsPunktOffset, new Point3d(0, 0, 0))
             {
-                Lineweight = Lineweight.ByLayer
+                LineWeight = CadLineWeight.ByLayer
             };
             block.AddCadObject(line);
         }
 
         private void CopyLayerFromBeschrifteteEntity(CadDocument cadDocument)
         {
-            var beschriftetesEntityLayer = cadDocument.Layers.Get(_BeschrifteteEntity.LayerName);
+            var beschriftetesEntityLayer = cadDocument.GetLayer(_BeschrifteteEntity.LayerID);
             if (beschriftetesEntityLayer == null)
             {
                 return;
             }
 
-            var beschriftungsEntityLayer = cadDocument.Layers.Get(CadBlockReference.Layer.LayerName);
+            var beschriftungsEntityLayer = cadDocument.GetLayer(CadBlockReference.LayerID);
             if (beschriftungsEntityLayer == null)
             {
                 return;
             }
 
                 beschriftungsEntityLayer.IsOff = beschriftetesEntityLayer.IsOff;
-                beschriftungsEntityLayer.IsVisible = beschriftetesEntityLayer.IsVisible;
+                beschriftungsEntityLayer.Visible = beschriftetesEntityLayer.Visible;
                 beschriftungsEntityLayer.Color = beschriftetesEntityLayer.Color;
         }
 
@@ -184,7 +180,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
 
             for (var i = texte.Length - 1; i >= 0; i--)
             {
-                var ct = new CadText(method(texte[i])) { LayerName = LayerName, Bold = _BeschriftungsSetting.BoldOrDefault, Italic = _BeschriftungsSetting.ItalicOrDefault };
+                var ct = new CadText(method(texte[i])) { LayerID = LayerId, Bold = _BeschriftungsSetting.BoldOrDefault, Italic = _BeschriftungsSetting.ItalicOrDefault };
                 textZeilen.Add(ct);
             }
             return new CadFormat(textZeilen);
@@ -192,9 +188,9 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
 
         private TextOrientation GetTextRotation()
         {
-            MessageLogger.SendMessage(string.Format("GetTextRotation: {0} {1} {2}", _Position.X, _Position.Y, _FahnenAnfangsPunkt.GetAngleTo(_Position)));
+            MessageLogger.WriteLog(LogMessageTypes.ExecutingInfo, string.Format("GetTextRotation: {0} {1} {2}", _Position.X, _Position.Y, _FahnenAnfangsPunkt.GetAngleTo(_Position)));
 	        var textRotation = BeschriftungsEntity.GetResultingRotation(_FahnenAnfangsPunkt.GetAngleTo(_Position), Rotation);
-	        MessageLogger.SendMessage(string.Format("GetTextRotation {0} b, {1} r, {2} i", textRotation.Rotation, textRotation.IsBack, textRotation.IsUpSideDown));
+	        MessageLogger.WriteLog(LogMessageTypes.ExecutingInfo, string.Format("GetTextRotation {0} b, {1} r, {2} i", textRotation.Rotation, textRotation.IsBack, textRotation.IsUpSideDown));
 
 			if ((_BeschriftungsSetting.BeschriftungsTextOrientation & BeschriftungsTextzeilenOrientation.Quer) == BeschriftungsTextzeilenOrientation.Quer)
             {
@@ -235,8 +231,8 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
                 }
             }
 
-            MessageLogger.SendMessage(string.Format("GetTextRotation2 {0} r, {1} t, {2} r", _BeschriftungsSetting.IsTextOnFile, _BeschriftungsSetting.Art, _BeschriftungsSetting.BeschriftungsTextOrientation));
-			MessageLogger.SendMessage(string.Format("GetTextRotation {0} b, {1} r, {2} i", textRotation.Rotation, textRotation.IsBack, textRotation.IsUpSideDown));
+            MessageLogger.WriteLog(LogMessageTypes.ExecutingInfo, string.Format("GetTextRotation2 {0} r, {1} t, {2} r", _BeschriftungsSetting.IsTextOnFile, _BeschriftungsSetting.Art, _BeschriftungsSetting.BeschriftungsTextOrientation));
+			MessageLogger.WriteLog(LogMessageTypes.ExecutingInfo, string.Format("GetTextRotation {0} b, {1} r, {2} i", textRotation.Rotation, textRotation.IsBack, textRotation.IsUpSideDown));
 
 			return textRotation;
         }
@@ -246,9 +242,9 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             if (_BeschriftungsSetting.Art != BeschriftungsArt.Abgang)
                 return;
             var v1 = _BeschrifteteEntity.Position.Position as Point3d?;
-            var v2 = _BeschrifteteEntity.CadDocument.Entities.Get(_BeschrifteteEntity.Bounding.PrimaryPointInXYPlane) as CadEntity;
+            var v2 = _BeschrifteteEntity.CadDocument.Entities.Get(_BeschrifteteEntity.BoundingBox.PrimaryPointInXYPlane) as CadEntity;
             var primaryPoint = v1 ??
-                (_BeschrifteteEntity.Bounding.PrimaryPointInXYPlane as Point3d?) ?? 
+                (_BeschrifteteEntity.BoundingBox.PrimaryPointInXYPlane as Point3d?) ?? 
                 (v2?.Position.Position);
             if (!primaryPoint.HasValue)
                 return;

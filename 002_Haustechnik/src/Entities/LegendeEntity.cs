@@ -1,16 +1,12 @@
 using Teigha.Geometry;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.BitmapProviders;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.EntityModel.Editors;
 using ZalroZo.EntityModel.Entities;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
-using ZalroZo.Haustechnik.EntityModel;
-using ZalroZo.Haustechnik.EntityModel.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
-using ZalroZo.EntityModel.PropertyAttributes;
 using BeschriftungResources = ZalroZo.Haustechnik.Beschriftung.Properties.Resources;
 
 namespace ZalroZo.Haustechnik.Beschriftung.Entities

@@ -5,22 +5,17 @@ using System.Linq;
 
 using Teigha.Geometry;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.BitmapProviders;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
-using ZalroZo.Haustechnik.EntityModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using Teigha.DatabaseServices;
 using Teigha.Colors;
-using Talrovel.Testing.Util;
 // ReSharper disable once RedundantUsingDirective
-using TalrovelColor = ZalroZo.EntityModel.PropertyAttributes.TalrovelColor;
 using Teigha.Runtime;
 using Point3d = Teigha.Geometry.Point3d;
 
-using ZalroZo.EntityModel.PropertyAttributes;
 using BeschriftungResources = ZalroZo.Haustechnik.Beschriftung.Properties.Resources;
 using ZalroZo.Haustechnik.Configuration;
 
@@ -72,7 +67,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             if (spaltenbreiteSymbol - 2 <= 0 || _block == null)
                 return;
             var skalierungsfaktor = GetSkalierungsfaktor();
-            _blockRef.Scaling = skalierungsfaktor;
+            _blockRef.Scale = skalierungsfaktor;
             _blockRef.SetAttributeProperty("idRoutine", "SkaliereLegendenItem");
             _blockRef.SetAttributeProperty("Spaltenbreite", spaltenbreiteSymbol.ToString());
             _blockRef.SetAttributeProperty("Zeilenhoehe", zeilenhoehe.ToString());
@@ -122,7 +117,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
     public class LegendeSymbol : CadSymbol<LegendeEntity>
     {
         private readonly CadDocument _cadDocument;
-        private readonly CadEntityRepository _entityRepository;
+        private readonly CadDocumentEntities _entityRepository;
 
         private readonly BoundingBox _frame;
         private List<LegendeItem> _legendeItems;
@@ -154,14 +149,14 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
                 into g
                 orderby g.Key
                 select new KeyValuePair<string, string>(
-                    g.First().LayerName,
+                    g.First().LayerID,
                     g.Key.Contains("<null-layer>") ? LogicalLayers.Rohrnetztechnik.ToString() : g.First().Layer.Name + " - " + g.First().Layer.Description);
 
             var rohrnetzEntitiesLayers =
                 from item in unfilteredRohrnetzEntities.OfType<RohrnetzEntity>()
                 group item by item.GetValueString("Layer")
                 into g
-                orderby g.First().Layer.Name
+                orderby ((CadEntity)g.First()).Layer.Name
                 select g;
 
             return
@@ -296,11 +291,11 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             var rohrsegmentEntitiesLayers = from item in unfilteredRohrnetzEntities.OfType<RohrsegmentEntity>()
                                             group item by item.Layer.Name into g
                                             orderby g.Key
-                                            select new KeyValuePair<string, string>(g.First().LayerName, g.Key.Contains("<null-layer>") ? LogicalLayers.Rohrnetztechnik.ToString() : g.First().Layer.Name + " - " + g.First().Layer.Description);
+                                            select new KeyValuePair<string, string>(g.First().LayerID, g.Key.Contains("<null-layer>") ? LogicalLayers.Rohrnetztechnik.ToString() : g.First().Layer.Name + " - " + g.First().Layer.Description);
             var rohrnetzEntitiesLayers = from item in unfilteredRohrnetzEntities.OfType<RohrnetzEntity>()
                                          group item by item.GetValueString("Layer") into g
-                                         orderby g.First().Layer.Name
-                                         select new KeyValuePair<string, string>(g.First().LayerName, g.Key.Contains("<null-layer>") ? LogicalLayers.Rohrnetztechnik.ToString() : g.First().Layer.Name + " - " + g.First().Layer.Description);
+                                         orderby ((CadEntity)g.First()).Layer.Name
+                                         select new KeyValuePair<string, string>(g.First().LayerID, g.Key.Contains("<null-layer>") ? LogicalLayers.Rohrnetztechnik.ToString() : ((CadEntity)g.First()).Layer.Name + " - " + ((CadEntity)g.First()).Layer.Description);
 
             return rohrsegmentEntitiesLayers.Concat(rohrnetzEntitiesLayers);
         }
@@ -314,19 +309,19 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
         private Vector3d GetVerschiebungsvektor(double spaltenbreiteSymbol, int punktCounter)
         {
 
-            return new Vector3d((spaltenbreiteSymbol / 2) - _legendeItems[punktCounter].CadBlockRef.Attachments.Max(x => x.TextBounding.MaxX), 0, 0);
+            return new Vector3d((spaltenbreiteSymbol / 2) - _legendeItems[punktCounter].CadBlockRef.Attributes.Max(x => x.GetBoundingBox().Right), 0, 0);
         }
 
         private double GetZeilenhoehe(BoundingBox temporaryBoundingBox)
         {
-            return (int)Math.Ceiling((temporaryBoundingBox.Width / 2) / _legendeItems.Max(x => x.CadBlockRef.Attachments.Max(y => y.TextBounding.MaxX)));
+            return (int)Math.Ceiling((temporaryBoundingBox.Width / 2) / _legendeItems.Max(x => x.CadBlockRef.Attributes.Max(y => y.GetBoundingBox().Right)));
         }
 
         private void InsertSymbolAndText(CadBlock legendeBlock, double spaltenbreiteSymbol, int punktCounter, Point3d einfuegepunkt)
         {
             var direction = _legendeItems[punktCounter].IsHochkant ? CadBlock.Rotation.Angle90ccw : CadBlock.Rotation.Angle0;
             var trennPt = direction == CadBlock.Rotation.Angle0 ? einfuegepunkt.X + (spaltenbreiteSymbol / 2) : einfuegepunkt.Y + (_zeilenhoehe / 2);
-            var kopfSpaltenTrennungsLinie = new CadLine(new Point3d(trennPt, einfuegepunkt.Y + _zeilenhoehe, 0), new Point3d(trennPt, einfuegepunkt.Y, 0)) { LayerName = LayerName };
+            var kopfSpaltenTrennungsLinie = new CadLine(new Point3d(trennPt, einfuegepunkt.Y + _zeilenhoehe, 0), new Point3d(trennPt, einfuegepunkt.Y, 0)) { LayerID = LayerId };
             legendeBlock.AddCadObject(kopfSpaltenTrennungsLinie, einfuegepunkt);
 
             _legendeItems[punktCounter].SetScaledSymbol(_zeilenhoehe, spaltenbreiteSymbol);

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using ZalroZo.EntityModel.Beschriftung;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.Engine.CadApiHelper;
-using ZalroZo.Haustechnik.Beschriftung.Data;
 using ZalroZo.CadApi.GraphicPrimitives;
-using Talrovel.Util.Mathematik;
 namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 {
     internal class BeschriftungsVorlagenEditorViewModel : DialogViewModel

@@ -2,8 +2,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Input;
 using ZalroZo.Engine.ViewModels;
-using ZalroZo.Haustechnik.Beschriftung.Data;
-using ZalroZo.Haustechnik.Beschriftung.Enums;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
 using ZalroZo.Engine;
 

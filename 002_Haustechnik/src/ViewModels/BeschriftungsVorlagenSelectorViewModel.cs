@@ -7,16 +7,12 @@ using ZalroZo.Engine;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Engine.PluginModel;
-using mivalio.Studio.AbgehangteDecke;
 using ZalroZo.Engine.CadApiHelper;
-using ZalroZo.Haustechnik.Beschriftung.Data;
-using ZalroZo.Haustechnik.Beschriftung.Enums;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
-using ZalroZo.Elektrotechnik;
 using mivalio.Studio.Röhren.Enums;
 namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 {
-    public class BeschriftungsVorlagenSelectorViewModel : DialogViewModel
+    public partial class BeschriftungsVorlagenSelectorViewModel : DialogViewModel
     {
         #region Member
         private ObservableCollection<BeschriftungsVorlage> availableVorlagen;
@@ -121,7 +117,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
         {
             AvailableVorlagen.Clear();
 
-            if (e.Project != null)
+            if (e.NewProject != null)
             {
                 InitialisiereProjectBeschriftungsvorlagen();
             }

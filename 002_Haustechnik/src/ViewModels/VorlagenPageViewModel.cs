@@ -1,7 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Windows;
 using ZalroZo.Engine.ViewModels;
-using ZalroZo.Haustechnik.Beschriftung.Data;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
 
 namespace ZalroZo.Haustechnik.Beschriftung.ViewModels

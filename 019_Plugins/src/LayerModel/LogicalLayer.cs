@@ -139,5 +139,16 @@ namespace ZalroZo.Haustechnik.LayerModel {
 		}
 
 		#endregion
+
+		#region Members the labelling plug-in calls
+
+		/// <summary>
+		/// Der Layer unter seiner Id in der Zeichnung.
+		/// </summary>
+		public override string ToString() {
+			return CadLayerID;
+		}
+
+		#endregion
 	}
 }

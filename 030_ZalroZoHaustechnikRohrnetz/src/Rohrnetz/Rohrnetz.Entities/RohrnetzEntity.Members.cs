@@ -152,5 +152,29 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         {
             return CadLineHitsConnection(cadLine, connections.OfType<CadEntityConnection>());
         }
+
+
+        #region Members the labelling plug-in calls
+
+        /// <summary>
+        /// Die Nennweite (DN) des Bauteils.
+        /// </summary>
+        [Category("Technische Daten")]
+        public string DN { get; set; }
+
+        /// <summary>
+        /// Die Darstellung des Bauteils: der Block seines Symbols, <c>null</c>, wenn es keines in der Zeichnung hat.
+        /// </summary>
+        [Browsable(false)]
+        public CadBlock GeometricRepresentation
+        {
+            get
+            {
+                var blockReference = UnderlyingCadObject as CadBlockReference;
+                return blockReference == null ? null : blockReference.Block;
+            }
+        }
+
+        #endregion
     }
 }

@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Linq;
 using Talrovel.Services.UserInterface;
 using ZalroZo.CadApi.DocumentHandling;
-using ZalroZo.CadApi.GraphicPrimitives.Cad;
 using ZalroZo.Engine;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
 using ZalroZo.Haustechnik.Beschriftung.Daten;
@@ -16,7 +15,7 @@ using ZalroZo.EntityModel.Beschriftung;
 using ZalroZo.Haustechnik.Contracts;
 using Talrovel.Util;
 using Talrovel.Util.Diagnostics;
-using Microsoft.Practices.Unity;
+using Unity;
 using Teigha.Geometry;
 using ZalroZo.CadApi.CircuitModel;
 
@@ -46,7 +45,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
             Guard.Against.InvalidParameter(beschriftungsVorlageFileName, "beschriftungsVorlageFileName", () => !String.IsNullOrWhiteSpace(beschriftungsVorlageFileName));
 
             var beschriftungsConfiguration =
-                Configuration.LoadOrCreate<BeschriftungsConfiguration>(
+                Talrovel.Util.Configuration.LoadOrCreate<BeschriftungsConfiguration>(
                     cadDocument.ProjektStammdaten.ProjektVerzeichnis,
                     () => new BeschriftungsConfiguration());
 
@@ -101,11 +100,11 @@ namespace ZalroZo.Haustechnik.Beschriftung
 
                 //Bauteile für Beschriftung bestimmen
                 
-                this._ProgressIndicator.SetMinMaxValue(0, zuBeschriftendeEntitiesList.Count() > 0 ? zuBeschriftendeEntitiesList.Count(z => z is BeschriftungsEntity) : 1);
+                this._ProgressIndicator.ProgressMinimum = 0; this._ProgressIndicator.ProgressMaximum = zuBeschriftendeEntitiesList.Count() > 0 ? zuBeschriftendeEntitiesList.Count(z => z is BeschriftungsEntity) : 1;
 
                 var statusText = this._CadDocument.IsSchematic ? "Schematische Beschriftungen erzeugen" : "Beschriftungen erzeugen";
 
-                this._ProgressIndicator.ShowProgress("", statusText, null);
+                this._ProgressIndicator.Description = statusText; this._ProgressIndicator.IsVisible = true;
 
                 var effektiveSetting = this.ErmittleEffektivesBeschriftungsSetting(beschriftungsConfiguration, cadDocument, zuBeschriftendeEntitiesList, beschriftungsVorlage);
 
@@ -116,7 +115,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
 
                 while (setting != null)
                 {
-                    if (this._ProgressIndicator.Abort)
+                    if (this._ProgressIndicator.IsCanceled)
                         break;
 
 #if DEBUG
@@ -145,11 +144,11 @@ namespace ZalroZo.Haustechnik.Beschriftung
 #endif
 
                     setting = effektiveSetting.GetNextSetting();
-                    this._ProgressIndicator.SetProgress(i);
+                    this._ProgressIndicator.ProgressValue = i;
                     i++;
                 }
 
-                this._ProgressIndicator.ShowProgress("", "Beschriftung Prüfen", false);
+                this._ProgressIndicator.Description = "Beschriftung Prüfen"; this._ProgressIndicator.IsCancelButtonEnabled = false; this._ProgressIndicator.IsVisible = true;
                 List<Anschluss> Anschlüsse = this._CadDocument.Circuits.GetEntities().OfType<Anschluss>().ToList();
                 foreach (var anschluss in Anschlüsse)
                 {
@@ -170,7 +169,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
             }
             finally
             {
-                this._ProgressIndicator.HideProgress();
+                this._ProgressIndicator.IsVisible = false;
             }
         }
 
@@ -180,7 +179,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
 
             foreach (var entity in entities)
             {
-                if (BeschriftungsService.Instance.SilentMode && ((IStatus)entity).IstAbgebaut) continue;
+                if (this.SilentMode && ((IStatus)entity).IstAbgebaut) continue;
 
                 IBeschriftbareEntity beschriftbareEntity = this._CadDocument.Clone(entity) as IBeschriftbareEntity;
 
@@ -280,12 +279,12 @@ namespace ZalroZo.Haustechnik.Beschriftung
                 Negativmerkmal.NegativbereicheZuTextFeldern(zeichnendeBeschriftung.Select(z => z.BeschriftungsBauteil).OfType<BauteilBeschriftung>(), zeichnendeBeschriftung.Select(z => z.Strategie).OfType<PositionierungsStrategie>());    
                 foreach (var item in zeichnendeBeschriftung)
                 {
-                    if (this._ProgressIndicator.Abort)
+                    if (this._ProgressIndicator.IsCanceled)
                         break;
 
                     if (item.Strategie.GetType() == typeof(Positionierung.Stragies.Keller.UmfassenderKeller))
                     {
-                        LoggingManager.Instance.Log(this, "Umfassender Keller mit Balanciert: " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.Oid + ", in X " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.AufhängePunkt.X + ", Strategie: " + item.Strategie.GetType().ToString() + ", Ast:" + ((Zweig)item.BeschriftungsBauteil.ZuBeschriftendeEntity.AstBis1.AstBis1).Durchmesser + ", Keller: " + nichtUmfassenderKeller.Any());
+                        LoggingManager.Instance.Log(this, "Umfassender Keller mit Balanciert: " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.ID + ", in X " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.AufhängePunkt.X + ", Strategie: " + item.Strategie.GetType().ToString() + ", Ast:" + ((Zweig)item.BeschriftungsBauteil.ZuBeschriftendeEntity.AstBis1.AstBis1).Durchmesser + ", Keller: " + nichtUmfassenderKeller.Any());
                         item.BeschriftungsBauteil.Draw(this._CadDocument, item.Strategie.GetVereinigtesSettings(beschriftungsSetting, item.BeschriftungsBauteil.ZuBeschriftendeEntity));
                     }
                     else if (item.Strategie.GetType() != typeof(Positionierung.Stragies.Keller.UmfassenderKeller))
@@ -296,7 +295,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
                         }
                         else
                         {
-                            LoggingManager.Instance.Log(this, "Nicht umfassender Keller mit Unbalanciert wird geladen: " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.Oid + ", in X " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.AufhängePunkt.X + ", Strategie: " + item.Strategie.GetType().ToString() + ", Ast:" + ((Zweig)item.BeschriftungsBauteil.ZuBeschriftendeEntity.AstBis1.AstBis1).Durchmesser + ", Keller: " + nichtUmfassenderKeller.Any());
+                            LoggingManager.Instance.Log(this, "Nicht umfassender Keller mit Unbalanciert wird geladen: " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.ID + ", in X " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.AufhängePunkt.X + ", Strategie: " + item.Strategie.GetType().ToString() + ", Ast:" + ((Zweig)item.BeschriftungsBauteil.ZuBeschriftendeEntity.AstBis1.AstBis1).Durchmesser + ", Keller: " + nichtUmfassenderKeller.Any());
                         }
                         item.BeschriftungsBauteil.Draw(this._CadDocument, item.Strategie.GetVereinigtesSettings(beschriftungsSetting, item.BeschriftungsBauteil.ZuBeschriftendeEntity));
                     }
@@ -328,8 +327,8 @@ namespace ZalroZo.Haustechnik.Beschriftung
             }
                 foreach (var cadEntity in entities.OfType<CadEntity>())
                 {
-                    this._ProgressIndicator.ShowProgress("", "Beschriftungsfelder löschen... ", true);
-                    if (this._ProgressIndicator.Abort)
+                    this._ProgressIndicator.Description = "Beschriftungsfelder löschen... "; this._ProgressIndicator.IsCancelButtonEnabled = true; this._ProgressIndicator.IsVisible = true;
+                    if (this._ProgressIndicator.IsCanceled)
                         break;
 
                     this.LöscheBeschriftungenAssoziierterCadEntities(cadEntity, zulöschendeEntities, aps);

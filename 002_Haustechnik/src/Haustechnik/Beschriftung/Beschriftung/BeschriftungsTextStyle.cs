@@ -2,7 +2,7 @@ using ZalroZo.Haustechnik.Beschriftung.Daten;
 
 namespace ZalroZo.Haustechnik.Beschriftung
 {
-    internal class TextStyle
+    internal partial class TextStyle
     {
         private string _TextStyleId;
 

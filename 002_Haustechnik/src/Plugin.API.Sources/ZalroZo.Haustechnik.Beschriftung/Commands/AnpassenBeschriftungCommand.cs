@@ -7,5 +7,9 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
     [CommandRegistration("UpdateLabelling", CommandAdapterType = typeof(IstBerechnetCommandAdapter))]
     public class AnpassenBeschriftungCommand : BeschrifteZeichnungCommand
     {
+        public AnpassenBeschriftungCommand(IBeschriftungsService beschriftungsService)
+            : base(beschriftungsService)
+        {
+        }
     }
 }

@@ -1,14 +1,11 @@
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine;
-using ZalroZo.Engine.CommandModel.ValueRequests;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Beschriftung;
-using ZalroZo.EntityModel.Beschriftung.Styles;
 using ZalroZo.EntityModel.Markierung;
 using ZalroZo.Haustechnik.Beschriftung.Daten;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
 using ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung;
-using ZalroZo.Haustechnik.Rohrnetz.MessageService;
 using System.Linq;
 using Teigha.DatabaseServices;
 using Teigha.Geometry;
@@ -35,11 +32,11 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
             // ergibt das folgenden Footnote-String:
             // Dieses Feld wird nach dem Beschriften des Objektes angezeigt, 
             // das hier eingestellte Property wird hier im ehemaligen Feld ausgelesen
-            ViewModel.FootnoteText = (ZuBeschriftendeEntity.GetEntityData("NACH-ENTITY") == "DAUER") ? "LSTETT" : "FOOTNOTEAPPEND";
+            ViewModel.FootnoteText = (ZuBeschriftendeEntity.GetValueString("NACH-ENTITY") == "DAUER") ? "LSTETT" : "FOOTNOTEAPPEND";
 
             // AlgoP-Beschriftungsfelder bearbeiten:
             // ermitteln des bereits im Projekt vorhandenen beschriftungstyp
-            var beschriftungsData = ZuBeschriftendeEntity.GetEntityData(ViewModel.FootnoteText);
+            var beschriftungsData = ZuBeschriftendeEntity.GetValueString(ViewModel.FootnoteText);
             // falls sich die abgerufenen Property des Objektes von festgelegter Property (Default) unterscheidet
             if (_FirstBeschriftungsTyp != beschriftungsData && !string.IsNullOrEmpty(beschriftungsData))
             {

@@ -2,15 +2,12 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 {
     using ZalroZo.CadApi.Commands;
     using ZalroZo.Engine;
-    using ZalroZo.Engine.Entities;
-    using ZalroZo.Engine.UI.Events;
     using ZalroZo.EntityModel;
     using ZalroZo.EntityModel.Beschriftung;
     using ZalroZo.Haustechnik.Beschriftung.ViewModels;
     using ZalroZo.Haustechnik.Commands;
-    using ZalroZo.Haustechnik.EntityModel;
     using ZalroZo.Haustechnik.LayerModel;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using System;
     using System.Collections.Generic;
     using System.Linq;
@@ -33,10 +30,10 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
         public List<CadEntity> GetEntitiesFromActiveGewerk(System.Collections.Generic.IEnumerable<CadEntity> entities)
         {
             var beschriftungsLayer =
-                Studio.Application.UnityContainer.Resolve<TalrovelHaustechnikWorkspaceManager>()
+                ApplicationCore.Current.Container.Resolve<TalrovelHaustechnikWorkspaceManager>()
                 .Zeichnung.Layers
                 .OfType<LogicalLayer>()
-                .Select(l => l.Name);
+                .Select(l => l.CadLayerID);
 
             return entities.Where(e => beschriftungsLayer.Contains(e.Layer.Name)).ToList();
         }

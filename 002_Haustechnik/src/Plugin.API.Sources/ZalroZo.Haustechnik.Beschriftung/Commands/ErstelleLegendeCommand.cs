@@ -1,13 +1,10 @@
 namespace ZalroZo.Haustechnik.Beschriftung.Commands
 {
     using ZalroZo.CadApi.GraphicPrimitives;
-    using ZalroZo.CadApi.Offset;
     using ZalroZo.Engine;
     using ZalroZo.Engine.CommandModel;
-    using ZalroZo.Engine.CommandModel.ValueRequests;
     using ZalroZo.EntityModel;
     using ZalroZo.EntityModel.Beschriftung;
-    using ZalroZo.EntityModel.Beschriftung.Styles;
     using ZalroZo.EntityModel.Commands;
     using ZalroZo.EntityModel.Markierung;
     
@@ -26,7 +23,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 
         void DeleteLegendIfExists()
         {
-            var legende = Studio.Application.Commands.GetEntities(typeof(ZalroZo.Haustechnik.Beschriftung.Entities.LegendeEntity));
+            var legende = Context.CurrentDocument.Entities.Find<ZalroZo.Haustechnik.Beschriftung.Entities.LegendeEntity>();
          }
     }
 }

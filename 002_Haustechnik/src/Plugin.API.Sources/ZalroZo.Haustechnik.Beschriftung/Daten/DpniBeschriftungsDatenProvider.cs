@@ -62,13 +62,13 @@ namespace ZalroZo.Haustechnik.Beschriftung.Daten
         {
             if (variablenNamen[0] == "ID")
             {
-                yield return entity.Uid;
+                yield return entity.ID;
                 yield break;
             }
 
             if (variablenNamen[0] == "HANDLE")
             {
-                yield return entity.UniqueId + " <> " + entity.Uid;
+                yield return entity.UniqueId + " <> " + entity.ID;
                 yield break;
             }
 

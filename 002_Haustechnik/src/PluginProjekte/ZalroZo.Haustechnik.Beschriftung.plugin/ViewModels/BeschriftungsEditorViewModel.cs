@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo;
-using ZalroZo.Views;
 using System.Windows.Input;
 using System.ComponentModel;
 using ZalroZo.EntityModel.Beschriftung;
-using ZalroZo.Haustechnik.Beschriftung.Configuration;
 using System.Windows;
 using System.Xml.Serialization;
 using ZalroZo.Engine;
@@ -15,7 +13,7 @@ using ZalroZo.CadApi.GraphicPrimitives;
 
 namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 {
-    public class BeschriftungsEditorViewModel:DialogViewModel
+    public partial class BeschriftungsEditorViewModel:DialogViewModel
     {
         public ICommand EditTextStylesCommand { get; set; }
         public IBeschriftbareEntity ZuBeschriftendeEntity { get; private set; }

@@ -44,7 +44,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         /// </summary>
         [Description("Aufklappen, um Beschriftungs Einstellungen zu bearbeiten...")]
         [TypeConverter(typeof(ExpandableObjectConverter))]
-        public BeschriftungsProvider Beschriftung { get; set; }
+        public override BeschriftungsProvider Beschriftung { get; set; }
 
         #region Connections
 

@@ -10,7 +10,7 @@ using Talrovel.Util.Data;
 
 namespace ZalroZo.Haustechnik.Beschriftung
 {
-    public class BeschriftungsVorlage
+    public partial class BeschriftungsVorlage
     {
         private BeschriftungsVorlageDataSet _dataSet;
 
@@ -200,12 +200,12 @@ namespace ZalroZo.Haustechnik.Beschriftung
             {
                 if (saveSet.AllgemeineEinstellungen.Rows.Count == 0)
                 {
-                    Boolean einstellung = ZalroZo.Haustechnik.Settings.BeschriftungLaufrichtungAusgewogen;
+                    Boolean einstellung = ZalroZo.Haustechnik.Settings.Settings.BeschriftungLaufrichtungAusgewogen;
                     saveSet.AllgemeineEinstellungen.AddAllgemeineEinstellungenRow(einstellung.ToString());
                 }
 
-                vorlageRow.ToleranzEnde = ZalroZo.Haustechnik.Settings.BeschriftungslaufrichtungToleranzAmEnde;
-                vorlageRow.ToleranzEtage = ZalroZo.Haustechnik.Settings.BeschriftungslaufrichtungToleranzEtage;
+                vorlageRow.ToleranzEnde = ZalroZo.Haustechnik.Settings.Settings.BeschriftungslaufrichtungToleranzAmEnde;
+                vorlageRow.ToleranzEtage = ZalroZo.Haustechnik.Settings.Settings.BeschriftungslaufrichtungToleranzEtage;
             }
 
             saveSet.WriteXml(this.FileName);
@@ -213,7 +213,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
 
         internal static BeschriftungsVorlage CreateNew(string fileName)
         {
-            var result = new BeschriftungsVorlage { FileName = Path.Combine(Studio.Haustechnik.Settings.BeschriftungsVorlagenVerzeichnis, fileName + BeschriftungsVorlage.FileExtension)};
+            var result = new BeschriftungsVorlage { FileName = Path.Combine(ZalroZo.Haustechnik.Settings.Settings.BeschriftungsVorlagenVerzeichnis, fileName + BeschriftungsVorlage.FileExtension)};
 
             var dataset = new BeschriftungsVorlageDataSet();
 

@@ -3,7 +3,6 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
     using ZalroZo.CadApi.GraphicPrimitives;
     using ZalroZo.EntityModel;
     using ZalroZo.EntityModel.Beschriftung;
-    using ZalroZo.EntityModel.Beschriftung.Styles;
     using ZalroZo.EntityModel.Markierung;
     using ZalroZo.Haustechnik.Rohrnetz.Commands.CommandAdapter;
     using Teigha.DatabaseServices;
@@ -13,7 +12,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
     using ZalroZo.Engine.CommandModel;
 
     [CommandRegistration("LabelObject", CommandAdapterType = typeof(IstBerechnetCommandAdapter))]
-    public class BeschrifteObjectCommand : BeschriftungsCommand
+    public partial class BeschrifteObjectCommand : BeschriftungsCommand
     {
         BeschriftungsSetting _Setting;
         TextOrientation? _LastRotation;
@@ -68,7 +67,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
         {
             foreach (CadEntity Entity in this.ShownEntities)
             {
-                CadBlockReference Cycle = Entity as CadBlockReference;
+                CadBlockReference Cycle = Entity.UnderlyingCadObject as CadBlockReference;
                 if (Cycle != null)
                 {
                     bool HasStartAttribut = false;

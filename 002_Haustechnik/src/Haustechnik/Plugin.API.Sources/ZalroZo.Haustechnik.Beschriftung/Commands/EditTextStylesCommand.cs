@@ -1,7 +1,6 @@
 using ZalroZo.EntityModel.Commands;
 using System.Windows;
 using System.Windows.Controls;
-using ZalroZo.EntityModel.Beschriftung.Styles;
 using ZalroZo.EntityModel;
 using ZalroZo.Engine.CommandModel;
 

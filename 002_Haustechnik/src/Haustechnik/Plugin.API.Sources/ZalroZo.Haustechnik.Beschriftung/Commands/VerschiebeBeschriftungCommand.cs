@@ -4,9 +4,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
     using ZalroZo.Engine.CommandModel;
     using ZalroZo.EntityModel;
     using ZalroZo.EntityModel.Beschriftung;
-    using ZalroZo.EntityModel.Beschriftung.Styles;
     using ZalroZo.EntityModel.Commands;
-    using ZalroZo.EntityModel.Notification;
 
     [CommandRegistration("MoveLabelling")]
     class VerschiebeBeschriftungCommand : SmartMoveEntityCommand

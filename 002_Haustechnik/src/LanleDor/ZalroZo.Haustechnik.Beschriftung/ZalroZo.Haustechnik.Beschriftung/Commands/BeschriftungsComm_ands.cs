@@ -1,24 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using ZalroZo.EntityModel.Collections;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Elements;
-using ZalroZo.EntityModel.Relations;
-using ZalroZo.Rohrnetz.Model.Relations;
 using ZalroZo.CadApi.DatabaseHandling;
-using ZalroZo.EntityModel.Piping;
-using ZalroZo.EntityModel.Functional;
 using ZalroZo.CadApi;
-using Rohrnetz=ZalroZo.EntityModel.Piping;
-using ZalroZo.EntityModel.Values;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
-using ZalroZo.EntityModel.PropertyHandling;
 using ZalroZo.CadApi.Debugging;
 using MoreLinq;
-using ZalroZo.EntityModel.Haustechnik.Anlagenschema;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine;
@@ -26,9 +17,9 @@ using ZalroZo.CadApi.DocumentHandling.PickBoxQueries;
 using ZalroZo.Haustechnik.Rohrnetz.Commands.CommandAdapter;
 using ZalroZo.EntityModel.Settings;
 using Talrovel.Util;
-using ZalroZo.Haustechnik.Rohrnetz.Settings.Options;
 using ZalroZo.Haustechnik.Beschriftung.Entities;
 using ZalroZo.EntityModel.Beschriftung;
+using DBObject = Teigha.DatabaseServices.DBObject;
 
 namespace ZalroZo.Haustechnik.Beschriftung.Commands
 {
@@ -93,7 +84,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 
                 var regelwerk = _BeschriftungsService.GetBeschriftungOptions<IEnumerable<BeschriftungsRegel>>();
                 IEnumerable<CadEntity> selektierteEntities = selection.QueryDrawings(new FilterType[] { FilterType.Entity });
-                if (regelwerk != null && regelwerk.Select(h => h.Klassenbezeichnung).Except(selektierteEntities.Select(s => s.Classname)).Count() == 0)
+                if (regelwerk != null && regelwerk.Select(h => h.Klassenbezeichnung).Except(selektierteEntities.Select(s => s.EntityClassId)).Count() == 0)
                 {
                     markierteEntities = selektierteEntities;
                 }

@@ -123,5 +123,28 @@ namespace ZalroZo.Haustechnik.LayerModel
         {
             return true;
         }
+
+        #region Members the labelling plug-in calls
+
+        private static readonly LogicalLayer _beschriftung = new LogicalLayer { CadLayerID = "Beschriftung", DisplayName = "Beschriftung", IsPipeLayer = false };
+        private static readonly LogicalLayer _rohrnetztechnik = new LogicalLayer { CadLayerID = "Rohrnetztechnik", DisplayName = "Rohrnetztechnik" };
+
+        /// <summary>
+        /// Der Layer der Beschriftungen.
+        /// </summary>
+        public static LogicalLayer Beschriftung
+        {
+            get { return _beschriftung; }
+        }
+
+        /// <summary>
+        /// Der Layer der Rohrnetztechnik (der Bauteile des Rohrnetzes).
+        /// </summary>
+        public static LogicalLayer Rohrnetztechnik
+        {
+            get { return _rohrnetztechnik; }
+        }
+
+        #endregion
     }
 }

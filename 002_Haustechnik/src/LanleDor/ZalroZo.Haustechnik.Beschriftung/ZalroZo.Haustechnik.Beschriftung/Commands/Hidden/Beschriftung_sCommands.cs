@@ -1,23 +1,14 @@
 using System;
 using System.Linq;
-using ZalroZo.EntityModel.Collections;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Elements;
-using ZalroZo.EntityModel.Relations;
-using ZalroZo.Rohrnetz.Model.Relations;
 using ZalroZo.CadApi.DatabaseHandling;
-using ZalroZo.EntityModel.Piping;
-using ZalroZo.EntityModel.Functional;
 using ZalroZo.CadApi;
-using Rohrnetz=ZalroZo.EntityModel.Piping;
-using ZalroZo.EntityModel.Values;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
-using ZalroZo.EntityModel.PropertyHandling;
 using ZalroZo.CadApi.Debugging;
 using MoreLinq;
-using ZalroZo.EntityModel.Haustechnik.Anlagenschema;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine;
@@ -25,10 +16,8 @@ using ZalroZo.CadApi.DocumentHandling.PickBoxQueries;
 using ZalroZo.Haustechnik.Rohrnetz.Commands.CommandAdapter;
 using ZalroZo.EntityModel.Settings;
 using Talrovel.Util;
-using ZalroZo.Haustechnik.Rohrnetz.Settings.Options;
 using ZalroZo.Haustechnik.Beschriftung.Entities;
 using ZalroZo.EntityModel.Beschriftung;
-using ZalroZo.CadApi.Gmse.Layout;
 
 namespace ZalroZo.Haustechnik.Beschriftung.Commands.Hidden
 {

@@ -11,14 +11,14 @@ namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
     using ZalroZo.Haustechnik.Beschriftung.Contracts;
     using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
     using Talrovel.Services.Persistence;
-    using Microsoft.Practices.Unity;
+    using Unity;
     using Teigha.Geometry;
 
     /// <summary>
     /// Referenz implementation of <see cref="IPositionierungsStrategie"/>.
     /// Own strategies should inherit from this class and override only the methods they need.
     /// </summary>
-    internal class PositionierungsStrategie : IPositionierungsStrategie
+    internal partial class PositionierungsStrategie : IPositionierungsStrategie
     {
         protected const double DefaultSearchDistance = 1.5;
 
@@ -241,7 +241,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
             }
         }
 
-        [Microsoft.Practices.Unity.Dependency]
+        [Unity.Dependency]
         public IApplicationRepository ApplicationRepository
         {
             [MethodImpl(MethodImplOptions.NoInlining)]

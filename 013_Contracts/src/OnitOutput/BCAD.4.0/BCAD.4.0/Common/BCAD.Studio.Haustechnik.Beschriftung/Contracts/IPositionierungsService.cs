@@ -1,7 +1,9 @@
 using System.Collections.Generic;
+using System.Data;
 using Teigha.Geometry;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.EntityModel.Beschriftung;
 
 namespace ZalroZo.Haustechnik.Beschriftung.Contracts
 {
@@ -29,6 +31,22 @@ namespace ZalroZo.Haustechnik.Beschriftung.Contracts
 		Point3d? ErmittleOptimalePosition(
 			BoundingBox zuPositionierendeBox,
 			IPositionierungsStrategie positionierungsStrategie);
+
+		#region Members the labelling plug-in calls
+
+		/// <summary>
+		/// Der Bereich der Zeichnung, in dem Beschriftungen positioniert werden.
+		/// </summary>
+		BoundingBox BeschriftungsBereich { get; set; }
+
+		/// <summary>
+		/// Positioniert die Beschriftungen nach der Einstellung einer Beschriftungsvorlage (eine Zeile ihrer
+		/// Einstellungen je Bauteiltyp) und liefert je Beschriftung die Strategie, nach der sie positioniert wurde.
+		/// </summary>
+		IEnumerable<IPositionierungsStrategie> Positioniere(IEnumerable<object> beschriftungen, DataRow beschriftungsSetting,
+			bool beschriftungAnpassen, object kollisionsDaten);
+
+		#endregion
 	}
 
 	public interface IPositionierungsStrategie
@@ -36,5 +54,20 @@ namespace ZalroZo.Haustechnik.Beschriftung.Contracts
 		IEnumerable<Point3d> GetZuPrüfendePositionen();
 
 		double KostenFunction(Point3d position, int anzahlVerdeckterPixel);
+
+		#region Members the labelling plug-in calls
+
+		/// <summary>
+		/// Das Objekt, dessen Beschriftung die Strategie positioniert.
+		/// </summary>
+		IBeschriftbareEntity ZuBeschriftendeEntity { get; }
+
+		/// <summary>
+		/// Die Einstellungen der Beschriftung des Objekts: die der Vorlage (eine Zeile ihrer Einstellungen), vereinigt
+		/// mit dem, was die Strategie festlegt.
+		/// </summary>
+		BeschriftungsSetting GetVereinigtesSettings(DataRow beschriftungsSetting, IBeschriftbareEntity zuBeschriftendeEntity);
+
+		#endregion
 	}
 }

@@ -1,0 +1,15 @@
+namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
+{
+    using ZalroZo.EntityModel.Beschriftung;
+
+    /// <summary>
+    /// Beschriftung am Anfang und am Ende der Etage.
+    /// </summary>
+    internal class AnfUndEndeEtage : PositionierungsStrategie
+    {
+        public AnfUndEndeEtage()
+            : base(BeschriftungsPosition.AnfUndEndeEtage, "Beschriftung am Anfang und am Ende der Etage")
+        {
+        }
+    }
+}

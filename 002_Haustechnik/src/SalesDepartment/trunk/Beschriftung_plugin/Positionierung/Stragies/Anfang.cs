@@ -1,0 +1,15 @@
+namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
+{
+    using ZalroZo.EntityModel.Beschriftung;
+
+    /// <summary>
+    /// Beschriftung am Anfang des Strangs.
+    /// </summary>
+    internal class Anfang : PositionierungsStrategie
+    {
+        public Anfang()
+            : base(BeschriftungsPosition.Anfang, "Beschriftung am Anfang des Strangs")
+        {
+        }
+    }
+}

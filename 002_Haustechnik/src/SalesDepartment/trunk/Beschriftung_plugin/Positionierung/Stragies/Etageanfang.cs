@@ -1,0 +1,15 @@
+namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
+{
+    using ZalroZo.EntityModel.Beschriftung;
+
+    /// <summary>
+    /// Beschriftung am Anfang der Etage.
+    /// </summary>
+    internal class Etageanfang : PositionierungsStrategie
+    {
+        public Etageanfang()
+            : base(BeschriftungsPosition.Etageanfang, "Beschriftung am Anfang der Etage")
+        {
+        }
+    }
+}

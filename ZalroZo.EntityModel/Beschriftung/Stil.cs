@@ -1,0 +1,10 @@
+namespace ZalroZo.EntityModel.Beschriftung
+{
+    /// <summary>
+    /// Der Schriftstil eines Beschriftungsmerkmals.
+    /// </summary>
+    public enum Stil
+    {
+        Normaltext
+    }
+}
