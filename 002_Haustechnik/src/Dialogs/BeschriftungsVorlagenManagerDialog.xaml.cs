@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace ZalroZo.Haustechnik.Beschriftung.Dialogs
+{
+    /// <summary>
+    /// Der Dialog der Verwaltung der Beschriftungsvorlagen (<see cref="ViewModels.BeschriftungsVorlagenManagerViewModel"/>): die Vorlagen je Verzeichnis und ihre Befehle.
+    /// </summary>
+    public partial class BeschriftungsVorlagenManagerDialog : UserControl
+    {
+        public BeschriftungsVorlagenManagerDialog()
+        {
+            InitializeComponent();
+        }
+    }
+}
