@@ -31,6 +31,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             if (rotation <= -(3 * Math.PI) / 4)
             {
                 angleType = CadBlock.Rotation.Angle180;
+                isUpsideDown = true;
             }
             else if (rotation <= -Math.PI / 4)
             {

@@ -121,5 +121,16 @@ namespace Product.Tests.Studio
                 "SmartStamp", "AddObject", "AlignUserCoordinateSystem", "RotateUserCoordinateSystemToZero", "ClearFavourites",
                 "FindeUngültigeLeitungen", "AddÜberSprünge", "TryTS", "StartSchemaGenerator");
         }
+
+        [Fact]
+        public void TheStudioLoadsTheLabellingPluginAndRegistersItsCommands()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.Haustechnik.Beschriftung.dll", typeof(ZalroZo.Haustechnik.Beschriftung.Plugin),
+                "LabelAllObjects", "UpdateLabelling", "ResetLabelling", "DeleteAllLabels", "DeleteLabel", "LabelObject",
+                "LabelObjectIndividual", "AddText", "MoveLabelling", "CreateLegend", "UpdateLegend", "EditLabellingTemplates",
+                "EditLabellingOptions", "EditTextStyles", "ShowBoundingBox", "ShowBoundingLine", "OptiPos");
+        }
     }
 }

@@ -1,0 +1,142 @@
+using System;
+using System.IO;
+using System.Linq;
+using Teigha.Geometry;
+using Xunit;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.EntityModel.Beschriftung;
+using ZalroZo.Haustechnik.Beschriftung;
+using ZalroZo.Haustechnik.Beschriftung.Entities;
+using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
+using ZalroZo.Haustechnik.Beschriftung.Repositories;
+using ZalroZo.Haustechnik.Rohrnetz;
+using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using HaustechnikSettings = ZalroZo.Haustechnik.Settings.Settings;
+
+namespace Product.Tests.Beschriftung
+{
+    /// <summary>
+    /// The jobs of the labelling plug-in (002): label templates written and read back, the label of a pipe from a
+    /// template with placeholders, the plug-in configuration in the project directory, the rotation rule and the
+    /// positions a positioning strategy checks.
+    /// </summary>
+    public class BeschriftungTests : IDisposable
+    {
+        private readonly string _folder = Path.Combine(Path.GetTempPath(), "Beschriftung-" + Guid.NewGuid().ToString("N"));
+
+        public BeschriftungTests()
+        {
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_folder, true);
+        }
+
+        private static RohrsegmentEntity AddPipe(CadDocument drawing, Point3d start, Point3d end)
+        {
+            var line = new CadLine("TW", start, end);
+            drawing.ModelSpace.AddGraphicObject(line);
+            return (RohrsegmentEntity)StudioCadUtilities.CreateEntityFromCad(line);
+        }
+
+        [Fact]
+        public void ALabelTemplateIsSavedAndReadBackWithItsSettingsPerComponentType()
+        {
+            BeschriftungsVorlage vorlage = BeschriftungsVorlage.CreateBeschriftungsvorlage("Eigene Vorlage");
+            vorlage.FileName = Path.Combine(_folder, "Eigene" + BeschriftungsVorlage.FileExtension);
+            vorlage.Save();
+            string verzeichnis = HaustechnikSettings.BeschriftungsVorlagenVerzeichnis;
+            HaustechnikSettings.BeschriftungsVorlagenVerzeichnis = _folder;
+            try
+            {
+                BeschriftungsVorlage gelesen = Assert.Single(BeschriftungsvorlagenRepository.LoadStandardVorlagen());
+
+                Assert.Equal("Eigene", gelesen.Name);
+                Assert.Equal("Eigene Vorlage", gelesen.DataSet.Vorlagen[0].BeschriftungsVorlageName);
+                Assert.Equal(new[] { "Anschluss", "HA-Anschluss", "Standard-VSRA", "Standard-KELLER" },
+                    gelesen.DataSet.BeschriftungsSettings.Select(row => row.BeschriftungsTypName));
+                Assert.All(gelesen.DataSet.BeschriftungsSettings, row => Assert.Equal("Schrifthöhe 1,75", row.Textstyle));
+                Assert.Equal(1, gelesen.DataSet.AllgemeineEinstellungen.Rows.Count);
+            }
+            finally
+            {
+                HaustechnikSettings.BeschriftungsVorlagenVerzeichnis = verzeichnis;
+            }
+        }
+
+        [Fact]
+        public void TheLabelOfAPipeShowsTheTextOfItsTemplateWithThePipesDataAtThePlaceholders()
+        {
+            var drawing = new CadDocument();
+            RohrsegmentEntity pipe = AddPipe(drawing, new Point3d(0, 0, 0), new Point3d(10, 0, 0));
+            pipe.Beschriftungstyp = BeschriftungsTyp.VsRA;
+            pipe.DetailAttributes["DN"] = 25;
+            pipe.DetailAttributes["Werkstoff"] = "Stahl";
+            BeschriftungsVorlage vorlage = BeschriftungsVorlage.CreateBeschriftungsvorlage("Vorlage");
+            vorlage.DataSet.BeschriftungsSettings.Single(row => row.BeschriftungsTypName == "Standard-VSRA").Signatur = "DN #DN\n#Werkstoff";
+
+            BeschriftungsSetting setting = vorlage.GetBeschriftungsSetting(pipe);
+            new BeschriftungsSymbol(drawing, new Point3d(5, 3, 0), new Point3d(5, 0, 0), pipe, setting).AddToDrawing(drawing);
+
+            CadBlockReference label = drawing.ModelSpace.GetGraphicObjects().OfType<CadBlockReference>().Single();
+            Assert.Equal(new Point3d(5, 3, 0), label.Position);
+            CadText[] texts = label.Block.Entities.OfType<CadText>().ToArray();
+            Assert.Equal(new[] { "Stahl", "DN 25" }, texts.Select(text => text.Text));
+            Assert.All(texts, text => Assert.Equal(Math.PI / 2, text.Rotation, 10));
+            CadLine fahne = label.Block.Entities.OfType<CadLine>().Single();
+            Assert.Equal(new Point3d(0, -3, 0), fahne.StartPoint);
+            Assert.Equal(Point3d.Origin, fahne.EndPoint);
+        }
+
+        [Fact]
+        public void TheConfigurationIsCreatedInTheProjectDirectoryAndReadBackFromThere()
+        {
+            Talrovel.Util.Configuration.LoadOrCreate(_folder, () => new BeschriftungsConfiguration { DefaultBeschriftungsStyle = "Standard" });
+
+            BeschriftungsConfiguration gelesen = Talrovel.Util.Configuration.LoadOrCreate(_folder, () => new BeschriftungsConfiguration { DefaultBeschriftungsStyle = "Andere" });
+
+            Assert.True(File.Exists(Path.Combine(_folder, "BeschriftungsConfiguration.xml")));
+            Assert.Equal("Standard", gelesen.DefaultBeschriftungsStyle);
+        }
+
+        [Fact]
+        public void ALabelAlongAPipeRunningRightToLeftIsTurnedUpsideDownWhetherThePipeRisesOrFalls()
+        {
+            var rising = new Point3d(10, 0, 0).GetAngleTo(new Point3d(0, 1, 0));
+            var falling = new Point3d(10, 1, 0).GetAngleTo(new Point3d(0, 0, 0));
+
+            foreach (double direction in new[] { rising, falling })
+            {
+                TextOrientation orientation = BeschriftungsEntity.GetResultingRotation(direction, 0);
+                Assert.Equal(CadBlock.Rotation.Angle180, orientation.TextDirecton);
+                Assert.True(orientation.IsUpSideDown);
+            }
+            TextOrientation turned = BeschriftungsEntity.GetResultingRotation(0, 180);
+            Assert.Equal(CadBlock.Rotation.Angle180, turned.TextDirecton);
+            Assert.Equal(Math.PI, turned.Rotation, 10);
+        }
+
+        [Fact]
+        public void APositioningStrategyChecksPositionsStepwiseAwayFromTheCornersOfTheLabelBox()
+        {
+            var drawing = new CadDocument();
+            RohrsegmentEntity pipe = AddPipe(drawing, new Point3d(0, 0, 0), new Point3d(10, 0, 0));
+            var box = new BoundingBox(new Point3d(4, 1, 0), new Point3d(6, 2, 0));
+            var strategie = new PositionierungsStrategie();
+
+            strategie.PrepareDataFor(pipe, new Point3d(5, 0, 0), box);
+            Point3d[] positionen = strategie.GetZuPrüfendePositionen().ToArray();
+
+            Assert.Equal(BeschriftungsPosition.Unbestimmt, strategie.Name);
+            Assert.Equal(28, positionen.Length);
+            double schritt = Math.Sqrt(5) * 0.15;
+            Assert.Equal(new Point3d(6, 2, 0), positionen[0]);
+            Assert.Equal(new Point3d(4, 1, 0), positionen[2]);
+            Assert.True(positionen[24].IsEqualTo(new Point3d(6 + 6 * schritt, 2, 0)));
+            Assert.True(positionen[27].IsEqualTo(new Point3d(4, 1 - 6 * schritt, 0)));
+        }
+    }
+}
