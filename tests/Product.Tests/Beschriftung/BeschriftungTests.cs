@@ -1,15 +1,20 @@
 using System;
+using System.Collections.ObjectModel;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using mivalio.Studio.Röhren.Enums;
 using Teigha.Geometry;
 using Xunit;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.Engine.CadApiHelper;
 using ZalroZo.EntityModel.Beschriftung;
 using ZalroZo.Haustechnik.Beschriftung;
 using ZalroZo.Haustechnik.Beschriftung.Entities;
 using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
+using ZalroZo.Haustechnik.Beschriftung.ViewModels;
 using ZalroZo.Haustechnik.Rohrnetz;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using HaustechnikSettings = ZalroZo.Haustechnik.Settings.Settings;
@@ -17,9 +22,9 @@ using HaustechnikSettings = ZalroZo.Haustechnik.Settings.Settings;
 namespace Product.Tests.Beschriftung
 {
     /// <summary>
-    /// The jobs of the labelling plug-in (002): label templates written and read back, the label of a pipe from a
-    /// template with placeholders, the plug-in configuration in the project directory, the rotation rule and the
-    /// positions a positioning strategy checks.
+    /// The jobs of the labelling plug-in (002): label templates written and read back, the user's templates in the
+    /// template selection, the label of a pipe from a template with placeholders, the plug-in configuration in the
+    /// project directory, the rotation rule and the positions a positioning strategy checks.
     /// </summary>
     public class BeschriftungTests : IDisposable
     {
@@ -64,6 +69,37 @@ namespace Product.Tests.Beschriftung
             finally
             {
                 HaustechnikSettings.BeschriftungsVorlagenVerzeichnis = verzeichnis;
+            }
+        }
+
+        [Fact]
+        public void TheTemplateSelectionOffersTheUsersTemplatesAndMarksTheOneOfTheLastNetworkPartAsDefault()
+        {
+            var benutzerVorlagen = new ObservableCollection<BeschriftungsVorlage>
+            {
+                new BeschriftungsVorlage { FileName = "Heizung.beschriftungsvorlage", TrefferKriterium = new TrefferKriterium { OnlyNode = true, NodeTyp = mivalioNetzTeil.Heizung } },
+                new BeschriftungsVorlage { FileName = "Sanitaer.beschriftungsvorlage", TrefferKriterium = new TrefferKriterium { OnlyNode = true, NodeTyp = mivalioNetzTeil.Sanitaer } }
+            };
+            using (FileStream stream = File.Create(Path.Combine(_folder, BeschriftungsvorlagenRepository.UserVorlagenFile)))
+            {
+                new DataContractSerializer(typeof(ObservableCollection<BeschriftungsVorlage>)).WriteObject(stream, benutzerVorlagen);
+            }
+            string verzeichnis = HaustechnikSettings.BeschriftungsVorlagenVerzeichnis;
+            int letztesNetzteil = ZalroZoWorkspace.Instance.HtSettings.LetztesNetzteil;
+            HaustechnikSettings.BeschriftungsVorlagenVerzeichnis = _folder;
+            ZalroZoWorkspace.Instance.HtSettings.LetztesNetzteil = (int)mivalioNetzTeil.Sanitaer;
+            try
+            {
+                BeschriftungsVorlagenSelectorViewModel selector = BeschriftungsVorlagenSelectorViewModel.Instance;
+                selector.ResetVorlagen();
+
+                Assert.Equal(new[] { "Heizung", "Sanitaer" }, selector.AvailableVorlagen.Select(vorlage => vorlage.Name));
+                Assert.Equal("Sanitaer", selector.AvailableVorlagen.Single(vorlage => vorlage.IsDefault).Name);
+            }
+            finally
+            {
+                HaustechnikSettings.BeschriftungsVorlagenVerzeichnis = verzeichnis;
+                ZalroZoWorkspace.Instance.HtSettings.LetztesNetzteil = letztesNetzteil;
             }
         }
 
