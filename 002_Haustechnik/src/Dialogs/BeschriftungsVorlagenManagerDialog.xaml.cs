@@ -3,7 +3,8 @@ using System.Windows.Controls;
 namespace ZalroZo.Haustechnik.Beschriftung.Dialogs
 {
     /// <summary>
-    /// Der Dialog der Verwaltung der Beschriftungsvorlagen (<see cref="ViewModels.BeschriftungsVorlagenManagerViewModel"/>): die Vorlagen je Verzeichnis und ihre Befehle.
+    /// Der Dialog der Verwaltung der Beschriftungsvorlagen (<see
+    /// cref="ViewModels.BeschriftungsVorlagenManagerViewModel"/>): die Vorlagen je Verzeichnis und ihre Befehle.
     /// </summary>
     public partial class BeschriftungsVorlagenManagerDialog : UserControl
     {
