@@ -3,22 +3,18 @@ using System.Linq;
 using System.Collections.Generic;
 using Teigha.Geometry;
 using ZalroZo.CadApi.GraphicPrimitives;
-using ZalroZo.CadApi.BitmapProviders;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.EntityModel.Editors;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
-using ZalroZo.Haustechnik.EntityModel;
-using ZalroZo.Haustechnik.EntityModel.Entities;
-using ZalroZo.EntityModel.PropertyAttributes;
 using ZalroZo.EntityModel.Beschriftung;
 using BeschriftungResources = ZalroZo.Haustechnik.Beschriftung.Properties.Resources;
 
 namespace ZalroZo.Haustechnik.Beschriftung.Entities
 {
     [CadEntityRegistration("BeschriftungsEntity", "Beschriftungsfeld", EditorType = typeof(BeschriftungsEntityEditor))]
-    public class BeschriftungsEntity : CadEntity
+    public partial class BeschriftungsEntity : CadEntity
     {
         public String BeschriftungsText { get; set; }
         public String BeschrifteteEntityHandle { get; set; }
@@ -35,6 +31,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             if (rotation <= -(3 * Math.PI) / 4)
             {
                 angleType = CadBlock.Rotation.Angle180;
+                isUpsideDown = true;
             }
             else if (rotation <= -Math.PI / 4)
             {
@@ -67,7 +64,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
 
             foreach (var bezug in Bezugsverweise)
             {
-                bezug.EntityId = BeschriftungsSymbol.GetBeschriftungsLayerId(movedBlockRef.LayerName);
+                bezug.EntityId = BeschriftungsSymbol.GetBeschriftungsLayerId(movedBlockRef.LayerID);
                 bezug.Update();
             }
         }
@@ -120,7 +117,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
         {
             if (targetEntity == null)
                 return false;
-            if (BeschrifteteEntityHandle != targetEntity.CadHandle)
+            if (BeschrifteteEntityHandle != targetEntity.CadObjectId)
                 return false;
 
             switch (Art)

@@ -130,5 +130,16 @@ namespace Product.Tests.Studio
             AssertPluginLoaded(core, "ZalroZo.Haustechnik.DrawingConverter.dll", typeof(ZalroZo.Haustechnik.DrawingConverter.Plugin),
                 "ImportTalrovelProject", "RemoveAecLayer", "ConvertCommand");
         }
+
+        [Fact]
+        public void TheStudioLoadsTheLabellingPluginAndRegistersItsCommands()
+        {
+            ApplicationCore core = StartInStudioFolder();
+
+            AssertPluginLoaded(core, "ZalroZo.Haustechnik.Beschriftung.dll", typeof(ZalroZo.Haustechnik.Beschriftung.Plugin),
+                "LabelAllObjects", "UpdateLabelling", "ResetLabelling", "DeleteAllLabels", "DeleteLabel", "LabelObject",
+                "LabelObjectIndividual", "AddText", "MoveLabelling", "CreateLegend", "UpdateLegend", "EditLabellingTemplates",
+                "EditLabellingOptions", "EditTextStyles", "ShowBoundingBox", "ShowBoundingLine", "OptiPos");
+        }
     }
 }
