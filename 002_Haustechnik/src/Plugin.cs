@@ -4,6 +4,7 @@ using ZalroZo.Engine.PluginModel;
 using ZalroZo.Haustechnik.Beschriftung.Presenters;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
+using Unity;
 
 namespace ZalroZo.Haustechnik.Beschriftung
 {
@@ -14,6 +15,8 @@ namespace ZalroZo.Haustechnik.Beschriftung
         public override void OnLoadingPlugin()
         {
             Workspace.ProjectCreated += new EventHandler<ZalroZo.Engine.DocumentModel.ProjectEventArgs>(ProjectCreated);
+            ApplicationCore.Current.Container.RegisterType<Contracts.IPositionierungsService, PositionierungsService>();
+            ApplicationCore.Current.Container.RegisterType<IBeschriftungsService, BeschriftungsService>();
         }
         #endregion
 

@@ -11,6 +11,7 @@ using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.CadApiHelper;
 using ZalroZo.EntityModel.Beschriftung;
 using ZalroZo.Haustechnik.Beschriftung;
+using ZalroZo.Haustechnik.Beschriftung.Contracts;
 using ZalroZo.Haustechnik.Beschriftung.Entities;
 using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
@@ -173,6 +174,26 @@ namespace Product.Tests.Beschriftung
             Assert.Equal(new Point3d(4, 1, 0), positionen[2]);
             Assert.True(positionen[24].IsEqualTo(new Point3d(6 + 6 * schritt, 2, 0)));
             Assert.True(positionen[27].IsEqualTo(new Point3d(4, 1 - 6 * schritt, 0)));
+        }
+
+        [Fact]
+        public void TheLabelOfAPipeIsPositionedWhereItCoversNothingWhenAnotherObjectOccupiesItsPreferredPosition()
+        {
+            var drawing = new CadDocument();
+            RohrsegmentEntity pipe = AddPipe(drawing, new Point3d(0, 0, 0), new Point3d(10, 0, 0));
+            drawing.ModelSpace.AddGraphicObject(new CadCircle(new Point3d(5.6, 0.1, 0), 0.05));
+            BeschriftungsVorlage vorlage = BeschriftungsVorlage.CreateBeschriftungsvorlage("Vorlage");
+            var beschriftung = new BauteilBeschriftung { ZuBeschriftendeEntity = pipe, BeschriftungsText = "DN 25" };
+
+            IPositionierungsStrategie strategie = Assert.Single(new PositionierungsService().Positioniere(
+                new[] { beschriftung }, vorlage.DataSet.BeschriftungsSettings[0], false, null));
+
+            // The label box (5 characters of the template's text height 0.175) from the pipe's middle, where it prefers
+            // to stand, covers the circle, and so it does around the first positions its strategy checks (the box's
+            // corners, a step right); the first free one is a step above the upper right corner.
+            Assert.Same(pipe, strategie.ZuBeschriftendeEntity);
+            double schritt = Math.Sqrt(0.875 * 0.875 + 0.175 * 0.175) * 0.15;
+            Assert.True(beschriftung.AufhängePunkt.IsEqualTo(new Point3d(5.875, 0.175 + schritt, 0)), beschriftung.AufhängePunkt.ToString());
         }
     }
 }

@@ -2,11 +2,14 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using Product.Tests.Product;
+using Talrovel.Services.UserInterface;
 using Unity;
 using Xunit;
 using ZalroZo;
 using ZalroZo.Engine.Infos;
 using ZalroZo.Engine.PluginModel;
+using ZalroZo.Haustechnik.Beschriftung.Contracts;
 
 namespace Product.Tests.Studio
 {
@@ -132,14 +135,21 @@ namespace Product.Tests.Studio
         }
 
         [Fact]
-        public void TheStudioLoadsTheLabellingPluginAndRegistersItsCommands()
+        public void TheStudioLoadsTheLabellingPluginWhichRegistersItsServicesForItsCommands()
         {
             ApplicationCore core = StartInStudioFolder();
+            // The studio's main window registers its progress indicator.
+            core.Container.RegisterInstance<IProgressIndicator>(new Fortschritt());
 
             AssertPluginLoaded(core, "ZalroZo.Haustechnik.Beschriftung.dll", typeof(ZalroZo.Haustechnik.Beschriftung.Plugin),
                 "LabelAllObjects", "UpdateLabelling", "ResetLabelling", "DeleteAllLabels", "DeleteLabel", "LabelObject",
                 "LabelObjectIndividual", "AddText", "MoveLabelling", "CreateLegend", "UpdateLegend", "EditLabellingTemplates",
                 "EditLabellingOptions", "EditTextStyles", "ShowBoundingBox", "ShowBoundingLine", "OptiPos");
+            Assert.IsType<ZalroZo.Haustechnik.Beschriftung.PositionierungsService>(core.Container.Resolve<IPositionierungsService>());
+            foreach (string name in new[] { "LabelAllObjects", "UpdateLabelling", "ResetLabelling", "DeleteAllLabels", "OptiPos" })
+            {
+                Assert.NotNull(core.Container.Resolve(core.CommandManager.Commands.Single(command => command.Name == name).CommandType));
+            }
         }
     }
 }
