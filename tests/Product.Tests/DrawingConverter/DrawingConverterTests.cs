@@ -4,7 +4,9 @@ using System.IO;
 using System.Linq;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
+using Unity;
 using Xunit;
+using ZalroZo;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.VectorDrawProvider;
@@ -19,6 +21,7 @@ using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Parts.PipeParts;
 using ZalroZo.Haustechnik.ViewModels;
 using ZalroZo.Metadata.Entities;
+using ZalroZo.Services;
 
 namespace Product.Tests.DrawingConverter
 {
@@ -27,6 +30,7 @@ namespace Product.Tests.DrawingConverter
     /// the studio drawing of a Haustechnik with the symbol list and layer mapping of its data folder, the heating-surface
     /// bill of quantities read from its file.
     /// </summary>
+    [Collection("ApplicationCore")]
     public class DrawingConverterTests : IDisposable
     {
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "DrawingConverter" + Guid.NewGuid().ToString("N"));
@@ -136,6 +140,42 @@ namespace Product.Tests.DrawingConverter
             Convert();
 
             Assert.Equal(7, _studio.GetLayer("idCadLayerTrinkwasser").PenColor);
+            // The block's element goes onto the studio layer of the mapping, with the pen of one laid in the ground.
+            var element = (vdPoint)block.Entities[0];
+            Assert.Equal(new object[] { "idCadLayerTrinkwasser", -7 }, new object[] { element.Layer.Name, element.Layer.PenColor });
+        }
+
+        [Fact]
+        public void ImportingAFileThatIsNoDrawingEndsAsCancelled()
+        {
+            string datei = Path.Combine(_directory, "Plan.dwg");
+            File.WriteAllBytes(datei, new byte[] { 0x41, 0x43, 0x31, 0x30, 0x31, 0x38, 0 });
+            ApplicationCore core = Studio.StudioPluginFolderTests.StartInStudioFolder();
+            // The studio's main window registers its progress indicator.
+            core.Container.RegisterInstance<Talrovel.Services.UserInterface.IProgressIndicator>(new Product.Fortschritt());
+            core.Container.RegisterInstance<IProjectServices>(new Dateiauswahl(datei));
+
+            Assert.False(core.CommandManager.ExecuteCommand("ImportTalrovelProject"));
+        }
+
+        /// <summary>
+        /// The project services of a user who chooses the given file in the open dialog.
+        /// </summary>
+        private class Dateiauswahl : ProjectServices, IProjectServices
+        {
+            private readonly string _datei;
+
+            public Dateiauswahl(string datei) : base(null)
+            {
+                _datei = datei;
+            }
+
+            bool IProjectServices.DlgOpenMultipleDocuments(string title, int filterIndex, out string[] fileNames, out int selectedFilterIndex)
+            {
+                fileNames = new[] { _datei };
+                selectedFilterIndex = filterIndex;
+                return true;
+            }
         }
 
         [Fact]

@@ -48,7 +48,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter.Commands
             if (Cancel = !_ProjectServices.DlgOpenMultipleDocuments("Talrovel-Plan auswählen", 0, out filenames, out filterIndex))
                 return;
 
-            if ((VectorDrawDocument = VectorDrawDocument.OpenDocument(filenames[0], this)) == null)
+            if (Cancel = (VectorDrawDocument = VectorDrawDocument.OpenDocument(filenames[0], this)) == null)
                 return;
         }
     }

@@ -614,6 +614,8 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 										newLayer = new CadLayer(newLayer.Id, newLayer.Color, newLayer.LineType, newLayer.LineWeight) { PenColor = -newLayer.PenColor };
 									}
 								}
+
+								symbol.Set((vdLayer)newLayer);
 							}
 						}
 					}
