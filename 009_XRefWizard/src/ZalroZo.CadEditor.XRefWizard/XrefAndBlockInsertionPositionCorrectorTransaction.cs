@@ -1,4 +1,5 @@
 using VectorDraw.Geometry;
+using VectorDraw.Professional.vdFigures;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.VectorDrawProvider;
@@ -26,7 +27,8 @@ namespace ZalroZo.CadEditor.XRefWizard
         public override void Execute(VectorDrawViewer viewer)
         {
             VectorDrawDocument document = viewer.GetActivePaperSpaceDocument();
-            document.InsertBlock(_block.Name, _block.FileName, new gPoint(_insertingPosition.X, _insertingPosition.Y, 0.0), document.Document.Model);
+            vdInsert insert = document.InsertBlock(_block.Name, _block.FileName, new gPoint(_insertingPosition.X, _insertingPosition.Y, 0.0), document.Document.Model);
+            insert.Xscale = insert.Yscale = insert.Zscale = _insertingPosition.MeterPerMeasuringUnit;
             CadDocument.InsertReference(_block.FileName, false);
         }
     }

@@ -40,12 +40,12 @@ namespace Product.Tests.XRefWizard
         }
 
         /// <summary>
-        /// A drawing in metres whose model space holds the two corners of its floor plan.
+        /// A drawing (in metres unless other units are given) whose model space holds the two corners of its floor plan.
         /// </summary>
-        private DrawingItem WriteDrawing(string name, FloorItem floor, double left, double bottom, double right, double top)
+        private DrawingItem WriteDrawing(string name, FloorItem floor, double left, double bottom, double right, double top, vdDocument.InsUnitsEnum units = vdDocument.InsUnitsEnum.m)
         {
             var drawing = new vdDocumentComponent();
-            drawing.Document.InsUnits = vdDocument.InsUnitsEnum.m;
+            drawing.Document.InsUnits = units;
             drawing.Model.Entities.AddItem(new vdPoint(left, bottom, 0.0));
             drawing.Model.Entities.AddItem(new vdPoint(right, top, 0.0));
             string file = Path.Combine(_directory, name);
@@ -93,6 +93,23 @@ namespace Product.Tests.XRefWizard
             Assert.Equal(new[] { drawing.FileName }, _building.References);
             vdInsert insert = _building.IntViewer.GetActivePaperSpaceDocument().Document.Model.GetEntities<vdInsert>().Single();
             Assert.Equal(new[] { 0.0, 0.0 }, Coordinates(insert));
+        }
+
+        [Theory]
+        [InlineData(BindingTypes.AsBlock)]
+        [InlineData(BindingTypes.AsXref)]
+        public void APlanInCentimetresIsInsertedScaledToMetresAboveTheFloorBelow(BindingTypes bindingType)
+        {
+            var model = new XRefModel(new Fortschritt()) { CadDocument = _building, ArrangeType = ArrangeTypes.Range, BindingType = bindingType };
+            model.SelectedDrawingFileNamesToImport.Add(WriteDrawing("EG.dwg", _groundFloor, 0.0, 0.0, 20.0, 12.0));
+            model.SelectedDrawingFileNamesToImport.Add(WriteDrawing("OG.dwg", _firstFloor, 500.0, 100.0, 2300.0, 1300.0, vdDocument.InsUnitsEnum.Cm));
+
+            model.ArrangeDrawings();
+
+            // OG's plan (500..2300 x 100..1300 cm) at scale 0.01 lands at 0..18 x 13.2..25.2 m, 1.2 m above EG.
+            vdInsert upper = _building.IntViewer.GetActivePaperSpaceDocument().Document.Model.GetEntities<vdInsert>()[1];
+            Assert.Equal(new[] { -5.0, 12.2 }, Coordinates(upper));
+            Assert.Equal(new[] { 0.01, 0.01, 0.01 }, new[] { upper.Xscale, upper.Yscale, upper.Zscale });
         }
 
         [Theory]

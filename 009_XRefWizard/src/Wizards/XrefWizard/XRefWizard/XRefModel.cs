@@ -303,11 +303,11 @@ namespace ZalroZo.CadEditor.XRefWizard
 
                     if (this.BindingType == BindingTypes.AsBlock)
                     {
-                        this.AttachAsBlock(drawingFileNameToAttach, new Position((float)artificialInsertPosition.X, (float)artificialInsertPosition.Y));
+                        this.AttachAsBlock(drawingFileNameToAttach, new Position((float)artificialInsertPosition.X, (float)artificialInsertPosition.Y) { MeterPerMeasuringUnit = insertingPosition.MeterPerMeasuringUnit });
                     }
                     else
                     {
-                        this.AttachAsXref(drawingFileNameToAttach, new Position((float)artificialInsertPosition.X, (float)artificialInsertPosition.Y));
+                        this.AttachAsXref(drawingFileNameToAttach, new Position((float)artificialInsertPosition.X, (float)artificialInsertPosition.Y) { MeterPerMeasuringUnit = insertingPosition.MeterPerMeasuringUnit });
                     }
                 }
 
@@ -334,6 +334,7 @@ namespace ZalroZo.CadEditor.XRefWizard
             vdInsert block = this.VectorDrawDocument.ActiveLayOut.Blocks.FindName(blockName);
 
             block.InsertionPoint.SetPosition((double)insertingPosition.X, (double)insertingPosition.Y, 0.0);
+            block.Xscale = block.Yscale = block.Zscale = insertingPosition.MeterPerMeasuringUnit;
 
             block.UpdateEntity();
         }
