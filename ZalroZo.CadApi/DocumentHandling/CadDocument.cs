@@ -59,6 +59,11 @@ namespace ZalroZo.CadApi.DocumentHandling
 
         public DocumentManager DocumentManager { get; private set; }
 
+        /// <summary>
+        /// Der Arbeitsbereich der Zeichnung (ihr Raster).
+        /// </summary>
+        public CadWorkarea Workarea { get; } = new CadWorkarea();
+
         public DocumentProperties DocumentProperties { get; set; }
 
         public bool IsActive { get; set; }

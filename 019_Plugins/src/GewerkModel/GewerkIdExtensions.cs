@@ -1,7 +1,7 @@
 namespace ZalroZo.Haustechnik.GewerkModel {
 	public static class GewerkIdExtensions {
 		public static int ToTalrovelModulId(this GewerkId gewerk) {
-			return 0;
+			return (int)gewerk;
 		}
 	}
 }

@@ -14,6 +14,7 @@ namespace ZalroZo.Haustechnik {
     using ZalroZo.Engine;
     using ZalroZo.Engine.PluginModel;
     using Unity;
+    using Unity.Lifetime;
 
     /// <summary>
     /// The plugin main entry point.
@@ -21,6 +22,14 @@ namespace ZalroZo.Haustechnik {
     public class Plugin : PluginBase {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnLoadingPlugin() {
+            IUnityContainer container = ApplicationCore.Current.Container;
+            var context = new HaustechnikContext(container);
+            StudioServices.Instance.HaustechnikService = context.HaustechnikService;
+            container.RegisterInstance<IHaustechnikContext>(context);
+            container.RegisterInstance(context.HaustechnikToolbarViewModel);
+            container.RegisterInstance(context.HaustechnikService);
+            container.RegisterInstance(context.LayerManager);
+            container.RegisterType<IZoomOptionsViewModel, ZoomOptionsViewModel>(new ContainerControlledLifetimeManager());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

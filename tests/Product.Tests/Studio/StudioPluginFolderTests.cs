@@ -5,11 +5,20 @@ using System.Reflection;
 using Product.Tests.Product;
 using Talrovel.Services.UserInterface;
 using Unity;
+using Teigha.Geometry;
 using Xunit;
 using ZalroZo;
+using ZalroZo.CadApi;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.CadApi.Services.CadApi;
 using ZalroZo.Engine.Infos;
 using ZalroZo.Engine.PluginModel;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
+using ZalroZo.Haustechnik.Contracts;
+using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
+using ZalroZo.Haustechnik.SymbolManagement;
+using ZalroZo.Haustechnik.ViewModels;
 
 namespace Product.Tests.Studio
 {
@@ -68,6 +77,37 @@ namespace Product.Tests.Studio
                 "ExportDrawing", "ShowLayerTree", "ConfigureDrawingValidation", "EditBuildingData", "CreateLevelFrame",
                 "ScaleDrawing", "ChangeDrawingType", "AddEntity", "ShowDpniInfo", "StartVDIManager", "CreateAllStudioLayer",
                 "ShowXData", "ShowEntity", "ShowHandle", "RemoveHandle", "ZoomToPoint", "ShowScaleFactor");
+        }
+
+        [Fact]
+        public void TheHaustechnikStartRegistersTheContextThatTheCommandsOfThePluginsBuiltOnItAskFor()
+        {
+            ApplicationCore core = StartInStudioFolder();
+            var drawing = new CadDocument();
+            CadHandle line = drawing.ModelSpace.AddGraphicObject(new CadLine("TW", new Point3d(0, 0, 0), new Point3d(1, 0, 0)));
+            core.DocumentWorkspace = new CadDocumentWorkspace(new CadApplication { ActiveDocument = drawing });
+            // The studio's main window registers its progress indicator.
+            core.Container.RegisterInstance<IProgressIndicator>(new Fortschritt());
+
+            var context = core.Container.Resolve<IHaustechnikContext>();
+
+            Assert.Same(context.HaustechnikToolbarViewModel, core.Container.Resolve<HaustechnikToolbarViewModel>());
+            Assert.Same(drawing.ModelSpace.GetGraphicObject(line), context.CadGraphicService.CadGraphic.GetCadGraphicObject(line.Value));
+            foreach (string name in new[] { "AddObject", "CreateTrace", "SmartTrace", "AddÜberSprünge", "ListAllPipes", "TryTS", "ValidateDrawing",
+                "ShowVdiManager", "EditRoofDrain", "ScanPipeNetwork", "QuickScanPipeNetwork", "FindeUngültigeLeitungen", "StartSchemaGenerator", "EditLabellingOptions" })
+            {
+                Assert.NotNull(core.Container.Resolve(core.CommandManager.Commands.Single(command => command.Name == name).CommandType));
+            }
+        }
+
+        [Fact]
+        public void ClearFavouritesIsCreatedWithTheSymbolLibraryOfTheRohrnetzTrade()
+        {
+            ApplicationCore core = StartInStudioFolder();
+            // The trade whose symbols the library inserts (the Rohrnetz plug-in's start is to register it).
+            SymbolManagementHelpers.RegisterGewerk(HaustechnikGewerkEnum.Rohrnetz, new TrinkwasserGewerkViewModel());
+
+            Assert.True(core.CommandManager.ExecuteCommand("ClearFavourites"));
         }
 
         [Fact]

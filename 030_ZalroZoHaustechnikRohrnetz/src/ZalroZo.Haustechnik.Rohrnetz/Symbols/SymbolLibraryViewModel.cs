@@ -104,6 +104,13 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
         public SymbolLibraryViewModel(XmlSymbolStreamReader symbolReader)
         {
             this._symbolReader = symbolReader;
+            this._herstellerSymbole = new Lazy<IEnumerable<Symbol>>(
+                () =>
+                    {
+                        var symbols = SymbolLibrary.Instance.Symbols;
+                        symbolReader.ReadSymbolClicks(symbols);
+                        return symbols;
+                    });
 
             this._activeSymbols = new ObservableCollection<object>();
             this.CreateFavourites();

@@ -1,5 +1,6 @@
 using Talrovel.Symbols;
 using System.Collections.Generic;
+using System.IO;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
@@ -24,12 +25,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 
         public static SymbolLibrary Instance
         {
-            get;
+            get { return _instance ?? (_instance = new SymbolLibrary()); }
         }
 
         public IEnumerable<Symbol> Symbols
         {
-            get;
+            get { return _symbolLib.Symbols; }
         }
 
         public static ZalroZo.Haustechnik.Rohrnetz.Entities.CadEntityConnection[] CreateRohrnetzEntityConnections(RohrnetzEntity rohrnetzEntity, Talrovel.Symbols.Graphic graphic)
@@ -76,11 +77,14 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
         }
 
         private void CreateSymbolLibrary()
-        {            
+        {
+            _symbolLib = new SymbolLib();
+            _symbolLib.Load(Path.Combine(Path.GetDirectoryName(typeof(SymbolLibrary).Assembly.Location), "Daten", "Symbole"));
         }
 
         private SymbolLibrary()
-        {            
+        {
+            CreateSymbolLibrary();
         }
     }
 }
