@@ -1,7 +1,10 @@
 namespace ZalroZo.Haustechnik.GewerkModel {
 	public static class GewerkIdExtensions {
+		/// <summary>
+		/// Die Modul-Id des Gewerks im Talrovel-Berechnungsprogramm.
+		/// </summary>
 		public static int ToTalrovelModulId(this GewerkId gewerk) {
-			return 0;
+			return (int)gewerk;
 		}
 	}
 }

@@ -1,5 +1,6 @@
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.GewerkModel;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -75,8 +76,14 @@ namespace ZalroZo.Haustechnik.LayerModel {
 			set { _IsPipeLayer = value; OnPropertyChanged("IsPipeLayer"); }
 		}
 
+		/// <summary>
+		/// Gibt an, ob der Layer der ausgewählte Layer seines Gewerks ist.
+		/// </summary>
 		public bool IsSelected {
-			get { return false; }
+			get {
+				var haustechnikService = StudioServices.Instance.HaustechnikService as IHaustechnikService;
+				return haustechnikService != null && GewerkId != null && haustechnikService.GetGewerkViewModel(GewerkId.Value.ToTalrovelModulId())?.SelectedLayer == this;
+			}
 		}
 
 		bool _Visible = true;

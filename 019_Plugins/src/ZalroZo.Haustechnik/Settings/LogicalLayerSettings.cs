@@ -1,5 +1,7 @@
 using System.Collections.Generic;
+using System.Linq;
 using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.Haustechnik.LayerModel;
 
 namespace ZalroZo.Haustechnik.Settings
 {
@@ -10,9 +12,12 @@ namespace ZalroZo.Haustechnik.Settings
     {
         private static readonly LogicalLayerSettings _instance = new LogicalLayerSettings();
 
+        /// <summary>
+        /// Die Einstellungen der angemeldeten logischen Layer, je Layer sein Gewerk.
+        /// </summary>
         private LogicalLayerSettings()
         {
-            Layers = new List<LayerSetting>();
+            Layers = LogicalLayers.Instance.RegisteredLayers.Select(layer => new LayerSetting(layer.CadLayer, new GewerkSetting(layer.GewerkId.ToString()))).ToList();
         }
 
         public static LogicalLayerSettings Instance

@@ -25,7 +25,7 @@ namespace ZalroZo.Haustechnik.Configuration
     {
 
         public static LogoConfigurationSection Default
-        { get { return null; } }
+        { get { return (LogoConfigurationSection)StudioSettingsProvider.Current["Logos"]; } }
 
         #region properties
 
@@ -36,10 +36,11 @@ namespace ZalroZo.Haustechnik.Configuration
         {
             get
             {
-                return null;
+                return (string)this["TextLogo1"];
             }
             set
             {
+                this["TextLogo1"] = value;
             }
         }
 
@@ -50,11 +51,11 @@ namespace ZalroZo.Haustechnik.Configuration
         {
             get
             {
-                return null;
+                return (string)this["TextLogo2"];
             }
             set
             {
-
+                this["TextLogo2"] = value;
             }
         }
 
@@ -65,10 +66,11 @@ namespace ZalroZo.Haustechnik.Configuration
         {
             get
             {
-                return null;
+                return (string)this["TextLogo3"];
             }
             set
             {
+                this["TextLogo3"] = value;
             }
         }
 
@@ -80,10 +82,11 @@ namespace ZalroZo.Haustechnik.Configuration
         {
             get
             {
-                return null;
+                return (string)this["LoginLogo1"];
             }
             set
             {
+                this["LoginLogo1"] = value;
             }
         }
 
@@ -94,10 +97,11 @@ namespace ZalroZo.Haustechnik.Configuration
         {
             get
             {
-                return null;
+                return (string)this["LoginLogo2"];
             }
             set
             {
+                this["LoginLogo2"] = value;
             }
         }
 
@@ -108,10 +112,11 @@ namespace ZalroZo.Haustechnik.Configuration
         {
             get
             {
-                return null;
+                return (string)this["LoginLogo3"];
             }
             set
             {
+                this["LoginLogo3"] = value;
             }
         }
 

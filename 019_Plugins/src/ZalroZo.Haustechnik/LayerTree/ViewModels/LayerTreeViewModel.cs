@@ -16,11 +16,11 @@ namespace ZalroZo.Haustechnik.ViewModels.LayerTree {
   public class LayerIdEqualityComparer : IEqualityComparer<CadLayer> {
 
     public bool Equals(CadLayer x, CadLayer y) {
-      return true;
+      return string.Equals(x.Id, y.Id, StringComparison.OrdinalIgnoreCase);
     }
 
     public int GetHashCode(CadLayer obj) {
-      return 0;
+      return StringComparer.OrdinalIgnoreCase.GetHashCode(obj.Id);
     }
   }
 
@@ -82,12 +82,20 @@ namespace ZalroZo.Haustechnik.ViewModels.LayerTree {
     }
 
     public GewerkTreeNode(IEnumerable<LayersByGewerk> layersByGewerke) {
+      GewerkChildNodes = new ObservableCollection<GewerkTreeNode>(layersByGewerke.Select(layersByGewerk => new GewerkTreeNode(layersByGewerk)));
+      LayerChildNodes = new ObservableCollection<LayerTreeNode>();
     }
     public GewerkTreeNode(LayersByGewerk layersByGewerk) {
-     
+      Gewerk = DisplayName = layersByGewerk.Gewerk;
+      Image = layersByGewerk.Image;
+      GewerkChildNodes = new ObservableCollection<GewerkTreeNode>();
+      SetUpLayerChildNodes(layersByGewerk);
     }
 
     private void SetUpLayerChildNodes(LayersByGewerk layersByGewerk) {
+      LayerChildNodes = new ObservableCollection<LayerTreeNode>(layersByGewerk.CadLayers.Select(layer => new LayerTreeNode { ParentNode = this, CadLayer = layer, DisplayName = layer.Name }));
+      foreach (LayerTreeNode layerNode in LayerChildNodes)
+        layerNode.IsChecked = layerNode.CadLayer.Visible;
     }
 
     private void SetIsChecked(Nullable<bool> value, bool updateChildren) {
@@ -100,7 +108,11 @@ namespace ZalroZo.Haustechnik.ViewModels.LayerTree {
           updateChild(c);
       }
     }
+    /// <summary>
+    /// Setzt den Haken des Gewerks nach seinen Layern: gesetzt, wenn alle, leer, wenn keiner, sonst unbestimmt.
+    /// </summary>
     public void VerifyCheckState() {
+      SetIsChecked(LayerChildNodes.All(c => c.IsChecked == true) ? true : LayerChildNodes.All(c => c.IsChecked == false) ? false : (bool?)null, false);
     }
 
     #region INotifyPropertyChanged Members
@@ -116,6 +128,7 @@ namespace ZalroZo.Haustechnik.ViewModels.LayerTree {
 
 
     private void updateChild(LayerTreeNode c) {
+      c.SetIsChecked(_isChecked, false, false);
     }
   }
   public class LayerTreeNode : INotifyPropertyChanged {

@@ -1,8 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
 using Teigha.Geometry;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
 using System.Windows;
+using ZalroZo.Haustechnik.Configuration;
 
 namespace ZalroZo.Haustechnik.Entities.Drawing
 {
@@ -31,6 +35,17 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         private CadBlock _block;
         private Point3d _insertionPointBottomRight;
         private readonly double _factor;
+
+        /// <summary>
+        /// Die Felder der Tabelle je Spaltenpaar (Beschriftung, Wert) von oben nach unten: die Tags ihrer Attribute,
+        /// die zugleich ihre Beschriftung sind.
+        /// </summary>
+        private static readonly string[][] _felder =
+        {
+            new[] { "Firma", "Benennung", "Zeichnungsnummer", "Dateiname" },
+            new[] { "Datum", "Bearbeiter" },
+            new[] { "Massstab", "Blatt" },
+        };
 
         #endregion
 
@@ -92,10 +107,17 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// <summary>
         /// Creates the CAD object for this symbol.
         /// </summary>
-        /// <returns>Always null in this scenario. Will be changed in a Future Release </returns>
+        /// <returns>the reference of the zeichnungskopf block, its bottom right corner at the insertion point</returns>
         protected override CadGraphicObject CreateCadObject()
         {
-            return null;
+            _block = new CadBlock(_insertionPointBottomRight) { Name = "ZeichnungsKopf" };
+            CreateTableDistances();
+            AddFrame();
+            AddHorizontalLines();
+            AddVerticalLines();
+            AddLabels();
+            AddAttributes();
+            return new CadBlockReference(_block, _insertionPointBottomRight);
         }
 
         #endregion
@@ -107,6 +129,8 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         private void CreateTableDistances()
         {
+            _mainCol2 = _subCol.Sum() * _factor;
+            _mainCol1 = Width - _mainCol2;
         }
 
         /// <summary>
@@ -114,6 +138,12 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         private void AddFrame()
         {
+            Point3d bottomRight = _insertionPointBottomRight;
+            _block.Add(new CadPolyLine(new[]
+            {
+                bottomRight, new Point3d(bottomRight.X, bottomRight.Y + Height, 0),
+                new Point3d(bottomRight.X - Width, bottomRight.Y + Height, 0), new Point3d(bottomRight.X - Width, bottomRight.Y, 0),
+            }) { IsClosed = true });
         }
 
         /// <summary>
@@ -121,6 +151,12 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         private void AddHorizontalLines()
         {
+            double left = _insertionPointBottomRight.X - _mainCol2;
+            double y = _scaleRow * _factor;
+            for (int row = 0; y < Height; y += _subRow[row++] * _factor)
+            {
+                AddLine(new Point3d(left, _insertionPointBottomRight.Y + y, 0), new Point3d(_insertionPointBottomRight.X, _insertionPointBottomRight.Y + y, 0));
+            }
         }
 
         /// <summary>
@@ -128,6 +164,15 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         private void AddVerticalLines()
         {
+            double x = _insertionPointBottomRight.X - _mainCol2;
+            double bottom = _insertionPointBottomRight.Y;
+            double top = bottom + Height;
+            AddLine(new Point3d(x, bottom, 0), new Point3d(x, top, 0));
+            foreach (double col in _subCol.Take(_subCol.Length - 1))
+            {
+                x += col * _factor;
+                AddLine(new Point3d(x, bottom + _scaleRow * _factor, 0), new Point3d(x, top, 0));
+            }
         }
 
         /// <summary>
@@ -135,6 +180,16 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         private void AddLabels()
         {
+            foreach (Tuple<string, Point3d, Point3d> feld in GetFelder())
+            {
+                AddTextBottomLeft(feld.Item1, feld.Item2 + new Vector3d(_factor, _factor, 0));
+            }
+            LogoConfigurationSection logo = LogoConfigurationSection.Default;
+            string[] logoZeilen = { logo.TextLogo1, logo.TextLogo2, logo.TextLogo3 };
+            for (int i = 0; i < logoZeilen.Length; i++)
+            {
+                AddTextBottomLeft(logoZeilen[i], new Point3d(_insertionPointBottomRight.X - Width + _factor, _insertionPointBottomRight.Y + Height - (i + 1) * _rowHeight * _factor + _factor, 0), 3.5);
+            }
         }
 
         /// <summary>
@@ -143,6 +198,27 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         private void AddAttributes()
         {
+            foreach (Tuple<string, Point3d, Point3d> feld in GetFelder())
+            {
+                AddAttributeBottomLeft(feld.Item1, string.Empty, feld.Item3 + new Vector3d(_factor, _factor, 0));
+            }
+        }
+
+        /// <summary>
+        /// The fields of the table (<see cref="_felder"/>): the tag, the bottom left corner of the cell of its label and that of its value.
+        /// </summary>
+        private IEnumerable<Tuple<string, Point3d, Point3d>> GetFelder()
+        {
+            double x = _insertionPointBottomRight.X - _mainCol2;
+            for (int pair = 0; pair < _felder.Length; pair++)
+            {
+                for (int row = 0; row < _felder[pair].Length; row++)
+                {
+                    double y = _insertionPointBottomRight.Y + Height - (row + 1) * _rowHeight * _factor;
+                    yield return Tuple.Create(_felder[pair][row], new Point3d(x, y, 0), new Point3d(x + _subCol[2 * pair] * _factor, y, 0));
+                }
+                x += (_subCol[2 * pair] + _subCol[2 * pair + 1]) * _factor;
+            }
         }
 
         /// <summary>
@@ -152,6 +228,7 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// <param name="p2">Endpoint</param>
         private void AddLine(Point3d p1, Point3d p2)
         {
+            _block.Add(new CadLine(p1, p2));
         }
 
         /// <summary>
@@ -163,6 +240,7 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// <param name="height"> is the scale of attribute</param>
         private void AddAttributeBottomLeft(string tag, string value, Point3d ptBottomLeft, double height = 3.5)
         {
+            _block.Add(new CadAttribute(tag, value) { Position = ptBottomLeft, Height = height });
         }
 
         /// <summary>
@@ -173,6 +251,7 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// <param name="height">scale of text obs.:createt by zeichneungskopf symbol of deprecated!</param>
         private void AddTextBottomLeft(string text, Point3d ptBottomLeft, double height = ZeichnungsKopfEntity.NormHeight1Dot25)
         {
+            _block.Add(new CadText(ptBottomLeft, height, text));
         }
 
         /// <summary>

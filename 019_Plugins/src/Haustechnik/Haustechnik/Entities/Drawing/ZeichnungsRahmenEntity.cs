@@ -1,5 +1,7 @@
+using System;
 using System.Windows;
 using ZalroZo.Haustechnik.Configuration;
+using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.CadApi;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
@@ -25,7 +27,7 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         public static double GetNeededPaperWidth()
         {
-            return 0;
+            return ZeichnungsKopfSymbol.ZeichnungsKopfWidthInMM + HeftrandInMM + RandInMM;
         }
 
         /// <summary>
@@ -33,7 +35,7 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         public static double GetNeededPaperHeight()
         {
-            return 0;
+            return ZeichnungsKopfSymbol.ZeichnungsKopfHeightInMM + 2 * RandInMM;
         }
 
         /// <summary>
@@ -41,7 +43,7 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         public static Rect RecalculateNeededPaperWidth(Rect rectInMM)
         {
-            return default(Rect);
+            return new Rect(rectInMM.X, rectInMM.Y, Math.Max(rectInMM.Width, GetNeededPaperWidth()), Math.Max(rectInMM.Height, GetNeededPaperHeight()));
         }
 
         /// <summary>
@@ -50,7 +52,9 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// <returns>punto di inserimento</returns>
         public Point3d GetDrawingHeadBasePoint()
         {
-            return default(Point3d);
+            Rect innerBorder = GetInnerBorderRect();
+            // Rect.Top ist der kleinste Y-Wert: in der Zeichnung der untere Rand.
+            return new Point3d(innerBorder.Right, innerBorder.Top, 0);
         }
 
         /// <summary>
@@ -58,7 +62,8 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// </summary>
         public Rect GetInnerBorderRect()
         {
-            return default(Rect);
+            return new Rect(_rectPrintableAreaInMM.X + HeftrandInMM, _rectPrintableAreaInMM.Y + RandInMM,
+                _rectPrintableAreaInMM.Width - HeftrandInMM - RandInMM, _rectPrintableAreaInMM.Height - 2 * RandInMM);
         }
 
         #endregion
@@ -67,6 +72,10 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
 
         private Rect _rectPrintableAreaInMM;
         private double _plotScaleFactor;
+
+        /// <summary>Der Heftrand links und der Rand an den anderen Seiten zwischen bedruckbarer Fläche und innerem Rahmen.</summary>
+        private const double HeftrandInMM = 20;
+        private const double RandInMM = 5;
 
         #endregion
 
@@ -97,7 +106,7 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// <returns>the zeichnungsrahmen block within zeichnungsKopf and zeichnungsRahmen Symbol</returns>
         protected override CadGraphicObject CreateCadObject()
         {
-            return null;
+            return BuildZeichnungsRahmen();
         }
 
         # endregion
@@ -109,7 +118,15 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// <returns>the draw border references with instence of TalrovelTexts</returns>
         private CadBlockReference BuildZeichnungsRahmen()
         {
-            return null;
+            var block = new CadBlock(new Point3d(_rectPrintableAreaInMM.X, _rectPrintableAreaInMM.Y, 0)) { Name = "ZeichnungsRahmen" };
+            block.Add(GetPolyLineFromRect(_rectPrintableAreaInMM, CadColor.ByLayer));
+            block.Add(GetPolyLineFromRect(GetInnerBorderRect(), CadColor.ByLayer));
+            block.Add(new ZeichnungsKopfSymbol(GetDrawingHeadBasePoint(), _plotScaleFactor).CadBlockReference);
+            return new CadBlockReference(block, block.BasePoint)
+            {
+                Scale = _plotScaleFactor,
+                LayerID = LogicalLayers.Instance[TalrovelLayerId.Zeichnungsrahmen].CadLayerID,
+            };
         }
 
         /// <summary>
@@ -120,7 +137,11 @@ namespace ZalroZo.Haustechnik.Entities.Drawing
         /// <returns>the polyline with the start point rectInMM.TopLeft und eventPoint rectInMM.BottomRight</returns>
         private CadPolyLine GetPolyLineFromRect(Rect rectInMM, CadColor color)
         {
-            return null;
+            return new CadPolyLine(new[]
+            {
+                new Point3d(rectInMM.Left, rectInMM.Top, 0), new Point3d(rectInMM.Right, rectInMM.Top, 0),
+                new Point3d(rectInMM.Right, rectInMM.Bottom, 0), new Point3d(rectInMM.Left, rectInMM.Bottom, 0),
+            }) { IsClosed = true, Color = color };
         }
 
         #endregion

@@ -81,17 +81,21 @@ namespace ZalroZo.Haustechnik.LayerModel
         /// <returns></returns>
         public override string ToString()
         {
-            return null;
+            return MappingName;
         }
 
         /// <summary>
-        /// create a new instance with default values.
+        /// create a new instance with default values: each registered logical layer keeps its name.
         /// </summary>
         /// <returns></returns>
         public static LayerManagerMappingTable CreateDefaultMappingTable()
         {
-            return null;
-
+            var mappings = new LayerMappings();
+            foreach (LogicalLayer layer in LogicalLayers.Instance.RegisteredLayers)
+            {
+                mappings.LayerMapping.Add(new LayerMapping { DenCadLayerId = layer.CadLayerID, UserDefinedLayerId = layer.CadLayerID });
+            }
+            return new LayerManagerMappingTable { MappingName = "Standard", Mappings = mappings };
         }
 
         /// <summary>
@@ -121,7 +125,7 @@ namespace ZalroZo.Haustechnik.LayerModel
 
         public LayerManagerMappingTable CreateCopy(string mappingName)
         {
-            return null;
+            return new LayerManagerMappingTable { MappingName = mappingName, Mappings = LayerMappings.Deserialize(Mappings.Serialize()) };
         }
 
 
@@ -131,7 +135,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         /// <param name="propertyName">Name of the changed property.</param>
         private void OnPropertyChanged(string propertyName)
         {
-            
+            PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 

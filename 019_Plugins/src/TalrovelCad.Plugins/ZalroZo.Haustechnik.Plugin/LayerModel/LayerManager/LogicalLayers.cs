@@ -1,4 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.Haustechnik.GewerkModel;
 
@@ -12,8 +17,22 @@ namespace ZalroZo.Haustechnik.LayerModel
         private static LogicalLayers _Instance;
         private readonly Dictionary<TalrovelLayerId, LogicalLayer> _layers;
 
+        /// <summary>
+        /// Liest die Layerdefinitionen aus dem Datenverzeichnis der Haustechnik ("Daten" neben dem Plugin).
+        /// </summary>
         private LogicalLayers()
         {
+            XNamespace ns = "http://talrovel.de/TalrovelLayer.xsd";
+            string layerFile = Path.Combine(Path.GetDirectoryName(typeof(LogicalLayers).Assembly.Location), "Daten", "TalrovelLayer.xml");
+            _layers = XDocument.Load(layerFile).Root.Elements(ns + "Layer").Select(layer => new LogicalLayer
+            {
+                TalrovelID = (TalrovelLayerId)Enum.Parse(typeof(TalrovelLayerId), (string)layer.Attribute("Id")),
+                CadLayerID = (string)layer.Attribute("CadId"),
+                GewerkId = (GewerkId)Enum.Parse(typeof(GewerkId), (string)layer.Attribute("Gewerk")),
+                DisplayName = (string)layer.Attribute("Name"),
+                CadColor = CadColor.Parse((string)layer.Attribute("Color")),
+                IsPipeLayer = (bool)layer.Attribute("IsPipeLayer"),
+            }).ToDictionary(layer => layer.TalrovelID);
         }
 
         /// <summary>
@@ -23,7 +42,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         {
             get
             {
-                return null;
+                return _Instance ?? (_Instance = new LogicalLayers());
             }
            
         }
@@ -35,7 +54,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         {
             get
             {
-                return null;
+                return _layers.Values;
             }
         }
 
@@ -43,7 +62,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         {
             get
             {
-                return null;
+                return _layers[id];
             }
         }
 
@@ -51,13 +70,17 @@ namespace ZalroZo.Haustechnik.LayerModel
         {
             get
             {
-                return null;
+                return TryGetLogicalLayerByCadLayerId(id);
             }
         }
 
+        /// <summary>
+        /// Die Talrovel-Id des Layers mit der Cad-LayerId, <see cref="TalrovelLayerId.Unknown"/>, wenn keiner angemeldet ist.
+        /// </summary>
         public static TalrovelLayerId TryCadIdToTalrovelId(string cadLayerID)
         {
-            return default(TalrovelLayerId);
+            LogicalLayer layer = Instance[cadLayerID];
+            return layer == null ? TalrovelLayerId.Unknown : layer.TalrovelID;
         }
 
         public void CreatAllStudioLayerForCadDocument(CadDocument doc)
@@ -76,7 +99,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         /// <returns></returns>
         public IEnumerable<LogicalLayer> GetGewerkSpecificLayers(IEnumerable<GewerkId> gewerke)
         {
-            return null;
+            return RegisteredLayers.Where(layer => gewerke.Any(layer.IsLayerFromGewerk));
         }
 
         /// <summary>
@@ -87,7 +110,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         /// <returns></returns>
         public IEnumerable<LogicalLayer> GetGewerkSpecificLayers(GewerkId gewerk)
         {
-            return null;
+            return GetGewerkSpecificLayers(new[] { gewerk });
         }
 
         /// <summary>
@@ -99,7 +122,8 @@ namespace ZalroZo.Haustechnik.LayerModel
         /// <returns></returns>
         public LogicalLayer TryGetLogicalLayerByCadLayerId(string cadLayerID, GewerkId? gewerk = null)
         {
-            return null;
+            return RegisteredLayers.FirstOrDefault(layer => string.Equals(layer.CadLayerID, cadLayerID, StringComparison.OrdinalIgnoreCase)
+                && (gewerk == null || layer.IsLayerFromGewerk(gewerk.Value)));
         }
 
         /// <summary>
@@ -110,7 +134,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         /// <returns></returns>
         public IEnumerable<LogicalLayer> GetRohrnetzLayers(GewerkId? gewerk = null)
         {
-            return null;
+            return (gewerk == null ? RegisteredLayers : GetGewerkSpecificLayers(gewerk.Value)).Where(layer => layer.IsPipeLayer);
         }
 
         /// <summary>
@@ -121,7 +145,7 @@ namespace ZalroZo.Haustechnik.LayerModel
         /// <returns>true falls der Layer zum Gewerk gehört, andernfalls false</returns>
         public bool IsLayerFromGewerk(string LayerId, GewerkId gewerk)
         {
-            return true;
+            return TryGetLogicalLayerByCadLayerId(LayerId, gewerk) != null;
         }
 
         #region Members the labelling plug-in calls
