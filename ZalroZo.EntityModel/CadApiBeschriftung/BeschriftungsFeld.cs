@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Teigha.DatabaseServices;
+using Teigha.Geometry;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 
@@ -37,11 +38,13 @@ namespace ZalroZo.CadApi.EntityModel.Beschriftung
         }
 
         /// <summary>
-        /// Schreibt den Text der Beschriftung in den Modellbereich der Zeichnung, mit ihren Feldern als erweiterte Daten.
+        /// Schreibt den Text der Beschriftung in den Modellbereich der Zeichnung, oben mittig an ihrer Position
+        /// ausgerichtet (<see cref="TextHorizontalMode.TextCenter"/>, <see cref="TextVerticalMode.TextTop"/>), mit ihren
+        /// Feldern als erweiterte Daten.
         /// </summary>
         public void Draw()
         {
-            var text = new CadText(Beschriftung.Position, Beschriftung.Height, Beschriftung.TextString);
+            var text = new CadText(Beschriftung.Position - new Vector3d(Beschriftung.Height * Beschriftung.TextString.Length / 2, Beschriftung.Height, 0), Beschriftung.Height, Beschriftung.TextString);
             text.XData[FelderXDataName] = string.Join(",", Felder);
             _document.ModelSpace.AddGraphicObject(text);
         }

@@ -18,6 +18,7 @@ using ZalroZo.Haustechnik.Beschriftung.Repositories;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
 using ZalroZo.Haustechnik.Rohrnetz;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using Product.Tests.Product;
 using HaustechnikSettings = ZalroZo.Haustechnik.Settings.Settings;
 
 namespace Product.Tests.Beschriftung
@@ -25,7 +26,8 @@ namespace Product.Tests.Beschriftung
     /// <summary>
     /// The jobs of the labelling plug-in (002): label templates written and read back, the user's templates in the
     /// template selection, the label of a pipe from a template with placeholders, the plug-in configuration in the
-    /// project directory, the rotation rule and the positions a positioning strategy checks.
+    /// project directory, the rotation rule, the positions a positioning strategy checks, and the labelling of a drawing
+    /// (LabelAllObjects).
     /// </summary>
     public class BeschriftungTests : IDisposable
     {
@@ -46,6 +48,37 @@ namespace Product.Tests.Beschriftung
             var line = new CadLine("TW", start, end);
             drawing.ModelSpace.AddGraphicObject(line);
             return (RohrsegmentEntity)StudioCadUtilities.CreateEntityFromCad(line);
+        }
+
+        /// <summary>
+        /// A pipe of a circuit, labelled by the template's setting for VsRA, with its own placeholder "#MaterialTyp #Da".
+        /// </summary>
+        private static RohrsegmentEntity AddLabelledPipe(CadDocument drawing, Point3d start, Point3d end)
+        {
+            RohrsegmentEntity pipe = AddPipe(drawing, start, end);
+            pipe.Beschriftungstyp = BeschriftungsTyp.VsRA;
+            pipe.Beschriftung = new BeschriftungsProvider();
+            pipe.Placeholder = "#MaterialTyp #Da";
+            pipe.AstBis1 = new Zweig { AstBis1 = new Zweig() };
+            pipe.MaterialTyp = "Cu";
+            pipe.Da = 22;
+            return pipe;
+        }
+
+        /// <summary>
+        /// Labels the drawing as LabelAllObjects does, with a template whose VsRA setting has the text.
+        /// </summary>
+        private CadText[] LabelAllObjects(CadDocument drawing, string signatur)
+        {
+            BeschriftungsVorlage vorlage = BeschriftungsVorlage.CreateBeschriftungsvorlage("Vorlage");
+            vorlage.DataSet.BeschriftungsSettings.Single(row => row.BeschriftungsTypName == "Standard-VSRA").Signatur = signatur;
+            vorlage.FileName = Path.Combine(_folder, "Vorlage" + BeschriftungsVorlage.FileExtension);
+            vorlage.Save();
+            drawing.ProjektStammdaten.ProjektVerzeichnis = _folder;
+
+            new BeschriftungsService(new PositionierungsService(), new Fortschritt()).ErstelleBeschriftung(drawing, null, vorlage.FileName, false);
+
+            return drawing.ModelSpace.GetGraphicObjects().OfType<CadText>().ToArray();
         }
 
         [Fact]
@@ -194,6 +227,21 @@ namespace Product.Tests.Beschriftung
             Assert.Same(pipe, strategie.ZuBeschriftendeEntity);
             double schritt = Math.Sqrt(0.875 * 0.875 + 0.175 * 0.175) * 0.15;
             Assert.True(beschriftung.AufhängePunkt.IsEqualTo(new Point3d(5.875, 0.175 + schritt, 0)), beschriftung.AufhängePunkt.ToString());
+        }
+
+        [Fact]
+        public void LabellingTheDrawingDrawsEachLabelWhereThePositioningPutIt()
+        {
+            var drawing = new CadDocument();
+            RohrsegmentEntity lang = AddLabelledPipe(drawing, new Point3d(0, 0, 0), new Point3d(12, 0, 0));
+            RohrsegmentEntity kurz = AddLabelledPipe(drawing, new Point3d(12, 0, 0), new Point3d(18, 0, 0));
+
+            CadText[] labels = LabelAllObjects(drawing, "#MaterialTyp");
+
+            // Nothing covers the texts written from the pipes' attachment points, where the positioning prefers them.
+            Assert.Collection(labels.OrderBy(label => label.BasePoint.X),
+                label => Assert.True(label.BasePoint.IsEqualTo(lang.AufhängePunkt), label.BasePoint.ToString()),
+                label => Assert.True(label.BasePoint.IsEqualTo(kurz.AufhängePunkt), label.BasePoint.ToString()));
         }
     }
 }

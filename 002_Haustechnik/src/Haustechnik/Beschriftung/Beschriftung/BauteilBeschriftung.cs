@@ -59,7 +59,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
                                         .Pads
                                         .Kernpunkt
                                         .WithX(AufhängePunkt.X)
-                                        .WithY(AufhängePunkt.Y + entity.Breite/2 + style.Height);
+                                        .WithY(AufhängePunkt.Y + style.Height/2);
                 else
                     this.Position = new Point3d(document.Pads.Kernpunkt.X, AufhängePunkt.Y + extents + 0.5,
                                             document.Pads.Kernpunkt.Z);
