@@ -243,5 +243,16 @@ namespace Product.Tests.Beschriftung
                 label => Assert.True(label.BasePoint.IsEqualTo(lang.AufhängePunkt), label.BasePoint.ToString()),
                 label => Assert.True(label.BasePoint.IsEqualTo(kurz.AufhängePunkt), label.BasePoint.ToString()));
         }
+
+        [Fact]
+        public void LabellingTheDrawingWritesTheTemplatesTextWithThePipesData()
+        {
+            var drawing = new CadDocument();
+            AddLabelledPipe(drawing, new Point3d(0, 0, 0), new Point3d(12, 0, 0));
+
+            CadText label = Assert.Single(LabelAllObjects(drawing, "#MaterialTyp #Da x1"));
+
+            Assert.Equal("Cu 22 x1", label.Text);
+        }
     }
 }

@@ -208,7 +208,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
                 else if (beschriftbareEntity.Placeholder.ToString().ToUpper() == "7XPROJEKTLINIENTYPKONFORM7STELLIG")
                     beschriftungsText = "Kap" + Math.Round(((Anschluss)beschriftbareEntity).AnAbgangsDN).ToString();
                 else
-                    beschriftungsText = beschriftbareEntity.Placeholder.ToString();
+                    beschriftungsText = beschriftbareEntity.GetBeschriftungsHelperOrDefault().GetBeschriftungsTextDelegate(setting, beschriftbareEntity)(setting.BeschriftungsText);
 
                 var beschriftung = new BauteilBeschriftung
                 {
