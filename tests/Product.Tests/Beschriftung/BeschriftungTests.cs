@@ -6,11 +6,13 @@ using System.Runtime.Serialization;
 using mivalio.Studio.Röhren.Enums;
 using Teigha.Geometry;
 using Xunit;
+using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Engine.CadApiHelper;
 using ZalroZo.EntityModel.Beschriftung;
 using ZalroZo.Haustechnik.Beschriftung;
+using ZalroZo.Haustechnik.Beschriftung.Commands;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
 using ZalroZo.Haustechnik.Beschriftung.Entities;
 using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
@@ -27,7 +29,7 @@ namespace Product.Tests.Beschriftung
     /// The jobs of the labelling plug-in (002): label templates written and read back, the user's templates in the
     /// template selection, the label of a pipe from a template with placeholders, the plug-in configuration in the
     /// project directory, the rotation rule, the positions a positioning strategy checks, and the labelling of a drawing
-    /// (LabelAllObjects).
+    /// (LabelAllObjects) and of one picked object (LabelObject).
     /// </summary>
     public class BeschriftungTests : IDisposable
     {
@@ -253,6 +255,38 @@ namespace Product.Tests.Beschriftung
             CadText label = Assert.Single(LabelAllObjects(drawing, "#MaterialTyp #Da x1"));
 
             Assert.Equal("Cu 22 x1", label.Text);
+        }
+
+        [Fact]
+        public void LabellingAnObjectLabelsThePickedObjectWithTheSelectedTemplate()
+        {
+            BeschriftungsVorlage vorlage = BeschriftungsVorlage.CreateBeschriftungsvorlage("Vorlage");
+            vorlage.DataSet.BeschriftungsSettings.Single(row => row.BeschriftungsTypName == "Standard-VSRA").Signatur = "#MaterialTyp #Da";
+            BeschriftungsVorlagenSelectorViewModel selector = BeschriftungsVorlagenSelectorViewModel.Instance;
+            BeschriftungsVorlage gewählt = selector.SelectedVorlage;
+            selector.SelectedVorlage = vorlage;
+            try
+            {
+                // LabelObject and LabelObjectIndividual, as the studio runs them.
+                foreach (BeschrifteObjectCommand command in new[] { new BeschrifteObjectCommand(), new BeschrifteObjectIndividuellCommand() })
+                {
+                    var drawing = new CadDocument();
+                    RohrsegmentEntity pipe = AddLabelledPipe(drawing, new Point3d(0, 0, 0), new Point3d(12, 0, 0));
+                    drawing.SelectMarker(new[] { new ObjectLink(pipe.CadObjectId) });
+                    command.Context.CurrentDocument = drawing;
+                    bool cancel = false;
+
+                    command.GetUserInput(ref cancel);
+                    command.ExecuteNonInteractive();
+
+                    CadBlockReference label = Assert.Single(drawing.ModelSpace.GetGraphicObjects().OfType<CadBlockReference>());
+                    Assert.Equal("Cu 22", Assert.Single(label.Block.Entities.OfType<CadText>()).Text);
+                }
+            }
+            finally
+            {
+                selector.SelectedVorlage = gewählt;
+            }
         }
     }
 }

@@ -4,6 +4,8 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
     using ZalroZo.EntityModel;
     using ZalroZo.EntityModel.Beschriftung;
     using ZalroZo.EntityModel.Markierung;
+    using ZalroZo.Haustechnik.Beschriftung.Entities;
+    using ZalroZo.Haustechnik.Beschriftung.ViewModels;
     using ZalroZo.Haustechnik.Rohrnetz.Commands.CommandAdapter;
     using Teigha.DatabaseServices;
     using Teigha.Geometry;
@@ -61,6 +63,19 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 
         public override void GetUserInput(ref bool Cancel)
         {
+            this.CommandOptions = BeschriftungsVorlagenSelectorViewModel.Instance;
+            PickBoxSelectionResult selection = new PickBoxSelectionResult(Context, Cancel);
+            this._ZuBeschriftendeEntity = selection.QueryDrawings().OfType<IBeschriftbareEntity>().FirstOrDefault();
+            Cancel = selection.IsAbort || this._ZuBeschriftendeEntity == null;
+            if (Cancel)
+            {
+                return;
+            }
+
+            if (this.GetBeschriftungsPosition() == null)
+            {
+                this._BeschriftungsPosition = this.MessageService.GetPoint("Position: ") ?? this._ZuBeschriftendeEntity.AufhängePunkt;
+            }
         }
 
         protected CadBlockReference GetBeschriftungsPosition()
@@ -105,6 +120,9 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
         public override void ExecuteNonInteractive()
         {
             this._ZuBeschriftendeEntity = this.ShownEntities.FirstOrDefault(en => en is IBeschriftbareEntity) as IBeschriftbareEntity;
+            this._Setting = this.BeschriftungsVorlage.GetBeschriftungsSetting(this._ZuBeschriftendeEntity);
+            this._BeschriftungsText = this._Setting.BeschriftungsText;
+            new BeschriftungsSymbol(Context.CurrentDocument, this._BeschriftungsPosition.Value, this._ZuBeschriftendeEntity.AufhängePunkt, this._ZuBeschriftendeEntity, this._Setting).AddToDrawing(Context.CurrentDocument);
         }
 
         public override string ToCommandString()
