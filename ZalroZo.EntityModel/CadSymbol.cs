@@ -148,6 +148,7 @@ namespace ZalroZo.EntityModel
             CadDocument = cadDocument;
             CadGraphicObject cadObject = CadBlockReference;
             cadObject.LayerID = cadObject.LayerID ?? LayerId ?? (Entity == null ? null : Entity.LayerID);
+            cadObject.AssignedEntityMetadataProvider = cadObject.AssignedEntityMetadataProvider ?? (Entity == null ? null : EntityMetadata);
             CadHandle handle = cadDocument.ModelSpace.AddGraphicObject(cadObject);
             if (Entity != null)
             {

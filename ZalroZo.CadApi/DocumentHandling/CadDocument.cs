@@ -364,11 +364,12 @@ namespace ZalroZo.CadApi.DocumentHandling
         }
 
         /// <summary>
-        /// Die Eingaben des Benutzers in der Zeichenfläche.
+        /// Die Eingaben des Benutzers in der Zeichenfläche (gesetzt von der Zeichenfläche, die sie entgegennimmt).
         /// </summary>
         public CadEditor Editor
         {
             get { return _editor ?? (_editor = new CadEditor(this)); }
+            set { _editor = value; }
         }
 
         /// <summary>

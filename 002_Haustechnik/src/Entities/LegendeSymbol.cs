@@ -142,7 +142,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
 
         private IEnumerable<LegendeItem> AddRohrLayersToLegendeDaten()
         {
-            var unfilteredRohrnetzEntities = _entityRepository.Find<RohrnetzEntity>().ToArray();
+            var unfilteredRohrnetzEntities = _entityRepository.Find<RohrnetzBaseEntity>().ToArray();
             var rohrsegmentEntitiesLayers =
                 from item in unfilteredRohrnetzEntities.OfType<RohrsegmentEntity>()
                 group item by item.Layer.Name
@@ -287,7 +287,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
 
         private IEnumerable<KeyValuePair<string, string>> GetRohrLayers()
         {
-            var unfilteredRohrnetzEntities = _entityRepository.Find<RohrnetzEntity>().ToArray();
+            var unfilteredRohrnetzEntities = _entityRepository.Find<RohrnetzBaseEntity>().ToArray();
             var rohrsegmentEntitiesLayers = from item in unfilteredRohrnetzEntities.OfType<RohrsegmentEntity>()
                                             group item by item.Layer.Name into g
                                             orderby g.Key

@@ -10,6 +10,7 @@ using ZalroZo.Engine.PluginModel;
 using ZalroZo.Engine.CadApiHelper;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
 using mivalio.Studio.Röhren.Enums;
+using Talrovel.Util.Patterns.MVVM;
 namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 {
     public partial class BeschriftungsVorlagenSelectorViewModel : DialogViewModel
@@ -22,6 +23,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
         BeschriftungsVorlagenSelectorViewModel()
         {
             this.availableVorlagen = new ObservableCollection<BeschriftungsVorlage>();
+            this.ManageBeschriftungsVorlagenCommand = new DelegateCommand(ManageBeschriftungsVorlagen);
 
             if (Workspace.ActiveProject != null)
             {

@@ -31,7 +31,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
 
         private Boolean _BeschriftungAnpassen;
 
-        public bool ShowDebugData { get { return true; } set { } }
+        public bool ShowDebugData { get { return this._PositionierungsService.ShowDebugData; } set { this._PositionierungsService.ShowDebugData = value; } }
 
         public BeschriftungsService(IPositionierungsService positionierungsService, IProgressIndicator progressIndicator)
         {

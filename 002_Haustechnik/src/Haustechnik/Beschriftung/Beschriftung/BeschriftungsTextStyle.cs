@@ -18,6 +18,10 @@ namespace ZalroZo.Haustechnik.Beschriftung
 
         public TextStyle(string textStyleId)
         {
+            this.TextStyleId = textStyleId;
+            var cadTextStyle = BeschriftungsTextStyles.GetTextStyle(textStyleId);
+            this.FontName = cadTextStyle.FontName;
+            this.FontSize = cadTextStyle.Height;
         }
     }
 }

@@ -121,12 +121,12 @@ namespace ZalroZo.Haustechnik.Beschriftung
                 var strategie = new PositionierungsStrategie();
                 double texthöhe = strategie.GetVereinigtesSettings(beschriftungsSetting, entity).TextStyle.Height;
                 BoundingBox box = new CadText(entity.AufhängePunkt, texthöhe, beschriftung.BeschriftungsText).GetBoundingBox();
-                Point3d bevorzugt = box.Center;
 
                 strategie.PrepareDataFor(entity as CadEntity, entity.AufhängePunkt, box);
-                this.PreferredPosition = bevorzugt;
+                strategie.GetPreferredPosition();
+                this.PreferredPosition = strategie.PreferredPosition;
 
-                beschriftung.AufhängePunkt = this.ErmittleOptimalePosition(box, strategie) ?? bevorzugt;
+                beschriftung.AufhängePunkt = this.ErmittleOptimalePosition(box, strategie) ?? strategie.PreferredPosition;
                 this._BelegteBereiche.Add(Verschiebe(box, beschriftung.AufhängePunkt));
                 strategien.Add(strategie);
             }

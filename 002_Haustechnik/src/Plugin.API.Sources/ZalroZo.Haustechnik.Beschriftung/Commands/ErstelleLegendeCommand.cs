@@ -15,15 +15,23 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
         
         public override void ExecuteNonInteractive()
         {
+            DeleteLegendIfExists();
+            new ZalroZo.Haustechnik.Beschriftung.Entities.LegendeSymbol(Context.CurrentDocument, _Frame, 1.0) { Entity = new ZalroZo.Haustechnik.Beschriftung.Entities.LegendeEntity() }.AddToDrawing(Context.CurrentDocument);
         }
 
         public override void GetUserInput(ref bool Cancel)
         {
+            _Frame = MessageService.SelectBox();
+            Cancel = _Frame == null;
         }
 
         void DeleteLegendIfExists()
         {
             var legende = Context.CurrentDocument.Entities.Find<ZalroZo.Haustechnik.Beschriftung.Entities.LegendeEntity>();
-         }
+            foreach (var entity in legende)
+            {
+                DeleteEntity(entity);
+            }
+        }
     }
 }

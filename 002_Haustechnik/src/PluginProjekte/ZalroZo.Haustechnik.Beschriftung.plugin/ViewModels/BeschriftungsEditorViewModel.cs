@@ -101,6 +101,8 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 
         public void SaveSettings()
         {
+            BeschriftungsVorlage.SaveBeschriftungsSetting(ZuBeschriftendeEntity.Beschriftungstyp.BeschriftungsTypKey, BeschriftungsSettings);
+            BeschriftungsVorlage.Save();
         }
 
         public bool CanSaveAsDefault { get; set; }

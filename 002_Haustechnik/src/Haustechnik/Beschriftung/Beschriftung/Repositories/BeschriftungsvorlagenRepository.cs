@@ -24,16 +24,32 @@ namespace ZalroZo.Haustechnik.Beschriftung.Repositories
         }
 
         /// <summary>
+        /// Das Verzeichnis der Vorlagen, die mit dem Programm installiert werden ("Beschriftungsvorlagen" neben der Anwendung).
+        /// </summary>
+        public static string InstallierteVorlagenVerzeichnis
+        {
+            get { return Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Beschriftungsvorlagen"); }
+        }
+
+        /// <summary>
         /// Die Standardvorlagen: jede Vorlagendatei (*.beschriftungsvorlage) des Vorlagenverzeichnisses mit ihren Daten,
         /// nach Namen geordnet.
         /// </summary>
         public static IEnumerable<BeschriftungsVorlage> LoadStandardVorlagen()
         {
-            if (!Directory.Exists(VorlagenVerzeichnis))
+            return LoadVorlagen(VorlagenVerzeichnis);
+        }
+
+        /// <summary>
+        /// Die Vorlagen eines Verzeichnisses: jede Vorlagendatei mit ihren Daten, nach Namen geordnet.
+        /// </summary>
+        public static IEnumerable<BeschriftungsVorlage> LoadVorlagen(string verzeichnis)
+        {
+            if (!Directory.Exists(verzeichnis))
             {
                 return Enumerable.Empty<BeschriftungsVorlage>();
             }
-            return Directory.GetFiles(VorlagenVerzeichnis, "*" + BeschriftungsVorlage.FileExtension)
+            return Directory.GetFiles(verzeichnis, "*" + BeschriftungsVorlage.FileExtension)
                 .OrderBy(file => file)
                 .Select(file =>
                 {

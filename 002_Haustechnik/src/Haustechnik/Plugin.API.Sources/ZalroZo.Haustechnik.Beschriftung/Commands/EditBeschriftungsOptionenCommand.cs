@@ -18,6 +18,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
     {
         public override void ExecuteNonInteractive()
         {
+            BeschriftungsVorlagenSelectorViewModel.Instance.ShowDialog();
         }
     }
 }

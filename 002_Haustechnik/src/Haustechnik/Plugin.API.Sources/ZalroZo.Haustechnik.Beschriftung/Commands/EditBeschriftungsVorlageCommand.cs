@@ -17,12 +17,16 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
     [CommandRegistration("EditLabellingTemplates")]
     public class EditBeschriftungsVorlageCommand : CadEntityCommand
     {
+        private readonly BeschriftungsVorlagenManagerViewModel _ViewModel;
+
         public EditBeschriftungsVorlageCommand(BeschriftungsVorlagenManagerViewModel viewModel)
         {
+            this._ViewModel = viewModel;
         }
 
         public override void ExecuteNonInteractive()
         {
+            this._ViewModel.ShowDialog();
         }
     }
 }

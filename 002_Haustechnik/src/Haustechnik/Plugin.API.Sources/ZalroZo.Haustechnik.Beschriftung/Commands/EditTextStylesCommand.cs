@@ -15,6 +15,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 
         public override void ExecuteNonInteractive()
         {
+            Context.CurrentDocument.ShowTextStyleEditor();
         }
     }
 }

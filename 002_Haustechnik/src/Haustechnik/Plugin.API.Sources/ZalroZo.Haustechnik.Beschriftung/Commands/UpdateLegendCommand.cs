@@ -1,5 +1,6 @@
 namespace ZalroZo.Haustechnik.Beschriftung.Commands
 {
+    using System.Linq;
     using ZalroZo.Engine;
     using ZalroZo.Engine.CommandModel;
     using ZalroZo.EntityModel;
@@ -12,10 +13,15 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 
         public override void ExecuteNonInteractive()
         {
+            var frame = _oldLegend.BoundingBox;
+            DeleteEntity(_oldLegend);
+            new Beschriftung.Entities.LegendeSymbol(Context.CurrentDocument, frame, 1.0) { Entity = new Beschriftung.Entities.LegendeEntity() }.AddToDrawing(Context.CurrentDocument);
         }
 
         public override void GetUserInput(ref bool Cancel)
         {
+            _oldLegend = ShownEntities.OfType<Beschriftung.Entities.LegendeEntity>().FirstOrDefault();
+            Cancel = _oldLegend == null;
         }
     }
 }

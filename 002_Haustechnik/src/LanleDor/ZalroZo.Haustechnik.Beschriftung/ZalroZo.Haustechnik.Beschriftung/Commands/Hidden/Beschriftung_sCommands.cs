@@ -117,7 +117,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands.Hidden
 
         private double MitteBevorzugtKostenFunction(Teigha.Geometry.Point3d position, int anzahlVerdeckterPixel)
         {
-            return 0;
+            return anzahlVerdeckterPixel + position.DistanceTo(this._SearchRegion.Center);
         }
     }
 }

@@ -266,7 +266,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual double KostenFunction(Point3d position, int anzahlVerdeckterPixel)
         {
-            return 0;
+            return anzahlVerdeckterPixel;
         }
 
         /// <summary>
@@ -331,6 +331,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
         [MethodImpl(MethodImplOptions.NoInlining)]
         public virtual void GetPreferredPosition()
         {
+            this.PreferredPosition = this.ZuPositionierendeBox.Center;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
