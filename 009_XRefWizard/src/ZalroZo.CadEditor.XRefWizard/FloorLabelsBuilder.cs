@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Globalization;
+using ZalroZo.CadEditor.XRefWizard.Calculator;
 using ZalroZo.Haustechnik.Entities.Building;
 
 namespace ZalroZo.CadEditor.XRefWizard
@@ -17,22 +17,13 @@ namespace ZalroZo.CadEditor.XRefWizard
         public ObservableCollection<FloorItem> CreateFloorLabels(IEnumerable<EtagenEntity> buildingLevels)
         {
             var floors = new ObservableCollection<FloorItem>();
+            var availableFloorsCalculator = new AvailableFloorsCalculator();
             foreach (EtagenEntity level in buildingLevels)
             {
-                floors.Add(new FloorItem { FloorNumber = level.FloorNr, FloorLabel = GetFloorLabel(level.FloorNr) });
+                floors.Add(new FloorItem { FloorNumber = level.FloorNr, FloorLabel = availableFloorsCalculator.GetFloorNameFromFloorPosition(level.FloorNr) });
             }
 
             return floors;
-        }
-
-        private static string GetFloorLabel(int floorNumber)
-        {
-            if (floorNumber == 0)
-            {
-                return "EG";
-            }
-
-            return string.Format(CultureInfo.InvariantCulture, floorNumber > 0 ? "{0}.OG" : "{0}.UG", System.Math.Abs(floorNumber));
         }
     }
 }

@@ -19,7 +19,8 @@ namespace Talrovel.Services.Reporting.Views
 
         private void Window_Loaded(object sender, RoutedEventArgs e)
         {
-
+            _LayoutListBox.SelectedIndex = 0;
+            _LayoutListBox.Focus();
         }
 
         protected void ListBoxDoubleClick(object sender, MouseButtonEventArgs e)

@@ -12,6 +12,10 @@ namespace ZalroZo.WebBrowser.Configuration
 
         public override void Validate(object value)
         {
+            if (!Uri.IsWellFormedUriString(value as string, UriKind.Absolute))
+            {
+                throw new ArgumentException(string.Format("'{0}' ist keine gültige URL.", value));
+            }
         }
     }
 }

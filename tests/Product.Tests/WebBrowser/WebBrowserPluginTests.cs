@@ -91,5 +91,16 @@ namespace Product.Tests.WebBrowser
 
             Assert.Equal("http://intranet.example/zalrozo", BrowserConfiguration.Default.StartURL);
         }
+
+        [Theory]
+        [InlineData("")]
+        [InlineData("intranet zalrozo")]
+        public void AnEmptyOrMalformedStartUrlIsRefused(string url)
+        {
+            var configuration = new BrowserConfiguration();
+
+            Assert.ThrowsAny<Exception>(() => configuration.StartURL = url);
+            Assert.Equal("http://www.vendor.example", configuration.StartURL);
+        }
     }
 }

@@ -7,8 +7,17 @@ using VectorDraw.Professional.Constants;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using VectorDraw.Professional.vdPrimaries;
+using Talrovel.Services.UserInterface;
+using Unity;
 using Xunit;
+using ZalroZo;
+using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.Services.CadApi;
+using ZalroZo.CadEditor.XRefWizard.Commands;
+using ZalroZo.Engine.ServiceLocator;
+using ZalroZo.EntityModel;
+using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.CadEditor.XRefWizard;
 using ZalroZo.CadEditor.XRefWizard.Calculator;
 using ZalroZo.CadEditor.XRefWizard.Enums;
@@ -17,8 +26,10 @@ namespace Product.Tests.XRefWizard
 {
     /// <summary>
     /// The XRef wizard (009) without its WPF pages: floor drawings (files of the VectorDraw stand-in) arranged one above
-    /// the other in floor order and inserted into the drawing, the metres per drawing unit.
+    /// the other in floor order and inserted into the drawing, the metres per drawing unit; the wizard's view model as the
+    /// studio's container makes it for the active drawing, with the floors of its building, and SetXRef's execution.
     /// </summary>
+    [Collection("ApplicationCore")]
     public class XRefWizardTests : IDisposable
     {
         private readonly string _directory = Path.Combine(Path.GetTempPath(), "XRefWizard" + Guid.NewGuid().ToString("N"));
@@ -110,6 +121,46 @@ namespace Product.Tests.XRefWizard
             vdInsert upper = _building.IntViewer.GetActivePaperSpaceDocument().Document.Model.GetEntities<vdInsert>()[1];
             Assert.Equal(new[] { -5.0, 12.2 }, Coordinates(upper));
             Assert.Equal(new[] { 0.01, 0.01, 0.01 }, new[] { upper.Xscale, upper.Yscale, upper.Zscale });
+        }
+
+        /// <summary>
+        /// The studio with the building drawing active and floors of the given numbers in it; the wizard's view model
+        /// as the container makes it for SetXRef.
+        /// </summary>
+        private XRefViewModel StartWizardOnBuilding(params int[] floorNumbers)
+        {
+            ApplicationCore core = Studio.StudioPluginFolderTests.StartInStudioFolder();
+            core.Container.RegisterInstance<IProgressIndicator>(new Fortschritt());
+            foreach (int floorNumber in floorNumbers)
+            {
+                ServiceLocatorEngine.Instance.GetService<CadEntityManager>(_building).AddEntity(new EtagenEntity(floorNumber, floorNumber * 3.0, 3.0));
+            }
+            core.DocumentWorkspace = new CadDocumentWorkspace(new CadApplication { ActiveDocument = _building });
+            return core.Container.Resolve<XRefViewModel>();
+        }
+
+        [Fact]
+        public void TheWizardOffersTheFloorsOfTheBuilding()
+        {
+            XRefViewModel viewModel = StartWizardOnBuilding(1, -1, 0);
+
+            Assert.Equal(new[] { "1.UG", "EG", "1.OG" }, viewModel.AvailableFloors.Select(floor => floor.FloorLabel));
+        }
+
+        [Fact]
+        public void SetXRefInsertsTheChosenDrawingsOfTwoFloorsIntoTheActiveDrawing()
+        {
+            XRefViewModel viewModel = StartWizardOnBuilding(0, 1);
+            viewModel.BindingType = BindingTypes.AsBlock;
+            viewModel.SelectedDrawingFileNamesToImport.Add(WriteDrawing("EG.dwg", viewModel.AvailableFloors[0], 0.0, 0.0, 20.0, 12.0));
+            viewModel.SelectedDrawingFileNamesToImport.Add(WriteDrawing("OG.dwg", viewModel.AvailableFloors[1], 0.0, 0.0, 20.0, 12.0));
+
+            // The wizard (WPF) has been shown as the command's input; the command runs on its choices.
+            new SetXRefCommand(null, viewModel).ExecuteNonInteractive();
+
+            vdInsert[] inserts = _building.IntViewer.GetActivePaperSpaceDocument().ActiveLayOut.GetEntities<vdInsert>().ToArray();
+            Assert.Equal(new[] { "EG", "OG" }, inserts.Select(insert => insert.Block.Name));
+            Assert.Equal(new[] { 0.0, 13.2 }, Coordinates(inserts[1]));
         }
 
         [Theory]

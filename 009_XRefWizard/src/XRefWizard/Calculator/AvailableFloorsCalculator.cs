@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace ZalroZo.CadEditor.XRefWizard.Calculator
@@ -26,19 +27,33 @@ namespace ZalroZo.CadEditor.XRefWizard.Calculator
 
         #region Methods
 
+        /// <summary>
+        /// The names of the floors from the lowest one up, one per floor of the building.
+        /// </summary>
         public IEnumerable<string> GetAvailableFloors(int lowestFloorNumber)
         {
-            return null;
+            return Enumerable.Range(lowestFloorNumber, _floorCount).Select(GetFloorNameFromFloorPosition);
         }
 
+        /// <summary>
+        /// The name of a floor by its number: "EG" (0), "1.OG", "2.OG" … above, "1.UG", "2.UG" … below.
+        /// </summary>
         public string GetFloorNameFromFloorPosition(int floorNumber)
         {
-            return null;
+            if (floorNumber == 0)
+            {
+                return "EG";
+            }
+
+            return string.Format(CultureInfo.InvariantCulture, floorNumber > 0 ? "{0}.OG" : "{0}.UG", System.Math.Abs(floorNumber));
         }
 
+        /// <summary>
+        /// The position of the named floor among the floors from the lowest one up, -1 if it is not one of them.
+        /// </summary>
         public int GetFloorPositionFromFloorName(string serachedFloorName, int lowestFloorNumber)
         {
-            return 0;
+            return GetAvailableFloors(lowestFloorNumber).ToList().IndexOf(serachedFloorName);
         }
 
         #endregion

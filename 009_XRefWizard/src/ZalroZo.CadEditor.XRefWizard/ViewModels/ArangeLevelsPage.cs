@@ -19,7 +19,7 @@ namespace ZalroZo.CadEditor.XRefWizard.ViewModels
 
         protected override string GetSummaryText()
         {
-            return null;
+            return this.XRefViewModel.ArrangeType.ToString();
         }
         #endregion
 

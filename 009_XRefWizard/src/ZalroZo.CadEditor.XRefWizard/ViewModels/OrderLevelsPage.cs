@@ -1,3 +1,4 @@
+using System.Linq;
 using Talrovel.Util.WPF.Wizards.ViewModels;
 
 namespace ZalroZo.CadEditor.XRefWizard.ViewModels
@@ -12,6 +13,7 @@ namespace ZalroZo.CadEditor.XRefWizard.ViewModels
 
         protected override void OnActivatePage()
         {
+            this.XRefViewModel.RecalculateAvailableFloors();
         }
 
 
@@ -23,7 +25,7 @@ namespace ZalroZo.CadEditor.XRefWizard.ViewModels
 
         protected override string GetSummaryText()
         {
-            return null;
+            return string.Join(", ", this.XRefViewModel.XrefModel.SortedDrawingFileNamesToImport.Select(drawingItem => drawingItem.Floor.FloorLabel + ": " + drawingItem.Name));
         }
 
 

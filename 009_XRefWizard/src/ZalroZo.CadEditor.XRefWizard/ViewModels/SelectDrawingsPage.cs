@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
 using Microsoft.Win32;
 using System.Windows;
 using ZalroZo.CadApi;
@@ -51,7 +52,7 @@ namespace ZalroZo.CadEditor.XRefWizard.ViewModels
 
         protected override string GetSummaryText()
         {
-            return null;
+            return string.Join(", ", this.XRefViewModel.SelectedDrawingFileNamesToImport.Select(drawingItem => drawingItem.Name));
         }
         #endregion
 

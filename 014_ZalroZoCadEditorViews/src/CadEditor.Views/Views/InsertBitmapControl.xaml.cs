@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -26,6 +27,11 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         public InsertBitmapControl()
         {
             InitializeComponent();
+            _ScaleTransform = new ScaleTransform();
+            _TranslateTransform = new TranslateTransform();
+            _TransformGroup = new TransformGroup();
+            _TransformGroup.Children.Add(_ScaleTransform);
+            _TransformGroup.Children.Add(_TranslateTransform);
         }
 
         /// <summary>
@@ -43,6 +49,9 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="e"></param>
         private void InsertBitmapControl_Loaded(object sender, RoutedEventArgs e)
         {
+            _image.RenderTransform = _TransformGroup;
+            _line.RenderTransform = _TransformGroup;
+            _line.Stroke = Brushes.Red;
         }
 
         /// <summary>
@@ -52,6 +61,9 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="e"></param>
         private void BtnSelectFileClick(object sender, RoutedEventArgs e)
         {
+            _insertBitmapViewModel.OpenBitmapFile();
+            _image.Source = _insertBitmapViewModel.PreviewImageSource;
+            _ClickCount = 0;
         }
 
         /// <summary>
@@ -60,10 +72,28 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="e"></param>
         protected override void OnPreviewMouseDown(MouseButtonEventArgs e)
         {
+            base.OnPreviewMouseDown(e);
+            if (e.MiddleButton == MouseButtonState.Pressed)
+            {
+                _ScrollStartPoint = e.GetPosition(ScrollViewer);
+                _ScrollStartOffset = new Point(ScrollViewer.HorizontalOffset, ScrollViewer.VerticalOffset);
+                CaptureMouse();
+            }
         }
 
         protected override void OnPreviewMouseMove(MouseEventArgs e)
         {
+            base.OnPreviewMouseMove(e);
+            if (IsMouseCaptured)
+            {
+                Vector verschiebung = _ScrollStartPoint - e.GetPosition(ScrollViewer);
+                ScrollViewer.ScrollToHorizontalOffset(_ScrollStartOffset.X + verschiebung.X);
+                ScrollViewer.ScrollToVerticalOffset(_ScrollStartOffset.Y + verschiebung.Y);
+            }
+            else if (_ClickCount == 1)
+            {
+                AddGummibandlinie(e);
+            }
         }
 
         /// <summary>
@@ -72,6 +102,9 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="e"></param>
         private void AddGummibandlinie(MouseEventArgs e)
         {
+            Point position = e.GetPosition(_image);
+            _line.X2 = position.X;
+            _line.Y2 = position.Y;
         }
 
         /// <summary>
@@ -80,6 +113,11 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="e"></param>
         protected override void OnPreviewMouseUp(MouseButtonEventArgs e)
         {
+            base.OnPreviewMouseUp(e);
+            if (IsMouseCaptured)
+            {
+                ReleaseMouseCapture();
+            }
         }
 
         /// <summary>
@@ -88,6 +126,9 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="visibility"></param>
         public void VerticalGripRowVisibility(Visibility visibility)
         {
+            _LblSenkrechtPixel.Visibility = visibility;
+            _TxtLengthMeterY.Visibility = visibility;
+            _LblMeterSenkrecht.Visibility = visibility;
         }
 
 
@@ -98,6 +139,23 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="e"></param>
         private void Image_OnMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
+            if (_insertBitmapViewModel.NumberOfErrors > 0)
+            {
+                return;
+            }
+            Point position = e.GetPosition(_image);
+            _line.X2 = position.X;
+            _line.Y2 = position.Y;
+            if (_ClickCount == 0)
+            {
+                _line.X1 = position.X;
+                _line.Y1 = position.Y;
+                _ClickCount = 1;
+                return;
+            }
+            _insertBitmapViewModel.LengthPixX = Math.Abs(_line.X2 - _line.X1);
+            _insertBitmapViewModel.LengthPixY = Math.Abs(_line.Y2 - _line.Y1);
+            _ClickCount = 0;
         }
 
         /// <summary>
@@ -107,10 +165,15 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="e"></param>
         private void Image_OnMouseWheel(object sender, MouseWheelEventArgs e)
         {
+            double faktor = e.Delta > 0 ? 1.1 : 1 / 1.1;
+            _ScaleTransform.ScaleX *= faktor;
+            _ScaleTransform.ScaleY *= faktor;
+            e.Handled = true;
         }
 
         private void Validation_Error(object sender, ValidationErrorEventArgs e)
         {
+            _insertBitmapViewModel.NumberOfErrors += e.Action == ValidationErrorEventAction.Added ? 1 : -1;
         }
     }
 }

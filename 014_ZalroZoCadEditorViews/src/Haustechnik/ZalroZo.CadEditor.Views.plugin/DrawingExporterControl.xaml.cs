@@ -61,12 +61,16 @@ namespace ZalroZo.CadEditor.Views.Controls
 
 		private void  OpenEditColors()
 		{
-            
+			if (this.OpenEditColorsCommand != null && this.OpenEditColorsCommand.CanExecute(this.SelectedMapping))
+			{
+				this.OpenEditColorsCommand.Execute(this.SelectedMapping);
+			}
 		}
 
 		private void TitleForegroundPicker_OnDropDownOpening(object sender, RadRoutedEventArgs e)
 		{
-		
+			e.Handled = true;
+			this.OpenEditColors();
 		}
 
 

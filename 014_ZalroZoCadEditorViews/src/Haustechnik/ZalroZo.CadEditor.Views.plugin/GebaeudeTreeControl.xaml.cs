@@ -29,13 +29,14 @@ namespace ZalroZo.CadEditor.Views.Controls
 
 		private void Button_Click(object sender, RoutedEventArgs e)
 		{
-
+			ZalroZo.ApplicationCore.Current.CommandManager.ExecuteCommand("EditBuildingData");
 		}
 
 
 		private void RaumbuchItem_MouseDoubleClick(object sender, MouseButtonEventArgs e)
 		{
-
+			var raum = (ZalroZo.EntityModel.CadEntity)((FrameworkElement)sender).DataContext;
+			this.HaustechnikContext.ActiveDocument.Zoom(raum.Handle);
 		}
 	}
 }

@@ -81,7 +81,9 @@ namespace ZalroZo.CadEditor.ViewModels
 
         public double GetRotation()
         {
-            return 0;
+            return Math.Atan2(
+                EndPoint.Y - StartPoint.Value.Y,
+                EndPoint.X - StartPoint.Value.X);
         }
 
         #endregion public methods        

@@ -15,6 +15,7 @@ namespace Talrovel.Util.WPF.Wizards.Views
 
         private void BtnHelp_OnClick(object sender, RoutedEventArgs e)
         {
+            ((WizardBase)DataContext).HelpCommand.Execute(null);
         }
     }
 }

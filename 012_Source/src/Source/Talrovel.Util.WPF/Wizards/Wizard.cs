@@ -32,7 +32,7 @@ namespace Talrovel.Util.WPF.Wizards
             _wizardDialog = new WizardDialog { ResizeMode = resizeMode };
             _wizardDialog.Height = height;
             _wizardDialog.Width = width;
-            _wizardDialog.DataContext = this;
+            _wizardDialog.Wizard = this;
             _wizardDialog.ShowInTaskbar = false;
             
             return (bool)_wizardDialog.ShowDialog();

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Input;
+using Talrovel.Util.Patterns.MVVM;
 using Talrovel.Util.WPF.Wizards.ViewModels;
 
 
@@ -20,6 +21,15 @@ namespace Talrovel.Util.WPF.Wizards
 
         // public fields -----------------------------------------------------------------------------------
         protected readonly List<WizardPageViewModel> _flattenWizardPages = new List<WizardPageViewModel>();
+
+        public WizardBase()
+        {
+            CancelCommand = new DelegateCommand(cancel);
+            FinalizeCommand = new DelegateCommand(finalize, canExecuteFinalize);
+            HelpCommand = new DelegateCommand(showHelp);
+            NextPageCommand = new DelegateCommand(nextPage, canExecuteNextPage);
+            PrevPageCommand = new DelegateCommand(prevPage, canExecutePrevPage);
+        }
 
         public WizardPageViewModel ActivePage
         {
@@ -181,6 +191,7 @@ namespace Talrovel.Util.WPF.Wizards
 
         private void OnActivePageChanged()
         {
+            _activePage.OnActivatePage();
             if (ActivePageChanged != null)
                 ActivePageChanged(this, new EventArgs());
         }
@@ -256,11 +267,14 @@ namespace Talrovel.Util.WPF.Wizards
 
         protected virtual void cancel()
         {
+            _wizardClosed = true;
+            OnCloseWizard();
         }
 
 
         protected virtual void finalize()
         {
+            Close(true);
         }
 
 

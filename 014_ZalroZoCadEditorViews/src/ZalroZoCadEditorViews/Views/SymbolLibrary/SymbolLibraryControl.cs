@@ -29,10 +29,15 @@ namespace ZalroZo.CadEditor.Views.SymbolLibrary
         /// <param name="e"></param>
         private void FilterTextBoxGotFocus(object sender, RoutedEventArgs e)
         {
+            FilterTextBox.SelectAll();
         }
 
         private void FilterTextBoxKeyDown(object sender, KeyEventArgs e)
         {
+            if (e.Key == Key.Escape)
+            {
+                SymbolLibraryViewModel.ClearSymbolFilterKeyWord();
+            }
         }
     }
 }

@@ -29,6 +29,7 @@ namespace ZalroZo.CadEditor.Views.SymbolLibrary
         /// <param name="e"></param>
         private void FilterTextBox_GotFocus(object sender, RoutedEventArgs e)
         {
+            FilterTextBox.SelectAll();
         }
     }
 }

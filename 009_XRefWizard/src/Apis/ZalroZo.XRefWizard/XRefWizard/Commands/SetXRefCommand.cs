@@ -6,6 +6,9 @@ using Teigha.Geometry;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
 using Talrovel.Util.WPF.Wizards;
+using Talrovel.Util.WPF.Wizards.ViewModels;
+using ZalroZo.CadEditor.XRefWizard.Resources;
+using ZalroZo.CadEditor.XRefWizard.ViewModels;
 using VectorDraw.Render;
 
 namespace ZalroZo.CadEditor.XRefWizard.Commands
@@ -21,11 +24,19 @@ namespace ZalroZo.CadEditor.XRefWizard.Commands
 
         public override void ExecuteNonInteractive()
         {
-           
+            this.XRefViewModel.SetPositionsToSelectedDrawingFileNamesToImport();
         }
        
         public override void GetUserInput(ref bool Cancel)
         {
+            var mainPage = new XRefWizardPage { XRefViewModel = this.XRefViewModel };
+            foreach (XRefWizardPage page in new XRefWizardPage[] { new SelectDrawingsPage(), new SelectBindingPage(), new OrderLevelsPage(), new ArangeLevelsPage() })
+            {
+                page.XRefViewModel = this.XRefViewModel;
+                mainPage.SubPages.Add(page);
+            }
+            mainPage.SubPages.Add(new SummaryPageViewModel(XRefWizardStrings.WizardTitle));
+            Cancel = !this._wizard.ShowDialog(mainPage);
         }
 
         #endregion
@@ -42,6 +53,8 @@ namespace ZalroZo.CadEditor.XRefWizard.Commands
 
         public SetXRefCommand(Wizard wizard, XRefViewModel xRefViewModel)
         {
+            this._wizard = wizard;
+            this.XRefViewModel = xRefViewModel;
         }
 
         #endregion

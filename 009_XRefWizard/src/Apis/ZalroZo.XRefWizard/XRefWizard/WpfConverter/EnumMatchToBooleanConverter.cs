@@ -13,12 +13,12 @@ namespace ZalroZo.CadEditor.XRefWizard.WpfConverter
 
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            return null;
+            return value != null && parameter != null && value.ToString() == parameter.ToString();
         }
 
         public object ConvertBack(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
-            return null;
+            return (bool)value ? Enum.Parse(targetType, parameter.ToString()) : Binding.DoNothing;
         }
 
         #endregion

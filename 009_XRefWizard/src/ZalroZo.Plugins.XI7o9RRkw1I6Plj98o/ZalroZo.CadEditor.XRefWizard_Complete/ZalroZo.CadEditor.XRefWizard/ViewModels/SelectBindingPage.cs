@@ -15,16 +15,17 @@ namespace ZalroZo.CadEditor.XRefWizard.ViewModels
 
         protected override void OnActivatePage()
         {
-
+            this.XRefViewModel.XrefModel.IsWizardCompleted = false;
         }
 
         protected override void OnWizardCanceled()
         {
-
+            this.XRefViewModel.XrefModel.IsWizardCompleted = false;
         }
 
         protected override void OnWizardCompleted()
         {
+            this.XRefViewModel.XrefModel.IsWizardCompleted = true;
         }
 
         protected override bool IsPageValid()
@@ -34,7 +35,7 @@ namespace ZalroZo.CadEditor.XRefWizard.ViewModels
 
         protected override string GetSummaryText()
         {
-            return null;
+            return this.XRefViewModel.BindingType.ToString();
         }
         #endregion
 

@@ -151,11 +151,15 @@ namespace Talrovel.Util.WPF.Wizards.ViewModels
 
         protected internal virtual void OnWizardCanceled()
         {
+            foreach (WizardPageViewModel page in SubPages)
+                page.OnWizardCanceled();
         }
 
 
         protected internal virtual void OnWizardCompleted()
         {
+            foreach (WizardPageViewModel page in SubPages)
+                page.OnWizardCompleted();
         }
         
 

@@ -24,6 +24,7 @@ namespace ZalroZo.CadEditor.Views.HaustechnikToolbar
 
         private void ComboBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            ((ZalroZo.Haustechnik.ViewModels.HaustechnikToolbarViewModel)DataContext).ChangeManufacturer();
         }
     }
 }
