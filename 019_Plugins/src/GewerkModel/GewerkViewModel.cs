@@ -63,7 +63,9 @@ namespace ZalroZo.Haustechnik.GewerkModel {
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		protected virtual void OnIsActiveChanged() { }
+		protected virtual void OnIsActiveChanged() {
+			OnPropertyChanged("UserControlVisibility");
+		}
 
 		public virtual bool IsAvailable => true;
 
@@ -100,14 +102,11 @@ namespace ZalroZo.Haustechnik.GewerkModel {
 
 		public IEnumerable<LogicalLayer> VisibleLayers => this.Layers.Where(x => x.Visible);
 
-		// Boxed, so that the class loads where the WPF enum is absent (Mono, in the tests); unset means Visible.
-		object _UserControlVisibility;
 		/// <summary>
-		/// Die Sichtbarkeit der Bedienelemente des Gewerks in der Werkzeugleiste (nur das aktive Gewerk ist sichtbar).
+		/// Die Sichtbarkeit der Bedienelemente des Gewerks in der Werkzeugleiste: nur das aktive Gewerk ist sichtbar.
 		/// </summary>
 		public Visibility UserControlVisibility {
-			get { return _UserControlVisibility == null ? Visibility.Visible : (Visibility)_UserControlVisibility; }
-			set { _UserControlVisibility = value; OnPropertyChanged("UserControlVisibility"); }
+			get { return IsActive ? Visibility.Visible : Visibility.Collapsed; }
 		}
 
 		/// <summary>

@@ -1,5 +1,6 @@
 namespace ZalroZo.Haustechnik {
     using System.Collections.Generic;
+    using System.Linq;
     using System.Resources;
     using System.Runtime.CompilerServices;
     using System.Windows;
@@ -34,6 +35,10 @@ namespace ZalroZo.Haustechnik {
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnPluginsLoaded() {
+            var toolbar = ApplicationCore.Current.Container.Resolve<HaustechnikToolbarViewModel>();
+            if (toolbar.AktivesGewerk == null) {
+                toolbar.AktivesGewerk = toolbar.Gewerke.FirstOrDefault();
+            }
         }
 
         

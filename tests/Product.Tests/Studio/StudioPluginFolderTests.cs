@@ -93,6 +93,11 @@ namespace Product.Tests.Studio
 
             Assert.Same(context.HaustechnikToolbarViewModel, core.Container.Resolve<HaustechnikToolbarViewModel>());
             Assert.Same(drawing.ModelSpace.GetGraphicObject(line), context.CadGraphicService.CadGraphic.GetCadGraphicObject(line.Value));
+            // A trade that a plug-in built on 019 adds to the toolbar, made active: the service finds it by its module id.
+            var trinkwasser = new TrinkwasserGewerkViewModel();
+            context.HaustechnikToolbarViewModel.AddGewerk(trinkwasser);
+            context.HaustechnikToolbarViewModel.AktivesGewerk = trinkwasser;
+            Assert.Same(trinkwasser, context.HaustechnikService.GetGewerkViewModel(context.ModuleId));
             foreach (string name in new[] { "AddObject", "CreateTrace", "SmartTrace", "AddÜberSprünge", "ListAllPipes", "TryTS", "ValidateDrawing",
                 "ShowVdiManager", "EditRoofDrain", "ScanPipeNetwork", "QuickScanPipeNetwork", "FindeUngültigeLeitungen", "StartSchemaGenerator", "EditLabellingOptions" })
             {

@@ -92,9 +92,9 @@ namespace ZalroZo.Haustechnik.ViewModels
             get { return _activesGewerk; }
             set
             {
-                if (_activesGewerk != null) _activesGewerk.UserControlVisibility = Visibility.Collapsed;
+                if (_activesGewerk != null) _activesGewerk.IsActive = false;
                 _activesGewerk = value;
-                if (_activesGewerk != null) _activesGewerk.UserControlVisibility = Visibility.Visible;
+                if (_activesGewerk != null) _activesGewerk.IsActive = true;
                 OnAktivesGewerkChanged();
                 OnPropertyChanged("AktivesGewerk");
             }
@@ -236,7 +236,7 @@ namespace ZalroZo.Haustechnik.ViewModels
         {
             if (!_gewerke.Contains(gewerk))
             {
-                gewerk.UserControlVisibility = Visibility.Collapsed;
+                gewerk.IsActive = false;
                 _gewerke.Add(gewerk);
             }
         }
