@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Runtime.Serialization;
 using ZalroZo.CadApi.DocumentHandling;
@@ -21,7 +22,7 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		{
 			get
 			{
-				return false;
+				return _Etagen != null && _Etagen.IsValueCreated;
 			}
 		}
 
@@ -76,7 +77,8 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// </summary>
 		public void ErfasseEtagenLazy()
 		{
-
+			if (!AreEtagenLoaded)
+				_Etagen = new Lazy<EtagenEntity[]>(GetEtagenEntities);
 		}
 
 		/// <summary>
@@ -84,7 +86,7 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// </summary>
 		public Gebaeude()
 		{
-		
+			ErfasseEtagenLazy();
 		}
 
 
@@ -95,7 +97,7 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// <returns></returns>
 		public EtagenEntity GetEtageFromPoint(Point3d point3d)
 		{
-		    return null;
+			return Etagen.FirstOrDefault(etage => etage.IsPointInside(point3d));
 		}
 		
 		/// <summary>
@@ -105,7 +107,7 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// <returns></returns>
 		public EtagenEntity GetEtagenDaten(Point3d position)
 		{
-            return null;
+			return GetEtageFromPoint(position);
 		}
 
 		/// <summary>
@@ -115,7 +117,7 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// <returns></returns>
 		public EtagenEntity GetEtagenDaten(int floorNr)
 		{
-			return null;
+			return Etagen.FirstOrDefault(etage => etage.FloorNr == floorNr);
 		}
 
 		/// <summary>
@@ -126,7 +128,10 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// <returns></returns>
 		public Teigha.Geometry.Plane GetEtagenPlane(int etagenNr, bool oberkanteFussboden)
 		{
-			return null;
+			EtagenEntity etage = GetEtagenDaten(etagenNr);
+			// Die Decke der Etage: die Unterseite der Decke über ihr
+			double hoehe = GetHoeheFussbodenOberkante(etagenNr) + (oberkanteFussboden ? 0 : etage.Hoehe - etage.DeckenStaerke);
+			return new Teigha.Geometry.Plane(new Point3d(0, 0, hoehe), Vector3d.ZAxis);
 		}
 
 		/// <summary>
@@ -136,7 +141,10 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// <returns></returns>
 		public double GetHoeheFussbodenOberkante(int etagenNr)
 		{
-			return 0.0;
+			// Von der Bezugsetage aus: die Etagen darunter bis zur Etage abziehen, die darüber bis zur Etage hinzuzählen
+			return BezugsHoeheFussbodenOberkante
+				+ Etagen.Where(etage => etage.FloorNr >= BezugsGeschossnummer && etage.FloorNr < etagenNr).Sum(etage => etage.Hoehe)
+				- Etagen.Where(etage => etage.FloorNr >= etagenNr && etage.FloorNr < BezugsGeschossnummer).Sum(etage => etage.Hoehe);
 		}
 
 		/// <summary>
@@ -145,7 +153,7 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// <returns></returns>
 		public int GetVorschlagNaechsteEtagennummer()
 		{
-			return 0;
+			return Etagen.Any() ? Etagen.Max(etage => etage.FloorNr) + 1 : BezugsGeschossnummer;
 		}
 
 
@@ -155,7 +163,14 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// <returns></returns>
 		public BoundBlock3d GetWorldBoundBlock3D(IProgressIndicator progressIndicator)
 		{
-			return null;
+			var boundBlock = new BoundBlock3d();
+			foreach (EtagenEntity etage in Etagen)
+			{
+				double hoehe = GetHoeheFussbodenOberkante(etage.FloorNr);
+				foreach (Point3d eckpunkt in etage.Eckpunkte)
+					boundBlock.Extend(new Point3d(eckpunkt.X, eckpunkt.Y, hoehe)).Extend(new Point3d(eckpunkt.X, eckpunkt.Y, hoehe + etage.Hoehe));
+			}
+			return boundBlock;
 		}
 
 		/// <summary>
@@ -164,13 +179,13 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 		/// <returns></returns>
 		private EtagenEntity[] GetEtagenEntities()
 		{
-			return null;
+			return CadDocument.Entities.Find<EtagenEntity>().Where(IsEtageGueltig).ToArray();
 		}
 
 		[OnDeserializing()]
 		void OnDeserializing(StreamingContext c)
 		{
-
+			ErfasseEtagenLazy();
 		}
 
 		private bool IsEtageGueltig(EtagenEntity etage)

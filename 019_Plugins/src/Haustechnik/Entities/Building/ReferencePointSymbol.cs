@@ -2,6 +2,7 @@ using ZalroZo.Haustechnik.Configuration;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
+using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Entities.Building
 {
@@ -13,8 +14,15 @@ namespace ZalroZo.Haustechnik.Entities.Building
 
         #region Overrides
 
+        /// <summary>
+        /// Der Referenzpunkt: ein Kreis mit einem Kreuz an seinem Einfügepunkt.
+        /// </summary>
         protected override CadGraphicObject CreateCadObject() {
-            return null;
+            var block = new CadBlock(InsertionPoint);
+            block.Add(new CadCircle(InsertionPoint, 0.5));
+            block.Add(new CadLine(InsertionPoint - Vector3d.XAxis, InsertionPoint + Vector3d.XAxis));
+            block.Add(new CadLine(InsertionPoint - Vector3d.YAxis, InsertionPoint + Vector3d.YAxis));
+            return new CadBlockReference(block, InsertionPoint) { AssignedEntityMetadataProvider = EntityMetadata };
         }
 
         #endregion

@@ -13,12 +13,12 @@ namespace ZalroZo.Haustechnik.ViewModels
 
         public EtagenEntity Etage
         {
-            get { return default(EtagenEntity); }
+            get { return _Etage; }
         }
 
         public double HoeheFussbodenOberkante
         {
-            get { return default(Double); }
+            get { return _Gebaeude.GetHoeheFussbodenOberkante(_Etage.FloorNr); }
         }
 
         /// <summary>
@@ -26,10 +26,21 @@ namespace ZalroZo.Haustechnik.ViewModels
         /// </summary>
         public EtagenEigenschaften Eigenschaften { get; } = new EtagenEigenschaften();
 
-        public EtagenViewModel(Gebaeude gebaeude, EtagenEntity etage) { }
+        public EtagenViewModel(Gebaeude gebaeude, EtagenEntity etage)
+        {
+            _Gebaeude = gebaeude;
+            _Etage = etage;
+            _Etage.PropertyChanged += OnEtagePropertyChanged;
+        }
 
-        public void NotifyHoeheFussbodenOberkanteChanged() { }
+        public void NotifyHoeheFussbodenOberkanteChanged()
+        {
+            OnPropertyChanged(() => HoeheFussbodenOberkante);
+        }
 
-        private void OnEtagePropertyChanged(object sender, PropertyChangedEventArgs e) { }
+        private void OnEtagePropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            OnPropertyChanged(e.PropertyName);
+        }
     }
 }

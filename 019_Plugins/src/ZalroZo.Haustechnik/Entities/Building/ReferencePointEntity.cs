@@ -5,6 +5,7 @@ using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Entities.Building
@@ -23,8 +24,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         public Point3d CenterPoint
         {
             get {
-                return default(Point3d);
-                    
+                return GetBoundingBox().Center;
                     }
         }
 
@@ -33,7 +33,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         #region contructor
 
         public ReferencePointEntity() {
-         
+            _Etagen = new Lazy<IEnumerable<EtagenEntity>>(GetEtagenEntites);
         }
 
         #endregion
@@ -45,7 +45,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         public EtagenEntity Etage
         {
             get {
-                return null;
+                return _Etagen.Value.FirstOrDefault(etage => etage.IsPointInside(CenterPoint));
                 }
         }
 
@@ -54,7 +54,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         #region methods
 
         private IEnumerable<EtagenEntity> GetEtagenEntites() {
-            return null;
+            return CadDocument.Entities.Find<EtagenEntity>();
         }
 
         #endregion
@@ -70,7 +70,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         }
 
         public override ICadSymbol CreateSymbol() {
-            return null;
+            return new ReferencePointSymbol { Entity = this };
         }
         #endregion
 

@@ -9,6 +9,7 @@ using ZalroZo.Haustechnik.Properties;
 using ZalroZo.EntityModel;
 using ZalroZo.CadApi.GraphicPrimitives;
 using Talrovel.Util.Commands;
+using Talrovel.Util.Patterns.MVVM;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Integration;
 using Talrovel.Util;
 using ZalroZo.CadApi.DocumentHandling;
@@ -70,10 +71,12 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return 0;
+                return _DeckenStaerke;
             }
             set
             {
+                _DeckenStaerke = value;
+                OnPropertyChanged();
             }
         }
 
@@ -84,7 +87,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         [XmlIgnore, Browsable(false)]
         public Point3d[] Eckpunkte
         {
-            get { return null; }
+            get { return _Eckpunkte.Value; }
         }
 
         private double _Hoehe;
@@ -105,10 +108,12 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return 0;
+                return _FloorNr;
             }
             set
             {
+                _FloorNr = value;
+                OnPropertyChanged();
             }
         }
 
@@ -125,10 +130,12 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return 0.0;
+                return _Hoehe;
             }
             set
             {
+                _Hoehe = value;
+                OnPropertyChanged();
             }
         }
 
@@ -138,7 +145,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// <value>Die Übersetzung des Typnamens.</value>
         public override string LocalizedEntityTypeName
         {
-            get { return null; }
+            get { return "Etage"; }
         }
 
         /// <summary>
@@ -149,7 +156,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return default(Point3d);
+                return _ReferencePoint ?? Eckpunkte[0];
             }
         }
 
@@ -163,10 +170,12 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return null;
+                return _Beschreibung;
             }
             set
             {
+                _Beschreibung = value;
+                OnPropertyChanged();
             }
         }
 
@@ -179,10 +188,12 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return null;
+                return _Bezeichnung;
             }
             set
             {
+                _Bezeichnung = value;
+                OnPropertyChanged();
             }
         }
         #endregion
@@ -194,7 +205,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// <returns>das Symbol</returns>
         public override ICadSymbol CreateSymbol()
         {
-            return null;
+            return new EtagenSymbolStrangschema(this, new Point3d(ReferencePoint.X, ReferencePoint.Z, 0), Gebaeudebreite);
         }
 
         #endregion
@@ -205,13 +216,14 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// </summary>
         public EtagenEntity()
         {
-
+            _Eckpunkte = new Lazy<Point3d[]>(GetEtagenRahmenEckPunkte);
         }
 
         /// <summary>
         /// Eine neue Etage mit ihrer Nummer, der Höhe ihres Fußbodens und ihrer Geschosshöhe (in m).
         /// </summary>
         public EtagenEntity(int floorNr, double hoeheFussboden, double hoehe)
+            : this()
         {
             _FloorNr = floorNr;
             _ReferencePoint = new Point3d(0, 0, hoeheFussboden);
@@ -226,7 +238,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// </summary>
         public override BoundingBox GetBoundingBox()
         {
-            return null;
+            return base.GetBoundingBox();
         }
 
         /// <summary>
@@ -234,7 +246,11 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// </summary>
         public override ObservableCollection<Command> GetContextMenu()
         {
-            return null;   
+            return new ObservableCollection<Command>
+            {
+                new WpfCommandAdapter("EditBuildingData", "Gebäudedaten bearbeiten", "Bearbeitet die Etagen des Gebäudes.",
+                    new DelegateCommand<object>(parameter => ApplicationCore.Current.CommandManager.ExecuteCommand("EditBuildingData")), null, null)
+            };
         }
 
         #endregion
@@ -246,7 +262,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// </summary>
         public Point3d[] GetEtagenRahmenEckPunkte()
         {
-            return null;   
+            return GetBoundingBox().Corners.ToArray();
         }
 
         /// <summary>
@@ -255,7 +271,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// <returns>die Referenzpunkte</returns>
         public IEnumerable<ReferencePointEntity> GetReferencePoints()
         {
-            return null;    
+            return CadDocument.Entities.Find<ReferencePointEntity>().Where(referencePoint => IsPointInside(referencePoint.CenterPoint));
         }
 
         /// <summary>
@@ -263,7 +279,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// </summary>
         public Point3d GetReferencePoint()
         {
-            return default(Point3d);
+            return GetReferencePoints().Select(referencePoint => referencePoint.CenterPoint).DefaultIfEmpty(ReferencePoint).First();
         }
 
         /// <summary>
@@ -273,7 +289,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// <returns>true</returns>
         public bool IsPointInside(Point3d point)
         {
-            return true;
+            return BoundingBox.FromPoints(Eckpunkte).IsInBoundingBox(point);
         }
 
         #endregion

@@ -25,7 +25,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return 0;
+                return _Height;
             }
             private set
             {
@@ -38,7 +38,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return default(Point3d);
+                return _Position;
             }
             private set
             {
@@ -51,7 +51,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         {
             get
             {
-                return 0;
+                return _Width;
             }
             private set
             {
@@ -65,6 +65,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
 
         public EtagenSymbol(EtagenEntity entity, Point3d position, double height, double width)
         {
+            this.Entity = entity;
             this.Height = height;
             this.Position = position;
             this.Width = width;
@@ -100,7 +101,7 @@ namespace ZalroZo.Haustechnik.Entities.Building
         /// <returns>Reference to the CAD object.</returns>
         protected override CadGraphicObject CreateCadObject()
         {
-            return null;
+            return new CadPolyLine(new BoundingBox(Position, Position + new Vector3d(Width, Height, 0)).Corners) { IsClosed = true, AssignedEntityMetadataProvider = EntityMetadata };
         }
         #endregion
     }

@@ -11,11 +11,20 @@ namespace ZalroZo.Haustechnik.Entities.Building
 
         public EtagenSymbolStrangschema(EtagenEntity EtagenEntity, Point3d bottomLeftPoint, double breite)
         {
+            Entity = EtagenEntity;
+            _BottomLeftPoint = bottomLeftPoint;
+            _Breite = breite;
         }
 
+        /// <summary>
+        /// Die Etage im Strangschema: ein Rahmen über die Breite des Gebäudes und die Geschosshöhe mit der Bezeichnung der Etage.
+        /// </summary>
         protected override CadGraphicObject CreateCadObject()
         {
-            return null;
+            var block = new CadBlock(_BottomLeftPoint);
+            block.Add(new EtagenSymbol(Entity, _BottomLeftPoint, Entity.Hoehe, _Breite).CadBlockReference);
+            block.Add(new CadAttribute("Bezeichnung", Entity.Bezeichnung) { Position = _BottomLeftPoint, Height = Entity.Hoehe / 10 });
+            return new CadBlockReference(block, _BottomLeftPoint) { AssignedEntityMetadataProvider = EntityMetadata };
         }
     }
 }
