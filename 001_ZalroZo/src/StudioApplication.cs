@@ -19,6 +19,7 @@ using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.UI.WPF.Dialogs;
 using ZalroZo.UI.WPF.Dialogs.StudioDialogs;
 using ZalroZo.UI.WPF.Services.Styling;
+using ZalroZo.UI.WPF.Settings;
 using ZalroZo.UI.WPF.ViewModels;
 using ZalroZo.UI.WPF.Views;
 using ZalroZo.UI.WPF.Views.Dialogs;
@@ -56,6 +57,7 @@ namespace ZalroZo.UI.WPF
 
         public void Focus()
         {
+            MainWindow.Activate();
         }
 
         // Private Methods (6)
@@ -112,6 +114,9 @@ namespace ZalroZo.UI.WPF
             mainWindow.Show();
 
             applicationCore.Start();
+
+            // Anordnung der Fenster und, wenn eingestellt, das letzte Projekt
+            UIConfigurationSection.DefaultSection.Configure();
         }
 
         protected override void OnStartup(StartupEventArgs e)

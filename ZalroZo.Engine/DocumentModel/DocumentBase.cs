@@ -10,6 +10,7 @@ namespace ZalroZo.Engine.DocumentModel
     public abstract class DocumentBase : IDocument
     {
         private readonly List<DocumentBase> _childDocuments = new List<DocumentBase>();
+        private bool _isModified;
 
         protected DocumentBase(string title, string documentFile)
         {
@@ -33,7 +34,20 @@ namespace ZalroZo.Engine.DocumentModel
         /// </summary>
         public string DocumentFile { get; set; }
 
-        public bool IsModified { get; set; }
+        public bool IsModified
+        {
+            get { return _isModified; }
+            set
+            {
+                _isModified = value;
+                ModifiedChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Wird ausgelöst, wenn <see cref="IsModified"/> gesetzt wurde.
+        /// </summary>
+        public event EventHandler ModifiedChanged;
 
         /// <summary>
         /// <c>false</c>, wenn ein anderes Dokument dieses referenziert.

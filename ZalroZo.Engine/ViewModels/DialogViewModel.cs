@@ -1,3 +1,4 @@
+using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using Talrovel.Util.Patterns.MVVM;
@@ -46,8 +47,14 @@ namespace ZalroZo.Engine.ViewModels
             {
                 _dialogResult = value;
                 OnPropertyChanged();
+                DialogResultChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        /// <summary>
+        /// Wird ausgelöst, wenn das Ergebnis des Dialogs gesetzt wurde (der Dialog schließt sich dann).
+        /// </summary>
+        public event EventHandler DialogResultChanged;
 
         /// <summary>
         /// Übernimmt die Eingaben und schließt den Dialog mit positivem Ergebnis.

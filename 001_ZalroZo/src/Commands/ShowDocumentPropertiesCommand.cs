@@ -2,6 +2,8 @@ using Unity;
 using System.Windows.Controls;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.DocumentModel;
+using Talrovel.Services.UserInterface.StandardDialogs;
+using ZalroZo.UI.WPF.Views.Container;
 
 namespace ZalroZo.UI.WPF.Commands
 {
@@ -15,11 +17,14 @@ namespace ZalroZo.UI.WPF.Commands
         #region Public Functions
         public override void ExecuteNonInteractive()
         {
-
+            ApplicationCore.Current.ApplicationController.FirstOrDefault<IPropertyDialog>().EditObject(DocumentToShow, DocumentToShow.Title);
         }
 
         public override void GetUserInput(ref bool cancel)
         {
+            // ohne Angabe: das aktive Dokument
+            DocumentToShow = DocumentToShow ?? DocumentsContainer.Instance.ActiveDocument;
+            cancel = DocumentToShow == null;
         }
 
         public override bool CanExecute(object parameter)

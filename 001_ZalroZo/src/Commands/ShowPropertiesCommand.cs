@@ -1,6 +1,7 @@
 using System.Windows.Controls;
 using Unity;
 using ZalroZo.Engine.CommandModel;
+using Talrovel.Services.UserInterface.StandardDialogs;
 
 namespace ZalroZo.UI.WPF.Commands
 {
@@ -19,7 +20,7 @@ namespace ZalroZo.UI.WPF.Commands
 
         public override void ExecuteNonInteractive()
         {
-
+            ApplicationCore.Current.ApplicationController.FirstOrDefault<IPropertyDialog>().EditObject(SelectedObject);
         }
         #endregion
     }

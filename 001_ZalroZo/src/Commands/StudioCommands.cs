@@ -2,6 +2,8 @@ using System.Windows.Input;
 using System.Windows.Interop;
 using Talrovel.Util.Patterns.MVVM;
 using ZalroZo.UI.WPF.Properties;
+using ZalroZo.UI.WPF.Settings;
+using ZalroZo.Engine.Services.Configuration;
 
 namespace ZalroZo.UI.WPF.Commands
 {
@@ -23,6 +25,10 @@ namespace ZalroZo.UI.WPF.Commands
 
         private static void openRecentProject( string filename )
         {
+            UIConfigurationSection section = UIConfigurationSection.DefaultSection;
+            section.LastProject = filename;
+            section.TryOpenLastProject();
+            StudioConfigurationManager.Save();
         }
         #endregion
 

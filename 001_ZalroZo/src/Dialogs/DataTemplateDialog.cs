@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using ZalroZo.Engine.ViewModels;
+using ZalroZo.UI.WPF.Views.Dialogs;
 
 namespace ZalroZo.UI.WPF.Dialogs
 {
@@ -32,10 +33,10 @@ namespace ZalroZo.UI.WPF.Dialogs
         public string Description
         {
             get
-            { return null; }
+            { return (string)GetValue(DescriptionProperty); }
             set
             {
-                return;
+                SetValue(DescriptionProperty, value);
             }
         }
 
@@ -53,10 +54,10 @@ namespace ZalroZo.UI.WPF.Dialogs
         public ImageSource Image
         {
             get
-            { return null; }
+            { return (ImageSource)GetValue(ImageProperty); }
             set
             {
-                return;
+                SetValue(ImageProperty, value);
             }
         }
 
@@ -69,10 +70,14 @@ namespace ZalroZo.UI.WPF.Dialogs
         public DialogViewModel ViewModel
         {
             get
-            { return null; }
+            { return Content as DialogViewModel; }
             set
             {
-                return;
+                // the view of the view model is found by its DataTemplate
+                Content = value;
+                DataContext = value;
+                Title = value.DisplayName;
+                value.DialogResultChanged += value_DialogResultChanged;
             }
         }
 
@@ -85,6 +90,8 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// </summary>
         public DataTemplateDialog()
         {
+            Loaded += DataTemplateDialog_Loaded;
+            Closing += value_DialogClosing;
         }
 
         #endregion Construction
@@ -93,6 +100,7 @@ namespace ZalroZo.UI.WPF.Dialogs
 
         private void DataTemplateDialog_Loaded(object sender, RoutedEventArgs e)
         {
+            SetWidthAndHeightFromEmbeddedUserControl();
         }
 
         /// <summary>
@@ -102,20 +110,47 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// <param name="obj">The obj.</param>
         /// <returns></returns>
         private childItem FindVisualChild<childItem>(DependencyObject obj) where childItem : DependencyObject
-        { return null; }
+        {
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(obj); i++)
+            {
+                DependencyObject child = VisualTreeHelper.GetChild(obj, i);
+                childItem item = child as childItem ?? FindVisualChild<childItem>(child);
+                if (item != null)
+                    return item;
+            }
+            return null;
+        }
 
         /// <summary>
         /// Sets the width and height from embedded user control.
         /// </summary>
         private void SetWidthAndHeightFromEmbeddedUserControl()
-        { }
+        {
+            DialogUserControl control = FindVisualChild<DialogUserControl>(this);
+            if (control == null)
+                return;
+            SizeToContent = control.DialogSizeToContent;
+            ResizeMode = control.DialogResizeMode;
+            // the sizes the control gives (0: not given)
+            DependencyProperty[] properties = { WidthProperty, HeightProperty, MinWidthProperty, MinHeightProperty, MaxWidthProperty, MaxHeightProperty };
+            double[] sizes = { control.DialogWidth, control.DialogHeight, control.DialogMinWidth, control.DialogMinHeight, control.DialogMaxWidth, control.DialogMaxHeight };
+            for (int i = 0; i < sizes.Length; i++)
+            {
+                if (sizes[i] > 0)
+                    SetValue(properties[i], sizes[i]);
+            }
+        }
 
         private void value_DialogClosing(object sender, EventArgs e)
         {
+            if (ViewModel != null)
+                ViewModel.DialogResultChanged -= value_DialogResultChanged;
         }
 
         private void value_DialogResultChanged(object sender, EventArgs e)
         {
+            // the view model has its result (OK, cancel): the dialog closes
+            Close();
         }
 
         #endregion Private Methods

@@ -278,6 +278,7 @@ namespace ZalroZo
 
         private void HideSplashScreen()
         {
+            SplashScreen.Visibility = Visibility.Collapsed;
         }
 
         private void Instance_ControlCreated(object sender, ControlCreatedEventArgs e)

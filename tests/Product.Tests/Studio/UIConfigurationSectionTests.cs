@@ -2,9 +2,13 @@ using System;
 using System.Configuration;
 using System.IO;
 using System.Linq;
+using Unity;
 using Xunit;
+using ZalroZo;
 using ZalroZo.Engine.DocumentModel;
+using ZalroZo.Engine.Infos;
 using ZalroZo.Engine.Services.Configuration;
+using ZalroZo.Services;
 using ZalroZo.UI.WPF.Views.Container;
 
 namespace Product.Tests.Studio
@@ -95,6 +99,20 @@ namespace Product.Tests.Studio
             StudioConfigurationSection read = Reopen();
             Assert.Equal(files, ((string)Value(read, "openeddocuments")).Split(';'));
             Assert.Equal(files[1], Value(read, "activedocument"));
+        }
+
+        [Fact]
+        public void TheStartReopensTheLastProject()
+        {
+            string project = Path.Combine(_directory, "Bürogebäude.talrovel");
+            File.WriteAllText(project, string.Empty);
+            var core = new ApplicationCore(new UnityContainer(), new ApplicationInfo(typeof(UIConfigurationSectionTests).Assembly));
+            StudioConfigurationSection section = OpenSection("<UIConfiguration openlastproject=\"true\" lastproject=\"" + project + "\" />");
+
+            // as StudioApplication's start: UIConfigurationSection.DefaultSection.Configure()
+            section.GetType().GetMethod("Configure").Invoke(section, null);
+
+            Assert.Equal(project, core.Container.Resolve<IProjectServices>().ActiveProject.FullName);
         }
     }
 }

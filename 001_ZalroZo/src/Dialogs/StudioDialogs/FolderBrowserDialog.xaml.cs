@@ -13,7 +13,10 @@ namespace ZalroZo.UI.WPF.Dialogs.StudioDialogs
         /// </summary>
         /// <param name="initialDirectory">The initial directory.</param>
         public FolderBrowserDialog(string initialDirectory)
-        { }
+        {
+            InitializeComponent();
+            ExplorerTree.InitialDirectory = initialDirectory;
+        }
 
         /// <summary>
         /// Gets the selected directory.
@@ -22,7 +25,7 @@ namespace ZalroZo.UI.WPF.Dialogs.StudioDialogs
         /// The selected directory.
         /// </value>
         public string SelectedDirectory { 
-            get { return null; }
+            get { return ExplorerTree.Path; }
         }
     }
 }

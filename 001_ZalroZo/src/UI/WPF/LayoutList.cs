@@ -79,6 +79,8 @@ namespace ZalroZo.UI.WPF
             if (_layouts.ContainsKey(name))
             {
                 _layouts.Remove(name);
+                OnCollectionChanged();
+                Save();
             }
         }
 
@@ -94,6 +96,7 @@ namespace ZalroZo.UI.WPF
                 _layouts.Add(LayoutName, CurrentLayout);
             }
             oldLayout = LayoutName;
+            OnCollectionChanged();
             Save();
         }
 

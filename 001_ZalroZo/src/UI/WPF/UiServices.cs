@@ -1,4 +1,5 @@
 using System;
+using System.Media;
 using Talrovel.Services.UserInterface;
 using ZalroZo.Engine.Contracts.UserInterface;
 using ZalroZo.Engine.Services.MessageLogger;
@@ -43,20 +44,23 @@ namespace ZalroZo.UI.WPF
 
         public void PlayWarningSound()
         {
+            SystemSounds.Exclamation.Play();
         }
 
         public void PlayErrorSound()
         {
+            SystemSounds.Hand.Play();
         }
 
         public IDisposable CreateWaitCursor()
         {
-            return null;
+            // the wait cursor of the status bar, its text unchanged
+            return _Statusbar.CreateMessage(_Statusbar.StatusText);
         }
 
         public bool? ShowDialog(DialogViewModel viewModel)
         {
-            return null;
+            return viewModel.ShowDialog();
         }
 
         #endregion Methods

@@ -23,9 +23,10 @@ namespace ZalroZo.UI.WPF.Dialogs
 
         public bool HideMinimizeAndMaximizeButtons
         {
-            get { return true; }
+            get { return (bool)GetValue(HideMinimizeAndMaximizeButtonsProperty); }
             set
             {
+                SetValue(HideMinimizeAndMaximizeButtonsProperty, value);
             }
         }
         #endregion
@@ -43,6 +44,7 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// <param name="e">The <see cref="System.ComponentModel.CancelEventArgs" /> instance containing the event data.</param>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e)
         {
+            base.OnClosing(e);
         }
 
         /// <summary>
@@ -51,6 +53,9 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// <param name="e">The <see cref="System.EventArgs" /> instance containing the event data.</param>
         protected override void OnSourceInitialized(EventArgs e)
         {
+            base.OnSourceInitialized(e);
+            if (HideMinimizeAndMaximizeButtons)
+                WindowExtensions.HideMinimizeAndMaximizeButtons(this);
         }
 
         private void Window_PropertyChanged(object sender, DependencyPropertyChangedEventArgs args)
@@ -73,6 +78,11 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// Hides the minimize and maximize buttons.
         /// </summary>
         /// <param name="window">The window.</param>
-        internal static void HideMinimizeAndMaximizeButtons(this Window window) { }
+        internal static void HideMinimizeAndMaximizeButtons(this Window window)
+        {
+            const int GWL_STYLE = -16, WS_MAXIMIZEBOX = 0x10000, WS_MINIMIZEBOX = 0x20000;
+            IntPtr hwnd = new WindowInteropHelper(window).Handle;
+            SetWindowLong(hwnd, GWL_STYLE, GetWindowLong(hwnd, GWL_STYLE) & ~(WS_MAXIMIZEBOX | WS_MINIMIZEBOX));
+        }
     }
 }

@@ -16,6 +16,7 @@ namespace ZalroZo.UI.WPF.Views
         }
 
         public ToolView(ViewDockingLocation viewPosition)
+            : base(viewPosition)
         {
 
         }
@@ -38,6 +39,9 @@ namespace ZalroZo.UI.WPF.Views
 
         protected override void OnViewClosed()
         {
+            // ein geschlossenes Werkzeugfenster ist nicht mehr sichtbar
+            Hide();
+            base.OnViewClosed();
         }
 
         #endregion

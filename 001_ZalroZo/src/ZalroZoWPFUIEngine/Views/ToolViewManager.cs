@@ -24,6 +24,8 @@ namespace ZalroZo.UI.WPF.Views
 
         public void Dispose() 
         {
+            _toolViews.ForEach(view => view.Dispose());
+            _toolViews.Clear();
         }
 
         #region Collection-like functions
@@ -41,7 +43,8 @@ namespace ZalroZo.UI.WPF.Views
 
         public void RefreshViews()
         {
-            
+            // die Listen der Views (z.B. das Menü der Werkzeugfenster) lesen sie neu
+            CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Reset));
         }
 
         /// <summary>

@@ -25,8 +25,8 @@ namespace ZalroZo.UI.WPF.Controls
         /// </summary>
         public ICommands Commands
         {
-            get { return null; }
-            set { }
+            get { return (ICommands)GetValue(CommandsProperty); }
+            set { SetValue(CommandsProperty, value); }
         }
     }
 }

@@ -33,8 +33,8 @@ namespace ZalroZo.UI.WPF.Controls
         /// </summary>
         public string Text
         {
-            get { return null; }
-            set { }
+            get { return (string)GetValue(TextProperty); }
+            set { SetValue(TextProperty, value); }
         }
 
         /// <summary>
@@ -42,8 +42,8 @@ namespace ZalroZo.UI.WPF.Controls
         /// </summary>
         public bool IsEditable
         {
-            get { return true; }
-            set { }
+            get { return (bool)GetValue(IsEditableProperty); }
+            set { SetValue(IsEditableProperty, value); }
         }
 
         /// <summary>
@@ -51,8 +51,17 @@ namespace ZalroZo.UI.WPF.Controls
         /// </summary>
         public bool IsInEditMode
         {
-            get { return true; }
-            set { }
+            get { return IsEditable && (bool)GetValue(IsInEditModeProperty); }
+            set
+            {
+                if (!IsEditable)
+                    return;
+                if (value)
+                    oldText = Text;
+                SetValue(IsInEditModeProperty, value);
+                textBlock.Visibility = value ? Visibility.Collapsed : Visibility.Visible;
+                textBox.Visibility = value ? Visibility.Visible : Visibility.Collapsed;
+            }
         }
 
         /// <summary>
@@ -60,8 +69,8 @@ namespace ZalroZo.UI.WPF.Controls
         /// </summary>
         public string TextFormat
         {
-            get { return null; }
-            set { }
+            get { return (string)GetValue(TextFormatProperty); }
+            set { SetValue(TextFormatProperty, string.IsNullOrEmpty(value) ? "{0}" : value); }
         }
 
         /// <summary>
@@ -70,7 +79,7 @@ namespace ZalroZo.UI.WPF.Controls
         /// <returns>
         /// The specified format is used to format the content.
         /// </returns>
-        public string FormattedText { get { return null; } }
+        public string FormattedText { get { return string.Format(TextFormat, Text); } }
 
         /// <summary>
         /// Goes to the edit mode.
@@ -79,6 +88,8 @@ namespace ZalroZo.UI.WPF.Controls
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void TextBox_Loaded(object sender, RoutedEventArgs e)
         {
+            textBox.Focus();
+            textBox.SelectAll();
         }
 
         /// <summary>
@@ -88,6 +99,17 @@ namespace ZalroZo.UI.WPF.Controls
         /// <param name="e">The <see cref="System.Windows.Input.KeyEventArgs"/> instance containing the event data.</param>
         private void TextBox_KeyDown(object sender, KeyEventArgs e)
         {
+            if (e.Key == Key.Enter)
+            {
+                IsInEditMode = false;
+                e.Handled = true;
+            }
+            else if (e.Key == Key.Escape)
+            {
+                IsInEditMode = false;
+                Text = oldText;
+                e.Handled = true;
+            }
         }
 
         /// <summary>
@@ -97,7 +119,7 @@ namespace ZalroZo.UI.WPF.Controls
         /// <param name="e">The <see cref="System.Windows.Input.MouseButtonEventArgs"/> instance containing the event data.</param>
         private void TextBlock_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-
+            clicktime = e.Timestamp;
         }
 
         /// <summary>
@@ -107,7 +129,12 @@ namespace ZalroZo.UI.WPF.Controls
         /// <param name="e">The <see cref="System.Windows.Input.MouseButtonEventArgs"/> instance containing the event data.</param>
         private void TextBlock_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-
+            // a second click within the double-click time starts editing
+            if (e.Timestamp - clicktime < System.Windows.Forms.SystemInformation.DoubleClickTime)
+            {
+                IsInEditMode = true;
+                e.Handled = true;
+            }
         }
 
 
@@ -118,6 +145,7 @@ namespace ZalroZo.UI.WPF.Controls
         /// <param name="e">The <see cref="System.Windows.RoutedEventArgs"/> instance containing the event data.</param>
         private void TextBox_LostKeyboardFocus(object sender, KeyboardFocusChangedEventArgs e)
         {
+            IsInEditMode = false;
         }
 
         /// <summary>

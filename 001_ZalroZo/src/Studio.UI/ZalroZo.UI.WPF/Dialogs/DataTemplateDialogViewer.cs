@@ -7,6 +7,7 @@ using ZalroZo.Engine.ViewModels;
 using ZalroZo.Engine.ViewModels.StandardDialogs;
 using Talrovel.Util;
 using Microsoft.Win32;
+using ZalroZo.UI.WPF.Views.Dialogs;
 
 namespace ZalroZo.UI.WPF.Dialogs
 {
@@ -25,11 +26,17 @@ namespace ZalroZo.UI.WPF.Dialogs
         #region IDataTemplateDialog Members
 
         public void CloseWindow(object viewHandle)
-        { }
+        {
+            ((Window)viewHandle).Close();
+        }
 
 
         public Window CreateProgressDialog(ProgressIndicatorViewModel viewModel)
-        { return null; }
+        {
+            var dialog = new ProgressDialog { ViewModel = viewModel };
+            dialog.SetOwner(DialogOwner ?? Application.Current.MainWindow);
+            return dialog;
+        }
 
         /// <summary>
         /// Gets the owner handle from the dialog.
@@ -37,7 +44,7 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// <returns></returns>
         public IntPtr GetOwnerHandle()
         {
-            return IntPtr.Zero;
+            return OwnerHandle;
         }
 
         /// <summary>
@@ -46,10 +53,12 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// <param name="handle">The owner handle to set.</param>
         public void SetOwner(IntPtr handle)
         {
+            OwnerHandle = handle;
         }
 
         public void SetOwner(Window window)
         {
+            DialogOwner = window;
         }
 
         /// <summary>
@@ -59,22 +68,28 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// <returns></returns>
         public bool? ShowDialog(DialogViewModel viewModel)
         {
-            return null;
+            bool? result = CreateDialog(viewModel).ShowDialog();
+            // the view model's result, or the window's where the dialog control closed it
+            return viewModel.DialogResult ?? result;
         }
 
         public bool? ShowDialog(PropertyDialogViewModel viewModel)
         {
-            return null;
+            var dialog = new PropertyDialog();
+            dialog.EditObject(viewModel);
+            return dialog.DialogResult;
         }
 
         public bool? ShowDialog(FileDialogViewModel viewModel)
         {
-            return null;
+            return OwnerHandle == IntPtr.Zero ? ShowWPFFileDialog(viewModel) : ShowWin32FileDialog(viewModel);
         }
 
         public object ShowWindow(DialogViewModel viewModel)
         {
-            return null;
+            Window window = CreateDialog(viewModel);
+            window.Show();
+            return window;
         }
 
         #endregion IDataTemplateDialog Members
@@ -82,13 +97,34 @@ namespace ZalroZo.UI.WPF.Dialogs
         #region Private Methods
 
         private Window CreateDialog(DialogViewModel viewModel)
-        { return null; }
+        {
+            var dialog = new DataTemplateDialog { ViewModel = viewModel };
+            if (OwnerHandle != IntPtr.Zero)
+                new WindowInteropHelper(dialog).Owner = OwnerHandle;
+            else
+                dialog.Owner = DialogOwner ?? Application.Current.MainWindow;
+            return dialog;
+        }
 
         private bool? ShowWPFFileDialog(FileDialogViewModel viewModel)
-        { return null; }
+        {
+            var dialog = new OpenFileDialog { Title = viewModel.DisplayName, Filter = viewModel.Filter, FileName = viewModel.FileName };
+            viewModel.DialogResult = dialog.ShowDialog(DialogOwner ?? Application.Current.MainWindow);
+            viewModel.FileName = dialog.FileName;
+            return viewModel.DialogResult;
+        }
 
         private bool? ShowWin32FileDialog(FileDialogViewModel viewModel)
-        { return null; }
+        {
+            // the owner is a window of another program (e.g. the CAD system), known by its handle only
+            var owner = new System.Windows.Forms.NativeWindow();
+            owner.AssignHandle(OwnerHandle);
+            var dialog = new System.Windows.Forms.OpenFileDialog { Title = viewModel.DisplayName, Filter = viewModel.Filter, FileName = viewModel.FileName };
+            viewModel.DialogResult = dialog.ShowDialog(owner) == System.Windows.Forms.DialogResult.OK;
+            owner.ReleaseHandle();
+            viewModel.FileName = dialog.FileName;
+            return viewModel.DialogResult;
+        }
 
         #endregion Private Methods
     }

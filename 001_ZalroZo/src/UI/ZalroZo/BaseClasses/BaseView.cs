@@ -273,7 +273,12 @@ namespace ZalroZo.UI.WPF.Views
         internal IViewContainer ViewContainer
         {
             get { return _viewContainer; }
-            set { _viewContainer = value; }
+            set
+            {
+                _viewContainer = value;
+                _viewContainer.Closed += _viewContainer_Closed;
+                _viewContainer.Closing += _viewContainer_Closing;
+            }
         }
 
         /// <summary>
@@ -305,6 +310,10 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         public void Activate()
         {
+            if (_viewContainer != null)
+            {
+                _viewContainer.Activate();
+            }
         }
 
         /// <summary>
@@ -313,6 +322,10 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         public virtual void Close()
         {
+            if (_viewContainer != null)
+            {
+                _viewContainer.Dispose();
+            }
         }
 
         /// <summary>
@@ -321,6 +334,12 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         public void DestroyContainer()
         {
+            if (_viewContainer != null)
+            {
+                _viewContainer.Closed -= _viewContainer_Closed;
+                _viewContainer.Closing -= _viewContainer_Closing;
+                _viewContainer = null;
+            }
         }
 
         /// <summary>
@@ -328,6 +347,7 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         public virtual void Dispose()
         {
+            DestroyContainer();
         }
 
         /// <summary>
@@ -348,7 +368,8 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         public virtual void Show()
         {
-            //... no action required
+            IsViewVisible = true;
+            Activate();
         }
 
         #endregion
@@ -371,6 +392,7 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         protected virtual void OnIsViewVisibleChanged()
         {
+            IsViewVisibleChanged?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -379,6 +401,7 @@ namespace ZalroZo.UI.WPF.Views
         /// <param name="PropertyName"></param>
         protected internal void OnPropertyChanged(string PropertyName)
         {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(PropertyName));
         }
 
         /// <summary>
@@ -395,6 +418,7 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         protected internal virtual void OnViewActivated()
         {
+            ViewActivated?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -402,6 +426,7 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         protected virtual void OnViewClosed()
         {
+            ViewClosed?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -410,6 +435,9 @@ namespace ZalroZo.UI.WPF.Views
         /// <param name="Cancel"></param>
         protected virtual void OnViewClosing(ref bool Cancel)
         {
+            var e = new CancelEventArgs(Cancel);
+            ViewClosing?.Invoke(this, e);
+            Cancel = e.Cancel;
         }
 
         /// <summary>
@@ -417,6 +445,7 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         protected internal virtual void OnViewDeactivated()
         {
+            ViewDeactivated?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>
@@ -425,6 +454,10 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         protected void RefreshVisibility()
         {
+            if (_viewContainer != null)
+            {
+                IsViewVisible = _viewContainer.IsVisible;
+            }
         }
 
         /// <summary>

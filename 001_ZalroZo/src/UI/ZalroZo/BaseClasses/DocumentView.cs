@@ -112,7 +112,11 @@ namespace ZalroZo.UI.WPF.Views
         /// <param name="doc"></param>
         private void RegisterDocumentEventHandlers(DocumentBase doc)
         {
-
+            doc.Activated += doc_Activated;
+            doc.Closed += doc_Closed;
+            doc.ModifiedChanged += doc_ModifiedChanged;
+            CreateViewName();
+            CreateHeader();
         }
 
         /// <summary>
@@ -121,7 +125,9 @@ namespace ZalroZo.UI.WPF.Views
         /// <param name="doc"></param>
         private void UnRegisterDocumentEventHandlers(DocumentBase doc)
         {
-
+            doc.Activated -= doc_Activated;
+            doc.Closed -= doc_Closed;
+            doc.ModifiedChanged -= doc_ModifiedChanged;
         }
 
         /// <summary>
@@ -147,6 +153,7 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         public override void Show()
         {
+            base.Show();
         }
 
         #endregion
@@ -158,6 +165,8 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         protected virtual void CreateHeader()
         {
+            DocumentBase doc = (DocumentBase)Document;
+            Header = doc.IsModified ? doc.Title + "*" : doc.Title;
         }
 
         /// <summary>
@@ -165,6 +174,8 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         protected void CreateViewName()
         {
+            DocumentBase doc = (DocumentBase)Document;
+            ViewName = doc.DocumentFile ?? doc.Title;
         }
 
         /// <summary>
@@ -184,6 +195,10 @@ namespace ZalroZo.UI.WPF.Views
         /// <param name="e"></param>
         private void doc_Closed(object sender, DocumentEventArgs e)
         {
+            // das Dokument ist schon geschlossen: nur die View schliessen
+            UnRegisterDocumentEventHandlers((DocumentBase)Document);
+            Document = null;
+            Close();
         }
 
         /// <summary>
@@ -202,6 +217,7 @@ namespace ZalroZo.UI.WPF.Views
         /// <param name="e"></param>
         private void doc_ModifiedChanged(object sender, EventArgs e)
         {
+            CreateHeader();
         }
 
         /// <summary>

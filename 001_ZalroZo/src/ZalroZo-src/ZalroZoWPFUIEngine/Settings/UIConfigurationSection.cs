@@ -9,6 +9,7 @@ using System.Windows;
 
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Engine.Services.Configuration;
+using ZalroZo.Services;
 using ZalroZo.UI.WPF.Dialogs;
 
 using DocumentsContainer = ZalroZo.UI.WPF.Views.Container.DocumentsContainer;
@@ -180,7 +181,10 @@ namespace ZalroZo.UI.WPF.Settings
 
         public void TryOpenLastProject()
         {
-         
+            if (File.Exists(LastProject))
+            {
+                ApplicationCore.Current.ApplicationController.FirstOrDefault<IProjectServices>().ActiveProject = new Project(LastProject);
+            }
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
+using System.Collections.Specialized;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Input;
 using ZalroZo.Engine.DocumentModel;
 
@@ -18,6 +20,9 @@ namespace ZalroZo.UI.WPF.Views.Intern
             : base()
         {
             InitializeComponent();
+            Workspace.ActiveProjectChanged += Projects_ActiveProjectChanged;
+            CommandBindings.Add(new CommandBinding(ApplicationCommands.Copy, Copy_Executed, Copy_CanExecute));
+            CommandBindings.Add(new CommandBinding(ApplicationCommands.Paste, Paste_Executed, Paste_CanExecute));
         }
 
         #endregion
@@ -31,6 +36,7 @@ namespace ZalroZo.UI.WPF.Views.Intern
         /// <param name="e"></param>
         private void Projects_ActiveProjectChanged(object sender, ProjectEventArgs e)
         {
+            _ProjectTree.DataContext = e.NewProject;
         }
 
         /// <summary>
@@ -40,6 +46,14 @@ namespace ZalroZo.UI.WPF.Views.Intern
         /// <param name="e"></param>
         private void Paste_Executed(object sender, ExecutedRoutedEventArgs e)
         {
+            // die kopierten Dateien kommen als Dokumente in das aktive Projekt
+            var project = (Project)Workspace.ActiveProject;
+            foreach (string file in Clipboard.GetFileDropList())
+            {
+                project.AddDocument(new Document(file));
+            }
+            _ProjectTree.DataContext = null;
+            _ProjectTree.DataContext = project;
         }
 
         /// <summary>
@@ -49,6 +63,7 @@ namespace ZalroZo.UI.WPF.Views.Intern
         /// <param name="e"></param>
         private void Paste_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
+            e.CanExecute = Workspace.ActiveProject is Project && Clipboard.ContainsFileDropList();
         }
 
         /// <summary>
@@ -58,6 +73,8 @@ namespace ZalroZo.UI.WPF.Views.Intern
         /// <param name="e"></param>
         private void Copy_Executed(object sender, ExecutedRoutedEventArgs e)
         {
+            // das markierte Dokument kommt als Datei in die Zwischenablage
+            Clipboard.SetFileDropList(new StringCollection { ((DocumentBase)((TreeView)_ProjectTree.Content).SelectedItem).DocumentFile });
         }
 
         /// <summary>
@@ -67,6 +84,8 @@ namespace ZalroZo.UI.WPF.Views.Intern
         /// <param name="e"></param>
         private void Copy_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
+            var document = ((TreeView)_ProjectTree.Content).SelectedItem as DocumentBase;
+            e.CanExecute = document != null && document.DocumentFile != null;
         }
 
         #endregion

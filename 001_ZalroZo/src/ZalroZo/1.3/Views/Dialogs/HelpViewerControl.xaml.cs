@@ -43,6 +43,10 @@ namespace ZalroZo.UI.WPF.Views.Dialogs {
         ///     Die Ereignisparameter.
         /// </param>
         private void TreeView_OnSelectedItemChanged(object sender, RoutedPropertyChangedEventArgs<Object> e) {
+            // ein Eintrag des Baums traegt die Datei seiner Hilfeseite
+            var item = e.NewValue as TreeViewItem;
+            if(item != null && item.Tag is string)
+                Browser.Navigate((string)item.Tag);
         }
         /// <summary>
         ///     Handhabt das drag enter ereignis des Editors.

@@ -3,6 +3,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Interop;
 using System.Windows.Media.Animation;
 using ZalroZo.Engine.ResolvedDialogs;
 using ZalroZo.Engine.ViewModels.StandardDialogs;
@@ -24,7 +25,16 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
         /// <value>
         ///     Das ViewModel zur Anzeige des Fortschritts.
         /// </value>
-        public ProgressIndicatorViewModel ViewModel { get; set; }
+        public ProgressIndicatorViewModel ViewModel
+        {
+            get { return _viewModel; }
+            set
+            {
+                _viewModel = value;
+                _viewModel.IsVisibleChanged += viewModel_IsVisibleChanged;
+            }
+        }
+        private ProgressIndicatorViewModel _viewModel;
         /// <summary>
         ///     Bricht das Schliessen ab, wenn noch Vorgaenge laufen.
         /// </summary>
@@ -66,6 +76,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
         /// </param>
         public void SetOwner(IntPtr handle)
         {
+            new WindowInteropHelper(this).Owner = handle;
         }
         /// <summary>
         ///     Legt den Eigentuerer dieses Fensters fest.
@@ -75,6 +86,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
         /// </param>
         public void SetOwner(Window window)
         {
+            Owner = window;
         }
         #endregion
         #region event handlers

@@ -27,7 +27,10 @@ namespace ZalroZo.UI.WPF.Views.Dialogs {
         /// <param name="e">
         ///     Die Ereignisparameter.
         /// </param>
-        private void ProjectFolderTreeControl_SelectedFolderChanged(object sender, EventArgs e) { }
+        private void ProjectFolderTreeControl_SelectedFolderChanged(object sender, EventArgs e) {
+            var folder = ((ProjectFolderTreeControl)sender).SelectedFolder;
+            ((CreateDocumentViewModel)ViewModel).ProjectDirectory = folder == null ? null : folder.InclusivePath;
+        }
         /// <summary>
         ///     Handhabt das control-loaded-Ereignis.
         /// </summary>

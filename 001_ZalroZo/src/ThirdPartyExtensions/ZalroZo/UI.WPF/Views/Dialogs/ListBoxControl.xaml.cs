@@ -16,6 +16,8 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
     {
         private void ListBox_MouseDoubleClick(object sender, MouseButtonEventArgs e)
         {
+            // the double-clicked entry is taken as with OK
+            ViewModel.OKCommand.Execute(null);
         } // ListBox_MouseDoubleClick
 
         public ListBoxControl() { InitializeComponent(); }

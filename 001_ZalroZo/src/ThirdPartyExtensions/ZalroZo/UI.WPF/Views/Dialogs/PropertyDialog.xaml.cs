@@ -23,6 +23,8 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
         public PropertyDialog()
         {
             InitializeComponent();
+            // the grid edits the objects of the view model
+            DataContextChanged += (sender, e) => propertyGrid.SelectedObjects = ((PropertyDialogViewModel)DataContext).Items;
         }
 
         # endregion
@@ -88,7 +90,11 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
         } // ShowPropertyDialog
         # endregion
 
-        private void propertyGrid_PropertyValueChanged(object s, System.Windows.Forms.PropertyValueChangedEventArgs e) { }
+        private void propertyGrid_PropertyValueChanged(object s, System.Windows.Forms.PropertyValueChangedEventArgs e)
+        {
+            // a changed value may change the others shown
+            propertyGrid.Refresh();
+        }
 
         # region IEditor<object> Members
 

@@ -43,8 +43,17 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
 
         public SortedSelectionViewModel SortedSelectionViewModel { get => (SortedSelectionViewModel)ViewModel; set => ViewModel = value; }
 
-        private void LeftListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) { }
+        private void LeftListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            // an entry is marked in one of the lists at a time
+            if (e.AddedItems.Count > 0)
+                RightListBox.UnselectAll();
+        }
 
-        private void RightListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e) { }
+        private void RightListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            if (e.AddedItems.Count > 0)
+                LeftListBox.UnselectAll();
+        }
     } // SortedSelectionControl
 } // namespace

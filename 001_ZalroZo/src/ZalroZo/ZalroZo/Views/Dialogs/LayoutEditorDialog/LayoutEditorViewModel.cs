@@ -13,6 +13,7 @@ using ZalroZo.Engine.Infos;
 using Talrovel.Util.WPF;
 using System.Runtime.CompilerServices;
 using System.Runtime.Versioning;
+using Talrovel.Util.Patterns.MVVM;
 
 #endregion
 
@@ -20,20 +21,33 @@ namespace ZalroZo.UI.WPF.ViewModels
 {
 	public class LayoutEditorViewModel : DialogViewModel
 	{
+		/// <summary>
+		/// Das ViewModel des Layout-Dialogs: setzt, speichert und entfernt die Layouts der <see cref="LayoutList"/>.
+		/// </summary>
+		public LayoutEditorViewModel()
+		{
+			Layouts = LayoutList.Instance;
+			RemoveLayoutCommand = new DelegateCommand(RemoveLayout, LayoutSelected);
+			SaveCurrentLayoutCommand = new DelegateCommand(SaveCurrentLayout, LayoutSelected);
+			SetLayoutCommand = new DelegateCommand(SetLayout, LayoutSelected);
+		}
 		public IEnumerable<string> Layouts { get; }
 		public ICommand RemoveLayoutCommand { get; private set; }
 		public ICommand SaveCurrentLayoutCommand { get; private set; }
 		public string SelectedLayoutName { get; set; }
 		public ICommand SetLayoutCommand { get; private set; }
-		private bool LayoutSelected() => true;
+		private bool LayoutSelected() => !string.IsNullOrEmpty(SelectedLayoutName);
 		private void RemoveLayout()
 		{
+			LayoutList.Instance.Remove(SelectedLayoutName);
 		}
 		private void SaveCurrentLayout()
 		{
+			LayoutList.Instance.SaveCurrentLayout(SelectedLayoutName);
 		}
 		private void SetLayout()
 		{
+			LayoutList.Instance.SetLayout(SelectedLayoutName);
 		}
 	}
 }
