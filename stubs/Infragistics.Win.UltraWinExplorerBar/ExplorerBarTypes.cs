@@ -150,6 +150,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             items = new UltraExplorerBarItemsCollection(this);
         }
 
+        public string Key { get; set; }
         public UltraExplorerBarItemsCollection Items { get { return items; } }
         internal UltraExplorerBar ExplorerBar { get; set; }
 
@@ -257,6 +258,15 @@ namespace Infragistics.Win.UltraWinExplorerBar
         internal UltraExplorerBarGroupsCollection(UltraExplorerBar bar)
         {
             this.bar = bar;
+        }
+
+        public UltraExplorerBarGroup Add(string key, string text)
+        {
+            UltraExplorerBarGroup group = new UltraExplorerBarGroup();
+            group.Key = key;
+            group.Text = text;
+            AddRange(new UltraExplorerBarGroup[] { group });
+            return group;
         }
 
         protected override void Attach(UltraExplorerBarGroup group)

@@ -1125,6 +1125,7 @@ namespace Talrovel.FortranInterpreter
         #region EtuWriteLn
         private int EtuWriteLn([MarshalAs(UnmanagedType.LPStr)] string stringFormattedText)
             {
+            TRACE(stringFormattedText);
             return 0;
             }
         #endregion

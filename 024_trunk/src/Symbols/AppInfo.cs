@@ -24,11 +24,11 @@ namespace Talrovel.Symbols.GUI
 
             string fn = DefaultName;
 
-            if (File.Exists(GetUserConfigPath() + "\\" + fn))
-                return GetUserConfigPath() + "\\" + fn;
+            if (File.Exists(GetUserConfigPath() + Path.DirectorySeparatorChar + fn))
+                return GetUserConfigPath() + Path.DirectorySeparatorChar + fn;
 
-            if (File.Exists(GetLocalConfigPath() + "\\" + fn))
-                return GetLocalConfigPath() + "\\" + fn;
+            if (File.Exists(GetLocalConfigPath() + Path.DirectorySeparatorChar + fn))
+                return GetLocalConfigPath() + Path.DirectorySeparatorChar + fn;
 
             return string.Empty;
         }
@@ -46,9 +46,9 @@ namespace Talrovel.Symbols.GUI
         public static string GetLocalConfigPath(bool create)
         {
             string dir = System.Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
-            dir += "\\" + Company;
-            dir += "\\" + Product;
-            dir += "\\" + Version;
+            dir += Path.DirectorySeparatorChar + Company;
+            dir += Path.DirectorySeparatorChar + Product;
+            dir += Path.DirectorySeparatorChar + Version;
 
             if (create && (!Directory.Exists(dir)))
                 Directory.CreateDirectory(dir);
@@ -70,9 +70,9 @@ namespace Talrovel.Symbols.GUI
         {
             string dir = System.Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
 
-            dir += "\\" + Company;
-            dir += "\\" + Product;
-            dir += "\\" + Version;
+            dir += Path.DirectorySeparatorChar + Company;
+            dir += Path.DirectorySeparatorChar + Product;
+            dir += Path.DirectorySeparatorChar + Version;
 
             if (create && (!Directory.Exists(dir)))
                 Directory.CreateDirectory(dir);
@@ -116,7 +116,7 @@ namespace Talrovel.Symbols.GUI
 
         public static void SaveState(string param, string val)
         {
-            string fn = GetUserConfigPath(true) + "\\" + Product + ".xml";
+            string fn = GetUserConfigPath(true) + Path.DirectorySeparatorChar + Product + ".xml";
             XmlDocument file = new XmlDocument();
             file.XmlResolver = null;
             XmlNode x = null;
@@ -140,7 +140,7 @@ namespace Talrovel.Symbols.GUI
         }
         public static string LoadState(string param)
         {
-            string fn = GetUserConfigPath(false) + "\\" + Product + ".xml";
+            string fn = GetUserConfigPath(false) + Path.DirectorySeparatorChar + Product + ".xml";
             if (!System.IO.File.Exists(fn))
                 return "";
 

@@ -21,7 +21,6 @@ namespace Talrovel.Util.ToolBars
 
                 if (current != null)
                 {
-                    current.ToolBars.Deactivate();
                     current.Deactivate();
                 }
                 if (value != null)

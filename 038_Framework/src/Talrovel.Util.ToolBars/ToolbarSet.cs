@@ -51,6 +51,7 @@ namespace Talrovel.Util.ToolBars
 
         internal void Deactivate()
         {
+            _toolBars.Deactivate();
         }
 
         internal ToolbarSet()

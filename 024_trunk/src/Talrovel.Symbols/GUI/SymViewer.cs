@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Text;
 using System.Windows.Forms;
 using Infragistics.Win;
@@ -364,14 +365,88 @@ namespace Talrovel.Symbols.GUI
             }
         }
 
+        /// <summary>
+        /// Creates the classic view: a button per symbol group of the current layer, its symbols in the button's menu.
+        /// </summary>
         public void CreateTree1()
         {
-           
+            Symbol current = this.currentSymbol;
+            this.MainPanel.Controls.Clear();
+            this.MainImageList.Images.Clear();
+            int x = 0, y = 0;
+            foreach (IGrouping<SymbolGroup, Symbol> group in GetSymbolGroups())
+            {
+                Symbol[] symbols = group.Where(s => s.FindLayer(symview.CurrentLayer)).ToArray();
+                if (symbols.Length == 0)
+                {
+                    continue;
+                }
+                DPNIButton button = new DPNIButton(this);
+                button.ImageList = this.MainImageList;
+                button.ContextMenu = new ContextMenu();
+                foreach (Symbol symbol in symbols)
+                {
+                    DPNIMenuItem item = new DPNIMenuItem(button, symbol, this.Font);
+                    item.ImageList = this.MainImageList;
+                    if (symbol.Bitmap != null)
+                    {
+                        this.MainImageList.Images.Add(symbol.Bitmap);
+                        item.ImageIndex = this.MainImageList.Images.Count - 1;
+                    }
+                    button.ContextMenu.MenuItems.Add(item);
+                }
+                button.Symbol = symbols[0];
+                button.ImageIndex = ((DPNIMenuItem)button.ContextMenu.MenuItems[0]).ImageIndex;
+                if (x > 0 && x + button.Width > this.MainPanel.Width)
+                {
+                    x = 0;
+                    y += button.Height;
+                }
+                button.Location = new System.Drawing.Point(x, y);
+                this.MainPanel.Controls.Add(button);
+                x += button.Width;
+            }
+            this.currentSymbol = current;
         }
-        
-        public void CreateTree2() {
 
-            
+        /// <summary>
+        /// Creates the grouped view (once): the favorites and a group per symbol group; shows the symbols of the current layer.
+        /// </summary>
+        public void CreateTree2() {
+            if (!Tree2Created) {
+                this.ebSymbols.Groups.Clear();
+                this.FavGroup = this.ebSymbols.Groups.Add("Favoriten", "Favoriten");
+                foreach (IGrouping<SymbolGroup, Symbol> group in GetSymbolGroups()) {
+                    UltraExplorerBarGroup ebg = this.ebSymbols.Groups.Add(group.Key.ID.ToString(), group.Key.Name);
+                    foreach (Symbol symbol in group) {
+                        UltraExplorerBarItem item = ebg.Items.Add(symbol.ID, symbol.Name);
+                        item.Tag = new SymbolContainer(symbol);
+                        item.ToolTipText = symbol.Name;
+                        item.Settings.AppearancesSmall.Appearance.Image = symbol.Bitmap;
+                        item.Settings.AppearancesLarge.Appearance.Image = symbol.Bitmap;
+                    }
+                }
+                this.LoadCollapsedGroups();
+                this.Tree2Created = true;
+            }
+
+            foreach (UltraExplorerBarGroup ebg in this.ebSymbols.Groups) {
+                bool visible = false;
+                foreach (UltraExplorerBarItem item in ebg.Items) {
+                    item.Visible = ((SymbolContainer)item.Tag).Symbol.FindLayer(symview.CurrentLayer);
+                    visible |= item.Visible;
+                }
+                ebg.Visible = visible;
+            }
+            this.LoadSymbolHits();
+        }
+
+        /// <summary>
+        /// Gets the visible symbols of the library by group, the groups and their symbols in their order.
+        /// </summary>
+        private IEnumerable<IGrouping<SymbolGroup, Symbol>> GetSymbolGroups()
+        {
+            return symview.library.Symbols.Where(s => s.Visible).OrderBy(s => s.Order).GroupBy(s => s.Group).OrderBy(g => g.Key.Order);
         }
 
         private void LoadCollapsedGroups() {

@@ -959,7 +959,7 @@ namespace Talrovel.Schemagenerator
 
 		private void Ctr_StrandCollection_Click(object sender, System.EventArgs e)
 		{
-		
+			MouseClickHandler(((MouseEventArgs)e).Button == MouseButtons.Right ? MouseEvents.ME_RightClick : MouseEvents.ME_LeftClick);
 		}
 
 	

@@ -143,6 +143,10 @@ namespace Talrovel.Util.WPF.Controls
 
         protected override void OnGotFocus(RoutedEventArgs e)
         {
+            base.OnGotFocus(e);
+            TextBox textBox = GetTemplateChild("PART_TextBox") as TextBox;
+            if (textBox != null)
+                textBox.Focus();
         }
 
     } 

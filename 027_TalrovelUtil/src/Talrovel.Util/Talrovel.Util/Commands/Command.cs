@@ -86,6 +86,7 @@ namespace Talrovel.Util.Commands
         public abstract void Execute(object parameter);
         protected void OnCanExecuteChanged()
         {
+            CommandManager.InvalidateRequerySuggested();
         }
         #endregion
 

@@ -156,6 +156,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 
         private void myDialog_Closing(object sender, CancelEventArgs e)
         {
+            clearFilter();
         }
     }
 }

@@ -34,6 +34,7 @@ namespace Talrovel.Util.ToolBars.ToolBarControls
 		private static void SelectedItemChanged(DependencyObject d,
 			DependencyPropertyChangedEventArgs e)
 		{
+			((ToolBarComboBox)d).OnPropertyChanged("SelectedItem");
 		}
 	}
 }

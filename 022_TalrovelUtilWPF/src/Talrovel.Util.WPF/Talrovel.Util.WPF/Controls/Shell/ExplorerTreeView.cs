@@ -137,10 +137,29 @@ namespace Talrovel.Util.WPF.Controls.Shell
 
         public void RefreshSelectedNode()
         {
+            RefreshNode(treeWnd.SelectedNode);
         }
 
         public void RefreshParentNode()
         {
+            RefreshNode(treeWnd.SelectedNode.Parent);
+        }
+
+        // Reads the sub folders of a node again (of My computer: the drives);
+        // the root node "All folders" holds My computer only
+        private void RefreshNode(TreeNode node)
+        {
+            if (node.Parent == null)
+                return;
+            ShellItem shellItem = (ShellItem)node.Tag;
+            string path = shellItem.FullPath;
+            node.Nodes.Clear();
+            foreach (string folder in path.Length > 0 ? Directory.GetDirectories(path) : Directory.GetLogicalDrives())
+            {
+                TreeNode folderNode = new TreeNode(new DirectoryInfo(folder).Name, 0, 0);
+                folderNode.Tag = new ShellItem(shellItem, NativeMethods.GetIdList(folder), shellDataCacheFull);
+                node.Nodes.Add(folderNode);
+            }
         }
 
         private System.ComponentModel.IContainer components;

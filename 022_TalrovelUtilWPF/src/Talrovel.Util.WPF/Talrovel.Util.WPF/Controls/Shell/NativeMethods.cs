@@ -41,6 +41,9 @@ namespace Talrovel.Util.WPF.Controls.Shell
         [DllImport("user32.dll")]
         internal static extern bool DestroyIcon(IntPtr hIcon);
 
+        [DllImport("shell32.dll", EntryPoint = "ILCreateFromPathW", CharSet = CharSet.Unicode)]
+        private static extern IntPtr ILCreateFromPath(string pszPath);
+
         internal static IdList GetDesktopIdList()
         {
             return GetSpecialFolderIdList(CSIDL_DESKTOP);
@@ -54,6 +57,11 @@ namespace Talrovel.Util.WPF.Controls.Shell
         internal static IdList GetControlPanelIdList()
         {
             return GetSpecialFolderIdList(CSIDL_CONTROLS);
+        }
+
+        internal static IdList GetIdList(string path)
+        {
+            return new IdList(ILCreateFromPath(path));
         }
 
         private static IdList GetSpecialFolderIdList(int csidl)
