@@ -262,6 +262,7 @@ namespace Talrovel.Util.WPF.Wizards
         // implementation
         protected virtual void showHelp()
         {
+            ApplicationCommands.Help.Execute(ActivePage, Keyboard.FocusedElement);
         }
 
 
