@@ -24,6 +24,12 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public double EndAngle { get; set; }
 
+        public override void TransformBy(Matrix3d transform)
+        {
+            Center = Center.TransformBy(transform);
+            Radius *= GetScale(transform);
+        }
+
         public override BoundingBox GetBoundingBox()
         {
             return new BoundingBox(new Point3d(Center.X - Radius, Center.Y - Radius, Center.Z), new Point3d(Center.X + Radius, Center.Y + Radius, Center.Z));

@@ -21,6 +21,12 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public double Height { get; set; }
 
+        public override void TransformBy(Matrix3d transform)
+        {
+            Position = Position.TransformBy(transform);
+            Height *= GetScale(transform);
+        }
+
         public override BoundingBox GetBoundingBox()
         {
             return new BoundingBox(Position, new Point3d(Position.X + Height * (Text ?? string.Empty).Length, Position.Y + Height, Position.Z));

@@ -42,6 +42,12 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public CadAttributeList Attributes { get; private set; }
 
+        public override void TransformBy(Matrix3d transform)
+        {
+            Position = Position.TransformBy(transform);
+            Scale *= GetScale(transform);
+        }
+
         public override BoundingBox GetBoundingBox()
         {
             if (!Block.Entities.Any())

@@ -20,6 +20,13 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public double RadiusY { get; set; }
 
+        public override void TransformBy(Matrix3d transform)
+        {
+            Center = Center.TransformBy(transform);
+            RadiusX *= GetScale(transform);
+            RadiusY *= GetScale(transform);
+        }
+
         public override BoundingBox GetBoundingBox()
         {
             return new BoundingBox(new Point3d(Center.X - RadiusX, Center.Y - RadiusY, Center.Z), new Point3d(Center.X + RadiusX, Center.Y + RadiusY, Center.Z));

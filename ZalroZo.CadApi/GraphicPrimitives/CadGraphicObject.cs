@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using Teigha.Geometry;
 using ZalroZo.CadApi.DocumentHandling;
 
 namespace ZalroZo.CadApi.GraphicPrimitives
@@ -52,6 +53,20 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         /// Die Ausdehnung des Objekts.
         /// </summary>
         public abstract BoundingBox GetBoundingBox();
+
+        /// <summary>
+        /// Transformiert das Objekt mit der Matrix (z.B. skaliert es um einen Punkt): seine Punkte werden transformiert,
+        /// seine Größen (Radien, Texthöhen, Maßstab) mit der Länge, auf die die Matrix eine Einheit bringt.
+        /// </summary>
+        public abstract void TransformBy(Matrix3d transform);
+
+        /// <summary>
+        /// Die Länge, auf die die Matrix eine Einheit bringt.
+        /// </summary>
+        protected static double GetScale(Matrix3d transform)
+        {
+            return Vector3d.XAxis.TransformBy(transform).Length;
+        }
 
         #region Fachdaten, erweiterte Daten und Bearbeitung
 

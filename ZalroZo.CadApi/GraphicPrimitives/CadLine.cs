@@ -166,7 +166,7 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         /// <summary>
         /// Transformiert die Linie.
         /// </summary>
-        public void TransformBy(Matrix3d transform)
+        public override void TransformBy(Matrix3d transform)
         {
             StartPoint = StartPoint.TransformBy(transform);
             EndPoint = EndPoint.TransformBy(transform);

@@ -14,6 +14,11 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public Point3d Position { get; set; }
 
+        public override void TransformBy(Matrix3d transform)
+        {
+            Position = Position.TransformBy(transform);
+        }
+
         public override BoundingBox GetBoundingBox()
         {
             return new BoundingBox(Position, Position);

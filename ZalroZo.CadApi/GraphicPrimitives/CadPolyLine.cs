@@ -19,6 +19,14 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public bool IsClosed { get; set; }
 
+        public override void TransformBy(Matrix3d transform)
+        {
+            for (int i = 0; i < Points.Count; i++)
+            {
+                Points[i] = Points[i].TransformBy(transform);
+            }
+        }
+
         public override BoundingBox GetBoundingBox()
         {
             return BoundingBox.FromPoints(Points);

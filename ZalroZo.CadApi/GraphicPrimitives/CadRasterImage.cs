@@ -40,6 +40,13 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public double PixelHeight { get; set; }
 
+        public override void TransformBy(Matrix3d transform)
+        {
+            InsertionPoint = InsertionPoint.TransformBy(transform);
+            PixelWidth *= GetScale(transform);
+            PixelHeight *= GetScale(transform);
+        }
+
         public override BoundingBox GetBoundingBox()
         {
             return new BoundingBox(InsertionPoint, new Point3d(InsertionPoint.X + Columns * PixelWidth, InsertionPoint.Y + Rows * PixelHeight, InsertionPoint.Z));

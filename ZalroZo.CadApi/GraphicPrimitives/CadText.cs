@@ -23,6 +23,12 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public string Text { get; set; }
 
+        public override void TransformBy(Matrix3d transform)
+        {
+            BasePoint = BasePoint.TransformBy(transform);
+            Height *= GetScale(transform);
+        }
+
         public override BoundingBox GetBoundingBox()
         {
             return new BoundingBox(BasePoint, new Point3d(BasePoint.X + Height * (Text ?? string.Empty).Length, BasePoint.Y + Height, BasePoint.Z));

@@ -11,6 +11,7 @@ namespace ZalroZo.Haustechnik {
     using ZalroZo.Haustechnik.LayerModel.Data;
     using ZalroZo.Haustechnik.Properties;
     using ZalroZo.Haustechnik.Services;
+    using ZalroZo.Haustechnik.Services.DrawingValidation;
     using ZalroZo.Haustechnik.ViewModels;
     using ZalroZo.Engine;
     using ZalroZo.Engine.PluginModel;
@@ -31,6 +32,7 @@ namespace ZalroZo.Haustechnik {
             container.RegisterInstance(context.HaustechnikService);
             container.RegisterInstance(context.LayerManager);
             container.RegisterType<IZoomOptionsViewModel, ZoomOptionsViewModel>(new ContainerControlledLifetimeManager());
+            container.RegisterType<DrawingValidationRule, EtagenValidationRule>(typeof(EtagenValidationRule).Name);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

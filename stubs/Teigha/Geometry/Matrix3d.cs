@@ -1,5 +1,5 @@
 // Stand-in for Teigha.Geometry.Matrix3d (ODA Teigha .NET, not served by any registry): a transformation of space.
-// Only the rotation and the alignment of coordinate systems the CAD parts build are offered, computed for real; the stand-in keeps the affine part (three rows
+// Only the rotation, the scaling and the alignment of coordinate systems the CAD parts build are offered, computed for real; the stand-in keeps the affine part (three rows
 // of four), the fourth row of every matrix it builds being (0,0,0,1). default(Matrix3d) is all zeros, as in Teigha.
 using System;
 
@@ -43,6 +43,17 @@ namespace Teigha.Geometry
                 r00, r01, r02, center.X - (r00 * center.X + r01 * center.Y + r02 * center.Z),
                 r10, r11, r12, center.Y - (r10 * center.X + r11 * center.Y + r12 * center.Z),
                 r20, r21, r22, center.Z - (r20 * center.X + r21 * center.Y + r22 * center.Z));
+        }
+
+        /// <summary>
+        /// The scaling by <paramref name="scaleAll"/> in every direction about <paramref name="center"/>.
+        /// </summary>
+        public static Matrix3d Scaling(double scaleAll, Point3d center)
+        {
+            return new Matrix3d(
+                scaleAll, 0, 0, center.X * (1 - scaleAll),
+                0, scaleAll, 0, center.Y * (1 - scaleAll),
+                0, 0, scaleAll, center.Z * (1 - scaleAll));
         }
 
         internal Point3d Transform(Point3d point)

@@ -49,11 +49,22 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
 
     #region Methods for options
 
+    /// <summary>
+    /// Setzt die Optionen der Regel auf ihre Vorgabe: die Regel ist aktiv.
+    /// </summary>
     public virtual void RestoreToDefaultOptions() {
+      Options = new ValidationRuleOption { IsEnabled = true };
     }
 
 
+    /// <summary>
+    /// Lädt die gespeicherten Optionen der Regel (unter ihrem Typnamen); ohne gespeicherte gilt die Vorgabe.
+    /// </summary>
     public virtual void LoadOptions() {
+      Options = UserRepository.GetObject<ValidationRuleOption>(GetType().FullName, false);
+      if (Options == null) {
+        RestoreToDefaultOptions();
+      }
     }
 
     #endregion
@@ -70,7 +81,12 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
       }
     }
 
+    /// <summary>
+    /// Speichert die Optionen der Regel unter ihrem Typnamen.
+    /// </summary>
     public void SaveOptions() {
+      UserRepository.SetObject(Options, GetType().FullName);
+      UserRepository.SaveRepository();
     }
 
     #endregion

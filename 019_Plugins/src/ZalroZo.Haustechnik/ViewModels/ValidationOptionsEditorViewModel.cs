@@ -1,5 +1,6 @@
 namespace ZalroZo.Haustechnik.ViewModels {
     using System.Collections.Generic;
+    using System.Linq;
     using System.Windows.Input;
     using System.Xml.Serialization;
     using ZalroZo.Engine.ViewModels;
@@ -10,8 +11,17 @@ namespace ZalroZo.Haustechnik.ViewModels {
     using Microsoft.Practices.Composite.Presentation.Events;
     using Unity;
     using VectorDraw.Professional.vdFigures;
+    using Talrovel.Util.Patterns.MVVM;
 
     public class ValidationOptionsEditorViewModel : DialogViewModel {
+        /// <summary>
+        /// Der Editor der Optionen der Regeln.
+        /// </summary>
+        public ValidationOptionsEditorViewModel(IEnumerable<DrawingValidationRule> validationRules) {
+            ValidationRules = validationRules.ToList();
+            LoadDefaultOptionsCommand = new DelegateCommand<object>(parameter => LoadDefaultOptions());
+        }
+
         #region Public Properties
 
         [XmlIgnore]
@@ -24,10 +34,11 @@ namespace ZalroZo.Haustechnik.ViewModels {
         #region
 
         internal void LoadDefaultOptions() {
-             
+            ValidationRules.ForEach(rule => rule.RestoreToDefaultOptions());
         }
 
         internal void SaveOptions() {
+            ValidationRules.ForEach(rule => rule.SaveOptions());
         }
 
         #endregion

@@ -13,15 +13,19 @@ namespace ZalroZo.Haustechnik.Commands
 
         public ConfigureValidationRulesCommand(DrawingValidator drawingValidator)
         {
-
+            _DrawingValidator = drawingValidator;
         }
         
         public override void GetUserInput(ref bool Cancel)
         {
         }
 
+        /// <summary>
+        /// Zeigt die Regeln der Zeichnungsprüfung mit ihren Optionen zum Bearbeiten.
+        /// </summary>
         public override void ExecuteNonInteractive()
         {
+            _DrawingValidator.EditValidationOptions(ComponentInterface.Instance.Resolve<ZalroZo.Engine.ViewModels.StudioDialogFactory>());
         }
     }
 }

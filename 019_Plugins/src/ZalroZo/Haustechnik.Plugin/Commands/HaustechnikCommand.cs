@@ -15,8 +15,12 @@ namespace ZalroZo.Haustechnik.Commands
         }
     }
 
+    /// <summary>
+    /// Der Befehl arbeitet an der aktiven Zeichnung.
+    /// </summary>
     public override void OnStartingCommand()
     {
+        CadDocument = Context.CurrentDocument;
     }
 
     HaustechnikProvider _HaustechnikProvider;

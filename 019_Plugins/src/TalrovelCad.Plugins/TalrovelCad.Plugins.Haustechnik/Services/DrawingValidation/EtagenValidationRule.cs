@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Entities.Building;
+using ZalroZo.Haustechnik.GebaeudeModel;
 using ZalroZo.Haustechnik.GewerkModel;
 
 namespace ZalroZo.Haustechnik.Services.DrawingValidation
@@ -30,12 +32,23 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
 
         public override void ValidateEntities(IEnumerable<CadEntity> zuPrüfendeEntities, GewerkViewModel zuPrüfendesGewerk)
             {   
-           
+            validationMessages.Clear();
+            _cadDocument = zuPrüfendesGewerk.CadDocument;
+            SetZuPruefendeEtagen();
+            ValidateDoppelteEtagennummern();
+            ValidateFortlaufendeNummerierung();
+            ValidateGeschosshoehe();
+            ValidateDeckendickeKleinerGeschosshoehe();
+            ValidiereBezugsetage();
+            ValidiereReferenzpunkte();
         }
 
         private void CreateSingleMessages(IEnumerable<EtagenEntity> etagen, string messageTemplate)
         {
-            
+            foreach (EtagenEntity etage in etagen)
+            {
+                validationMessages.Add(new DrawingValidationErrorMessage(string.Format(messageTemplate, etage.FloorNr), MessageTypeEnum.Error, etage, etage.ReferencePoint));
+            }
         }
 
         private IEnumerable<EtagenEntity> GetEtagenMitDeckendicke0()
@@ -50,14 +63,12 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
         /// <returns></returns>
         private IEnumerable<EtagenEntity> GetEtagenMitGeschosshoehe0()
         {
-            return null;
-            
+            return gp.Where(etage => etage.Hoehe == 0);
         }
 
         private IEnumerable<EtagenEntity> GetEtagenMitGeschosshoeheKleinerDeckendicke()
         {
-            return null;
-            
+            return gp.Where(etage => etage.Hoehe < etage.DeckenStaerke);
         }
 
         /// <summary>
@@ -66,7 +77,7 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
         /// <returns></returns>
         private IEnumerable<EtagenEntity> GetEtagenMitMehrfachVergebenenNummern()
         {
-            return null;
+            return ZuPruefendeEtagen.Where(etage => gp.Count(geometrie => geometrie.FloorNr == etage.FloorNr) > 1);
         }
 
 
@@ -76,7 +87,8 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
         /// </summary>
         private void SetZuPruefendeEtagen()
         {
-
+            gp = _cadDocument.Entities.Find<EtagenEntity>().ToList();
+            ZuPruefendeEtagen = gp.GroupBy(etage => etage.FloorNr).Select(etagen => etagen.First()).OrderBy(etage => etage.FloorNr).ToList();
         }
 
         /// <summary>
@@ -84,8 +96,7 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
         /// </summary>
         private void ValidateDeckendickeKleinerGeschosshoehe()
         {
-            
-
+            CreateSingleMessages(GetEtagenMitGeschosshoeheKleinerDeckendicke(), "Die Deckendicke der Etage {0} ist größer als ihre Geschosshöhe.");
         }
 
         /// <summary>
@@ -93,12 +104,16 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
         /// </summary>
         private void ValidateDoppelteEtagennummern()
         {
-            
+            CreateSingleMessages(GetEtagenMitMehrfachVergebenenNummern(), "Die Etagennummer {0} ist mehrfach vergeben.");
         }
 
+        /// <summary>
+        /// Prüft, ob die Etagen ohne Lücke nummeriert sind: unter jeder Etage außer der untersten liegt die Etage mit der nächstkleineren Nummer.
+        /// </summary>
         private void ValidateFortlaufendeNummerierung()
         {
-           
+            CreateSingleMessages(ZuPruefendeEtagen.Skip(1).Where(etage => !ZuPruefendeEtagen.Any(darunter => darunter.FloorNr == etage.FloorNr - 1)),
+                "Unter der Etage {0} fehlt eine Etage: die Nummerierung ist nicht fortlaufend.");
         }
 
         /// <summary>
@@ -106,8 +121,7 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
         /// </summary>
         private void ValidateGeschosshoehe()
         {
-          
-
+            CreateSingleMessages(GetEtagenMitGeschosshoehe0(), "Die Geschosshöhe der Etage {0} ist 0.");
         }
 
         /// <summary>
@@ -115,12 +129,19 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
         /// </summary>
         private void ValidiereBezugsetage()
         {
-
+            var gebaeude = new Gebaeude(_cadDocument);
+            if (ZuPruefendeEtagen.Any() && !ZuPruefendeEtagen.Any(etage => etage.FloorNr == gebaeude.BezugsGeschossnummer))
+            {
+                validationMessages.Add(new DrawingValidationErrorMessage(string.Format("Die Bezugsetage {0} ist nicht erfasst.", gebaeude.BezugsGeschossnummer), MessageTypeEnum.Error, Enumerable.Empty<CadEntity>()));
+            }
         }
-        
+
+        /// <summary>
+        /// Prüft, ob in einer Etage mehr als ein Referenzpunkt liegt.
+        /// </summary>
         private void ValidiereReferenzpunkte()
         {
-            
+            CreateSingleMessages(ZuPruefendeEtagen.Where(etage => etage.GetReferencePoints().Count() > 1), "In der Etage {0} liegt mehr als ein Referenzpunkt.");
         }
     }
 }

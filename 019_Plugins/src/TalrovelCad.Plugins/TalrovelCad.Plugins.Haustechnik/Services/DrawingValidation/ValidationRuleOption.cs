@@ -15,12 +15,13 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
             set
             {
                 _IsEnabled = value;
+                OnPropertyChanged("IsEnabled");
             }
         }
 
         protected void OnPropertyChanged(string propertyName)
         {
-         
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
 
         #region INotifyPropertyChanged Members

@@ -1,0 +1,181 @@
+using System;
+using System.IO;
+using System.Linq;
+using Product.Tests.Product;
+using Talrovel.Services.Persistence;
+using Talrovel.Services.UserInterface;
+using Talrovel.Services.UserInterface.StandardDialogs;
+using Teigha.Geometry;
+using Unity;
+using VectorDraw.Professional.Components;
+using VectorDraw.Professional.vdFigures;
+using VectorDraw.Professional.vdObjects;
+using Xunit;
+using ZalroZo;
+using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.CadApi.Services.CadApi;
+using ZalroZo.Engine.Services.MessageLogger;
+using ZalroZo.Engine.ServiceLocator;
+using ZalroZo.Engine.ViewModels;
+using ZalroZo.EntityModel;
+using ZalroZo.Haustechnik.Entities.Building;
+using ZalroZo.Haustechnik.LayerModel.Data;
+using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
+using ZalroZo.Haustechnik.Services.DrawingValidation;
+using ZalroZo.Haustechnik.ViewModels;
+
+namespace Product.Tests.Haustechnik
+{
+    /// <summary>
+    /// The commands of the base Haustechnik plug-in (019) run by name in the studio on a drawing in memory: the export,
+    /// the scaling, and the drawing validation with the floors' rule and its options.
+    /// </summary>
+    [Collection("ApplicationCore")]
+    public class HaustechnikCommandTests : IDisposable
+    {
+        private readonly string _directory = Path.Combine(Path.GetTempPath(), "HaustechnikCommands" + Guid.NewGuid().ToString("N"));
+        private readonly ApplicationCore _core;
+
+        public HaustechnikCommandTests()
+        {
+            Directory.CreateDirectory(_directory);
+            _core = Studio.StudioPluginFolderTests.StartInStudioFolder();
+            // The studio's main window registers its progress indicator; the user's settings go to a fresh repository.
+            _core.Container.RegisterInstance<IProgressIndicator>(new Fortschritt());
+            _core.Container.RegisterInstance<IUserRepository>(new UserRepository(Path.Combine(_directory, "User.storage")));
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_directory, true);
+        }
+
+        private CadDocument OpenDrawing(CadDocument drawing)
+        {
+            _core.DocumentWorkspace = new CadDocumentWorkspace(new CadApplication { ActiveDocument = drawing });
+            return drawing;
+        }
+
+        [Fact]
+        public void TheExportWritesTheDrawingWithTheLayersOfTheChosenMapping()
+        {
+            // The drawing's file, as the VectorDraw stand-in writes it.
+            var file = new vdDocumentComponent();
+            var layer = new vdLayer("TWW");
+            file.Layers.AddItem(layer);
+            file.Model.Entities.AddItem(new vdText { TextString = "Warmwasser", Layer = layer });
+            string input = Path.Combine(_directory, "Grundriss.dwg");
+            file.SaveAs(input, VectorDraw.Professional.Constants.enumDrawingType.vdDrawingDwg,
+                VectorDraw.Professional.vdPrimaries.vdConstants.vdWriteDrawingTypes.VectorDrawR15Dwg);
+            OpenDrawing(new CadDocument { Name = input });
+            // The customer's mapping in the Haustechnik's data folder.
+            var mappings = new LayerMappings();
+            mappings.LayerMapping.Add(new LayerMapping { DenCadLayerId = "TWW", UserDefinedLayerId = "Warmwasser" });
+            mappings.SaveToFile(Path.Combine(_directory, "Kunde.layermapping.xml"));
+            _core.Container.Resolve<HaustechnikToolbarViewModel>().DatenOrdner = _directory;
+            _core.Container.RegisterInstance<IPropertyDialog>(new Dialogantwort(dialog =>
+            {
+                var exporter = (DrawingExporterViewModel)dialog;
+                exporter.ActiveMappingTable = exporter.MappingTablesCollection.Single(table => table.MappingName == "Kunde");
+                exporter.ExportFileName = Path.Combine(_directory, "Export");
+            }));
+
+            Assert.True(_core.CommandManager.ExecuteCommand("ExportDrawing"));
+
+            var exported = new vdDocumentComponent();
+            exported.Open(Path.Combine(_directory, "Export.dwg"));
+            Assert.Equal("Warmwasser", exported.Model.Entities.Single().Layer.Name);
+            Assert.DoesNotContain("TWW", exported.Layers.Select(l => l.Name));
+        }
+
+        [Fact]
+        public void ScaleDrawingScalesTheObjectsByTheFactorOfADistanceAndItsLengthInTheDrawing()
+        {
+            CadDocument drawing = OpenDrawing(new CadDocument());
+            var line = new CadLine("TW", new Point3d(0, 0, 0), new Point3d(200, 100, 0));
+            var circle = new CadCircle(new Point3d(100, 0, 0), 50);
+            drawing.ModelSpace.AddGraphicObject(line);
+            drawing.ModelSpace.AddGraphicObject(circle);
+            // The user measured 500 units for a wall 5 m long.
+            _core.Container.RegisterInstance<IPropertyDialog>(new Dialogantwort(dialog =>
+            {
+                ScaleItem manuell = ((ScaleSelectionViewModel)dialog).ManualScaleItem;
+                manuell.Length = 5;
+                manuell.CadDistance = 500;
+                manuell.IsChecked = true;
+            }));
+
+            Assert.True(_core.CommandManager.ExecuteCommand("ScaleDrawing"));
+
+            Assert.Equal(new Point3d(2, 1, 0), line.EndPoint);
+            Assert.Equal(new Point3d(1, 0, 0), circle.Center);
+            Assert.Equal(0.5, circle.Radius, 10);
+        }
+
+        [Fact]
+        public void TheFloorValidationReportsADoubledNumberAGapAndAFloorHeightOf0AndNothingForAGoodBuilding()
+        {
+            IMessageLoggerService messageLog = _core.Container.Resolve<IMessageLoggerService>();
+            var validator = _core.Container.Resolve<DrawingValidator>();
+
+            Validate(validator, new EtagenEntity(0, 0, 3), new EtagenEntity(1, 3, 3), new EtagenEntity(1, 3, 3), new EtagenEntity(2, 6, 0), new EtagenEntity(4, 6, 3));
+            Assert.Equal(new[] { "Die Etagennummer 1 ist mehrfach vergeben.", "Unter der Etage 4 fehlt eine Etage: die Nummerierung ist nicht fortlaufend.", "Die Geschosshöhe der Etage 2 ist 0." },
+                messageLog.Messages.Select(message => message.Text));
+            messageLog.Clear();
+            Validate(validator, new EtagenEntity(0, 0, 3), new EtagenEntity(1, 3, 3) { DeckenStaerke = 0.3 }, new EtagenEntity(2, 6, 3));
+            Assert.Empty(messageLog.Messages);
+        }
+
+        [Fact]
+        public void ConfigureDrawingValidationSavesTheRulesOptionsThatTheNextValidatorReadsBack()
+        {
+            OpenDrawing(new CadDocument());
+            _core.Container.RegisterInstance<IPropertyDialog>(new Dialogantwort(dialog =>
+                ((ValidationOptionsEditorViewModel)dialog).ValidationRules.OfType<EtagenValidationRule>().Single().Options.IsEnabled = false));
+
+            Assert.True(_core.CommandManager.ExecuteCommand("ConfigureDrawingValidation"));
+
+            Assert.False(_core.Container.Resolve<DrawingValidator>().ValidationRules.OfType<EtagenValidationRule>().Single().Options.IsEnabled);
+        }
+
+        /// <summary>
+        /// Validates a drawing of the floors for the Trinkwasser trade, set up for the drawing.
+        /// </summary>
+        private static void Validate(DrawingValidator validator, params EtagenEntity[] etagen)
+        {
+            var drawing = new CadDocument();
+            foreach (EtagenEntity etage in etagen)
+            {
+                etage.Gebaeudebreite = 20.0;
+                ServiceLocatorEngine.Instance.GetService<CadEntityManager>(drawing).AddEntity(etage);
+            }
+            var trinkwasser = new TrinkwasserGewerkViewModel();
+            trinkwasser.Initialize(drawing);
+            validator.ValidateDrawing(drawing, trinkwasser);
+        }
+
+        /// <summary>
+        /// The studio's property dialog: the user enters the values and clicks OK.
+        /// </summary>
+        private class Dialogantwort : IPropertyDialog
+        {
+            private readonly Action<object> _eingabe;
+
+            public Dialogantwort(Action<object> eingabe)
+            {
+                _eingabe = eingabe;
+            }
+
+            public void EditObject(object obj, string title = null, string description = null)
+            {
+                _eingabe(obj);
+                ((DialogViewModel)obj).OKCommand.Execute(null);
+            }
+
+            public void EditObjects(object[] objects, string title = null, string description = null)
+            {
+            }
+        }
+    }
+}
