@@ -7,6 +7,7 @@ using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.Haustechnik.ExtensionMethods;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace ZalroZo.Haustechnik.Errors
 {
@@ -49,11 +50,13 @@ namespace ZalroZo.Haustechnik.Errors
         public TalrovelInterfaceMessage(CadDocument cadDocument, string text, MessageLevel level)
         {
             this._cadDocumentReference = new WeakReference(cadDocument);
+            this.Text = text;
         }
 
         public TalrovelInterfaceMessage(CadDocument cadDocument, string text, MessageLevel level, IEnumerable<Talrovel.Interface.Global.TalrovelSelectedObject> selectedObjects)
+            : this(cadDocument, text, level)
         {
-            this._cadDocumentReference = new WeakReference(cadDocument);
+            this.SelectedObjects = selectedObjects.ToArray();
         }
 
         /// <summary>
@@ -77,9 +80,15 @@ namespace ZalroZo.Haustechnik.Errors
             this._cadDocumentReference = new WeakReference(cadDocument);
         }
 
+        /// <summary>
+        /// Wählt die Objekte, die zum Fehler geführt haben, in der Zeichnung aus.
+        /// </summary>
         public override void OnMessageClick(object sender)
         {
-
+            CadDocument cadDocument = this.CadDocument;
+            if (cadDocument == null || this.SelectedObjects == null)
+                return;
+            cadDocument.SelectMarker(this.SelectedObjects.Select(selectedObject => new ObjectLink(selectedObject.ProjectGuid + "_" + selectedObject.ProjectVersion + "_" + selectedObject.Type + selectedObject.Id)));
         }
 
 

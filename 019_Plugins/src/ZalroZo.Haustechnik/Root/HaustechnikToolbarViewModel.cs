@@ -649,8 +649,15 @@ namespace ZalroZo.Haustechnik.ViewModels
             _CadDocument.DocumentManager.UnLock(_CadDocument);
         }
 
+        ///<summary>
+        ///Stellt die Zeichnungseinstellungen auf den Zeichnungstyp des aktiven Gewerks und das Projekt ein und speichert sie in der Zeichnung.
+        ///</summary>
         void SetDrawingTypeSettings()
         {
+            if (AktivesGewerk != null) Settings.Gewerk = AktivesGewerk.Settings.Gewerk;
+            Settings.ProjectName = TalrovelProjectName;
+            DrawingSettingsViewModel.Settings = Settings;
+            Settings.Save(_CadDocument);
         }
 
         #endregion

@@ -1,3 +1,5 @@
+using Talrovel.Interface.DPNI;
+using Unity;
 using ZalroZo.CadApi;
 using ZalroZo.Engine.CommandModel;
 
@@ -11,8 +13,12 @@ namespace ZalroZo.Haustechnik.Commands
         {
         }
 
+        /// <summary>
+        /// Zeigt den VDI-Manager der Rohrnetzberechnung (DPNI).
+        /// </summary>
         public override void ExecuteNonInteractive()
         {
+            ((IDPNIManager)ApplicationCore.Current.Container.Resolve<object>("Talrovel.Manager.DPNI")).ShowVDIManager();
         }
     }
 }

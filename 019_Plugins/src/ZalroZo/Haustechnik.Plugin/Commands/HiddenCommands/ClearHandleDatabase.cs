@@ -13,14 +13,22 @@ namespace ZalroZo.Haustechnik.Commands.Hidden
 
         public RemoveHandle(IInputBox inputBox)
         {
+            _inputBox = inputBox;
         }
 
         public override void GetUserInput(ref bool Cancel)
         {
+            string handle = _inputBox.GetString("Handle", "Handle entfernen");
+            Cancel = string.IsNullOrEmpty(handle);
+            _handle = new CadHandle(handle);
         }
 
+        /// <summary>
+        /// Löscht das Grafikobjekt mit dem Handle aus der Zeichnung.
+        /// </summary>
         public override void ExecuteNonInteractive()
         {
+            CadDocument.ModelSpace.GetGraphicObject(_handle).Erase();
         }
     }
 }

@@ -13,14 +13,23 @@ namespace ZalroZo.Haustechnik.Commands.Hidden
 
         public ShowEntityCommand(IInputBox inputBox)
         {
+            _InputBox = inputBox;
         }
 
         public override void GetUserInput(ref bool Cancel)
         {
+            string handle = _InputBox.GetString("Handle", "Objekt zeigen");
+            Cancel = string.IsNullOrEmpty(handle);
+            _handle = new CadHandle(handle);
         }
 
+        /// <summary>
+        /// Zeigt das Objekt mit dem Handle hervorgehoben in der Mitte der Zeichnung.
+        /// </summary>
         public override void ExecuteNonInteractive()
         {
+            CadDocument.Zoom(_handle);
+            CadDocument.HighLight(_handle);
         }
     }
 }
