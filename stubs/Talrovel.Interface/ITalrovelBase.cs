@@ -1,5 +1,7 @@
 // Stand-in for Talrovel.Interface.ITalrovelBase (the Talrovel calculation program is not in this repository): the
-// host object through which the plug-ins reach the program's projects, its document and its dialog events.
+// host object through which the plug-ins reach the program's projects, its document, its dialog events and the DPNI
+// object (the pipe network in the calculation) of each module.
+using System.Collections.Generic;
 using Talrovel.Interface.DPNI;
 using Talrovel.Interface.ProjectServices;
 
@@ -38,5 +40,50 @@ namespace Talrovel.Interface
         event ActiveProjectChangedEventHandler ActiveProjectChanged;
 
         event CloseDialogEventHandler CloseDialog;
+
+        /// <summary>
+        /// The DPNI object of the module <paramref name="modulId"/> (of a trade): its pipe network in the calculation.
+        /// </summary>
+        IDenDPNI GetDPNI(int modulId);
+    }
+
+    /// <summary>
+    /// The Talrovel program without the program: one DPNI object per module, holding the pipe data it is given; no
+    /// projects, no shared services, no dialogs.
+    /// </summary>
+    public class TalrovelBase : ITalrovelBase
+    {
+        private readonly Dictionary<int, IDenDPNI> _dpnis = new Dictionary<int, IDenDPNI>();
+        private readonly TalrovelDocument _document = new TalrovelDocument();
+
+        public ITalrovelProjects Projects
+        {
+            get { return null; }
+        }
+
+        public TalrovelDocument Document
+        {
+            get { return _document; }
+        }
+
+        public ITalrovelServices Services
+        {
+            get { return null; }
+        }
+
+        public event ActiveProjectChangedEventHandler ActiveProjectChanged { add { } remove { } }
+
+        public event CloseDialogEventHandler CloseDialog { add { } remove { } }
+
+        public IDenDPNI GetDPNI(int modulId)
+        {
+            IDenDPNI dpni;
+            if (!_dpnis.TryGetValue(modulId, out dpni))
+            {
+                dpni = new DenDPNI(modulId.ToString());
+                _dpnis.Add(modulId, dpni);
+            }
+            return dpni;
+        }
     }
 }

@@ -149,7 +149,7 @@ namespace ZalroZo.Haustechnik.GewerkModel {
 		/// <returns></returns>
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public virtual IEnumerable<CadEntity> GetAllEntitiesFromGewerk(ZalroZo.CadApi.DocumentHandling.CadDocument cadDocument) { 
-			return Enumerable.Empty<CadEntity>();
+			return cadDocument.Entities.Find<CadEntity>().Where(entity => LogicalLayers.Instance.IsLayerFromGewerk(entity.LayerID, GewerkId));
 		}
 
 		public virtual void InitializeGewerk() {

@@ -32,6 +32,8 @@ namespace ZalroZo.Haustechnik {
             container.RegisterInstance(context.HaustechnikService);
             container.RegisterInstance(context.LayerManager);
             container.RegisterType<IZoomOptionsViewModel, ZoomOptionsViewModel>(new ContainerControlledLifetimeManager());
+            // Das Talrovel-Berechnungsprogramm, an das die Gewerke ihre Rohrnetze übergeben (hier sein Stand-in).
+            container.RegisterType<Talrovel.Interface.ITalrovelBase, Talrovel.Interface.TalrovelBase>(new ContainerControlledLifetimeManager());
             container.RegisterType<DrawingValidationRule, EtagenValidationRule>(typeof(EtagenValidationRule).Name);
         }
 

@@ -11,6 +11,7 @@ namespace Talrovel.Interface.DPNI
     {
         private readonly SymbolBounds _symbolBounds = new SymbolBounds();
         private readonly List<Representation> _representations = new List<Representation>();
+        private readonly Dictionary<string, string> _values = new Dictionary<string, string>();
 
         /// <summary>
         /// A new object of the class <paramref name="cls"/> for <paramref name="pipeData"/>, with one (empty)
@@ -66,6 +67,14 @@ namespace Talrovel.Interface.DPNI
         public List<Representation> Representations
         {
             get { return _representations; }
+        }
+
+        /// <summary>
+        /// The object's values by name: those handed to the calculation and those it calculated.
+        /// </summary>
+        public Dictionary<string, string> Values
+        {
+            get { return _values; }
         }
     }
 

@@ -1,5 +1,5 @@
 // Stand-in for Talrovel.Interface.Global.IMsg (the Talrovel calculation program is not in this repository): a message
-// of the program; its callers take it and read nothing from it.
+// of the program; its callers read its text.
 namespace Talrovel.Interface.Global
 {
     /// <summary>
@@ -7,5 +7,9 @@ namespace Talrovel.Interface.Global
     /// </summary>
     public interface IMsg
     {
+        /// <summary>
+        /// The message's text.
+        /// </summary>
+        string Text { get; }
     }
 }

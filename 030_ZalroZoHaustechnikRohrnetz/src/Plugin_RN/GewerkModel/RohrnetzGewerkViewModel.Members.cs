@@ -2,11 +2,14 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Interface;
 using Talrovel.Interface.DPNI;
-using Unity;
+using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
+using ZalroZo.Haustechnik.ViewModels.ModuleFunctions;
+using ZalroZo.CadApi;
+using ZalroZo.CadApi.DocumentHandling;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 {
@@ -32,10 +35,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
         protected abstract IDenDPNI GetDPNI();
 
         /// <summary>
-        /// Das Talrovel-Berechnungsprogramm, an das das Gewerk seine Rohrnetze übergibt.
+        /// Das Talrovel-Berechnungsprogramm, an das das Gewerk seine Rohrnetze übergibt (aus dem Container der Anwendung).
         /// </summary>
-        [Dependency]
-        public ITalrovelBase TalrovelBase { get; set; }
+        public ITalrovelBase TalrovelBase
+        {
+            get { return ComponentInterface.Instance.Resolve<ITalrovelBase>(); }
+        }
 
         /// <summary>
         /// Die Id des Gewerks im Talrovel-Berechnungsprogramm (die Modul-Id seiner Dialoge).
@@ -65,15 +70,30 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
         #region Services
 
         /// <summary>
-        /// Das Meldungsprotokoll, in das die Befehle des Gewerks schreiben.
+        /// Das Meldungsprotokoll, in das die Befehle des Gewerks schreiben (aus dem Container der Anwendung).
         /// </summary>
-        [Dependency]
-        public IMessageLoggerService MessageLogger { get; set; }
+        public IMessageLoggerService MessageLogger
+        {
+            get { return ComponentInterface.Instance.Resolve<IMessageLoggerService>(); }
+        }
 
         /// <summary>
         /// Die Funktionen des Gewerks (z.B. der <see cref="RohrnetzProvider"/>).
         /// </summary>
         public object GewerkFunctions { get; set; }
+
+        /// <summary>
+        /// Richtet das Gewerk für die Zeichnung ein: es folgt ihren Änderungen und den Dialogen der Rohrnetzberechnung, und
+        /// seine Funktion ist die Rohrnetzberechnung in der Zeichnung.
+        /// </summary>
+        public override void Initialize(CadDocument cadDocument)
+        {
+            base.Initialize(cadDocument);
+            cadDocument.ModelSpace.GraphicObjectAdded += (sender, e) => Drawing_ObjectModified(sender, new DrawingObjectEventArgs(e.GraphicObject));
+            cadDocument.ModelSpace.GraphicObjectRemoved += (sender, e) => Drawing_ObjectErased(sender, new DrawingObjectEventArgs(e.GraphicObject));
+            TalrovelBase.CloseDialog += TalrovelBase_CloseDialog;
+            GewerkFunctions = new GewerkFunctionCollection(new RohrnetzProvider(this));
+        }
 
         /// <summary>
         /// Der Standardlayer für Ventile und Armaturen des Gewerks: der erste Layer des Gewerks.

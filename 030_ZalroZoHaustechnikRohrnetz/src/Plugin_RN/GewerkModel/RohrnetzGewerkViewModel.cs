@@ -62,18 +62,32 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         private void TalrovelBase_CloseDialog(int ModulID, DpniDialog dialog)
         {
+            if (ModulID == RohrnetzGewerkId)
+            {
+                OnStateChanged();
+            }
         }
 
         private void Drawing_ObjectErased(object sender, DrawingObjectEventArgs e)
         {
+            HandleDrawingModification(e.GraphicObject.LayerID);
         }
 
         private void Drawing_ObjectModified(object sender, DrawingObjectEventArgs e)
         {
+            HandleDrawingModification(e.GraphicObject.LayerID);
         }
 
+        /// <summary>
+        /// Eine Änderung auf einem Layer des Gewerks macht das erfasste und berechnete Rohrnetz ungültig.
+        /// </summary>
         private void HandleDrawingModification(string layerId)
         {
+            if (LogicalLayers.Instance.IsLayerFromGewerk(layerId, GewerkId))
+            {
+                IstErfasst = false;
+                IsCalculated = false;
+            }
         }
 
         #endregion
@@ -84,6 +98,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         public void ErstelleStrangschema()
         {
+            ExecuteCommand("StartSchemaGenerator");
         }
         #endregion
 
@@ -91,6 +106,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         public void ShowCatalogManager()
         {
+            ExecuteCommand("ShowVdiManager");
         }
 
         #endregion
@@ -115,6 +131,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         public void CreateDrawimngFromPipeData()
         {
+            new EntityDataToPipeDataConverter(CadDocument, Settings, GewerkId, Dpni.PipeData).ConvertPipeDataToDrawing();
         }
         #endregion
 
@@ -122,17 +139,20 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         public void SearchAndReplace()
         {
+            CadDocument.SendCommand("_FIND");
         }
         #endregion
         #region LöscheBeschriftung
         internal void LöscheBeschriftung()
         {
+            ExecuteCommand("DeleteAllLabels");
         }
         #endregion
         #region EditDachablaeufe
 
         public void EditDachablaeufe()
         {
+            ExecuteCommand("EditRoofDrain");
         }
         #endregion
 
@@ -140,6 +160,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         public void EditLabelingOptions()
         {
+            ExecuteCommand("EditLabellingOptions");
         }
         #endregion
 
@@ -159,8 +180,17 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         public void Print()
         {
+            ExecuteCommand("PrintDocument");
         }
         #endregion
+
+        /// <summary>
+        /// Führt den Befehl des Studios mit dem Namen aus.
+        /// </summary>
+        private static void ExecuteCommand(string name)
+        {
+            ApplicationCore.Current.CommandManager.ExecuteCommand(name);
+        }
 
         #endregion
 

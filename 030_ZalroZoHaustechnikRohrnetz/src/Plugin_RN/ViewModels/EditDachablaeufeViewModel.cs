@@ -1,5 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
+using Talrovel.Services.UserInterface.StandardDialogs;
+using ZalroZo.Engine.CommandModel;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 
@@ -14,6 +16,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.ViewModels
             var iter = DachablaufList.Select(d=> d.Entity).AsParallel();
             foreach (var dachablauf in iter)
 	        {
+	            ComponentInterface.Instance.Resolve<IPropertyDialog>().EditObject(dachablauf, dachablauf.LocalizedEntityTypeName);
 	        }
         }
     }

@@ -73,6 +73,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         /// Der Strang, zu dem das Bauteil gehört.
         /// </summary>
         [Category("Technische Daten")]
+        [TechnicalDataSerialization("Strang")]
         public string StrangId { get; set; }
 
         /// <summary>
@@ -160,6 +161,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         /// Die Nennweite (DN) des Bauteils.
         /// </summary>
         [Category("Technische Daten")]
+        [TechnicalDataSerialization("DN")]
         public string DN { get; set; }
 
         /// <summary>

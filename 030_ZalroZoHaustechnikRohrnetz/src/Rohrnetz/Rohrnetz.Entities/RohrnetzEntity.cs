@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Windows;
 using System.Xml.Serialization;
 using ZalroZo.CadApi;
@@ -310,9 +312,16 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
             return false;
         }
 
+        /// <summary>
+        /// Die technischen Daten des Bauteils (seine Eigenschaften mit <see cref="TechnicalDataSerializationAttribute"/>) als
+        /// Text: "Id=Wert" je Eigenschaft, getrennt durch ";".
+        /// </summary>
         public string GetSerializedTechnicalData()
         {
-            return string.Empty;
+            return string.Join(";", GetType().GetProperties()
+                .Select(property => new { Property = property, Serialization = property.GetCustomAttribute<TechnicalDataSerializationAttribute>() })
+                .Where(daten => daten.Serialization != null)
+                .Select(daten => daten.Serialization.ID + "=" + string.Format(CultureInfo.InvariantCulture, daten.Serialization.FormatString, daten.Property.GetValue(this, null))));
         }
 
         public override void LoadPropertiesFromSymbolLibrary(List<string> symbolFlags)

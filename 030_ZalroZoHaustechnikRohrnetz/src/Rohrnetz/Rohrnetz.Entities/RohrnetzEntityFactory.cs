@@ -8,7 +8,9 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
     {
         public override Type GetEntityType(CadGraphicObject cadObject)
         {
-            return null;
+            if (IsRohrsegmentEntity(cadObject)) return typeof(RohrsegmentEntity);
+            var bauteil = cadObject.EntityMetadataProvider == null ? null : cadObject.EntityMetadataProvider.Entity as RohrnetzEntity;
+            return bauteil == null ? null : bauteil.GetType();
         }
 
         public override bool CanCreateEntity(string targetEntityClassId, CadGraphicObject fromCadObject)

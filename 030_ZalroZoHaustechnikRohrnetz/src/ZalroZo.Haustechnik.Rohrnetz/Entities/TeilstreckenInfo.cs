@@ -108,7 +108,14 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 		/// </summary>
 		public void AddTeilstreckendaten(RohrnetzBaseEntity rohrnetzEntity)
 		{
-
+			if (DatenFuerKompletteTeilstreckeUebernehmen)
+			{
+				rohrnetzEntity.Teilstreckendaten = this;
+				return;
+			}
+			rohrnetzEntity.Teilstreckendaten.LaengeInMetern += LaengeInMetern;
+			rohrnetzEntity.Teilstreckendaten.AnzahlWinkel45Grad += AnzahlWinkel45Grad;
+			rohrnetzEntity.Teilstreckendaten.AnzahlWinkel90Grad += AnzahlWinkel90Grad;
 		}
 
 		public override string ToString()

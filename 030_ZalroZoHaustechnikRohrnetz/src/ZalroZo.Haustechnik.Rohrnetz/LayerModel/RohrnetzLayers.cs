@@ -8,7 +8,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(DENDOBJ)];
             }
         }
 
@@ -16,7 +16,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(TWOBJ)];
             }
         }
 
@@ -24,7 +24,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(TW)];
             }
         }
 
@@ -32,7 +32,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(TWW)];
             }
         }
 
@@ -40,7 +40,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(TWZ)];
             }
         }
 
@@ -48,7 +48,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(AWOBJ)];
             }
         }
 
@@ -56,7 +56,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(SW)];
             }
         }
 
@@ -64,7 +64,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(RW)];
             }
         }
 
@@ -72,7 +72,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(LT)];
             }
         }
 
@@ -80,7 +80,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(AMW)];
             }
         }
 
@@ -88,7 +88,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(DR)];
             }
         }
 
@@ -96,7 +96,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(NE)];
             }
         }
 
@@ -104,7 +104,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(HZOBJ)];
             }
         }
 
@@ -112,7 +112,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(HZ_VL)];
             }
         }
 
@@ -120,7 +120,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(HZ_RL)];
             }
         }
 
@@ -128,7 +128,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(NGOBJ)];
             }
         }
 
@@ -136,7 +136,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(NG)];
             }
         }
 
@@ -144,7 +144,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(GS)];
             }
         }
 
@@ -152,7 +152,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.LayerModel
         {
             get
             {
-                return null;
+                return LogicalLayers.Instance[nameof(Beschriftung)];
             }
         }
     }

@@ -20,6 +20,19 @@ namespace ZalroZo.Haustechnik.ViewModels.ModuleFunctions
     }
 
     /// <summary>
+    /// Die Funktionen, die ein Gewerk anlegt.
+    /// </summary>
+    public class GewerkFunctionCollection : IGewerkFunctions
+    {
+        public GewerkFunctionCollection(params IGewerkFunction[] functions)
+        {
+            Functions = functions;
+        }
+
+        public IEnumerable<IGewerkFunction> Functions { get; private set; }
+    }
+
+    /// <summary>
     /// Sucht die Funktionen der Gewerke.
     /// </summary>
     public static class HaustechnikModuleFunctionProvider

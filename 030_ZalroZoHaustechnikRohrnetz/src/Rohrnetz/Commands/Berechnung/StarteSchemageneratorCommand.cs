@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.IO;
 using ZalroZo.CadApi;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.EntityModel;
@@ -12,8 +14,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
         {
         }
 
+        /// <summary>
+        /// Startet den Schemagenerator (neben dem Studio) für das Gewerk.
+        /// </summary>
         public override void ExecuteNonInteractive()
         {
+            Process.Start(Path.Combine(ApplicationCore.Current.ApplicationInfo.ApplicationLocation, "Talrovel.Schemagenerator.exe"), RohrnetzGewerkViewModel.GewerkId.ToString());
         }
     }
 }

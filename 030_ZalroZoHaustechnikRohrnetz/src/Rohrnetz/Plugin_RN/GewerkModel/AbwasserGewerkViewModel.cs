@@ -26,7 +26,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         protected override IDenDPNI GetDPNI()
         {
-            return null;
+            return TalrovelBase.GetDPNI(RohrnetzModuleId);
         }
         #endregion
 
@@ -46,6 +46,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         public override void SelectLayer(LogicalLayer layer)
         {
+            base.SelectLayer(layer);
         }
 
         #endregion

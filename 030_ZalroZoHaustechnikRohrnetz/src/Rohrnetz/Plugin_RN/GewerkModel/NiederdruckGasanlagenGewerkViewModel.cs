@@ -26,7 +26,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 
         protected override IDenDPNI GetDPNI()
         {
-            return null;
+            return TalrovelBase.GetDPNI(RohrnetzModuleId);
         }
         #endregion
 

@@ -13,6 +13,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz
     public static class DPNIClassificator
     {
         public const string Bauteil = "BAUTEIL";
+
+        public const string Rohr = "ROHR";
     }
 
     /// <summary>
@@ -69,12 +71,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz
         }
 
         /// <summary>
-        /// Die DPNI-Anschlüsse eines Bauteilsymbols. Das Symbol der Bauteilbibliothek trägt hier keine Anschlusspunkte: es
-        /// gibt keine.
+        /// Die DPNI-Anschlüsse eines Bauteilsymbols: die, die es für die Übergabe an seinen Anschlusspunkten trägt.
         /// </summary>
         public static IEnumerable<Connection> ConnectionBauteil2DPNI(BauKomponentenSymbol symbol, GraphicObject graphicObject)
         {
-            return Enumerable.Empty<Connection>();
+            return symbol.Anschluesse;
         }
     }
 }

@@ -41,7 +41,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung
             _ProgressIndicator = progressIndicator;
 
             var layerIds = zuOptimierendeLayer.Select(layer => layer.CadLayerID).ToList();
-            var cadLines = cadDocument.ModelSpace.GetGraphicObjectsByLayers(layerIds);
+            var cadLines = cadDocument.ModelSpace.GetGraphicObjectsByLayers(layerIds).OfType<CadLine>();
             var cadGraphicsToBeRemovedFromDrawing = cadLines.ToList();
 
             var rohsegmentEntities = GetRohrsegmentEntities(cadLines);

@@ -1,11 +1,19 @@
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 {
+    using ZalroZo.Engine.CommandModel;
     using ZalroZo.Haustechnik.ViewModels;
 
+    [CommandRegistration("AnalyzePipeNetwork")]
     internal class AnalysiereRohrnetzCommand : RohrnetzCommand
     {
+        public AnalysiereRohrnetzCommand()
+        {
+            _HaustechnikToolbarViewModel = HaustechnikToolbarViewModel;
+        }
+
         public override void ExecuteNonInteractive()
         {
+            RohrnetzProvider.AnalysiereRohrnetz();
         }
 
         public override void OnStartingCommand()

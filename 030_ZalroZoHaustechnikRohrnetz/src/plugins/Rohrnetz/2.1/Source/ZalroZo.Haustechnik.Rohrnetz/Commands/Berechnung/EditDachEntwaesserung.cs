@@ -1,4 +1,7 @@
+using System.Linq;
 using ZalroZo.Engine.CommandModel;
+using ZalroZo.EntityModel;
+using ZalroZo.Haustechnik.Rohrnetz.ViewModels;
 
 using ZalroZo.CadApi;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
@@ -11,6 +14,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
     {
         public override void ExecuteNonInteractive()
         {
+            new EditDachablaeufeViewModel { DachablaufList = RohrnetzGewerkViewModel.GetEntities<Dachablauf>().Select(dachablauf => new NestedEntity<Dachablauf>(dachablauf, null)) }.EditDachablaeufe();
         }
     }
 }

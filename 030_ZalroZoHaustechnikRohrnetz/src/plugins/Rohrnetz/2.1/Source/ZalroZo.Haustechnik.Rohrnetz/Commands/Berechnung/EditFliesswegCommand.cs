@@ -10,6 +10,7 @@ using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 {
+    [CommandRegistration("EditFlowPath")]
     public partial class EditFliesswegCommand : HaustechnikCommand
     {
         #region Constructors

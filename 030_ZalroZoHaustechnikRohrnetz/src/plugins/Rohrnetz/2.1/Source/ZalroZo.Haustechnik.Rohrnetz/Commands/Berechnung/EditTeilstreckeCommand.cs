@@ -1,4 +1,5 @@
 using ZalroZo.CadApi;
+using ZalroZo.Engine.CommandModel;
 using Talrovel.Interface.DPNI;
 using Talrovel.Services.Persistence;
 using ZalroZo.Haustechnik.Contracts;
@@ -11,6 +12,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
     using ZalroZo.EntityModel.Entities;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
 
+    [CommandRegistration("EditSection")]
     public class EditTeilstreckeCommand : EditFliesswegCommand
     {
         #region Constructors
@@ -47,6 +49,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 
         public override void ExecuteNonInteractive()
         {
+            ShowDpniDialog();
         }
 
         public override void GetUserInput(ref bool cancel)

@@ -66,6 +66,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
             HaustechnikContext.HaustechnikService.EntityAdded += (sender, eventArgs) => ValidateAddedEntity(RohrnetzGewerkViewModel.GetEntity(eventArgs.ModuleId, eventArgs.EntityKey) as IUpdatableEntity);
 
             ((IRibbonTabService)ToolbarService).IsRibbonVisible = true;
+
+            RohrnetzProvider.ErfasseRohrnetz(ErfasseSchnell);
         }
 
         #endregion

@@ -15,6 +15,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
                                              FindRohrnetzEntitiesWithoutConnectionsValidationRule findRohrnetzEntitiesWithoutConnectionsValidationRule)
             : base(messageLogger, drawingValidator, rohrnetzOptimierer, kreuzungsOptimierungsRegel, findRohrnetzEntitiesWithoutConnectionsValidationRule)
         {
+            ErfasseSchnell = true;
         }
     }
 }

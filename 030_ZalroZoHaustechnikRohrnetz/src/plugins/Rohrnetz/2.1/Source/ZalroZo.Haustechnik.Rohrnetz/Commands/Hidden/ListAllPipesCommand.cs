@@ -5,18 +5,28 @@ using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
+using ZalroZo.Haustechnik.Rohrnetz.ViewModels;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Hidden
 {
     [Engine.CommandModel.CommandRegistration("ListAllPipes", Hidden = true)]
     internal partial class ListAllPipesCommand : CadEntityCommand
     {
+        /// <summary>
+        /// Zeigt die Rohre der Zeichnung in einer Liste.
+        /// </summary>
         public override void ExecuteNonInteractive()
         {
+            new ListAllPipesViewModel { CadDocument = CadDocument, AvailablePipes = CadDocument.ModelSpace.GetGraphicObjects().OfType<CadLine>().Where(line => line.GetConvertedEntity() is RohrsegmentEntity).ToList() }.ShowDialog();
         }
 
+        /// <summary>
+        /// Der Befehl arbeitet in der aktiven Zeichnung, im aktiven Gewerk.
+        /// </summary>
         public override void GetUserInput(ref bool cancel)
         {
+            CadDocument = HaustechnikContext.ActiveDocument;
+            Gewerk = HaustechnikContext.AktivesGewerk;
         }
 
         public override void OnTerminatingCommand()

@@ -38,6 +38,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Hidden
 
         public override void ExecuteNonInteractive()
         {
+            ShowAllTS();
         }
 
         public override void GetUserInput(ref bool Cancel)
