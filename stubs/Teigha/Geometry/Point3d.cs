@@ -20,6 +20,14 @@ namespace Teigha.Geometry
         }
 
         /// <summary>
+        /// The point of the coordinates x, y, z in the array (as AutoCAD's COM interface gives points).
+        /// </summary>
+        public Point3d(double[] xyz)
+            : this(xyz[0], xyz[1], xyz[2])
+        {
+        }
+
+        /// <summary>
         /// The point (0,0,0).
         /// </summary>
         public static Point3d Origin
@@ -52,6 +60,14 @@ namespace Teigha.Geometry
         public Vector3d GetAsVector()
         {
             return new Vector3d(X, Y, Z);
+        }
+
+        /// <summary>
+        /// The coordinates x, y, z as an array.
+        /// </summary>
+        public double[] ToArray()
+        {
+            return new[] { X, Y, Z };
         }
 
         public Point3d Add(Vector3d vector)

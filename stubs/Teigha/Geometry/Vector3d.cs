@@ -80,6 +80,14 @@ namespace Teigha.Geometry
             return Length <= EqualVector;
         }
 
+        /// <summary>
+        /// The cross product of this vector and <paramref name="vector"/>.
+        /// </summary>
+        public Vector3d CrossProduct(Vector3d vector)
+        {
+            return Cross(this, vector);
+        }
+
         public Vector3d Subtract(Vector3d vector)
         {
             return new Vector3d(X - vector.X, Y - vector.Y, Z - vector.Z);

@@ -1,11 +1,12 @@
 using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Interop;
 using ZalroZo.CadApi.AutoCadProvider.GraphicPrimitives;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.Repositories;
 using System.Collections.Generic;
-using Teigha.DatabaseServices;
+using System.Linq;
 using Document = Autodesk.AutoCAD.ApplicationServices.Document;
 using System.Runtime.CompilerServices;
 
@@ -31,67 +32,112 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ActivateLayer(string layerId)
         {
+            SetLayerState(layerId, LayerState.Current);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool ExistsLayer(string layerID)
         {
-            return true;
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                return ((LayerTable)transaction.GetObject(database.LayerTableId, OpenMode.ForRead)).Has(layerID);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void FreezeLayer(string LayerId, bool freeze = true)
         {
+            SetLayerState(LayerId, freeze ? LayerState.Frozen : LayerState.UnFrozen);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override CadLayer GetActiveLayer()
         {
-            return null;
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                return GetInitializedLayer(((LayerTableRecord)transaction.GetObject(database.Clayer, OpenMode.ForRead)).Name);
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override HashSet<string> GetHashSetOfAllLayerIDs()
         {
-            return null;
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                var layerTable = (LayerTable)transaction.GetObject(database.LayerTableId, OpenMode.ForRead);
+                return new HashSet<string>(layerTable.Select(id => ((LayerTableRecord)transaction.GetObject(id, OpenMode.ForRead)).Name));
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override CadLayer GetLayer(string layerID)
         {
-            return null;
+            return ExistsLayer(layerID) ? GetInitializedLayer(layerID) : null;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override CadLayer GetOrCreateLayer(string layerID)
         {
-            return null;
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                var layerTable = (LayerTable)transaction.GetObject(database.LayerTableId, OpenMode.ForRead);
+                if (!layerTable.Has(layerID))
+                {
+                    var layer = new LayerTableRecord { Name = layerID };
+                    layerTable.UpgradeOpen();
+                    layerTable.Add(layer);
+                    transaction.AddNewlyCreatedDBObject(layer, true);
+                }
+                transaction.Commit();
+            }
+            return GetInitializedLayer(layerID);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void HideLayer(string LayerId, bool hidden = true)
         {
+            SetLayerState(LayerId, hidden ? LayerState.Invisible : LayerState.Visible);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void LockLayer(string LayerId, bool locked = true)
         {
+            SetLayerState(LayerId, locked ? LayerState.Locked : LayerState.Unlocked);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void RenameLayer(string oldLayerID, string newLayerID)
         {
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                var layerTable = (LayerTable)transaction.GetObject(database.LayerTableId, OpenMode.ForRead);
+                ((LayerTableRecord)transaction.GetObject(layerTable[oldLayerID], OpenMode.ForWrite)).Name = newLayerID;
+                transaction.Commit();
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SyncWithDocument()
         {
+            foreach (string layerID in GetHashSetOfAllLayerIDs())
+            {
+                CadLayer layer = BaseApplication.ActiveDocument.AddOrGetStudioLayerForLayerName(layerID);
+                LayerState layerState = GetLayerState(layerID);
+                layer.Visible = (layerState & LayerState.Visible) != 0;
+                layer.Frozen = (layerState & LayerState.Frozen) != 0;
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private AutoCadLayer GetInitializedLayer(string layerID)
         {
-            return null;
+            LayerState layerState = GetLayerState(layerID);
+            return new AutoCadLayer(layerID) { Visible = (layerState & LayerState.Visible) != 0, Frozen = (layerState & LayerState.Frozen) != 0 };
         }
 
         /// <summary>
@@ -101,7 +147,16 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected LayerState GetLayerState(string layerName)
         {
-            return default(LayerState);
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                ObjectId layerId = ((LayerTable)transaction.GetObject(database.LayerTableId, OpenMode.ForRead))[layerName];
+                var layer = (LayerTableRecord)transaction.GetObject(layerId, OpenMode.ForRead);
+                return (layerId == database.Clayer ? LayerState.Current : 0)
+                    | (layer.IsOff ? LayerState.Invisible : LayerState.Visible)
+                    | (layer.IsLocked ? LayerState.Locked : LayerState.Unlocked)
+                    | (layer.IsFrozen ? LayerState.Frozen : LayerState.UnFrozen);
+            }
         }
 
         /// <summary>
@@ -112,6 +167,20 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         protected void SetLayerState(string layerName, LayerState layerstate)
         {
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                ObjectId layerId = ((LayerTable)transaction.GetObject(database.LayerTableId, OpenMode.ForRead))[layerName];
+                var layer = (LayerTableRecord)transaction.GetObject(layerId, OpenMode.ForWrite);
+                if ((layerstate & LayerState.Current) != 0) database.Clayer = layerId;
+                if ((layerstate & LayerState.Visible) != 0) layer.IsOff = false;
+                if ((layerstate & LayerState.Invisible) != 0) layer.IsOff = true;
+                if ((layerstate & LayerState.Locked) != 0) layer.IsLocked = true;
+                if ((layerstate & LayerState.Unlocked) != 0) layer.IsLocked = false;
+                if ((layerstate & LayerState.Frozen) != 0) layer.IsFrozen = true;
+                if ((layerstate & LayerState.UnFrozen) != 0) layer.IsFrozen = false;
+                transaction.Commit();
+            }
         }
 
         #endregion // Methods

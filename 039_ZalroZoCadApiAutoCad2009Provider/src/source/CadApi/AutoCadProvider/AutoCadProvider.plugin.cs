@@ -13,6 +13,8 @@ using ZalroZo.UI.WPF.Views;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Interop;
+using Unity;
+using Unity.Injection;
 
 namespace ZalroZo.CadApi.AutoCadProvider
 {
@@ -21,6 +23,15 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnLoadingPlugin()
         {
+            IUnityContainer container = Application.Container;
+            container.RegisterType<CadVersion, AutoCadVersion>(ProviderConstants.Name);
+            container.RegisterType<CadCommandLine, AutoCadCommandLine>();
+            // The repositories work on the CAD application that registered its adapters (RegisterAdapters).
+            container.RegisterType<LayerRepository, AutoCadLayerRepository>(new InjectionProperty(nameof(CadRepository.BaseApplication)));
+            container.RegisterType<LineTypeRepository, AutoCadLineTypeRepository>(new InjectionProperty(nameof(CadRepository.BaseApplication)));
+            container.RegisterType<TextStyleRepository, AutoCadTextStyleRepository>(new InjectionProperty(nameof(CadRepository.BaseApplication)));
+            container.RegisterType<CadObjectRepository, AutoCadObjectRepository>(new InjectionProperty(nameof(CadRepository.BaseApplication)));
+            container.RegisterType<CadBlockRepository, AutoCadBlockCollection>(new InjectionProperty(nameof(CadRepository.BaseApplication)));
         }
     }
 }

@@ -1,4 +1,5 @@
 using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Interop;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.Repositories;
@@ -31,6 +32,12 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void ActivateLineType(CadLineType lineType)
         {
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                database.Celtype = ((LinetypeTable)transaction.GetObject(database.LinetypeTableId, OpenMode.ForRead))[lineType.ToString()];
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -40,7 +47,7 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool ExistsLineType(CadLineType lineType)
         {
-            return true;
+            return ExistsLineType(lineType.ToString());
         }
 
         /// <summary>
@@ -50,7 +57,11 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override bool ExistsLineType(string lineTypeID)
         {
-            return true;
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                return ((LinetypeTable)transaction.GetObject(database.LinetypeTableId, OpenMode.ForRead)).Has(lineTypeID);
+            }
         }
 
         /// <summary>
@@ -59,16 +70,49 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void CreateDefaultLineTypes()
         {
+            if (!ExistsLineType(CadLineType.BrokenLine))
+            {
+                CreateDashedLineType(CadLineType.BrokenLine.ToString());
+            }
+            if (!ExistsLineType(CadLineType.DashDot))
+            {
+                CreateDashDotLineType(CadLineType.DashDot.ToString());
+            }
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateDashedLineType(string lineTypeID)
         {
+            CreateLineType(lineTypeID, "__ __ __ __", 0.5, -0.25);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void CreateDashDotLineType(string lineTypeID)
         {
+            CreateLineType(lineTypeID, "__ . __ . __", 0.5, -0.25, 0.0, -0.25);
+        }
+
+        /// <summary>
+        /// Adds the line type with its description and its dashes (dashes positive, gaps negative, dots 0).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void CreateLineType(string lineTypeID, string description, params double[] dashLengths)
+        {
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                var lineType = new LinetypeTableRecord { Name = lineTypeID, AsciiDescription = description, NumDashes = dashLengths.Length };
+                for (int i = 0; i < dashLengths.Length; i++)
+                {
+                    lineType.SetDashLengthAt(i, dashLengths[i]);
+                    lineType.PatternLength += Math.Abs(dashLengths[i]);
+                }
+                var lineTypeTable = (LinetypeTable)transaction.GetObject(database.LinetypeTableId, OpenMode.ForRead);
+                lineTypeTable.UpgradeOpen();
+                lineTypeTable.Add(lineType);
+                transaction.AddNewlyCreatedDBObject(lineType, true);
+                transaction.Commit();
+            }
         }
 
         #endregion // Methods

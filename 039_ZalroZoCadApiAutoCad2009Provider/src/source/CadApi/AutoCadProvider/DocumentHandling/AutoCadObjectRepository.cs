@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Interop;
 using Teigha.Geometry;
 using ZalroZo.CadApi.Repositories;
@@ -38,11 +39,26 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Erase(CadHandle handle)
         {
+            Erase(new[] { handle });
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SetAttribute(CadBlockReference cadBlockReference, string tagText, string valueText)
         {
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                var blockReference = (BlockReference)transaction.GetObject(GetObjectId(database, cadBlockReference.Handle), OpenMode.ForRead);
+                foreach (ObjectId attributeId in blockReference.AttributeCollection)
+                {
+                    var attribute = (AttributeReference)transaction.GetObject(attributeId, OpenMode.ForWrite);
+                    if (string.Equals(attribute.Tag, tagText, StringComparison.OrdinalIgnoreCase))
+                    {
+                        attribute.TextString = valueText;
+                    }
+                }
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -53,6 +69,15 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Erase(IEnumerable<CadHandle> handles)
         {
+            Database database = HostApplicationServices.WorkingDatabase;
+            using (Transaction transaction = database.TransactionManager.StartTransaction())
+            {
+                foreach (CadHandle handle in handles)
+                {
+                    transaction.GetObject(GetObjectId(database, handle), OpenMode.ForWrite).Erase();
+                }
+                transaction.Commit();
+            }
         }
 
         /// <summary>
@@ -61,7 +86,7 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override CadGraphicObject TryGetCadObject(Point3d position)
         {
-            return null;
+            return CadDocument.ModelSpace.GetGraphicObjects().FirstOrDefault(graphicObject => graphicObject.GetBoundingBox().IsInBoundingBox(position));
         }
 
         /// <summary>
@@ -72,7 +97,15 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override IEnumerable<CadGraphicObject> TryGetCadObjects(IEnumerable<CadHandle> handles)
         {
-            return null;
+            return handles.Select(CadDocument.ModelSpace.GetGraphicObject).Where(graphicObject => graphicObject != null).ToList();
+        }
+
+        /// <summary>
+        /// The id of the object with the handle in the database.
+        /// </summary>
+        private static ObjectId GetObjectId(Database database, CadHandle handle)
+        {
+            return database.GetObjectId(false, new Handle(Convert.ToInt64(handle.Value, 16)), 0);
         }
 
         #endregion // Methods
