@@ -10,6 +10,11 @@ namespace ZalroZo.CadApi.GraphicPrimitives
     /// </summary>
     public class CadFormat
     {
+        public CadColor Color { get; set; }
+
+        public CadLineType LineType { get; set; }
+
+        public CadLineWeight LineWeight { get; set; }
 
         #region Members the labelling plug-in calls
 

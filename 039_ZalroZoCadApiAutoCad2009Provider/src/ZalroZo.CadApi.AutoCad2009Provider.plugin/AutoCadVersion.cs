@@ -32,7 +32,9 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         public override ICadApplication CreateAndStartApplication()
         {
-            return null;
+            var application = new AutoCadCompatibleApplication();
+            application.Start();
+            return application;
         }
     }
 }

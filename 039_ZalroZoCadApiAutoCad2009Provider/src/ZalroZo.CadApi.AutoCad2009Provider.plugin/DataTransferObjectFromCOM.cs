@@ -1,3 +1,5 @@
+using System;
+
 namespace ZalroZo.CadApi.AutoCadProvider
 {
     public class DataTransferObjectFromCOM
@@ -16,27 +18,30 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         public double PopDouble()
         {
-            return 0;
+            return Doubles[doubleIndex++];
         }
 
         public string PopString()
         {
-            return null;
+            return Strings[stringIndex++];
         }
 
         public byte[] PopBytes(int byteLenght)
         {
-            return null;
+            var bytes = new byte[byteLenght];
+            Array.Copy(Bytes, byteIndex, bytes, 0, byteLenght);
+            byteIndex += byteLenght;
+            return bytes;
         }
 
         public bool HasNextString()
         {
-            return true;
+            return stringIndex < stringListCount;
         }
 
         public string NextString()
         {
-            return null;
+            return Strings[stringIndex];
         }
 
     }

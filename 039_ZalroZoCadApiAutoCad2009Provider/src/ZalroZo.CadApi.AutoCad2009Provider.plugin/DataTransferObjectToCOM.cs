@@ -37,13 +37,20 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         public void Push(string data)
         {
+            stringList.Add(data);
+            stringIndex++;
         }
         public void Push(double data)
         {
+            doubleList.Add(data);
+            doubleIndex++;
         }
         public int Push(byte[] data)
         {
-            return 0;
+            int index = byteIndex;
+            byteList.AddRange(data);
+            byteIndex += data.Length;
+            return index;
         }
     }
 }

@@ -11,7 +11,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
     /// <summary>
     /// The database of a drawing.
     /// </summary>
-    public class Database
+    public class Database : IDisposable
     {
         private readonly Dictionary<long, DBObject> _objects = new Dictionary<long, DBObject>();
 
@@ -90,6 +90,13 @@ namespace Autodesk.AutoCAD.DatabaseServices
                 block.AppendEntity(entity);
             }
             return block.ObjectId;
+        }
+
+        /// <summary>
+        /// Releases the database (the stand-in's holds nothing outside memory).
+        /// </summary>
+        public void Dispose()
+        {
         }
 
         /// <summary>

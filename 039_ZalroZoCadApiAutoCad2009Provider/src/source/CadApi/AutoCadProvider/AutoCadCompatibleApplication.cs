@@ -29,6 +29,7 @@ using System.ComponentModel;
 using ZalroZo.CadApi.AutoCadProvider.DocumentHandling;
 using ZalroZo.EntityModel;
 using System.Runtime.CompilerServices;
+using Unity;
 
 namespace ZalroZo.CadApi.AutoCadProvider
 {
@@ -530,6 +531,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         public override void Focus()
         {
+            Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Editor.SetFocus();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -541,17 +543,32 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void HideDialogBar()
         {
+            _thread.Dispatcher.Invoke(new Action(() => _toolViewTabControl.Visibility = Visibility.Collapsed));
         }
 
+        /// <summary>
+        /// Opens the drawing of the studio's document (its name is the drawing's file) in AutoCAD and makes it the
+        /// active one.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override CadDocument OpenFile(IDwgDocument engineDocument)
         {
-            return null;
+            Document drawing = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.Open(engineDocument.CadDocument.Name, false);
+            var document = new AutoCadDocument { Name = engineDocument.CadDocument.Name, _AcadDocument = (AutoCAD.AcadDocument)drawing.AcadDocument, _cadEvent = _cadEvent };
+            AddDocument(document);
+            base.ActiveDocument = document;
+            SetActiveDocument(document);
+            ActiveEngineDocument = engineDocument;
+            return document;
         }
 
+        /// <summary>
+        /// Registers the application in the studio's container: the provider's repositories work on it.
+        /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void RegisterAdapters()
         {
+            ApplicationCore.Current.Container.RegisterInstance<CadApplication>(this);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -573,11 +590,13 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void SetCommandLineText(string commandLineText)
         {
+            ActiveDocument.Prompt(commandLineText);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ShowDialogBar()
         {
+            _thread.Dispatcher.Invoke(new Action(() => _toolViewTabControl.Visibility = Visibility.Visible));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Text;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 
@@ -31,6 +33,44 @@ namespace ZalroZo.CadApi.AutoCadProvider.Adapter
         /// </summary>
         public virtual void Serialize(DataTransferObjectToCOM dto)
         {
+        }
+
+        /// <summary>
+        /// Writes what every graphic object transfers: its type, handle and layer, and its extended data (the text
+        /// under each application name as UTF-8 bytes).
+        /// </summary>
+        protected void SerializeObject(DataTransferObjectToCOM dto)
+        {
+            dto.Push(DataTransferObjectToCOM.DTO_TYPE);
+            dto.Push(GetCadObjectType().ToString());
+            dto.Push(DataTransferObjectToCOM.DTO_OBJECT_HANDLE);
+            dto.Push(Source.Handle.Value);
+            dto.Push(DataTransferObjectToCOM.DTO_OBJECT_LAYER);
+            dto.Push(Source.LayerID);
+            foreach (KeyValuePair<string, string> entry in Source.XData)
+            {
+                AutoCadXData.Serialize(new XData { Type = entry.Key, Data = Encoding.UTF8.GetBytes(entry.Value) }, dto);
+            }
+        }
+
+        /// <summary>
+        /// Reads into <see cref="Source"/> of the drawing what <see cref="SerializeObject"/> wrote.
+        /// </summary>
+        protected void DeSerializeObject(CadDocument doc, DataTransferObjectFromCOM dto)
+        {
+            Source.CadDocument = doc;
+            dto.PopString();
+            dto.PopString();
+            dto.PopString();
+            Source.Handle = new CadHandle(dto.PopString());
+            dto.PopString();
+            Source.LayerID = dto.PopString();
+            while (dto.HasNextString() && dto.NextString() == DataTransferObjectToCOM.DTO_XDATA_TYPE)
+            {
+                var xData = new XData();
+                AutoCadXData.DeSerialize(xData, dto);
+                Source.XData[xData.Type] = Encoding.UTF8.GetString(xData.Data);
+            }
         }
     }
 }

@@ -25,6 +25,7 @@ namespace ZalroZo.CadApi.AutoCadProvider.Adapter
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void Zoom(double zoomFactor = 1.0, double minFactor = 1.0)
         {
+            Application.ActiveDocument.Zoom(this, zoomFactor, minFactor);
         }
 
         #endregion // Methods
