@@ -6,6 +6,7 @@ using VectorDraw.Geometry;
 using VectorDraw.Professional.Components;
 using VectorDraw.Professional.vdFigures;
 using VectorDraw.Professional.vdObjects;
+using ZalroZo.CadApi.GraphicPrimitives;
 
 namespace ZalroZo.CadApi.VectorDrawProvider
 {
@@ -96,6 +97,22 @@ namespace ZalroZo.CadApi.VectorDrawProvider
             var copy = new vdLayer(layer.Name) { Color = layer.Color };
             Document.Layers.AddItem(copy);
             return copy;
+        }
+
+        /// <summary>
+        /// Plottet den Ausschnitt (in Zeichnungseinheiten) des Layouts im Maßstab 1:<paramref name="scale"/> auf ein Blatt
+        /// des Papiers, über den Drucker des Layouts: auf das Gerät oder, ist der Name ein Dateiname, in die Datei. Hat die
+        /// Zeichnung kein Layout des Namens, wird der Modellbereich geplottet.
+        /// </summary>
+        public void Plot(string layoutName, BoundingBox window, double scale, string paper, bool landscape, string printerName)
+        {
+            vdPrint printer = (Document.Layouts.FindName(layoutName) ?? Document.Model).Printer;
+            printer.PrinterName = printerName;
+            printer.SelectPaper(paper);
+            printer.LandScape = landscape;
+            printer.PrintWindow = new Box(new gPoint(window.Left, window.Bottom, 0), new gPoint(window.Right, window.Top, 0));
+            printer.Scale = scale;
+            printer.PrintOut();
         }
 
         #region Talrovel drawings

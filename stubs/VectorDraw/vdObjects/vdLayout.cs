@@ -24,6 +24,11 @@ namespace VectorDraw.Professional.vdObjects
         public vdEntities Entities { get; private set; }
 
         /// <summary>
+        /// The printer of the layout (see vdPrint: the stand-in writes a plot file).
+        /// </summary>
+        public vdPrint Printer { get; } = new vdPrint();
+
+        /// <summary>
         /// The block references of the layout, found by the name of their block.
         /// </summary>
         public vdPrimariesCollection<vdInsert> Blocks

@@ -7,5 +7,11 @@ namespace ZalroZo.CadEditor.PlotWizard.Configuration
     {
         [DataMember]
         public bool IsAlreadyPrintedByWizard { get; set; }
+
+        /// <summary>
+        /// What the wizard set for the last plot.
+        /// </summary>
+        [DataMember]
+        public PlotModel PlotModel { get; set; }
     }
 }

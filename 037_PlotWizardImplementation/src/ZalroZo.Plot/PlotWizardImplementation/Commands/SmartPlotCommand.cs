@@ -1,4 +1,6 @@
+using Talrovel.Services.Persistence;
 using ZalroZo.CadApi.Commands.Adapter;
+using ZalroZo.CadEditor.PlotWizard.Configuration;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Services;
@@ -22,11 +24,21 @@ namespace ZalroZo.CadEditor.PlotWizard.Commands
 
         public override void ExecuteNonInteractive()
         {
-            base.ExecuteNonInteractive();
+            StartPlotWizardCommand.Plot(_plotModel, Context.CurrentDocument);
         }
+        /// <summary>
+        /// Takes the configuration kept from the last plot; the wizard is shown only where there is none.
+        /// </summary>
         public override void GetUserInput(ref bool Cancel)
         {
-            base.GetUserInput(ref Cancel);
+            PlotConfiguration configuration = ComponentInterface.Instance.Resolve<IUserRepository>().LoadObject<PlotConfiguration>();
+            if (configuration.IsAlreadyPrintedByWizard)
+            {
+                _plotModel = configuration.PlotModel;
+                return;
+            }
+            _plotModel = new PlotModel();
+            Cancel = !StartPlotWizardCommand.ShowWizard(_wizard, _plotModel);
         }
     }
 }
