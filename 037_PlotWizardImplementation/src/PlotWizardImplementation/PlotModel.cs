@@ -8,7 +8,7 @@ using ZalroZo.CadEditor.PlotWizard.Calculators;
 namespace ZalroZo.CadEditor.PlotWizard
 {
     /// <summary>
-    /// What the pages of the plot wizard set for a plot (the first commit's commands and converters only hold it).
+    /// What the pages of the plot wizard set for a plot, and the plot.
     /// </summary>
     public class PlotModel
     {
