@@ -193,16 +193,19 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
         }
 
+        private Matrix3d _ucs = Matrix3d.Identity;
+
         /// <summary>
-        /// Das Benutzerkoordinatensystem.
+        /// Das Benutzerkoordinatensystem: die Abbildung des Weltkoordinatensystems auf es (anfangs das Weltkoordinatensystem).
         /// </summary>
         public virtual Matrix3d GetUcs()
         {
-            return default(Matrix3d);
+            return _ucs;
         }
 
         public virtual void SetUcs(Matrix3d ucsMatrix)
         {
+            _ucs = ucsMatrix;
         }
 
         public virtual void ViewCenter(CadHandleCollection handles)

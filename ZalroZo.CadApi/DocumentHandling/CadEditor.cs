@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Teigha.Geometry;
 using ZalroZo.CadApi.GraphicPrimitives;
 
@@ -5,7 +6,8 @@ namespace ZalroZo.CadApi.DocumentHandling
 {
     /// <summary>
     /// Die Eingaben des Benutzers in der Zeichenfläche einer Zeichnung: Punkte und Rechtecke wählen, die Auswahl leeren.
-    /// Ohne Zeichenfläche (hier: keine CAD-Oberfläche) wählt der Benutzer nichts: die Abfragen enden ohne Ergebnis.
+    /// Ohne Zeichenfläche (hier: keine CAD-Oberfläche) wählt der Benutzer nichts: die Abfragen enden ohne Ergebnis, die
+    /// Punktabfragen mit den Punkten, die der Zeichnung der Reihe nach vorgegeben sind (<see cref="PickedPoints"/>).
     /// </summary>
     public class CadEditor
     {
@@ -33,11 +35,16 @@ namespace ZalroZo.CadApi.DocumentHandling
         }
 
         /// <summary>
-        /// Lässt den Benutzer einen Punkt wählen; <c>null</c>, wenn er abbricht.
+        /// Die Punkte, die der Benutzer der Reihe nach wählt (ohne Zeichenfläche: die vorgegebenen).
+        /// </summary>
+        public Queue<Point3d> PickedPoints { get; } = new Queue<Point3d>();
+
+        /// <summary>
+        /// Lässt den Benutzer einen Punkt wählen; <c>null</c>, wenn er abbricht (keiner mehr vorgegeben ist).
         /// </summary>
         public virtual Point3d? GetPoint(string prompt)
         {
-            return null;
+            return PickedPoints.Count > 0 ? PickedPoints.Dequeue() : (Point3d?)null;
         }
 
         #region Members the labelling plug-in calls

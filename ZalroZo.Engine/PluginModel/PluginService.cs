@@ -84,7 +84,7 @@ namespace ZalroZo.Engine.PluginModel
             _types = _loadedAssemblies.SelectMany(GetLoadableTypes).Where(CanSetUp).ToList();
 
             var loaded = new List<PluginBase>();
-            foreach (Type type in _types.Where(t => !t.IsAbstract && typeof(PluginBase).IsAssignableFrom(t)))
+            foreach (Type type in _types.Where(t => !t.IsAbstract && typeof(PluginBase).IsAssignableFrom(t)).OrderBy(t => GetLoadLevel(t.Assembly)))
             {
                 try
                 {
@@ -101,6 +101,19 @@ namespace ZalroZo.Engine.PluginModel
             loaded.ForEach(plugin => plugin.OnPluginsLoaded());
 
             return Task.FromResult(true);
+        }
+
+        /// <summary>
+        /// Die Stufe, auf der die Plugins der Assembly starten: nach denen der geladenen Assemblies, die sie verwendet.
+        /// </summary>
+        private int GetLoadLevel(Assembly assembly)
+        {
+            return assembly.GetReferencedAssemblies()
+                .Select(name => _loadedAssemblies.FirstOrDefault(loaded => loaded.GetName().Name == name.Name))
+                .Where(loaded => loaded != null)
+                .Select(loaded => GetLoadLevel(loaded) + 1)
+                .DefaultIfEmpty(0)
+                .Max();
         }
 
         /// <summary>

@@ -43,10 +43,16 @@ namespace ZalroZo.EntityModel.Commands
         private EntityModelController _entityModelController;
         private EntitySelector _selector;
 
+        private CadDocument _cadDocument;
+
         /// <summary>
-        /// Die Zeichnung, an der der Befehl arbeitet.
+        /// Die Zeichnung, an der der Befehl arbeitet; ohne gesetzte die seiner Umgebung (die aktive Zeichnung).
         /// </summary>
-        public CadDocument CadDocument { get; set; }
+        public CadDocument CadDocument
+        {
+            get { return _cadDocument ?? Context.CurrentDocument; }
+            set { _cadDocument = value; }
+        }
 
         /// <summary>
         /// Das Objekt, an dem der Befehl arbeitet.

@@ -24,6 +24,14 @@ namespace Teigha.Geometry
         }
 
         /// <summary>
+        /// The transformation that leaves every point where it is.
+        /// </summary>
+        public static Matrix3d Identity
+        {
+            get { return new Matrix3d(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0); }
+        }
+
+        /// <summary>
         /// The rotation by <paramref name="angle"/> (radians, counter-clockwise looking down the axis towards its
         /// start) about the axis with direction <paramref name="axis"/> through <paramref name="center"/>.
         /// </summary>

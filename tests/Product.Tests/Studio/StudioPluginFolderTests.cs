@@ -17,7 +17,6 @@ using ZalroZo.Engine.PluginModel;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
-using ZalroZo.Haustechnik.SymbolManagement;
 using ZalroZo.Haustechnik.ViewModels;
 
 namespace Product.Tests.Studio
@@ -93,11 +92,10 @@ namespace Product.Tests.Studio
 
             Assert.Same(context.HaustechnikToolbarViewModel, core.Container.Resolve<HaustechnikToolbarViewModel>());
             Assert.Same(drawing.ModelSpace.GetGraphicObject(line), context.CadGraphicService.CadGraphic.GetCadGraphicObject(line.Value));
-            // A trade that a plug-in built on 019 adds to the toolbar, made active: the service finds it by its module id.
-            var trinkwasser = new TrinkwasserGewerkViewModel();
-            context.HaustechnikToolbarViewModel.AddGewerk(trinkwasser);
-            context.HaustechnikToolbarViewModel.AktivesGewerk = trinkwasser;
-            Assert.Same(trinkwasser, context.HaustechnikService.GetGewerkViewModel(context.ModuleId));
+            // The trades the Rohrnetz plug-in's start adds to the toolbar; the first is active: the service finds it by its module id.
+            Assert.Equal(new[] { "TW", "AW", "HZ", "NG" }, context.HaustechnikToolbarViewModel.Gewerke.Select(gewerk => gewerk.GewerkId.ToString()));
+            Assert.IsType<TrinkwasserGewerkViewModel>(context.AktivesGewerk);
+            Assert.Same(context.AktivesGewerk, context.HaustechnikService.GetGewerkViewModel(context.ModuleId));
             foreach (string name in new[] { "AddObject", "CreateTrace", "SmartTrace", "AddÜberSprünge", "ListAllPipes", "TryTS", "ValidateDrawing",
                 "ShowVdiManager", "EditRoofDrain", "ScanPipeNetwork", "QuickScanPipeNetwork", "FindeUngültigeLeitungen", "StartSchemaGenerator", "EditLabellingOptions" })
             {
@@ -109,8 +107,6 @@ namespace Product.Tests.Studio
         public void ClearFavouritesIsCreatedWithTheSymbolLibraryOfTheRohrnetzTrade()
         {
             ApplicationCore core = StartInStudioFolder();
-            // The trade whose symbols the library inserts (the Rohrnetz plug-in's start is to register it).
-            SymbolManagementHelpers.RegisterGewerk(HaustechnikGewerkEnum.Rohrnetz, new TrinkwasserGewerkViewModel());
 
             Assert.True(core.CommandManager.ExecuteCommand("ClearFavourites"));
         }

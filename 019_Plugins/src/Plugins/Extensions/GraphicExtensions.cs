@@ -1,3 +1,4 @@
+using System.Linq;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
@@ -12,7 +13,18 @@ namespace ZalroZo.Haustechnik.ExtensionMethods
     {
         public static CadBlock GetOrCreateCadBlock(this Graphic symbolGraphic, CadDocument cadDocument, string blockname, string layerID)
         {
-            return null;
+            CadBlock block = cadDocument.GetBlock(blockname);
+            if (block == null)
+            {
+                block = new CadBlock { Name = blockname };
+                foreach (CadGraphicObject graphicObject in symbolGraphic.Elements.Select(element => element.ToCadObject()).Where(graphicObject => graphicObject != null))
+                {
+                    graphicObject.LayerID = layerID;
+                    block.Add(graphicObject);
+                }
+                cadDocument.AddBlock(block);
+            }
+            return block;
         }
     }
 }

@@ -13,32 +13,44 @@ namespace ZalroZo.Haustechnik.ExtensionMethods
 
         public static CadLine ToCadLine(this Line line)
         {
-            return null;
+            return new CadLine(new Point3d(line.X1, line.Y1, line.Z1), new Point3d(line.X2, line.Y2, line.Z2));
         }
 
         public static CadEllipse ToCadEllipse(this Circle circle)
         {
-            return null;
+            return new CadEllipse(new Point3d(circle.X + circle.Width / 2, circle.Y + circle.Height / 2, circle.Z), circle.Width / 2, circle.Height / 2);
         }
 
         public static CadPolyLine ToCadPolyLine(this Rectangle rect)
         {
-            return null;
+            return new CadPolyLine(new[]
+            {
+                new Point3d(rect.X, rect.Y, rect.Z), new Point3d(rect.X + rect.Width, rect.Y, rect.Z),
+                new Point3d(rect.X + rect.Width, rect.Y + rect.Height, rect.Z), new Point3d(rect.X, rect.Y + rect.Height, rect.Z),
+            }) { IsClosed = true };
         }
 
         public static CadCircle ToCadCirc(this Connection connection)
         {
-            return null;
+            return new CadCircle(new Point3d(connection.X, connection.Y, connection.Z), ConnectionRadius);
         }
 
         public static CadAttribute ToCadAttribute(this TextBox textBox)
         {
-			return null;
+            return new CadAttribute(textBox.Id, textBox.Text) { Position = new Point3d(textBox.X, textBox.Y, textBox.Z), Height = textBox.Height };
         }
 
         public static CadGraphicObject ToCadObject(this ISymbolElement element)
         {
-            return null;
+            switch (element)
+            {
+                case Line line: return line.ToCadLine();
+                case Circle circle: return circle.ToCadEllipse();
+                case Rectangle rect: return rect.ToCadPolyLine();
+                case Connection connection: return connection.ToCadCirc();
+                case TextBox textBox: return textBox.ToCadAttribute();
+                default: return null;
+            }
         }
     }
 }

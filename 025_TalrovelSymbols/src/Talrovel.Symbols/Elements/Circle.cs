@@ -35,6 +35,16 @@ namespace Talrovel.Symbols.Elements
         internal double width, height;
         internal double rx, ry, rz;
 
+        #region Properties
+
+        public double X { get { return x; } }
+        public double Y { get { return y; } }
+        public double Z { get { return z; } }
+        public double Width { get { return width; } }
+        public double Height { get { return height; } }
+
+        #endregion
+
         #region ISymbolElement Members
 
         public string GetSymbolString()

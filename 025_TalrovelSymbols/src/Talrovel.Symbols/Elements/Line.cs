@@ -30,6 +30,17 @@ namespace Talrovel.Symbols.Elements
         internal double x1, y1, z1;
         internal double x2, y2, z2;
 
+        #region Properties
+
+        public double X1 { get { return x1; } }
+        public double Y1 { get { return y1; } }
+        public double Z1 { get { return z1; } }
+        public double X2 { get { return x2; } }
+        public double Y2 { get { return y2; } }
+        public double Z2 { get { return z2; } }
+
+        #endregion
+
         #region ISymbolElement Members
 
         public string GetSymbolString()

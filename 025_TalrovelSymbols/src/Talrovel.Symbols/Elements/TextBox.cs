@@ -25,6 +25,17 @@ namespace Talrovel.Symbols.Elements
         internal string text = string.Empty;
         internal TextAlign textAlign = TextAlign.Left;
 
+        #region Properties
+
+        public double X { get { return x; } }
+        public double Y { get { return y; } }
+        public double Z { get { return z; } }
+        public double Height { get { return height; } }
+        public string Id { get { return id; } }
+        public string Text { get { return text; } }
+
+        #endregion
+
         #region ISymbolElement Members
 
         public string GetSymbolString()

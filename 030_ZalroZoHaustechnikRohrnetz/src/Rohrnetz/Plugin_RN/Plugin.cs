@@ -1,4 +1,11 @@
+using Unity;
+using Unity.Lifetime;
+using ZalroZo.Engine;
 using ZalroZo.Engine.PluginModel;
+using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
+using ZalroZo.Haustechnik.Rohrnetz.Symbols;
+using ZalroZo.Haustechnik.SymbolManagement;
+using ZalroZo.Haustechnik.ViewModels;
 
 namespace ZalroZo.Haustechnik.Rohrnetz
 {
@@ -6,6 +13,15 @@ namespace ZalroZo.Haustechnik.Rohrnetz
     {
         public override void OnLoadingPlugin()
         {
+            IUnityContainer container = ApplicationCore.Current.Container;
+            var toolbar = container.Resolve<HaustechnikToolbarViewModel>();
+            var trinkwasser = new TrinkwasserGewerkViewModel();
+            toolbar.AddGewerk(trinkwasser);
+            toolbar.AddGewerk(new AbwasserGewerkViewModel());
+            toolbar.AddGewerk(new HeizungGewerkViewModel());
+            toolbar.AddGewerk(new NiederdruckGasanlagenGewerkViewModel());
+            SymbolManagementHelpers.RegisterGewerk(HaustechnikGewerkEnum.Rohrnetz, trinkwasser);
+            container.RegisterType<SymbolLibraryViewModel>(new ContainerControlledLifetimeManager());
         }
     }
 }

@@ -1,5 +1,7 @@
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using System.Runtime.Serialization;
+using ZalroZo.Haustechnik.GewerkModel;
+using ZalroZo.Haustechnik.LayerModel;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 {
@@ -86,6 +88,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 
 		public BauteilAnbindungsOptionen()
 		{
+			InitValues();
 		}
 
 		// Gibt Default-Werte bei Erstellung/Deserialisierung des Objekts an
@@ -97,6 +100,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 
 		protected virtual void InitValues()
 		{
+			_availableStrategiesTW = new BauteilAnbindungsStrategie[]
+			{
+				new MitStichleitungAnbindenStrategie(), new MitHygienesystemAnbindenStrategie("Mit Hygienesystem", 0.1),
+				new MitDoppeldosenAnbindenStrategie("Mit Doppeldosen", 0.1, RohrnetzSymbols.RohrnetzDoppeldoseSymbolId), new NichtAnbindenStrategie(),
+			};
+			_availableStrategiesSW = new BauteilAnbindungsStrategie[] { new MitFaseAnbindenStrategie(), new MitStichleitungAnbindenStrategie(), new NichtAnbindenStrategie() };
 		}
 
 		/// <summary>
@@ -104,7 +113,9 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 		/// </summary>
 		public IBauteilAnbindungsStrategie GetAnbindungsStrategie(string layerID)
 		{
-			return null;
+			var strategie = LogicalLayers.Instance.IsLayerFromGewerk(layerID, GewerkId.AW) ? _availableStrategiesSW[_selectedIndexSW] : _availableStrategiesTW[_selectedIndexTW];
+			strategie.BauteilAnbindungsOptionen = this;
+			return strategie;
 		}
 
 		public double GetMaxDistanceHorizontalInCm()

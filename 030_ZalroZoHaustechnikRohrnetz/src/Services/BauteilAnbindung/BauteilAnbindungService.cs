@@ -23,8 +23,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 			_ProgressIndicator = progressIndicator;
 		}
 
+		/// <summary>
+		/// Erstelle Anbindungen der Bauteile der Zeichnung, die automatisch angebunden werden, an die übergebenen Rohre
+		/// </summary>
 		public void ErstelleAnbindungen(List<RohrsegmentEntity> anzubindendeRohre, CadDocument cadDocument, BauteilAnbindungsOptionen anbindungsOptionen)
 		{
+			ErstelleAnbindungen(cadDocument.Entities.Find<RohrnetzEntity>().Where(bauteil => bauteil.AutomatischAnbinden), anzubindendeRohre, cadDocument, anbindungsOptionen);
 		}
 
 		/// <summary>
@@ -50,7 +54,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 						.Select(rohr => new
 						{
 							Rohrsegment = rohr,
-							RohrPoint = rohr.StartPoint.DistanceTo(connection.VerbindungsPunkt) < rohr.EndPoint.DistanceTo(connection.VerbindungsPunkt) ? rohr.StartPoint : rohr.EndPoint
+							RohrPoint = rohr.GetClosestPoint(connection.VerbindungsPunkt)
 						})
 						.Select(b => new { RohrMitPunkt = b, AbstandsVector = connection.VerbindungsPunkt - b.RohrPoint })
 						.Where(b => _AnbindungsOptionen.GetAnbindungsStrategie(b.RohrMitPunkt.Rohrsegment.LayerID).CanConnect(connection, b.RohrMitPunkt.Rohrsegment))

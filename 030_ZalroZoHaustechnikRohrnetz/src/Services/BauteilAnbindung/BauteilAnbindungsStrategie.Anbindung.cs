@@ -25,6 +25,18 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 		public abstract RohrsegmentEntity ErstelleAnbindung(CadEntityConnection anzubindenderAnschluss, RohrsegmentEntity anzubindendesRohr, CadDocument cadDocument);
 
 		/// <summary>
+		/// Zeichnet eine Leitung vom Anschluss zum Punkt auf den Layer des Rohrs; der Anschluss ist damit angebunden.
+		/// </summary>
+		/// <returns>Das Rohr der Leitung.</returns>
+		protected RohrsegmentEntity ZeichneAnbindungsleitung(CadEntityConnection anzubindenderAnschluss, RohrsegmentEntity anzubindendesRohr, CadDocument cadDocument, Point3d endPunkt)
+		{
+			var leitung = new CadLine(anzubindendesRohr.LayerID, anzubindenderAnschluss.VerbindungsPunkt, endPunkt);
+			cadDocument.ModelSpace.AddGraphicObject(leitung);
+			anzubindenderAnschluss.BeschreiberAnschlusspunkt.RohrnetzConnection = new RohrnetzConnection();
+			return (RohrsegmentEntity)StudioCadUtilities.CreateEntityFromCad(leitung);
+		}
+
+		/// <summary>
 		/// Legt die Originalleitung auf die Punkte, wenn dabei eine Leitung mit Länge bleibt.
 		/// </summary>
 		private void OriginalLeitungIfYouCan(CadLine originalLeitung, Point3d startPoint, Point3d endPoint)

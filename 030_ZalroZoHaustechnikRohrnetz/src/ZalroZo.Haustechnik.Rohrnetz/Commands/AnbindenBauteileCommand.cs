@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
@@ -32,10 +33,13 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 
         public List<RohrsegmentEntity> AnzubindendeRohre { get; set; }
 
+        /// <summary>
+        /// Die Optionen der Anbindung (die gewählten Strategien), im Repository des Benutzers zwischen den Aufrufen gemerkt.
+        /// </summary>
         public BauteilAnbindungsOptionen CommandOptions
         {
-            get { return null; }
-            set { }
+            get { return _UserRepository.GetObject<BauteilAnbindungsOptionen>(); }
+            set { _UserRepository.SetObject(value); }
         }
 
         #endregion
@@ -58,6 +62,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 
         public override void ExecuteNonInteractive()
         {
+            _BauteilAnbindungsService.ErstelleAnbindungen(AnzubindendeBauteile, AnzubindendeRohre, CadDocument, CommandOptions);
         }
 
         /// <summary>
@@ -66,6 +71,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         /// <param name="Cancel"></param>
         public override void GetUserInput(ref bool Cancel)
         {
+            // Die ausgewählten Bauteile werden an die ausgewählten Rohre angebunden.
+            List<RohrnetzBaseEntity> auswahl = Selector.SelectEntities<RohrnetzBaseEntity>("Bauteile und Rohre wählen").ToList();
+            AnzubindendeBauteile = auswahl.OfType<RohrnetzEntity>().ToList();
+            AnzubindendeRohre = auswahl.OfType<RohrsegmentEntity>().ToList();
+            Cancel = AnzubindendeBauteile.Count == 0 || AnzubindendeRohre.Count == 0;
         }
 
         #endregion

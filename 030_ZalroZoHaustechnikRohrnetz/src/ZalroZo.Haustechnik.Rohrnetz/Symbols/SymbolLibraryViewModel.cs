@@ -256,7 +256,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
         {
             get
             {
-                return this._applicationInfo.PersonalLocalAppdataPath + @"\SymbolClicks.xml";
+                return Path.Combine(this._applicationInfo.PersonalLocalAppdataPath, "SymbolClicks.xml");
             }
         }
 
@@ -304,6 +304,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 
             xdoc.Add(element);
 
+            Directory.CreateDirectory(this._applicationInfo.PersonalLocalAppdataPath);
             xdoc.Save(this.SymbolClickFile);
         }
 

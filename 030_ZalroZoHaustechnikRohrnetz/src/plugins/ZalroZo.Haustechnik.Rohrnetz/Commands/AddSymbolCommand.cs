@@ -1,3 +1,4 @@
+using System.Linq;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
@@ -10,6 +11,7 @@ using Teigha.Geometry;
 using Talrovel.Symbols;
 using ZalroZo.EntityModel.Commands;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Symbols;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 {
@@ -34,15 +36,23 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         /// </summary>
         public string LayerID
         {
-            get { return null; }
-            set { }
+            get { return _layerID; }
+            set
+            {
+                _layerID = value;
+                NotifyPropertyChanged("LayerID");
+            }
         }
 
         //This is the symbol Block
         public CadBlockReference NewBlockRef
         {
-            get { return null; }
-            set { }
+            get { return _newBlockRef; }
+            set
+            {
+                _newBlockRef = value;
+                NotifyPropertyChanged("NewBlockRef");
+            }
         }
 
         /// <summary>
@@ -76,8 +86,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         /// </summary>
         public Symbol SymbolToAdd
         {
-            get { return null; }
-            set { }
+            get { return _symbolToAdd; }
+            set
+            {
+                _symbolToAdd = value;
+                NotifyPropertyChanged("SymbolToAdd");
+            }
         }
 
 
@@ -90,17 +104,41 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         [PublicAPI]
         public override void ExecuteNonInteractive()
         {
+            var entity = (RohrnetzEntity)SymbolLibrary.Instance.CreateEntity(SymbolToAdd, CadDocument, null);
+            entity.LayerID = LayerID;
+            NewBlockRef = SymbolLibrary.Instance.GetCadBlockReference(SymbolToAdd, LayerID, CadDocument);
+            NewBlockRef.Position = Position.Value;
+            NewBlockRef.Rotation = Rotation ?? 0;
+            NewBlockRef.AssignedEntityMetadataProvider = new EntityMetadata(entity);
+            entity.Handle = CadDocument.ModelSpace.AddGraphicObject(NewBlockRef);
+            entity.Connections = SymbolLibrary.CreateRohrnetzEntityConnections(entity, SymbolToAdd.Graphics.First());
         }
 
-
+        /// <summary>
+        /// Nimmt ohne vorgegebenes Symbol das zuletzt in der Symbolbibliothek gewählte, ohne vorgegebenen Layer den ersten
+        /// Layer des Symbols und fragt ohne vorgegebene Position den Einfügepunkt ab.
+        /// </summary>
         public override void GetUserInput(ref bool cancel)
         {
+            SymbolToAdd = SymbolToAdd ?? _HaustechnikContext.GetRequiredService<SymbolLibraryViewModel>().ActiveSymbols.OfType<Symbol>().FirstOrDefault();
+            if (SymbolToAdd == null)
+            {
+                cancel = true;
+                return;
+            }
+            LayerID = LayerID ?? SymbolToAdd.Layers.FirstOrDefault();
+            if (Position == null)
+            {
+                PointCursor cursor = GetPoint("Einfügepunkt des Symbols wählen:");
+                cancel = cursor == null;
+                Position = cursor?.CachedPoint;
+            }
         }
 
         [PublicAPI]
         public override string ToCommandString()
         {
-            return null;
+            return base.ToCommandString() + string.Format(" \"{0}\" {1}", SymbolToAdd.ID, Position);
         }
     }
 }

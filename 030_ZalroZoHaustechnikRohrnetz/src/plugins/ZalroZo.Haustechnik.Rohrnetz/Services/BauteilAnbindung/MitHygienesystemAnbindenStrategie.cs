@@ -1,5 +1,6 @@
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using Teigha.Geometry;
 
@@ -13,8 +14,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
         /// </summary>
         public double MindestAbstandFürDurchschleifen
         {
-            get { return 0; }
-            set { }
+            get { return _mindestAbstandFürDurchschleifen; }
+            set { _mindestAbstandFürDurchschleifen = value; }
         }
 
         private double _mindestAbstandFürDurchschleifen;
@@ -34,7 +35,19 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
         public override RohrsegmentEntity ErstelleAnbindung(CadEntityConnection anzubindenderAnschluss,
             RohrsegmentEntity anzubindendesRohr, CadDocument cadDocument)
         {
-            return null;
+            // Durchgeschleift wird nur, wenn zu beiden Enden des Rohrs der Mindestabstand bleibt.
+            Point3d trennPunkt = anzubindendesRohr.GetClosestPoint(anzubindenderAnschluss.VerbindungsPunkt);
+            if (trennPunkt.DistanceTo(anzubindendesRohr.StartPoint) < MindestAbstandFürDurchschleifen || trennPunkt.DistanceTo(anzubindendesRohr.EndPoint) < MindestAbstandFürDurchschleifen)
+            {
+                return VerbindeMitStichleitungWennNötig(anzubindenderAnschluss, anzubindendesRohr, cadDocument);
+            }
+
+            // Das Rohr endet am Anschluss, der Rest des Rohrs beginnt dort.
+            var restLeitung = new CadLine(anzubindendesRohr.LayerID, anzubindenderAnschluss.VerbindungsPunkt, anzubindendesRohr.EndPoint);
+            anzubindendesRohr.RohrsegmentCad.EndPoint = anzubindenderAnschluss.VerbindungsPunkt;
+            cadDocument.ModelSpace.AddGraphicObject(restLeitung);
+            anzubindenderAnschluss.BeschreiberAnschlusspunkt.RohrnetzConnection = new RohrnetzConnection();
+            return (RohrsegmentEntity)StudioCadUtilities.CreateEntityFromCad(restLeitung);
         }
 
         /// <summary>
@@ -53,7 +66,10 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
         protected RohrsegmentEntity VerbindeMitStichleitungWennNötig(CadEntityConnection anzubindenderAnschluss,
             RohrsegmentEntity anzubindendesRohr, CadDocument cadDocument)
         {
-            return null;
+            Point3d rohrPunkt = anzubindendesRohr.GetClosestPoint(anzubindenderAnschluss.VerbindungsPunkt);
+            return rohrPunkt.IsEqualTo(anzubindenderAnschluss.VerbindungsPunkt)
+                ? anzubindendesRohr
+                : ZeichneAnbindungsleitung(anzubindenderAnschluss, anzubindendesRohr, cadDocument, rohrPunkt);
         }
     }
 }

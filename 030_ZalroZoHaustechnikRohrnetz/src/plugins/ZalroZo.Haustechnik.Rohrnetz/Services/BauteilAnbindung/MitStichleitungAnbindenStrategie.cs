@@ -17,7 +17,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
         public override RohrsegmentEntity ErstelleAnbindung(CadEntityConnection anzubindenderAnschluss,
             RohrsegmentEntity anzubindendesRohr, CadDocument cadDocument)
         {
-            return null;
+            return ZeichneAnbindungsleitung(anzubindenderAnschluss, anzubindendesRohr, cadDocument, anzubindendesRohr.GetClosestPoint(anzubindenderAnschluss.VerbindungsPunkt));
         }
     }
 }

@@ -2,6 +2,7 @@ using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using Teigha.Geometry;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.Haustechnik.Rohrnetz.Symbols;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 {
@@ -20,9 +21,17 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 			_anbindungsSymbolId = symbolId;
 		}
 
+		/// <summary>
+		/// Bindet an wie das Hygienesystem und setzt die Doppeldose an den Anschluss, gedreht zur Verlegerichtung der Leitung.
+		/// </summary>
 		public override RohrsegmentEntity ErstelleAnbindung(CadEntityConnection anzubindenderAnschluss, RohrsegmentEntity anzubindendesRohr, CadDocument cadDocument)
 		{
-			return null;
+			RohrsegmentEntity leitung = base.ErstelleAnbindung(anzubindenderAnschluss, anzubindendesRohr, cadDocument);
+			CadBlockReference doppeldose = SymbolLibrary.Instance.GetCadBlockReference(_anbindungsSymbolId, anzubindendesRohr.LayerID, cadDocument);
+			doppeldose.Position = anzubindenderAnschluss.VerbindungsPunkt;
+			doppeldose.Rotation = GetRotation(leitung.EndPoint - leitung.StartPoint) * System.Math.PI / 180;
+			cadDocument.ModelSpace.AddGraphicObject(doppeldose);
+			return leitung;
 		}
 
 		/// <summary>

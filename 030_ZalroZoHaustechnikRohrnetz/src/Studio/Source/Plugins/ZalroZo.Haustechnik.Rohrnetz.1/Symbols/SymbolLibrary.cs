@@ -1,6 +1,7 @@
 using Talrovel.Symbols;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
@@ -13,6 +14,7 @@ using System.Windows;
 using Talrovel.Symbols.Elements;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
+using ZalroZo.Haustechnik.ExtensionMethods;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 {
@@ -33,9 +35,30 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
             get { return _symbolLib.Symbols; }
         }
 
+        /// <summary>
+        /// Die Anschlüsse des Bauteils an den Anschlusspunkten der Grafik seines Symbols, in der Lage seiner Blockreferenz.
+        /// </summary>
         public static ZalroZo.Haustechnik.Rohrnetz.Entities.CadEntityConnection[] CreateRohrnetzEntityConnections(RohrnetzEntity rohrnetzEntity, Talrovel.Symbols.Graphic graphic)
         {
-                    return null;
+            var blockReference = (CadBlockReference)rohrnetzEntity.UnderlyingCadObject;
+            return graphic.Elements.OfType<Connection>().Select((connection, index) =>
+            {
+                var verbindungsPunkt = (blockReference.Position + new Vector3d(connection.X, connection.Y, connection.Z) * blockReference.Scale)
+                    .RotateBy(blockReference.Rotation, Vector3d.ZAxis, blockReference.Position);
+                var layer = LogicalLayers.Instance.TryGetLogicalLayerByCadLayerId(connection.Layers.FirstOrDefault());
+                return new ZalroZo.Haustechnik.Rohrnetz.Entities.CadEntityConnection
+                {
+                    ParentEntity = rohrnetzEntity,
+                    Id = (byte)index,
+                    SymbolId = rohrnetzEntity.SymbolId,
+                    VerbindungsPunkt = verbindungsPunkt,
+                    RelativerVerbindungsPunkt = Point3d.Origin + (verbindungsPunkt - blockReference.Position),
+                    AnschliessbareLayer = connection.Layers.ToArray(),
+                    GeodaetischeHoehe = connection.Geodetic_Height,
+                    RohrnetzMedium = layer == null || layer.GewerkId == null ? RohrnetzMedium.Undefined : (RohrnetzMedium)(int)layer.GewerkId.Value,
+                    BeschreiberAnschlusspunkt = new AnschlusspunktBeschreiber(),
+                };
+            }).ToArray();
         }
 
         public TEntitySymbol CreateCadSymbol<TEntitySymbol, TEntity>(string symbolId, CadDocument cadDocument, string layerId, Point3d position)
@@ -45,9 +68,18 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
             return null;
         }
 
+        /// <summary>
+        /// Das Bauteil eines Symbols (ein Strangsymbol, wenn das Symbol eines ist) in der Zeichnung, noch ohne Grafikobjekt.
+        /// </summary>
         public CadEntity CreateEntity(Symbol symbolToAdd, CadDocument cadDocument, string drawingType)
-        {            
-            return null;
+        {
+            RohrnetzEntity entity = symbolToAdd.EntityName == CadEntityRegistrationAttribute.Of(typeof(StrangEntity)).EntityClassId ? new StrangEntity() : new RohrnetzEntity();
+            entity.SymbolId = symbolToAdd.ID;
+            entity.Name = symbolToAdd.Name;
+            entity.CadDocument = cadDocument;
+            entity.ConnectionCount = symbolToAdd.Graphics.First().Elements.OfType<Connection>().Count();
+            entity.LoadPropertiesFromSymbolLibrary(symbolToAdd.Flags);
+            return entity;
         }
 
         public bool DinMode
@@ -57,23 +89,27 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
         }    
 
         public CadEntity CreateEntity(string symbolId, CadDocument cadDocument, string drawingType)
-        {               
-            return null;
+        {
+            return CreateEntity(GetSymbol(symbolId), cadDocument, drawingType);
         }
 
+        /// <summary>
+        /// Eine Referenz auf den Block des Symbols (aus der Grafik des Symbols, in der Zeichnung einmal angelegt) im Ursprung.
+        /// </summary>
         public CadBlockReference GetCadBlockReference(Symbol symbol, string layer, CadDocument cadDocument)
         {
-            return null;
+            CadBlock block = symbol.Graphics.First().GetOrCreateCadBlock(cadDocument, symbol.ID, layer);
+            return new CadBlockReference(block, Point3d.Origin) { LayerID = layer, SymbolName = symbol.ID };
         }
 
         public CadBlockReference GetCadBlockReference(string symbolID, string layer, CadDocument cadDocument)
         {
-            return null;
+            return GetCadBlockReference(GetSymbol(symbolID), layer, cadDocument);
         }
 
         public Symbol GetSymbol(string symbolId)
         {
-            return null;
+            return _symbolLib.GetSymbol(symbolId);
         }
 
         private void CreateSymbolLibrary()
