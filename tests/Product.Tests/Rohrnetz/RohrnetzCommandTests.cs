@@ -10,6 +10,9 @@ using ZalroZo.CadApi;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.Services.CadApi;
+using ZalroZo.Engine.ServiceLocator;
+using ZalroZo.EntityModel;
+using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.Rohrnetz;
 using ZalroZo.Haustechnik.LayerModel;
@@ -24,7 +27,7 @@ namespace Product.Tests.Rohrnetz
     /// <summary>
     /// The drawing commands of the pipe-network plug-in (030), run by name as the studio runs them on the active drawing
     /// (a CadApi drawing in memory, whose editor gives the points the user picks): a symbol inserted from the symbol
-    /// library, a pipe route, components connected to a pipe.
+    /// library, a pipe route, components connected to a pipe, the riser symbols of one riser on the floors.
     /// </summary>
     [Collection("ApplicationCore")]
     public class RohrnetzCommandTests
@@ -79,6 +82,27 @@ namespace Product.Tests.Rohrnetz
             Assert.All(lines, line => Assert.IsType<RohrsegmentEntity>(line.GetConvertedEntity()));
             Assert.Equal(new[] { "TW: (0,0,0)-(10,0,0)", "TW: (10,0,0)-(10,5,0)", "TWW: (0,0.1,0)-(9.9,0.1,0)", "TWW: (9.9,0.1,0)-(9.9,5,0)" },
                 lines.Select(line => string.Format("{0}: {1}-{2}", line.LayerID, Round(line.StartPoint), Round(line.EndPoint))));
+        }
+
+        [Fact]
+        public void TheRiserSymbolsOfOneRiserOnTwoFloorsAreLinked()
+        {
+            CadEntityManager entities = ServiceLocatorEngine.Instance.GetService<CadEntityManager>(_drawing);
+            EtagenEntity[] etagen = { new EtagenEntity(0, 0.0, 3.0), new EtagenEntity(1, 3.0, 3.0), new EtagenEntity(2, 6.0, 3.0) };
+            foreach (EtagenEntity etage in etagen)
+            {
+                etage.Gebaeudebreite = 20.0;
+                entities.AddEntity(etage);
+            }
+            var unten = (StrangEntity)AddSymbol("001-2", new Point3d(5, 1.5, 0));
+            var oben = (StrangEntity)AddSymbol("001-2", new Point3d(5, 4.5, 0));
+            unten.StrangId = oben.StrangId = "S1";
+
+            unten.OnGotFocus();
+
+            CadLine verbindung = Assert.Single(_drawing.ModelSpace.GetGraphicObjects().OfType<CadLine>());
+            Assert.Equal(new[] { new Point3d(5, 1.5, 0), new Point3d(5, 4.5, 0) }, new[] { verbindung.StartPoint, verbindung.EndPoint });
+            Assert.Same(etagen[2], Assert.Single(unten.GetEtagenOhneVerbundenesStrangsymbol()));
         }
 
         private static Point3d Round(Point3d point)

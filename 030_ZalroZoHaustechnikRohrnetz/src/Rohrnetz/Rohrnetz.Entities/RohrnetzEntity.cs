@@ -12,6 +12,8 @@ using ZalroZo.Haustechnik.Commands;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using Talrovel.Util.Commands;
+using Talrovel.Util.Patterns.MVVM;
+using ZalroZo.Engine;
 using System.ComponentModel;
 using Talrovel.UniversalPipeWork;
 using Teigha.Geometry;
@@ -58,9 +60,16 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         [DisplayName("Daten beim Erfassen übernehmen")]
         public bool UseDataForEvaluation { get; set; }
 
+        /// <summary>
+        /// Das Kontextmenü eines Bauteils: es an die ausgewählten Rohre anbinden.
+        /// </summary>
         public override ObservableCollection<Command> GetContextMenu()
         {
-            return null;
+            return new ObservableCollection<Command>
+            {
+                new WpfCommandAdapter("ConnectObject", "Bauteil anbinden", "Bindet die ausgewählten Bauteile an die ausgewählten Rohre an.",
+                    new DelegateCommand<object>(parameter => ApplicationCore.Current.CommandManager.ExecuteCommand("ConnectObject")), null, null)
+            };
         }
 
         public override bool Validate()
@@ -68,9 +77,21 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
             return true;
         }
         
+        /// <summary>
+        /// Verschiebt mit dem Bauteil seine Anschlüsse und die Enden der Leitungen, die an ihnen liegen.
+        /// </summary>
         public override void MoveEntity(CadBlockReference originalBlockRef, CadBlockReference movedBlockRef)
         {
-
+            Vector3d verschiebung = movedBlockRef.Position - originalBlockRef.Position;
+            List<CadLine> leitungen = CadDocument.ModelSpace.GetGraphicObjects().OfType<CadLine>().ToList();
+            foreach (var connection in GetAllConnections())
+            {
+                foreach (var leitung in leitungen.Where(l => l.StartPoint.IsEqualTo(connection.VerbindungsPunkt)))
+                    leitung.StartPoint += verschiebung;
+                foreach (var leitung in leitungen.Where(l => l.EndPoint.IsEqualTo(connection.VerbindungsPunkt)))
+                    leitung.EndPoint += verschiebung;
+                connection.VerbindungsPunkt += verschiebung;
+            }
         }
 
         public override void EraseSmart(SmartEraseOptions smartEraseOptions)
