@@ -56,7 +56,15 @@ namespace ZalroZo.Engine.CommandModel
                 throw new ArgumentException("Der Befehl '" + name + "' ist nicht angemeldet.", "name");
             }
 
-            var command = (StudioCommand)_container.Resolve(registration.CommandType);
+            return ExecuteCommand((StudioCommand)_container.Resolve(registration.CommandType));
+        }
+
+        /// <summary>
+        /// Führt den Befehl aus: erst werden seine Eingaben abgefragt, dann wird er, wenn nicht abgebrochen, ausgeführt.
+        /// </summary>
+        /// <returns><c>false</c>, wenn der Benutzer abgebrochen hat.</returns>
+        public bool ExecuteCommand(StudioCommand command)
+        {
             bool cancel = false;
             command.OnStartingCommand();
             try

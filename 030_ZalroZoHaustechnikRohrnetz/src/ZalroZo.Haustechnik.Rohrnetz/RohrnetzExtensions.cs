@@ -165,9 +165,9 @@ namespace ZalroZo.Haustechnik.Rohrnetz
 
         /// <summary>
         /// Der Schnittpunkt der Strecken in der XY-Ebene (auf der Höhe der ersten), <c>null</c>, wenn sie sich nicht
-        /// schneiden oder parallel sind.
+        /// schneiden oder parallel sind; als Geraden der Schnittpunkt ihrer Verlängerungen.
         /// </summary>
-        public static Point3d? GetIntersectionPoint(this LineSegment3d lineSegment, LineSegment3d other)
+        public static Point3d? GetIntersectionPoint(this LineSegment3d lineSegment, LineSegment3d other, bool alsGeraden = false)
         {
             double dx = lineSegment.EndPoint.X - lineSegment.StartPoint.X, dy = lineSegment.EndPoint.Y - lineSegment.StartPoint.Y;
             double ex = other.EndPoint.X - other.StartPoint.X, ey = other.EndPoint.Y - other.StartPoint.Y;
@@ -179,7 +179,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz
             double fx = other.StartPoint.X - lineSegment.StartPoint.X, fy = other.StartPoint.Y - lineSegment.StartPoint.Y;
             double t = (fx * ey - fy * ex) / denominator;
             double u = (fx * dy - fy * dx) / denominator;
-            if (t < -Tolerance || t > 1 + Tolerance || u < -Tolerance || u > 1 + Tolerance)
+            if (!alsGeraden && (t < -Tolerance || t > 1 + Tolerance || u < -Tolerance || u > 1 + Tolerance))
             {
                 return null;
             }

@@ -21,6 +21,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 
         public override void ExecuteNonInteractive()
         {
+            _SymbolLibraryViewModel.ClearFavourites();
         }
     }
 }

@@ -37,6 +37,18 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         /// </summary>
         public override void ExecuteNonInteractive()
         {
+            // Das zweite Rohr ist, wenn nicht vorgegeben, das Rohr, das an einem Ende des ersten anschließt.
+            Point3d[] enden1 = { this.Rohr1.StartPoint, this.Rohr1.EndPoint };
+            this.Rohr2 = this.Rohr2 ?? this.CadDocument.Entities.Find<RohrsegmentEntity>()
+                .FirstOrDefault(rohr => rohr != this.Rohr1 && enden1.Any(ende => ende.IsEqualTo(rohr.StartPoint) || ende.IsEqualTo(rohr.EndPoint)));
+            if (this.Rohr2 == null)
+            {
+                return;
+            }
+
+            this._zuFasendeLine1 = this.Rohr1.RohrsegmentCad;
+            this._zuFasendeLine2 = this.Rohr2.RohrsegmentCad;
+            this.ErstelleFaseRohrWennNötig();
         }
 
         /// <summary>
@@ -168,12 +180,43 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
             trajektorie.Dispose();
         }
 
+        /// <summary>
+        ///     Kürzt das Rohr an der Ecke der beiden Rohre (dem Schnittpunkt ihrer Geraden) um die Fasenlänge.
+        /// </summary>
         private void KürzeRohrFürFase(CadLine rohr)
         {
+            Point3d ecke = this._zuFasendeLine1.LineSegment.GetIntersectionPoint(this._zuFasendeLine2.LineSegment, true).Value;
+            bool startAnEcke = rohr.StartPoint.DistanceTo(ecke) < rohr.EndPoint.DistanceTo(ecke);
+            Point3d fasenPunkt = ecke + ecke.GetVectorTo(startAnEcke ? rohr.EndPoint : rohr.StartPoint).GetNormal() * this._singleFaseLength;
+            if (startAnEcke)
+            {
+                rohr.StartPoint = fasenPunkt;
+            }
+            else
+            {
+                rohr.EndPoint = fasenPunkt;
+            }
         }
 
+        /// <summary>
+        ///     Fast die Ecke der beiden Rohre: beide werden gekürzt und ihre gekürzten Enden durch ein Rohr verbunden. Rohre in
+        ///     einer Flucht haben keine Ecke.
+        /// </summary>
         private void ErstelleFaseRohrWennNötig()
         {
+            Point3d? ecke = this._zuFasendeLine1.LineSegment.GetIntersectionPoint(this._zuFasendeLine2.LineSegment, true);
+            if (ecke == null)
+            {
+                return;
+            }
+
+            this.KürzeRohrFürFase(this._zuFasendeLine1);
+            this.KürzeRohrFürFase(this._zuFasendeLine2);
+            Point3d[] fasenPunkte = new[] { this._zuFasendeLine1, this._zuFasendeLine2 }
+                .Select(rohr => rohr.StartPoint.DistanceTo(ecke.Value) < rohr.EndPoint.DistanceTo(ecke.Value) ? rohr.StartPoint : rohr.EndPoint).ToArray();
+            var faseRohr = new CadLine(this._zuFasendeLine1.LayerID, fasenPunkte[0], fasenPunkte[1]);
+            this.CadDocument.ModelSpace.AddGraphicObject(faseRohr);
+            StudioCadUtilities.CreateEntityFromCad(faseRohr);
         }
 
         /// <summary>

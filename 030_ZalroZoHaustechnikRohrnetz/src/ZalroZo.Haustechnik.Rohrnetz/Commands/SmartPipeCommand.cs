@@ -112,10 +112,18 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         }
 
         /// <summary>
-        /// Wird beim Beenden des PipeCreationssbefehls gecalled
+        /// Wird beim Beenden des PipeCreationssbefehls gecalled: die Bauteile, die automatisch angebunden werden, werden an
+        /// das gezeichnete Rohr angebunden.
         /// </summary>
         public override void OnTerminatingCommand()
         {
+            if (this._CreatedLine == null)
+            {
+                return;
+            }
+
+            var rohr = (RohrsegmentEntity)StudioCadUtilities.CreateEntityFromCad(this._CreatedLine);
+            this._BauteilAnbindungsService.ErstelleAnbindungen(new List<RohrsegmentEntity> { rohr }, this.CadDocument, new BauteilAnbindungsOptionen());
         }
 
         public override string ToCommandString()

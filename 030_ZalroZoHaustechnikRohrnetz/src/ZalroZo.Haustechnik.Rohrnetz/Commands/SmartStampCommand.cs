@@ -28,8 +28,14 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 
         #region Overrides of CommandBase
 
+        /// <summary>
+        /// Der Benutzer wählt die Box, die kopiert wird, und die Punkte, an denen die Kopien eingefügt werden: jede Kopie
+        /// wird beim Klicken eingefügt (die Leitungen unter ihrer Box werden abgeschnitten).
+        /// </summary>
         public override void GetUserInput(ref bool Cancel)
         {
+            _cadWipeOutKopierService = new CadWipeOutKopierService(CadDocument, TalrovelCadProvider.GetCadEntityRepository(CadDocument));
+            Cancel = !_cadWipeOutKopierService.TryGetUserInput();
         }
 
 

@@ -1,8 +1,10 @@
 namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 {
     using System.CodeDom.Compiler;
+    using System.Linq;
     using System.Diagnostics.CodeAnalysis;
 
+    using ZalroZo.Engine;
     using ZalroZo.Engine.CommandModel;
     using ZalroZo.Haustechnik.Commands;
     using ZalroZo.Haustechnik.Contracts;
@@ -42,6 +44,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         /// </summary>
         public override void ExecuteNonInteractive()
         {
+            // Die zurückgestellten Schritte (Fase in Klickrichtung, Fase) laufen nacheinander, jeder mit seinen Eingaben.
+            foreach (var commands in this.CommandService.DeferredCommands.OfType<MenuCommandCollection<CadCommand>>())
+            {
+                bool ausgeführt = commands.Commands.All(command => ApplicationCore.Current.CommandManager.ExecuteCommand(command));
+                commands.Finished(ausgeführt ? ExcecutionResult.Succeded : ExcecutionResult.Failed);
+            }
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using Talrovel.Symbols;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Windows;
 using Talrovel.Interface;
@@ -29,14 +30,27 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
         { 
         }
 
+        /// <summary>
+        /// Die Gruppe mit ihren Symbolen der Bibliothek, die auf den Layer gezeichnet werden können.
+        /// </summary>
         public SymbolGroupContainer(SymbolGroup group, string startParams, string layerID, string drawingType)
-        {          
+        {
+            _group = group;
+            _startParams = startParams;
+            _layerID = layerID;
+            _drawingType = drawingType;
+            _SymbolGroupOptions = new SymbolGroupOptions();
+            FilterSymbols();
         }
 
         public SymbolGroup Group
         {
-            get;
-            set;
+            get { return _group; }
+            set
+            {
+                _group = value;
+                OnPropertyChanged("Group");
+            }
         }
 
         public bool IsExpanded
@@ -47,8 +61,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 
         public SymbolGroupOptions SymbolGroupOptions
         {
-            get;
-            set;                      
+            get { return _SymbolGroupOptions; }
+            set
+            {
+                _SymbolGroupOptions = value;
+                OnPropertyChanged("SymbolGroupOptions");
+            }
         }
 
         public IEnumerable<Symbol> Symbols
@@ -58,17 +76,26 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 
         public Symbol ActiveSymbol
         {
-            get;
-            set;                        
-        }   
+            get { return _activeSymbol; }
+            set
+            {
+                _activeSymbol = value;
+                OnPropertyChanged("ActiveSymbol");
+            }
+        }
 
+        /// <summary>
+        /// Ein Symbol wird gezeigt, wenn es sichtbar ist und auf den Layer der Gruppe (falls sie einen hat) gezeichnet wird.
+        /// </summary>
         private bool FilterSymbols(Symbol sym)
         {
-            return true;
-        }        
+            return sym.Visible && (string.IsNullOrEmpty(_layerID) || sym.FindLayer(_layerID));
+        }
 
          private void FilterSymbols()
-         {            
+         {
+            Symbols = SymbolLibrary.Instance.Symbols.Where(sym => sym.Group != null && sym.Group.ID == _group.ID && FilterSymbols(sym)).ToList();
+            OnPropertyChanged("Symbols");
          }
 
         #region INotifyPropertyChanged Members
@@ -78,7 +105,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
         #endregion
 
         protected void OnPropertyChanged(string propertyName)
-        {            
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

@@ -8,8 +8,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
 
         public bool IsExpanded
         {
-            get;
-            set;
+            get { return _IsExpanded; }
+            set
+            {
+                _IsExpanded = value;
+                OnPropertyChanged("IsExpanded");
+            }
         }
 
         #region INotifyPropertyChanged Members
@@ -19,7 +23,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
         #endregion
 
         protected void OnPropertyChanged(string propertyName)
-        {            
+        {
+            PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }
