@@ -32,8 +32,9 @@ namespace ZalroZo.Haustechnik {
             container.RegisterInstance(context.HaustechnikService);
             container.RegisterInstance(context.LayerManager);
             container.RegisterType<IZoomOptionsViewModel, ZoomOptionsViewModel>(new ContainerControlledLifetimeManager());
-            // Das Talrovel-Berechnungsprogramm, an das die Gewerke ihre Rohrnetze übergeben (hier sein Stand-in).
+            // Das Talrovel-Berechnungsprogramm, an das die Gewerke ihre Rohrnetze übergeben, und sein DPNI-Manager (hier ihre Stand-ins).
             container.RegisterType<Talrovel.Interface.ITalrovelBase, Talrovel.Interface.TalrovelBase>(new ContainerControlledLifetimeManager());
+            container.RegisterInstance<object>("Talrovel.Manager.DPNI", new Talrovel.Interface.DPNI.DpniManager());
             container.RegisterType<DrawingValidationRule, EtagenValidationRule>(typeof(EtagenValidationRule).Name);
         }
 

@@ -38,10 +38,8 @@ namespace Product.Tests.Rohrnetz
         {
             _core.DocumentWorkspace = new CadDocumentWorkspace(new CadApplication { ActiveDocument = _drawing });
             _core.Container.RegisterInstance<IProgressIndicator>(new Fortschritt());
-            // The trade in the toolbar, set up for the opened drawing.
-            _trinkwasser = new TrinkwasserGewerkViewModel();
-            _core.Container.Resolve<IHaustechnikContext>().HaustechnikToolbarViewModel.AddGewerk(_trinkwasser);
-            _core.Container.Resolve<IHaustechnikContext>().HaustechnikToolbarViewModel.AktivesGewerk = _trinkwasser;
+            // The active trade (the first of the toolbar), set up for the opened drawing.
+            _trinkwasser = (TrinkwasserGewerkViewModel)_core.Container.Resolve<IHaustechnikContext>().AktivesGewerk;
             _trinkwasser.Initialize(_drawing);
             foreach (EtagenEntity etage in new[] { new EtagenEntity(0, 0.0, 3.0), new EtagenEntity(1, 3.0, 3.0) })
             {

@@ -163,7 +163,8 @@ namespace Product.Tests.Studio
                 "SetRohrnetzEntityZCoordinateToZero", "SetRohrsegmentZCoordinateToZero", "FixEntityPositions",
                 "FixReferencePointPositions", "ConnectObject", "SmartPipe", "MagicLine", "SmartTrace", "CreateTrace",
                 "SmartStamp", "AddObject", "AlignUserCoordinateSystem", "RotateUserCoordinateSystemToZero", "ClearFavourites",
-                "FindeUngültigeLeitungen", "AddÜberSprünge", "TryTS", "StartSchemaGenerator");
+                "FindeUngültigeLeitungen", "AddÜberSprünge", "TryTS", "StartSchemaGenerator",
+                "CalculatePipeNetwork", "AnalyzePipeNetwork", "ShowSettingList", "EditFlowPath", "EditSection");
         }
 
         [Fact]
