@@ -21,11 +21,10 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Hidden
         }
 
         /// <summary>
-        /// Der Befehl arbeitet in der aktiven Zeichnung, im aktiven Gewerk.
+        /// Der Befehl arbeitet im aktiven Gewerk.
         /// </summary>
         public override void GetUserInput(ref bool cancel)
         {
-            CadDocument = HaustechnikContext.ActiveDocument;
             Gewerk = HaustechnikContext.AktivesGewerk;
         }
 
