@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using ZalroZo.CadApi;
+using ZalroZo.CadApi.Commands;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel.Commands;
@@ -15,6 +16,7 @@ namespace ZalroZo.EntityModel
     public class ZalroZoPlugin
     {
         private static readonly ZalroZoPlugin _instance = new ZalroZoPlugin();
+        private readonly CadCommandContext _context = new CadCommandContext();
 
         private ZalroZoPlugin()
         {
@@ -29,9 +31,13 @@ namespace ZalroZo.EntityModel
         }
 
         /// <summary>
-        /// Die Zeichnung, in der die Plugins gerade arbeiten.
+        /// Die Zeichnung, in der die Plugins gerade arbeiten: ohne gesetzte die aktive Zeichnung des Arbeitsbereichs.
         /// </summary>
-        public CadDocument ActiveDocument { get; set; }
+        public CadDocument ActiveDocument
+        {
+            get { return _context.CurrentDocument; }
+            set { _context.CurrentDocument = value; }
+        }
 
         public DrawingDatabase Database { get; private set; }
 

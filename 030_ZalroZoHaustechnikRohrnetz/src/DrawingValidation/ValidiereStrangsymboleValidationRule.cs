@@ -4,11 +4,13 @@ using System.Linq;
 using ZalroZo.Engine.Extensions;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Entities.Building;
+using ZalroZo.Haustechnik.GebaeudeModel;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
 using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
+using Teigha.Geometry;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 {
@@ -36,6 +38,18 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
             IEnumerable<CadEntity> zuPrüfendeEntities,
             GewerkViewModel zuPrüfendesGewerk )
         {
+            var gebaeude = new Gebaeude( zuPrüfendesGewerk.CadDocument );
+            var strangInfos = zuPrüfendeEntities.OfType<StrangEntity>().Select( strang => new StrangInfo
+            {
+                StrangEntity = strang,
+                EtagenEntities = gebaeude.Etagen.Where( etage => etage.IsPointInside( Point3d.Origin + strang.Position ) ).ToList(),
+                LayerId = strang.LayerID
+            } ).ToList();
+
+            var strangInfosMitEtage = FindeStrangsymboleOhneEtage( strangInfos ).ToList();
+            FindeStrangsymboleOhneVerbindung( strangInfosMitEtage );
+            FindeDoppelteStrangssymboleInnerhalbEinerEtage( strangInfosMitEtage );
+            FindeEtagenOhneStrangssymbol( strangInfosMitEtage );
         }
 
         private IEnumerable<StrangInfo> FindeStrangsymboleOhneEtage( IEnumerable<StrangInfo> _StrangInfos )
@@ -45,7 +59,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
             foreach ( var mitFehler in ungueltigeEntities )
             {
                 var text = ResourceHelper.GetResourceById<string>( "strangsymbolIstKeinerEtageZugeordnet" );
-                var strangName = mitFehler.StrangEntity.PropertyAssignments.First( s => s.ObjectDefinition.Code == "STR" ).Value;
+                var strangName = mitFehler.StrangEntity.StrangId;
                 var validationMessage = CreateMessage( mitFehler.StrangEntity.ID, String.Format( text, strangName ) );
                 validationMessages.Add( validationMessage );
             }
@@ -66,8 +80,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 
                 var etage = strangInfo.EtagenEntities.First();
 
-                var text = ResourceHelper.GetResourceById<string>( "strangsymbolIstKeinerEtageZugeordnet" );
-                var strangName = strangInfo.StrangEntity.PropertyAssignments.First( s => s.ObjectDefinition.Code == "STR" ).Value;
+                var text = ResourceHelper.GetResourceById<string>( "strangsymbolIstNichtVerbunden" );
+                var strangName = strangInfo.StrangEntity.StrangId;
                 var validationMessage = CreateMessage( strangInfo.StrangEntity.ID, String.Format( text, strangName ) );
                 validationMessages.Add( validationMessage );
             }
@@ -75,10 +89,24 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 
         private void FindeDoppelteStrangssymboleInnerhalbEinerEtage( IEnumerable<StrangInfo> _StrangInfos )
         {
+            foreach ( var doppelte in _StrangInfos.GroupBy( i => new { i.LayerId, i.StrangEntity.StrangId, i.EtageNr } ).Where( g => g.Count() > 1 ) )
+            {
+                var text = ResourceHelper.GetResourceById<string>( "strangsymboleMehrfachInEtage" );
+                var validationMessage = CreateMessage( doppelte.First().StrangEntity.ID, String.Format( text, doppelte.Key.StrangId, doppelte.Key.EtageNr ) );
+                validationMessages.Add( validationMessage );
+            }
         }
 
         private void FindeEtagenOhneStrangssymbol( IEnumerable<StrangInfo> _StrangInfos )
         {
+            foreach ( var strang in _StrangInfos.GroupBy( i => new { i.LayerId, i.StrangEntity.StrangId } ).Select( g => g.First().StrangEntity ) )
+            {
+                foreach ( var etage in strang.GetEtagenOhneVerbundenesStrangsymbol() )
+                {
+                    var text = ResourceHelper.GetResourceById<string>( "etageOhneStrangsymbol" );
+                    validationMessages.Add( CreateMessage( strang.ID, String.Format( text, etage.FloorNr, strang.StrangId ) ) );
+                }
+            }
         }
     }
 }

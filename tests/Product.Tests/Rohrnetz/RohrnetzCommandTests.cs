@@ -11,6 +11,7 @@ using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.Services.CadApi;
 using ZalroZo.Engine.ServiceLocator;
+using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Entities.Building;
 using ZalroZo.Haustechnik.Contracts;
@@ -103,6 +104,76 @@ namespace Product.Tests.Rohrnetz
             CadLine verbindung = Assert.Single(_drawing.ModelSpace.GetGraphicObjects().OfType<CadLine>());
             Assert.Equal(new[] { new Point3d(5, 1.5, 0), new Point3d(5, 4.5, 0) }, new[] { verbindung.StartPoint, verbindung.EndPoint });
             Assert.Same(etagen[2], Assert.Single(unten.GetEtagenOhneVerbundenesStrangsymbol()));
+        }
+
+        [Fact]
+        public void AddÜberSprüngeInsertsAJumpOverAtTheCrossingOfTwoPipes()
+        {
+            foreach (CadLine line in new[] { new CadLine("TW", new Point3d(0, 0, 0), new Point3d(10, 10, 0)), new CadLine("TW", new Point3d(0, 10, 0), new Point3d(10, 0, 0)) })
+            {
+                _drawing.ModelSpace.AddGraphicObject(line);
+                StudioCadUtilities.CreateEntityFromCad(line);
+            }
+
+            Assert.True(_core.CommandManager.ExecuteCommand("AddÜberSprünge"));
+
+            CadBlockReference überSprung = Assert.Single(_drawing.ModelSpace.GetGraphicObjects().OfType<CadBlockReference>());
+            Assert.Equal(RohrnetzConstants.CrossingSymbol, überSprung.Block.Name);
+            Assert.Equal(new Point3d(5, 5, 0), überSprung.Position);
+        }
+
+        /// <summary>
+        /// The active trade (TW), set up for the drawing as the toolbar does, validates it; the texts of the message log.
+        /// </summary>
+        private string[] ValidateDrawing()
+        {
+            _core.Container.Resolve<IHaustechnikContext>().AktivesGewerk.Initialize(_drawing);
+            Assert.True(_core.CommandManager.ExecuteCommand("ValidateDrawing"));
+            return _core.Container.Resolve<IMessageLoggerService>().Messages.Select(message => message.Text).ToArray();
+        }
+
+        private void AddPipe(Point3d start, Point3d end)
+        {
+            var line = new CadLine("TW", start, end);
+            _drawing.ModelSpace.AddGraphicObject(line);
+            StudioCadUtilities.CreateEntityFromCad(line);
+        }
+
+        [Fact]
+        public void ValidateDrawingReportsOverlappingPipesAPipeOffZ0AndAPipeShortCircuitingAComponent()
+        {
+            AddPipe(new Point3d(0, 0, 0), new Point3d(10, 0, 0));
+            AddPipe(new Point3d(5, 0, 0), new Point3d(15, 0, 0));
+            AddPipe(new Point3d(15, 0, 0), new Point3d(20, 0, 0));
+            AddPipe(new Point3d(0, 5, 1), new Point3d(10, 5, 1));
+            AddSymbol("RN_DOPPELDOSE", new Point3d(5, 10, 0));
+            AddPipe(new Point3d(4.95, 10, 0), new Point3d(5.05, 10, 0));
+
+            string[] messages = ValidateDrawing();
+
+            Assert.Equal("Das Rohr von (5,0,0) nach (15,0,0) überlappt das Rohr von (0,0,0) nach (10,0,0).", Assert.Single(messages, text => text.Contains("überlappt")));
+            Assert.Equal("Das Rohr von (0,5,1) nach (10,5,1) liegt nicht auf der Höhe Z = 0.", Assert.Single(messages, text => text.Contains("Z = 0")));
+            Assert.Equal("Das Rohr von (4.95,10,0) nach (5.05,10,0) verbindet zwei Anschlüsse desselben Bauteils (Kurzschluss).", Assert.Single(messages, text => text.Contains("Kurzschluss")));
+        }
+
+        [Fact]
+        public void ValidateDrawingReportsAFloorWithTwoRiserSymbolsOfOneRiser()
+        {
+            CadEntityManager entities = ServiceLocatorEngine.Instance.GetService<CadEntityManager>(_drawing);
+            foreach (EtagenEntity etage in new[] { new EtagenEntity(0, 0.0, 3.0), new EtagenEntity(1, 3.0, 3.0) })
+            {
+                etage.Gebaeudebreite = 20.0;
+                entities.AddEntity(etage);
+            }
+            foreach (Point3d position in new[] { new Point3d(5, 1.5, 0), new Point3d(5, 4.5, 0), new Point3d(6, 4.5, 0) })
+            {
+                ((StrangEntity)AddSymbol("001-2", position)).StrangId = "S1";
+            }
+
+            string[] messages = ValidateDrawing();
+
+            Assert.Equal("Der Strang S1 hat in der Etage 1 mehrere Strangsymbole.", Assert.Single(messages, text => text.Contains("mehrere Strangsymbole")));
+            Assert.Equal(3, messages.Count(text => text == "Das Strangsymbol S1 ist nicht an das Rohrnetz angeschlossen."));
         }
 
         private static Point3d Round(Point3d point)

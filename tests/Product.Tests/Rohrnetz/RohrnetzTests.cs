@@ -14,6 +14,7 @@ using ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung;
 using ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules;
+using ZalroZo.Haustechnik.Rohrnetz.Services.SweepLine;
 using ZalroZo.Haustechnik.ViewModels;
 
 namespace Product.Tests.Rohrnetz
@@ -48,7 +49,7 @@ namespace Product.Tests.Rohrnetz
             AddPipe(0, 10, 10, 0);
             RohrsegmentEntity parallel = AddPipe(0, 20, 10, 20);
             AddPipe(0, 21, 10, 21);
-            var rule = new KreuzungsOptimierungsRegel(null, null);
+            var rule = new KreuzungsOptimierungsRegel(null, new IntersectionSweepLineAlgorithmus());
 
             IntersectionItem crossing = Assert.Single(rule.Validate(pipe));
             Assert.Equal(new Point3d(5, 5, 0), crossing.IntersectionPoint);
@@ -67,6 +68,22 @@ namespace Product.Tests.Rohrnetz
             Assert.Equal(4, lines.Length);
             Assert.All(lines, line => Assert.Contains(new Point3d(5, 5, 0), new[] { line.StartPoint, line.EndPoint }));
             Assert.Equal(4, lines.Select(line => line.GetConvertedEntity()).OfType<RohrsegmentEntity>().Distinct().Count());
+        }
+
+        [Fact]
+        public void TheSweepLineJoinsPipesContinuingEachOtherButNotWhereAThirdPipeEnds()
+        {
+            AddPipe(0, 0, 5, 0);
+            AddPipe(5, 0, 10, 0);
+            AddPipe(0, 10, 5, 10);
+            AddPipe(5, 10, 10, 10);
+            AddPipe(5, 10, 5, 15);
+
+            string handle = Assert.Single(new LeitungsVerbindungsAlgorithmus().ConnectPipes(_drawing));
+
+            Assert.Equal(new[] { "(0,10,0)-(5,10,0)", "(5,10,0)-(10,10,0)", "(5,10,0)-(5,15,0)", "(10,0,0)-(0,0,0)" },
+                _drawing.ModelSpace.GetGraphicObjects().OfType<CadLine>().Select(line => line.StartPoint + "-" + line.EndPoint));
+            Assert.Equal(handle, _drawing.ModelSpace.GetGraphicObjects().Last().Handle.Value);
         }
 
         [Fact]

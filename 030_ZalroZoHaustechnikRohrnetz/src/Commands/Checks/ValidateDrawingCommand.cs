@@ -16,6 +16,10 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 
         public override void ExecuteNonInteractive()
         {
+            var handler = new DrawingValidationHandler(_DrawingValidator, RohrnetzGewerkViewModel);
+            handler.AddDrawingValidationRule(_findRohrnetzEntitiesWithoutConnectionsValidationRule);
+            handler.Validate();
+            _DrawingValidator.ValidateDrawing(CadDocument, RohrnetzGewerkViewModel);
         }
 
         public ValidateDrawingCommand(
@@ -24,6 +28,10 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
             , IMessageLoggerService messageLoggerService
             , FindRohrnetzEntitiesWithoutConnectionsValidationRule findRohrnetzEntitiesWithoutConnectionsValidationRule)
         {
+            _DrawingValidator = drawingValidator;
+            _RohrnetzOptimierer = rohrnetzOptimierer;
+            _MessageLoggerService = messageLoggerService;
+            _findRohrnetzEntitiesWithoutConnectionsValidationRule = findRohrnetzEntitiesWithoutConnectionsValidationRule;
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Linq;
 using Talrovel.Interface;
 using Talrovel.Interface.DPNI;
 using Unity;
+using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.GewerkModel;
@@ -92,6 +93,14 @@ namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
         /// </summary>
         private void InitializeEntitiesAndConnections()
         {
+        }
+
+        /// <summary>
+        /// Die Objekte des Gewerks in der Zeichnung: die Objekte auf den Layern des Gewerks.
+        /// </summary>
+        public override IEnumerable<CadEntity> GetAllEntitiesFromGewerk(CadDocument cadDocument)
+        {
+            return cadDocument.Entities.Find<CadEntity>().Where(entity => LogicalLayers.Instance.IsLayerFromGewerk(entity.LayerID, GewerkId));
         }
 
         /// <summary>

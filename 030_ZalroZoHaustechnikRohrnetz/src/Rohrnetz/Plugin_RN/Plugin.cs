@@ -1,9 +1,14 @@
+using System;
+using System.Linq;
 using Unity;
 using Unity.Lifetime;
 using ZalroZo.Engine;
 using ZalroZo.Engine.PluginModel;
+using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
+using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Rohrnetz.Symbols;
+using ZalroZo.Haustechnik.Services.DrawingValidation;
 using ZalroZo.Haustechnik.SymbolManagement;
 using ZalroZo.Haustechnik.ViewModels;
 
@@ -20,8 +25,18 @@ namespace ZalroZo.Haustechnik.Rohrnetz
             toolbar.AddGewerk(new AbwasserGewerkViewModel());
             toolbar.AddGewerk(new HeizungGewerkViewModel());
             toolbar.AddGewerk(new NiederdruckGasanlagenGewerkViewModel());
+            foreach (RohrnetzGewerkViewModel gewerk in toolbar.Gewerke.OfType<RohrnetzGewerkViewModel>())
+            {
+                gewerk.MessageLogger = container.Resolve<IMessageLoggerService>();
+            }
             SymbolManagementHelpers.RegisterGewerk(HaustechnikGewerkEnum.Rohrnetz, trinkwasser);
             container.RegisterType<SymbolLibraryViewModel>(new ContainerControlledLifetimeManager());
+            foreach (Type regel in new[] { typeof(FindEntitiesWithZNot0), typeof(FindNonEntitiesOnTalrovelLayer), typeof(FindOverlappingPipesValidationRule),
+                typeof(FindCrossingPipesValidationRule), typeof(FindOpenPipesValidationRule), typeof(FindOpenConnectionsValidationRule),
+                typeof(KurzgeschlosseneBauteilanschlüsseValidationRule), typeof(ValidiereStrangsymboleValidationRule) })
+            {
+                container.RegisterType(typeof(DrawingValidationRule), regel, regel.Name);
+            }
         }
     }
 }

@@ -6,6 +6,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Errors
     {
         private void ZoomEntity()
         {
+            ParentEntity.CadDocument.Zoom(ParentEntity.Handle);
         }
     }
 }

@@ -80,14 +80,24 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Errors
             CadEntity entityInError,
             CadEntityConnection cadEntityConnection)
         {
+            this.ParentEntity = entityInError;
+            this.Marker = cadEntityConnection.OwnerEntity;
         }
 
         private void ToggleMarker(CadEntity entity)
         {
+            if (EntityMarkers.Current.HighlightMarkers.Contains(this.Marker))
+            {
+                this.Marker.Erase();
+                return;
+            }
+
+            this.Marker.Draw();
         }
 
         private void ZoomEntity(CadEntity entity)
         {
+            entity.CadDocument.Zoom(entity.Handle);
         }
     }
 }

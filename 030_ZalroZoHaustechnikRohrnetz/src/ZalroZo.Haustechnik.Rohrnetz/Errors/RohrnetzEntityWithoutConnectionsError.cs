@@ -6,6 +6,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Errors
     {
         private void ZoomNext()
         {
+            ParentEntity.CadDocument.Zoom(ParentEntity.Handle);
         }
     }
 }

@@ -11,10 +11,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.AddÜberSprüngeCommand
 
         public AddÜberSprüngeCommand(KreuzungsOptimierungsRegel kreuzungsOptimierungsRegel)
         {
+            _kreuzungsOptimierungsRegel = kreuzungsOptimierungsRegel;
         }
 
         public override void ExecuteNonInteractive()
         {
+            _kreuzungsOptimierungsRegel.Execute(CadDocument);
         }
     }
 }

@@ -3,6 +3,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
     using ZalroZo.CadApi.Services.SweepLine;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
     using System.Collections.Generic;
+    using System.Linq;
 
     public partial class OverlappingSweepLineItem : SweepLineItem
     {
@@ -20,7 +21,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
 
         public bool IsConnectionItem
         {
-            get { return false; }
+            get { return CadEntityConnection != null; }
         }
 
         public RohrnetzEntity RohrnetzEntity
@@ -35,8 +36,26 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
             set;
         }
 
+        /// <summary>
+        /// Ein Anschluss wird mit den Enden der Rohre verbunden, die in ihm liegen; der Anfang eines Rohrs mit den Rohren,
+        /// die es auf einer Strecke überlappen.
+        /// </summary>
         public override void ProcessItem(SweepLineItem item)
         {
+            var rohr = (OverlappingSweepLineItem)item;
+            if (IsConnectionItem)
+            {
+                foreach (OverlappingSweepLineItem ende in new[] { rohr, rohr.Partner }.Where(e => e.Position.DistanceTo(Position) <= RohrnetzOptimierer.Toleranz))
+                {
+                    ende.ConnectedItems.Add(this);
+                    ConnectedItems.Add(ende);
+                }
+            }
+            else if (IsStartItem && RohrsegmentEntity.LineSegment.IsCollinearWith(rohr.RohrsegmentEntity.LineSegment)
+                && RohrsegmentEntity.GetClosestPoint(rohr.Position).DistanceTo(RohrsegmentEntity.GetClosestPoint(rohr.Partner.Position)) > RohrnetzOptimierer.Toleranz)
+            {
+                ConnectedItems.Add(rohr);
+            }
         }
     }
 }

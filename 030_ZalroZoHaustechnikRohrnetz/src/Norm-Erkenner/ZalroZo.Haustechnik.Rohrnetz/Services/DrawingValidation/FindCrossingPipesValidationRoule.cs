@@ -34,7 +34,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// Loads the saved options.
         /// </summary>
         public override void LoadOptions()
-        {    
+        {
+            Options = UserRepository.GetObject<FindCrossingPipesValidationRuleOptions>(GetType().FullName, false);
+            if (Options == null)
+            {
+                RestoreToDefaultOptions();
+            }
         }
 
         /// <summary>
@@ -42,7 +47,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// </summary>
         public override void RestoreToDefaultOptions()
         {
-           
+            Options = new FindCrossingPipesValidationRuleOptions { IsEnabled = true };
         }
 
         /// <summary>

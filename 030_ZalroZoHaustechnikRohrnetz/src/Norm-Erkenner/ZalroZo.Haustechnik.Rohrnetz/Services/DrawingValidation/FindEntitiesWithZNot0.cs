@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Media.Media3D;
 using ZalroZo.Engine;
@@ -9,6 +10,7 @@ using ZalroZo.EntityModel.Elements;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
@@ -40,6 +42,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         public override void ValidateEntities(IEnumerable<CadEntity> zuPrüfendeEntities,
             GewerkViewModel zuPrüfendesGewerk)
         {
+            var entitiesNichtAufZ0 = zuPrüfendeEntities.OfType<RohrnetzBaseEntity>()
+                .Where(entity => GetGeometriesOfRohrnetzEntity(entity).SelectMany(GetKeypointsFromGeometry).Any(point => point.Z != 0))
+                .ToList();
+            GenerateRohrnetzEntitiesError(entitiesNichtAufZ0.OfType<RohrnetzEntity>());
+            GenerateRohrsegmentsErrorMessage(entitiesNichtAufZ0.OfType<RohrsegmentEntity>());
         }
 
         /// <summary>
@@ -48,6 +55,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// <param name="rohrnetzEntities">Zu prüfende Raohrnetzobjekte.</param>
         private void GenerateRohrnetzEntitiesError(IEnumerable<RohrnetzEntity> rohrnetzEntities)
         {
+            foreach (RohrnetzEntity rohrnetzEntity in rohrnetzEntities)
+            {
+                validationMessages.Add(new DrawingValidationErrorMessage(String.Format(ResourceHelper.GetResourceById<string>("bauteilNichtAufZ0"), rohrnetzEntity.Name),
+                    MessageTypeEnum.Error, rohrnetzEntity, Point3d.Origin + rohrnetzEntity.Position));
+            }
         }
 
         /// <summary>
@@ -56,6 +68,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// <param name="rohrsegmentEntities">Zu prüfende Raohrnetzobjekte.</param>
         private void GenerateRohrsegmentsErrorMessage(IEnumerable<RohrsegmentEntity> rohrsegmentEntities)
         {
+            foreach (RohrsegmentEntity rohrsegmentEntity in rohrsegmentEntities)
+            {
+                validationMessages.Add(new DrawingValidationErrorMessage(String.Format(ResourceHelper.GetResourceById<string>("rohrNichtAufZ0"), rohrsegmentEntity.Start, rohrsegmentEntity.Ende),
+                    MessageTypeEnum.Error, rohrsegmentEntity, rohrsegmentEntity.Start, rohrsegmentEntity.Ende));
+            }
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Security.Cryptography;
 using System.Windows.Media.Media3D;
 using ZalroZo.Engine;
@@ -9,6 +10,7 @@ using ZalroZo.EntityModel.Elements;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
@@ -38,6 +40,13 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         public override void ValidateEntities(IEnumerable<CadEntity> zuPrüfendeEntities,
             GewerkViewModel zuPrüfendesGewerk)
         {
+            var grafikobjekteOhneObjekt = zuPrüfendesGewerk.CadDocument.ModelSpace.GetGraphicObjects()
+                .Where(graphicObject => graphicObject.GetConvertedEntity() == null && LogicalLayers.Instance.IsLayerFromGewerk(graphicObject.LayerID, zuPrüfendesGewerk.GewerkId));
+            foreach (CadGraphicObject graphicObject in grafikobjekteOhneObjekt)
+            {
+                validationMessages.Add(new DrawingValidationErrorMessage(String.Format(ResourceHelper.GetResourceById<string>("grafikobjektOhneObjektAufRohrnetzLayer"), graphicObject.LayerID),
+                    MessageTypeEnum.Warning, Enumerable.Empty<CadEntity>(), graphicObject.GetBoundingBox().Center));
+            }
         }
     }
 }

@@ -34,14 +34,20 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// Lädt die gespeicherten Optionen
         /// </summary>
         public override void LoadOptions()
-        {    
+        {
+            Options = UserRepository.GetObject<FindOpenConnectionsValidationRuleOptions>(GetType().FullName, false);
+            if (Options == null)
+            {
+                RestoreToDefaultOptions();
+            }
         }
 
         /// <summary>
         /// Setzt die Optionen auf die voreingestellten Werte
         /// </summary>
         public override void RestoreToDefaultOptions()
-        {   
+        {
+            Options = new FindOpenConnectionsValidationRuleOptions { IsEnabled = true };
         }
 
         /// <summary>

@@ -64,6 +64,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// </summary>
         public override void LoadOptions()
         {
+            base.LoadOptions();
         }
 
         /// <summary>
@@ -71,6 +72,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// </summary>
         public override void RestoreToDefaultOptions()
         {
+            base.RestoreToDefaultOptions();
         }
     }
 }

@@ -71,10 +71,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung
 
             if (verbindeColineare)
             {
-                List<CadLine> verbunden = new VerbindeColineareLeitungenRegel(_ProgressIndicator).VerbindeColineareLeitungen(cadDocument, linien).ToList();
-                cadDocument.ModelSpace.Remove(linien.Except(verbunden).ToList());
-                cadDocument.ModelSpace.Add(verbunden.Except(linien).ToList());
-                linien = verbunden;
+                linien = new VerbindeColineareLeitungenRegel(_ProgressIndicator).VerbindeInDerZeichnung(cadDocument, linien);
             }
 
             return linien.Select(line =>

@@ -12,7 +12,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
         /// Der Abstand, unter dem ein Schnittpunkt als Ende einer Leitung gilt (dort sind die Leitungen verbunden, sie
         /// kreuzen sich nicht).
         /// </summary>
-        private const double EndToleranz = CadLine.IgnoreModifiedLineThicknessInMM / 1000;
+        internal const double EndToleranz = CadLine.IgnoreModifiedLineThicknessInMM / 1000;
 
         /// <summary>
         /// Die Kreuzungen zweier Rohre unter den Schnitten der Sweep-Line: je Kreuzung der Punkt und für beide Rohre der
@@ -30,14 +30,22 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
                     continue;
                 }
 
-                items.Add(new IntersectionItem
-                {
-                    IntersectionPoint = schnitt.Point,
-                    IntersectionHandle1 = GetIntersectionHandle(rohr1, schnitt.Point),
-                    IntersectionHandle2 = GetIntersectionHandle(rohr2, schnitt.Point)
-                });
+                items.Add(CreateIntersectionItem(rohr1, rohr2, schnitt.Point));
             }
             return items;
+        }
+
+        /// <summary>
+        /// Die Kreuzung zweier Rohre im Punkt.
+        /// </summary>
+        internal static IntersectionItem CreateIntersectionItem(RohrsegmentEntity rohr1, RohrsegmentEntity rohr2, Point3d punkt)
+        {
+            return new IntersectionItem
+            {
+                IntersectionPoint = punkt,
+                IntersectionHandle1 = GetIntersectionHandle(rohr1, punkt),
+                IntersectionHandle2 = GetIntersectionHandle(rohr2, punkt)
+            };
         }
 
         private static RohrsegmentEntity FindeRohr(Dictionary<string, RohrsegmentEntity> rohre, List<RohrsegmentEntity> pipes, CadLine linie)
@@ -53,7 +61,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
         }
 
         /// <summary>
-        /// Die Kreuzungen des Rohrs mit den anderen Rohren seiner Zeichnung (für ein Rohr, das gerade erfasst wurde).
+        /// Die Kreuzungen des Rohrs mit den anderen Rohren seiner Zeichnung (für ein Rohr, das gerade erfasst wurde), gesucht
+        /// mit der Sweep-Line der Regel.
         /// </summary>
         public List<IntersectionItem> Validate(RohrsegmentEntity rohr)
         {
@@ -62,14 +71,14 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
                 return new List<IntersectionItem>();
             }
 
-            List<RohrsegmentEntity> pipes = rohr.CadDocument.ModelSpace.GetGraphicObjects()
-                .OfType<CadLine>()
-                .Select(l => l.GetConvertedEntity())
-                .OfType<RohrsegmentEntity>()
+            _intersectionSweepLineAlgorithmus.Reset();
+            foreach (RohrsegmentEntity pipe in rohr.CadDocument.ModelSpace.GetGraphicObjects().OfType<CadLine>().Select(l => l.GetConvertedEntity()).OfType<RohrsegmentEntity>())
+            {
+                _intersectionSweepLineAlgorithmus.AddRohrsegmentEntity(pipe);
+            }
+            return _intersectionSweepLineAlgorithmus.GetCrossingItems()
+                .Where(item => new[] { item.IntersectionHandle1, item.IntersectionHandle2 }.Any(handle => handle.Split(',')[0] == rohr.CadLineHandle))
                 .ToList();
-            var sweepLine = new IntersectionSweepLine(rohr.CadDocument, pipes.Select(p => p.CadLineHandle));
-            var schnitte = sweepLine.Connections.Where(s => s.Line1 == rohr.RohrsegmentCad || s.Line2 == rohr.RohrsegmentCad);
-            return GetIntersectionPoints(schnitte.GroupBy(s => s.Point).ToList(), new Dictionary<string, RohrsegmentEntity>(), pipes);
         }
     }
 }

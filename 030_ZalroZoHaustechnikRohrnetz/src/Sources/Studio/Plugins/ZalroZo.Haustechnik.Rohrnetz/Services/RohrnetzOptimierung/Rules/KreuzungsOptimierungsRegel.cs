@@ -15,11 +15,13 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
     public partial class KreuzungsOptimierungsRegel
     {
         private readonly IHaustechnikContext _haustechnikContext;
+        private readonly IntersectionSweepLineAlgorithmus _intersectionSweepLineAlgorithmus;
         private CadDocument _cadDocument;
 
         public KreuzungsOptimierungsRegel(IHaustechnikContext haustechnikContext, IntersectionSweepLineAlgorithmus intersectionSweepLineAlgorithmus)
         {
             _haustechnikContext = haustechnikContext;
+            _intersectionSweepLineAlgorithmus = intersectionSweepLineAlgorithmus;
         }
 
         public void Execute(CadDocument cadDocument)
@@ -181,7 +183,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
 
         private ZalroZo.Haustechnik.Rohrnetz.Entities.RohrnetzEntity CreateÜberSprungRohrnetzEntity()
         {
-            return null;
+            return new ZalroZo.Haustechnik.Rohrnetz.Entities.RohrnetzEntity { SymbolId = RohrnetzConstants.CrossingSymbol };
         }
 
         private bool IsValidPosition(LineSegment3d lineSegment, Point3d point)
@@ -426,6 +428,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
 
         private void InsertCrossingSymbols(IEnumerable<IntersectionItem> intersectionItems)
         {
+            foreach (var intersectionItem in intersectionItems)
+            {
+                var cadLine = _cadDocument.ModelSpace.GetEntity<CadLine>(intersectionItem.IntersectionHandle1.Split(new[] { ',' })[0]);
+                if (cadLine != null)
+                    InsertÜberSprungEntity(cadLine.LayerID, CreateÜberSprungRohrnetzEntity(), intersectionItem.IntersectionPoint, CalculateSymbolRotation(cadLine.LineSegment));
+            }
         }
     }
 }

@@ -46,6 +46,18 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
             return linien;
         }
 
+        /// <summary>
+        /// Verbindet die Leitungen und ersetzt in der Zeichnung die verbundenen durch die neuen; gibt die Leitungen danach
+        /// zurück.
+        /// </summary>
+        public List<CadLine> VerbindeInDerZeichnung(CadDocument cadDocument, List<CadLine> linien)
+        {
+            List<CadLine> verbunden = VerbindeColineareLeitungen(cadDocument, linien).ToList();
+            cadDocument.ModelSpace.Remove(linien.Except(verbunden).ToList());
+            cadDocument.ModelSpace.Add(verbunden.Except(linien).ToList());
+            return verbunden;
+        }
+
         private static LinienSchnitt FindeZuVerbindende(List<CadLine> linien)
         {
             foreach (CadLine linie in linien)
