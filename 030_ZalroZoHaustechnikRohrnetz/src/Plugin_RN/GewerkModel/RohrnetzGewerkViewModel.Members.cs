@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Talrovel.Interface;
 using Talrovel.Interface.DPNI;
+using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.Services.MessageLogger;
 using ZalroZo.EntityModel;
@@ -9,7 +10,6 @@ using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.ViewModels.ModuleFunctions;
 using ZalroZo.CadApi;
-using ZalroZo.CadApi.DocumentHandling;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.GewerkModel
 {

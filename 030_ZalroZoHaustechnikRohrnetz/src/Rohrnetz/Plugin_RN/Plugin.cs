@@ -1,9 +1,12 @@
+using System;
 using Unity;
 using Unity.Lifetime;
 using ZalroZo.Engine;
 using ZalroZo.Engine.PluginModel;
 using ZalroZo.Haustechnik.Rohrnetz.GewerkModel;
+using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Rohrnetz.Symbols;
+using ZalroZo.Haustechnik.Services.DrawingValidation;
 using ZalroZo.Haustechnik.SymbolManagement;
 using ZalroZo.Haustechnik.ViewModels;
 
@@ -22,6 +25,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz
             toolbar.AddGewerk(new NiederdruckGasanlagenGewerkViewModel());
             SymbolManagementHelpers.RegisterGewerk(HaustechnikGewerkEnum.Rohrnetz, trinkwasser);
             container.RegisterType<SymbolLibraryViewModel>(new ContainerControlledLifetimeManager());
+            foreach (Type regel in new[] { typeof(FindEntitiesWithZNot0), typeof(FindNonEntitiesOnTalrovelLayer), typeof(FindOverlappingPipesValidationRule),
+                typeof(FindCrossingPipesValidationRule), typeof(FindOpenPipesValidationRule), typeof(FindOpenConnectionsValidationRule),
+                typeof(KurzgeschlosseneBauteilanschlüsseValidationRule), typeof(ValidiereStrangsymboleValidationRule) })
+            {
+                container.RegisterType(typeof(DrawingValidationRule), regel, regel.Name);
+            }
         }
     }
 }
