@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using Unity;
 using ZalroZo.CadApi.Repositories;
+using ZalroZo.CadApi.Services.CadApi;
 using ZalroZo.Engine.ViewModels;
 using ZalroZo.UI.WPF.Views;
 
@@ -14,6 +17,7 @@ namespace ZalroZo.CadApi.DocumentHandling
     {
         private Vault _vault;
         private DocumentRepository _documentRepository;
+        private readonly Dictionary<IDwgDocument, CadDocument> _openedDrawings = new Dictionary<IDwgDocument, CadDocument>();
 
         /// <summary>
         /// Die Dienste des Studios für die Anwendung.
@@ -112,6 +116,75 @@ namespace ZalroZo.CadApi.DocumentHandling
             ActiveDocument = document;
             ActiveEngineDocument = engineDocument;
             return document;
+        }
+
+        /// <summary>
+        /// Macht die Zeichnung des Dokuments zur aktiven der CAD-Anwendung des Studios (des Arbeitsbereichs,
+        /// <see cref="ApplicationCore.DocumentWorkspace"/>). Die erste Zeichnung startet die Anwendung der angemeldeten,
+        /// installierten <see cref="CadVersion"/> und setzt den Arbeitsbereich.
+        /// </summary>
+        public static CadDocument ActivateInStudio(IDwgDocument engineDocument)
+        {
+            var workspace = ApplicationCore.Current.DocumentWorkspace as CadDocumentWorkspace;
+            if (workspace == null)
+            {
+                CadVersion version = ApplicationCore.Current.Container.ResolveAll<CadVersion>().First(cadVersion => cadVersion.IsInstalled());
+                var application = (CadApplication)version.CreateAndStartApplication();
+                application.RegisterAdapters();
+                ApplicationCore.Current.DocumentWorkspace = workspace = new CadDocumentWorkspace(application);
+            }
+            return workspace.CadApplication.ActivateDrawing(engineDocument);
+        }
+
+        /// <summary>
+        /// Macht die Zeichnung des Dokuments zur aktiven; beim ersten Mal öffnet die Anwendung sie (<see cref="OpenFile"/>).
+        /// Wird eine andere Zeichnung aktiv, melden sie und die Anwendung es (<c>DrawingActivated</c>).
+        /// </summary>
+        public CadDocument ActivateDrawing(IDwgDocument engineDocument)
+        {
+            CadDocument previous = ActiveDocument;
+            CadDocument drawing;
+            if (!_openedDrawings.TryGetValue(engineDocument, out drawing))
+            {
+                _openedDrawings.Add(engineDocument, drawing = OpenFile(engineDocument));
+            }
+            ActiveDocument = drawing;
+            ActiveEngineDocument = engineDocument;
+            if (drawing != previous)
+            {
+                if (previous != null)
+                {
+                    previous.IsActive = false;
+                }
+                drawing.IsActive = true;
+                drawing.OnDrawingActivated();
+                OnDrawingActivated();
+            }
+            return drawing;
+        }
+
+        /// <summary>
+        /// Schließt die Zeichnung des Dokuments in der Anwendung (<c>DrawingClosed</c>); war sie die aktive, ist keine
+        /// mehr aktiv.
+        /// </summary>
+        public void CloseDrawing(IDwgDocument engineDocument)
+        {
+            CadDocument drawing;
+            if (!_openedDrawings.TryGetValue(engineDocument, out drawing))
+            {
+                return;
+            }
+            _openedDrawings.Remove(engineDocument);
+            _documents.Remove(drawing);
+            drawing.Close();
+            drawing.IsActive = false;
+            if (ActiveDocument == drawing)
+            {
+                ActiveDocument = null;
+                ActiveEngineDocument = null;
+            }
+            drawing.OnDrawingClosed();
+            OnDrawingClosed();
         }
 
         /// <summary>

@@ -7,6 +7,8 @@ using Talrovel.Util.Patterns.MVVM;
 using ZalroZo.CadApi.DwgDocumentProvider;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.VectorDrawProvider;
+using ZalroZo.Services;
+using ZalroZo.UI.WPF.Views.Container;
 
 namespace ZalroZo.CadApi.DocumentHandling
 {
@@ -200,17 +202,16 @@ namespace ZalroZo.CadApi.DocumentHandling
         }
 
         /// <summary>
-        /// Legt aus der Vorlage eine neue Zeichnung an, ordnet sie dieser zu und öffnet sie in der Anwendung.
+        /// Legt aus der Vorlage eine neue Zeichnung an und ordnet sie dieser zu; ihr Dokument kommt in das aktive Projekt
+        /// und wird im Studio geöffnet (die CAD-Anwendung des Studios macht die Zeichnung zur aktiven).
         /// </summary>
         public CadDocument AddAndOpenGlobalDocument(DocumentTemplate template)
         {
             var document = new CadDocument { Name = template.Name };
             AddDocument(document);
-            if (CadApplication != null)
-            {
-                CadApplication.AddDocument(document);
-                CadApplication.ActiveDocument = document;
-            }
+            ApplicationCore.Current.ApplicationController.FirstOrDefault<IProjectServices>()
+                .AssignStudioDocumentToCurrentProject(document.GetDwgDocument(), new UserTask("Neue Zeichnung", UserTask.TaskImportanceLevel.Minor));
+            DocumentsContainer.Instance.Open(document.GetDwgDocument());
             return document;
         }
 

@@ -1,4 +1,5 @@
 using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.Services.CadApi;
 using ZalroZo.Engine.DocumentModel;
 
 namespace ZalroZo.CadApi.DwgDocumentProvider
@@ -18,6 +19,28 @@ namespace ZalroZo.CadApi.DwgDocumentProvider
         public CadDocument CadDocument { get; private set; }
 
         private WpfInteractor Interactor { get; set; }
+
+        /// <summary>
+        /// Das Dokument wird aktiv: seine Zeichnung wird die aktive der CAD-Anwendung des Studios.
+        /// </summary>
+        public override void OnActivate(object sender, DocumentEventArgs e)
+        {
+            CadApplication.ActivateInStudio(this);
+            base.OnActivate(sender, e);
+        }
+
+        /// <summary>
+        /// Das Dokument wird geschlossen und mit ihm seine Zeichnung in der CAD-Anwendung.
+        /// </summary>
+        public override void OnClose(object sender, DocumentEventArgs e)
+        {
+            var workspace = ApplicationCore.Current == null ? null : ApplicationCore.Current.DocumentWorkspace as CadDocumentWorkspace;
+            if (workspace != null)
+            {
+                workspace.CadApplication.CloseDrawing(this);
+            }
+            base.OnClose(sender, e);
+        }
 
         /// <summary>
         /// Die Verbindung zur Ansicht der Zeichnung, die ihr den Tastaturfokus gibt.

@@ -15,6 +15,16 @@ namespace ZalroZo.Services
         event EventHandler<ProjectEventArgs> ActiveProjectChanged;
 
         /// <summary>
+        /// Wird ausgelöst, wenn ein Dokument das aktive wird (das Dokument <c>null</c>: keines ist mehr offen).
+        /// </summary>
+        event EventHandler<DocumentEventArgs> ActiveDocumentChanged;
+
+        /// <summary>
+        /// Meldet das aktive Dokument (<see cref="ActiveDocumentChanged"/>).
+        /// </summary>
+        void OnActiveDocumentChanged(DocumentEventArgs e);
+
+        /// <summary>
         /// Das aktive Projekt (<c>null</c>, wenn keines offen ist).
         /// </summary>
         IProject ActiveProject { get; set; }

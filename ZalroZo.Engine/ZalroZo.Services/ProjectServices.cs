@@ -18,6 +18,13 @@ namespace ZalroZo.Services
 
         public event EventHandler<ProjectEventArgs> ActiveProjectChanged;
 
+        public event EventHandler<DocumentEventArgs> ActiveDocumentChanged;
+
+        public void OnActiveDocumentChanged(DocumentEventArgs e)
+        {
+            ActiveDocumentChanged?.Invoke(this, e);
+        }
+
         public IProject ActiveProject
         {
             get { return _activeProject; }

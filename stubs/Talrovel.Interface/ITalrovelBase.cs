@@ -48,18 +48,15 @@ namespace Talrovel.Interface
     }
 
     /// <summary>
-    /// The Talrovel program without the program: one DPNI object per module, holding the pipe data it is given; no
-    /// projects, no shared services, no dialogs.
+    /// The Talrovel program without the program: one DPNI object per module, holding the pipe data it is given; the
+    /// project its host opened; no shared services, no dialogs.
     /// </summary>
     public class TalrovelBase : ITalrovelBase
     {
         private readonly Dictionary<int, IDenDPNI> _dpnis = new Dictionary<int, IDenDPNI>();
         private readonly TalrovelDocument _document = new TalrovelDocument();
 
-        public ITalrovelProjects Projects
-        {
-            get { return null; }
-        }
+        public ITalrovelProjects Projects { get; } = new TalrovelProjects();
 
         public TalrovelDocument Document
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics;
 using System.IO;
@@ -24,6 +25,8 @@ using ZalroZo.UI.WPF;
 using ZalroZo.UI.WPF.Services.Docking;
 using ZalroZo.UI.WPF.ViewModels;
 using ZalroZo.UI.WPF.Views;
+using ZalroZo.UI.WPF.Views.Container;
+using ZalroZo.UI.WPF.Views.Intern;
 using Talrovel.Util.ToolBars;
 using Talrovel.Util.ToolBars.Commands;
 using Talrovel.Util.ToolBars.ToolBarControls;
@@ -48,6 +51,7 @@ namespace ZalroZo
         private readonly IProjectServices _ProjectServices;
         private readonly DockManagerWrapper _dockingManager;
         private readonly ToolViewManager _toolViews;
+        private readonly IViewContainerFactory _viewContainerFactory;
         private readonly ToolBarManager _ToolBarManager;
         private bool _fullScreenMode;
         private readonly IUnityContainer _UnityContainer;
@@ -127,6 +131,9 @@ namespace ZalroZo
             _dockingManager.ActiveDocumentViewChanged += _dockingManager_ActiveEditorChanged;
             unityContainer.RegisterInstance<IDockingManager>(_dockingManager);
             unityContainer.RegisterInstance<IProgressIndicator>(ProgressMessageEntry);
+            _viewContainerFactory = new DefaultViewContainerFactory(_dockingManager, (IDocumentHostApplication)Application.Current);
+            unityContainer.RegisterInstance<IViewContainerFactory>(_viewContainerFactory);
+            DocumentsContainer.Instance.CollectionChanged += Documents_CollectionChanged;
             _toolViews = new ToolViewManager(_dockingManager, projectServices);
             unityContainer.RegisterInstance(_toolViews);
             _ToolBarManager = new ToolBarManager() { TopPlacedToolBarPanel = MainToolBarPanel };
@@ -178,6 +185,10 @@ namespace ZalroZo
 
         private void CreateToolViews()
         {
+            _toolViews.Create<ProjectExplorerView>(
+                "Projektexplorer",
+                PaneLocation.Left,
+                "Projektexplorer");
             _toolViews.Create<OutputSignalView>(
                 "Signalausgang",
                 PaneLocation.Bottom,
@@ -274,6 +285,20 @@ namespace ZalroZo
                 "ProgramSimulationEnvironment",
                 initialLocation: PaneLocation.Bottom,
                 toolTip: "ProgramSimulationEnvironment");
+        }
+
+        /// <summary>
+        /// Zeigt jedes geöffnete Dokument in einer Dokument-View im Dokumentbereich des DockingManagers.
+        /// </summary>
+        private void Documents_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            foreach (DocumentBase document in e.NewItems ?? new DocumentBase[0])
+            {
+                var view = new DocumentView { ViewContainerFactory = _viewContainerFactory };
+                view.EditDocument(document);
+                document.EditForm = view;
+                view.Show();
+            }
         }
 
         private void HideSplashScreen()

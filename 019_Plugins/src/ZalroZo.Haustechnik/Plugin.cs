@@ -1,4 +1,5 @@
 namespace ZalroZo.Haustechnik {
+    using System;
     using System.Collections.Generic;
     using System.Linq;
     using System.Resources;
@@ -14,6 +15,7 @@ namespace ZalroZo.Haustechnik {
     using ZalroZo.Haustechnik.Services.DrawingValidation;
     using ZalroZo.Haustechnik.ViewModels;
     using ZalroZo.Engine;
+    using ZalroZo.Engine.DocumentModel;
     using ZalroZo.Engine.PluginModel;
     using Unity;
     using Unity.Lifetime;
@@ -25,6 +27,13 @@ namespace ZalroZo.Haustechnik {
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override void OnLoadingPlugin() {
             IUnityContainer container = ApplicationCore.Current.Container;
+            // Das Talrovel-Berechnungsprogramm, an das die Gewerke ihre Rohrnetze übergeben, und sein DPNI-Manager (hier ihre
+            // Stand-ins); es hat das aktive Projekt des Studios offen.
+            container.RegisterType<Talrovel.Interface.ITalrovelBase, Talrovel.Interface.TalrovelBase>(new ContainerControlledLifetimeManager());
+            container.RegisterInstance<object>("Talrovel.Manager.DPNI", new Talrovel.Interface.DPNI.DpniManager());
+            var talrovelProjects = (Talrovel.Interface.ProjectServices.TalrovelProjects)container.Resolve<Talrovel.Interface.ITalrovelBase>().Projects;
+            Workspace.ActiveProjectChanged += (sender, e) => talrovelProjects.ActiveProject = e.NewProject == null ? null
+                : new Talrovel.Interface.ProjectServices.Project { Name = e.NewProject.ToString(), Guid = Guid.NewGuid() };
             var context = new HaustechnikContext(container);
             StudioServices.Instance.HaustechnikService = context.HaustechnikService;
             container.RegisterInstance<IHaustechnikContext>(context);
@@ -32,9 +41,6 @@ namespace ZalroZo.Haustechnik {
             container.RegisterInstance(context.HaustechnikService);
             container.RegisterInstance(context.LayerManager);
             container.RegisterType<IZoomOptionsViewModel, ZoomOptionsViewModel>(new ContainerControlledLifetimeManager());
-            // Das Talrovel-Berechnungsprogramm, an das die Gewerke ihre Rohrnetze übergeben, und sein DPNI-Manager (hier ihre Stand-ins).
-            container.RegisterType<Talrovel.Interface.ITalrovelBase, Talrovel.Interface.TalrovelBase>(new ContainerControlledLifetimeManager());
-            container.RegisterInstance<object>("Talrovel.Manager.DPNI", new Talrovel.Interface.DPNI.DpniManager());
             container.RegisterType<DrawingValidationRule, EtagenValidationRule>(typeof(EtagenValidationRule).Name);
         }
 

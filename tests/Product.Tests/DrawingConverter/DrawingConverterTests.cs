@@ -223,7 +223,7 @@ namespace Product.Tests.DrawingConverter
         }
 
         /// <summary>
-        /// The context of the Haustechnik with the studio drawing (the only member the toolbar takes from it).
+        /// The context of the Haustechnik with the studio drawing (the only member the toolbar takes from it; no services).
         /// </summary>
         private class Kontext : IHaustechnikContext
         {
@@ -261,7 +261,7 @@ namespace Product.Tests.DrawingConverter
 
             public T GetRequiredService<T>()
             {
-                throw new NotSupportedException();
+                return default(T);
             }
         }
     }

@@ -1,3 +1,8 @@
+using System.Windows.Controls;
+using System.Windows.Input;
+using ZalroZo.Engine.DocumentModel;
+using ZalroZo.UI.WPF.Views.Container;
+
 namespace ZalroZo.UI.WPF.Controls
 {
     /// <summary>
@@ -8,6 +13,18 @@ namespace ZalroZo.UI.WPF.Controls
         public ProjectContentBrowser()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Öffnet das markierte Dokument im Studio.
+        /// </summary>
+        private void TreeView_MouseDoubleClick(object sender, MouseButtonEventArgs e)
+        {
+            var document = ((TreeView)sender).SelectedItem as DocumentBase;
+            if (document != null)
+            {
+                DocumentsContainer.Instance.Open(document, DocumentEventArgs.Projektfenster);
+            }
         }
     }
 }

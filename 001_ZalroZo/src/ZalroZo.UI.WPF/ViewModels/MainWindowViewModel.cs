@@ -19,11 +19,16 @@ namespace ZalroZo.UI.WPF.ViewModels
         public DocumentView ActiveEditor { get; private set; }
 
         /// <summary>
-        /// Übernimmt die neue aktive Dokument-View des DockingManagers.
+        /// Übernimmt die neue aktive Dokument-View des DockingManagers und meldet ihr, dass sie aktiv ist.
         /// </summary>
         public void DockingManagerActiveEditorChanged(DocumentView view)
         {
             ActiveEditor = view;
+            // die View im Vordergrund aktiviert ihr Dokument
+            if (view != null)
+            {
+                view.OnViewActivated();
+            }
         }
 
         public void Dispose()

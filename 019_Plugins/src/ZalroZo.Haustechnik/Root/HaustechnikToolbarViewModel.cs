@@ -475,9 +475,21 @@ namespace ZalroZo.Haustechnik.ViewModels
 
         void Projects_ActiveDocumentChanged(object sender, DocumentEventArgs e)
         {
+            // Die aktive Zeichnung des Arbeitsbereichs bekommt die Werkzeugleiste, einmal je Zeichnung; eine Zeichnung aus
+            // dem Projekt trägt das Projekt, das das Talrovel-Programm offen hat.
+            CadDocument drawing = _haustechnikContext.ActiveDocument;
+            if (drawing != null && drawing != _CadDocument)
+            {
+                if (drawing.DocumentProperties[DocumentProperty.Project].Value == null)
+                {
+                    drawing.SetProperty(DocumentProperty.Project, _talrovelBase.Projects.ActiveProject);
+                }
+                Initialize(drawing);
+            }
+
             if (e.Reason == DocumentEventArgs.Projektfenster)
             {
-                if (e.Document != null)
+                if (e.Document != null && _CadDocument != null)
                     _CadDocument.GetDwgDocument().GetWpfInteractor().RestoreFocus();
             }
         }
@@ -802,6 +814,18 @@ namespace ZalroZo.Haustechnik.ViewModels
             _CadDocument = haustechnikContext == null ? null : haustechnikContext.ActiveDocument;
             HaustechnikTabViewModel = new HaustechnikTabViewModel("Haustechnik");
             RohrnetzRibbonGroupViewModel = new RohrnetzRibbonGroupViewModel();
+            // wie der Standardkonstruktor: das Talrovel-Programm und die Einstellungen der Zeichnung
+            _talrovelBase = haustechnikContext == null ? null : haustechnikContext.GetRequiredService<ITalrovelBase>();
+            DrawingSettingsViewModel = new DrawingSettingsViewModel(TalrovelBase, Project);
+        }
+
+        ///<summary>
+        ///Hängt die Werkzeugleiste an das aktive Dokument des Studios: wird eine Zeichnung aktiv, bekommt sie sie.
+        ///</summary>
+        public void FollowActiveDocument(ZalroZo.Services.IProjectServices projectServices)
+        {
+            _projectServices = projectServices;
+            _projectServices.ActiveDocumentChanged += Projects_ActiveDocumentChanged;
         }
 
         ///<summary>

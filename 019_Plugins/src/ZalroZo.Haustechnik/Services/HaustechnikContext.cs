@@ -8,6 +8,7 @@ using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.ViewModels;
+using ZalroZo.Services;
 
 namespace ZalroZo.Haustechnik.Services
 {
@@ -31,6 +32,7 @@ namespace ZalroZo.Haustechnik.Services
                 OnPropertyChanged("ModuleId");
             };
             HaustechnikService = new HaustechnikService(HaustechnikToolbarViewModel, LayerManager, container.Resolve<IUserRepository>());
+            HaustechnikToolbarViewModel.FollowActiveDocument(container.Resolve<IProjectServices>());
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

@@ -242,6 +242,7 @@ namespace ZalroZo.UI.WPF.Views
         /// <summary>
         /// Über diese Propertie steuert man welche Implementierung des ViewcontainerFactory Factory Patterns verwendet wird
         /// </summary>
+        [Dependency]
         public IViewContainerFactory ViewContainerFactory
         {
             get { return _viewContainerFactory; }
@@ -368,6 +369,10 @@ namespace ZalroZo.UI.WPF.Views
         /// </summary>
         public virtual void Show()
         {
+            if (_viewContainer == null && _viewContainerFactory != null)
+            {
+                _viewContainerFactory.CreateViewContainer(this);
+            }
             IsViewVisible = true;
             Activate();
         }

@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using ZalroZo.Engine.DocumentModel;
+using ZalroZo.Services;
 using ZalroZo.UI.WPF.Services.Docking;
 
 namespace ZalroZo.UI.WPF.Views.Container
@@ -25,6 +26,59 @@ namespace ZalroZo.UI.WPF.Views.Container
         /// Das aktive Dokument (<c>null</c>, wenn keines geöffnet ist).
         /// </summary>
         public DocumentBase ActiveDocument { get; set; }
+
+        /// <summary>
+        /// Öffnet das Dokument im Studio (das Hauptfenster zeigt es in seiner Dokument-View) und aktiviert es; ein
+        /// geschlossenes Dokument verlässt die Sammlung.
+        /// </summary>
+        /// <param name="reason">Wer das Dokument öffnet (z.B. <see cref="DocumentEventArgs.Projektfenster"/>).</param>
+        public void Open(DocumentBase document, string reason = null)
+        {
+            if (!Contains(document))
+            {
+                document.Activated += Document_Activated;
+                document.Closed += Document_Closed;
+                Add(document);
+            }
+            document.OnActivate(this, new DocumentEventArgs(document, reason));
+        }
+
+        /// <summary>
+        /// Das aktivierte Dokument wird das aktive des Studios; die Projektdienste melden es.
+        /// </summary>
+        private void Document_Activated(object sender, DocumentEventArgs e)
+        {
+            if (ActiveDocument == e.Document)
+            {
+                return;
+            }
+            ActiveDocument = (DocumentBase)e.Document;
+            ApplicationCore.Current.ApplicationController.FirstOrDefault<IProjectServices>()?.OnActiveDocumentChanged(e);
+        }
+
+        /// <summary>
+        /// Das geschlossene Dokument verlässt die Sammlung; war es das aktive, wird das zuletzt geöffnete aktiv.
+        /// </summary>
+        private void Document_Closed(object sender, DocumentEventArgs e)
+        {
+            var document = (DocumentBase)e.Document;
+            document.Activated -= Document_Activated;
+            document.Closed -= Document_Closed;
+            Remove(document);
+            if (ActiveDocument != document)
+            {
+                return;
+            }
+            ActiveDocument = null;
+            if (Count > 0)
+            {
+                Open(this[Count - 1]);
+            }
+            else
+            {
+                ApplicationCore.Current.ApplicationController.FirstOrDefault<IProjectServices>()?.OnActiveDocumentChanged(new DocumentEventArgs(null));
+            }
+        }
 
         /// <summary>
         /// Schließt alle geöffneten Dokumente.

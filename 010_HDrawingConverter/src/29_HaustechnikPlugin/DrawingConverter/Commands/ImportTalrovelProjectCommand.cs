@@ -3,6 +3,7 @@ using ZalroZo.Engine.CommandModel;
 using ZalroZo.Engine.CommandModel.Adapter;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Services;
+using ZalroZo.UI.WPF.Views.Container;
 
 namespace ZalroZo.Haustechnik.DrawingConverter.Commands
 {
@@ -36,6 +37,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter.Commands
                                                                                                                         : UserTask.TaskImportanceLevel.Minor) { CancelAllowed = DocumentToImport != null });
 
             DocumentToImport = null;
+            DocumentsContainer.Instance.Open(document);
         }
 
         public override void GetUserInput(ref bool Cancel)

@@ -1,5 +1,6 @@
 using System.Linq;
 using VectorDraw.Professional.vdFigures;
+using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.VectorDrawProvider;
 using ZalroZo.Engine.DocumentModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
@@ -10,7 +11,8 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 	{
 		/// <summary>
 		/// Übernimmt eine Talrovel-Zeichnung ins Projekt: wandelt sie um (<see cref="ConvertDocument"/>), wenn der
-		/// Benutzer die Umwandlung nicht abgebrochen hat, und gibt das Studio-Dokument der Datei.
+		/// Benutzer die Umwandlung nicht abgebrochen hat, und gibt das Studio-Dokument der Datei: die Zeichnung mit ihr
+		/// als internem CAD.
 		/// </summary>
 		/// <param name="cadDocument">Die Talrovel-Zeichnung.</param>
 		/// <param name="filename">Die Datei des Studio-Dokuments.</param>
@@ -23,7 +25,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 				ConvertDocument(cadDocument, heizflaechenDatei);
 			}
 
-			return new Document(filename);
+			return new CadDocument { Name = filename, IntViewer = new VectorDrawViewer(cadDocument) }.GetDwgDocument();
 		}
 
 		/// <summary>
