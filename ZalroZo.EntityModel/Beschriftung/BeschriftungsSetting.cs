@@ -50,12 +50,12 @@ namespace ZalroZo.EntityModel.Beschriftung
         }
 
         /// <summary>
-        /// Die Einstellungen einer Beschriftung nach der Signatur einer Vorlage: ihr Text.
+        /// Die Einstellungen einer Beschriftung nach der Signatur einer Vorlage: ihr Text (ohne Signatur leer).
         /// </summary>
         public BeschriftungsSetting(string signatur, IBeschriftbareEntity zuBeschriftendeEntity)
         {
             Signatur = signatur;
-            BeschriftungsText = signatur;
+            BeschriftungsText = signatur ?? string.Empty;
             ZuBeschriftendeEntity = zuBeschriftendeEntity;
         }
 

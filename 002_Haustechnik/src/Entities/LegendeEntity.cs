@@ -14,6 +14,11 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
     [CadEntityRegistration("Legende", "Zeichnungslegende")]
     public class LegendeEntity : CadEntity, IUpdatableEntity
     {
+        /// <summary>
+        /// Der Rahmen, in den die Legende gezeichnet ist (ihn zieht der Benutzer auf).
+        /// </summary>
+        public BoundingBox Rahmen { get; set; }
+
         public void Update()
         {
             Cad.MessageBox.Show("Dieses Entity kann nicht geändert werden!");

@@ -234,7 +234,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             var punktCounter = 0;
             for (var i = 0; i <= spaltenanzahl; i++)
             {
-                for (var j = 0; j <= zeilenanzahl; j++)
+                for (var j = 0; j < zeilenanzahl; j++)
                 {
                     if (punktCounter >= _legendeItems.Count) break;
                     var einfuegepunkt = GetEinfuegepunktSymbol(tmporaryBoundingBox, j, i);
@@ -266,7 +266,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
 
         private Point3d GetEinfuegepunktSymbol(BoundingBox tmporaryBoundingBox, int zeilenNr, int spaltenNr)
         {
-            return new Point3d(tmporaryBoundingBox.Left + (spaltenNr * _spaltenbreite), tmporaryBoundingBox.Top - (zeilenNr * _zeilenhoehe), 0);
+            return new Point3d(tmporaryBoundingBox.Left + (spaltenNr * _spaltenbreite), tmporaryBoundingBox.Top - ((zeilenNr + 1) * _zeilenhoehe), 0);
         }
 
         private double GetMaxLengthCadText()
@@ -322,7 +322,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             var direction = _legendeItems[punktCounter].IsHochkant ? CadBlock.Rotation.Angle90ccw : CadBlock.Rotation.Angle0;
             var trennPt = direction == CadBlock.Rotation.Angle0 ? einfuegepunkt.X + (spaltenbreiteSymbol / 2) : einfuegepunkt.Y + (_zeilenhoehe / 2);
             var kopfSpaltenTrennungsLinie = new CadLine(new Point3d(trennPt, einfuegepunkt.Y + _zeilenhoehe, 0), new Point3d(trennPt, einfuegepunkt.Y, 0)) { LayerID = LayerId };
-            legendeBlock.AddCadObject(kopfSpaltenTrennungsLinie, einfuegepunkt);
+            legendeBlock.AddCadObject(kopfSpaltenTrennungsLinie);
 
             _legendeItems[punktCounter].SetScaledSymbol(_zeilenhoehe, spaltenbreiteSymbol);
 
@@ -391,6 +391,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             if (!HasLegendeItems)
                 return;
 
+            Entity.Rahmen = _frame;
             base.AddToDrawing(drawing);
         }
     }

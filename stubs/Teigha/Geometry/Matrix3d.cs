@@ -1,5 +1,5 @@
 // Stand-in for Teigha.Geometry.Matrix3d (ODA Teigha .NET, not served by any registry): a transformation of space.
-// Only the rotation, the scaling and the alignment of coordinate systems the CAD parts build are offered, computed for real; the stand-in keeps the affine part (three rows
+// Only the displacement, the rotation, the scaling and the alignment of coordinate systems the CAD parts build are offered, computed for real; the stand-in keeps the affine part (three rows
 // of four), the fourth row of every matrix it builds being (0,0,0,1). default(Matrix3d) is all zeros, as in Teigha.
 using System;
 
@@ -29,6 +29,14 @@ namespace Teigha.Geometry
         public static Matrix3d Identity
         {
             get { return new Matrix3d(1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0); }
+        }
+
+        /// <summary>
+        /// The displacement of every point by the vector.
+        /// </summary>
+        public static Matrix3d Displacement(Vector3d vector)
+        {
+            return new Matrix3d(1, 0, 0, vector.X, 0, 1, 0, vector.Y, 0, 0, 1, vector.Z);
         }
 
         /// <summary>

@@ -109,8 +109,11 @@ namespace Product.Tests.Beschriftung
         }
 
         [Fact]
-        public void TheTemplateSelectionOffersTheUsersTemplatesAndMarksTheOneOfTheLastNetworkPartAsDefault()
+        public void TheTemplateSelectionOffersTheUsersTemplatesAndThoseOfTheTemplateFolderAndMarksTheOneOfTheLastNetworkPartAsDefault()
         {
+            BeschriftungsVorlage ordnerVorlage = BeschriftungsVorlage.CreateBeschriftungsvorlage("Ordner");
+            ordnerVorlage.FileName = Path.Combine(_folder, "Ordner" + BeschriftungsVorlage.FileExtension);
+            ordnerVorlage.Save();
             var benutzerVorlagen = new ObservableCollection<BeschriftungsVorlage>
             {
                 new BeschriftungsVorlage { FileName = "Heizung.beschriftungsvorlage", TrefferKriterium = new TrefferKriterium { OnlyNode = true, NodeTyp = mivalioNetzTeil.Heizung } },
@@ -129,7 +132,7 @@ namespace Product.Tests.Beschriftung
                 BeschriftungsVorlagenSelectorViewModel selector = BeschriftungsVorlagenSelectorViewModel.Instance;
                 selector.ResetVorlagen();
 
-                Assert.Equal(new[] { "Heizung", "Sanitaer" }, selector.AvailableVorlagen.Select(vorlage => vorlage.Name));
+                Assert.Equal(new[] { "Heizung", "Sanitaer", "Ordner" }, selector.AvailableVorlagen.Select(vorlage => vorlage.Name));
                 Assert.Equal("Sanitaer", selector.AvailableVorlagen.Single(vorlage => vorlage.IsDefault).Name);
             }
             finally

@@ -18,7 +18,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
         {
             get
             {
-                return CommandOptions.SelectedVorlage.Vorlage;
+                return CommandOptions.SelectedVorlage?.Vorlage;
             }
         }
 

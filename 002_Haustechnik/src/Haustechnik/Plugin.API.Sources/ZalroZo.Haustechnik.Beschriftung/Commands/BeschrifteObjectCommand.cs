@@ -120,7 +120,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
         public override void ExecuteNonInteractive()
         {
             this._ZuBeschriftendeEntity = this.ShownEntities.FirstOrDefault(en => en is IBeschriftbareEntity) as IBeschriftbareEntity;
-            this._Setting = this.BeschriftungsVorlage.GetBeschriftungsSetting(this._ZuBeschriftendeEntity);
+            this._Setting = (this.BeschriftungsVorlage ?? BeschriftungsVorlage.CreateBeschriftungsvorlage("Standardtype-Template")).GetBeschriftungsSetting(this._ZuBeschriftendeEntity);
             this._BeschriftungsText = this._Setting.BeschriftungsText;
             new BeschriftungsSymbol(Context.CurrentDocument, this._BeschriftungsPosition.Value, this._ZuBeschriftendeEntity.AufhängePunkt, this._ZuBeschriftendeEntity, this._Setting).AddToDrawing(Context.CurrentDocument);
         }

@@ -13,7 +13,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 
         public override void ExecuteNonInteractive()
         {
-            var frame = _oldLegend.BoundingBox;
+            var frame = _oldLegend.Rahmen;
             DeleteEntity(_oldLegend);
             new Beschriftung.Entities.LegendeSymbol(Context.CurrentDocument, frame, 1.0) { Entity = new Beschriftung.Entities.LegendeEntity() }.AddToDrawing(Context.CurrentDocument);
         }

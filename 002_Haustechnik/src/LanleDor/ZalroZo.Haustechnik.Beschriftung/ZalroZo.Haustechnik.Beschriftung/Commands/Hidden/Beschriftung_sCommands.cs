@@ -88,7 +88,9 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands.Hidden
 
         public override void GetUserInput(ref bool Cancel)
         {
-            
+            var selection = new PickBoxSelectionResult(this.Context, Cancel);
+            Cancel = selection.IsAbort;
+            this.ObjectStore = selection.QueryDrawings();
         }
     }
 
@@ -104,10 +106,19 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands.Hidden
         }
         public override void ExecuteNonInteractive()
         {
+            var entity = this.ObjectStore.OfType<CadEntity>().First();
+            var box = entity.BoundingBox;
+            this._PositionierungsService.LoadCadDocument(Context.CurrentDocument);
+            var position = this._PositionierungsService.ErmittleOptimalePosition(box, this._SearchRegion, null, this.MitteBevorzugtKostenFunction) ?? box.Center;
+            entity.UnderlyingCadObject.TransformBy(Teigha.Geometry.Matrix3d.Displacement(position - box.Center));
         }
 
         public override void GetUserInput(ref bool Cancel)
         {
+            var selection = new PickBoxSelectionResult(this.Context, Cancel);
+            this.ObjectStore = selection.QueryDrawings();
+            this._SearchRegion = this.MessageService.SelectBox();
+            Cancel = selection.IsAbort || this._SearchRegion == null;
         }
 
         public OptimiereEntityPositionCommand(IPositionierungsService positionierungsService)
