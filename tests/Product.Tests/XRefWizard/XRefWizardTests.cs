@@ -148,12 +148,15 @@ namespace Product.Tests.XRefWizard
         }
 
         [Fact]
-        public void SetXRefInsertsTheChosenDrawingsOfTwoFloorsIntoTheActiveDrawing()
+        public void SetXRefInsertsTheChosenDrawingsOfTwoFloorsIntoTheActiveDrawingOnceWhenTheWizardFinishes()
         {
             XRefViewModel viewModel = StartWizardOnBuilding(0, 1);
             viewModel.BindingType = BindingTypes.AsBlock;
             viewModel.SelectedDrawingFileNamesToImport.Add(WriteDrawing("EG.dwg", viewModel.AvailableFloors[0], 0.0, 0.0, 20.0, 12.0));
             viewModel.SelectedDrawingFileNamesToImport.Add(WriteDrawing("OG.dwg", viewModel.AvailableFloors[1], 0.0, 0.0, 20.0, 12.0));
+            DrawingItem entfernt = WriteDrawing("DG.dwg", viewModel.AvailableFloors[1], 0.0, 0.0, 20.0, 12.0);
+            viewModel.SelectedDrawingFileNamesToImport.Add(entfernt);
+            viewModel.DeleteDrawingCommand.Execute(entfernt);
 
             // The wizard (WPF) has been shown as the command's input; the command runs on its choices.
             new SetXRefCommand(null, viewModel).ExecuteNonInteractive();
@@ -161,6 +164,21 @@ namespace Product.Tests.XRefWizard
             vdInsert[] inserts = _building.IntViewer.GetActivePaperSpaceDocument().ActiveLayOut.GetEntities<vdInsert>().ToArray();
             Assert.Equal(new[] { "EG", "OG" }, inserts.Select(insert => insert.Block.Name));
             Assert.Equal(new[] { 0.0, 13.2 }, Coordinates(inserts[1]));
+        }
+
+        [Fact]
+        public void UpOnTheFloorOrderPageMovesTheDrawingAFloorUpToTheHighest()
+        {
+            XRefViewModel viewModel = StartWizardOnBuilding(0, 1, 2, 3);
+            viewModel.SelectedDrawingItem = new DrawingItem { Floor = viewModel.AvailableFloors[1] };
+
+            string[] floors = Enumerable.Range(0, 3).Select(i =>
+            {
+                viewModel.ClickButtonUpperCommand.Execute(null);
+                return viewModel.SelectedDrawingItem.Floor.FloorLabel;
+            }).ToArray();
+
+            Assert.Equal(new[] { "2.OG", "3.OG", "3.OG" }, floors);
         }
 
         [Theory]

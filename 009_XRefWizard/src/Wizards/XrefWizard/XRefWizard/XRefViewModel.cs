@@ -455,7 +455,8 @@ namespace ZalroZo.CadEditor.XRefWizard
 
             var floorLabelBuilder = new FloorLabelsBuilder();
             LevelConfig lc = new LevelConfig(this.CadDocument);
-            this.AvailableFloors = floorLabelBuilder.CreateFloorLabels(lc.BuildingLevels);
+            this.AvailableFloors = new ObservableCollection<FloorItem>(floorLabelBuilder.CreateFloorLabels(lc.BuildingLevels)
+                .Select(floor => this.AvailableFloors.FirstOrDefault(item => item.FloorNumber == floor.FloorNumber) ?? floor));
         }
 
 
@@ -482,8 +483,6 @@ namespace ZalroZo.CadEditor.XRefWizard
             this.AvailableFloors = floorLabelBuilder.CreateFloorLabels(lc.BuildingLevels);
 
             this.RecalculateAvailableFloors();
-
-            this.SetPositionsToSelectedDrawingFileNamesToImport();
 
             this.AddDrawingCommand = new DelegateCommand(this.AddDrawing);
             this.ClickButtonLowerCommand = new DelegateCommand(this.ClickButtonLower);
@@ -537,8 +536,6 @@ namespace ZalroZo.CadEditor.XRefWizard
                     drawingItem.Floor = this.AvailableFloors[0];
 
                     this.SelectedDrawingFileNamesToImport.Add(drawingItem);
-
-                    this._xrefModel.ArrangeDrawings();
                 }
             }
         }
@@ -633,8 +630,6 @@ namespace ZalroZo.CadEditor.XRefWizard
                 }
 
                 this.SelectedDrawingFileNamesToImport.Remove(drawingItem);
-
-                this.XrefModel.ArrangeDrawings();
             }
         }
 
