@@ -63,7 +63,8 @@ namespace ZalroZo.CadEditor.PlotWizard
 
         /// <summary>
         /// Plots the range of the drawing through its internal CAD (VectorDraw) on as many sheets across and down as it
-        /// needs at the scale (<see cref="SplittingCalculator"/>), row by row from the lower left, each sheet with its part of the range.
+        /// needs at the scale (<see cref="SplittingCalculator"/>), row by row from the lower left, each sheet with its part of the range;
+        /// of an empty drawing's extents nothing.
         /// </summary>
         public void Plot(CadDocument document)
         {
@@ -71,6 +72,10 @@ namespace ZalroZo.CadEditor.PlotWizard
             if (RangeType == PlotRangeType.Extents)
             {
                 BoundingBox extents = document.GetDrawingExtends();
+                if (extents == null)
+                {
+                    return;
+                }
                 range = new Rect(extents.Left, extents.Bottom, extents.Width, extents.Height);
             }
 

@@ -103,6 +103,19 @@ namespace Product.Tests.PlotWizard
         }
 
         [Fact]
+        public void TheWizardPlotsNothingOfAnEmptyDrawing()
+        {
+            ApplicationCore core = StartStudioOn(new CadDocument());
+            var command = new StartPlotWizardCommand(null, core.Container.Resolve<IProjectServices>());
+            command.PlotModel.PlotToFile = true;
+            command.PlotModel.FileName = PlotFile;
+
+            command.ExecuteNonInteractive();
+
+            Assert.False(File.Exists(PlotFile));
+        }
+
+        [Fact]
         public void PrintDocumentPlotsWithTheConfigurationKeptFromTheLastPlot()
         {
             ApplicationCore core = StartStudioOn(new CadDocument());
