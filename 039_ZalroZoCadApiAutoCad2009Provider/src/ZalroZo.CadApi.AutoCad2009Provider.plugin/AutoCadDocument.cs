@@ -78,6 +78,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         public override bool BeginUndoBlock()
         {
+            SendSynchronCommand("_.UNDO _BE ");
             return true;
         }
 
@@ -113,7 +114,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         public override bool EndUndoBlock()
         {
-
+            SendSynchronCommand("_.UNDO _E ");
             return true;
         }
 
@@ -212,7 +213,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         public override void ShowTextStyleEditor()
         {
-
+            SendSynchronCommand("_.STYLE ");
         }
 
         public override void Stretch()

@@ -10,7 +10,10 @@ using ZalroZo.CadApi.AutoCadProvider;
 using ZalroZo.CadApi.DocumentHandling;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.Repositories;
+using ZalroZo.CadApi.Services.CadApi;
+using Product.Tests.Product;
 using Product.Tests.Studio;
+using Talrovel.Services.UserInterface;
 
 namespace Product.Tests.AutoCad
 {
@@ -109,6 +112,22 @@ namespace Product.Tests.AutoCad
             }
 
             Assert.Equal(new[] { "_.ZOOM _C *2.5,3,0 0.75 " }, drawing.SentStrings);
+        }
+
+        [Fact]
+        public void EditTextStylesAndTheUndoStepOfConvertCommandOnAnAutoCadDrawingAreSentToAutoCad()
+        {
+            ApplicationCore core = StudioPluginFolderTests.StartInStudioFolder();
+            // The studio's main window registers its progress indicator.
+            core.Container.RegisterInstance<IProgressIndicator>(new Fortschritt());
+            Document drawing = Application.DocumentManager.Add("acad.dwt");
+            var document = new AutoCadDocument { _AcadDocument = (AutoCAD.AcadDocument)drawing.AcadDocument };
+            core.DocumentWorkspace = new CadDocumentWorkspace(new CadApplication { ActiveDocument = document });
+
+            Assert.True(core.CommandManager.ExecuteCommand("EditTextStyles"));
+            Assert.True(core.CommandManager.ExecuteCommand("ConvertCommand"));
+
+            Assert.Equal(new[] { "_.STYLE ", "_.UNDO _BE ", "_.UNDO _E " }, drawing.SentStrings);
         }
 
         private static ObjectId AddBlockReference(Document drawing, Point3d position)
