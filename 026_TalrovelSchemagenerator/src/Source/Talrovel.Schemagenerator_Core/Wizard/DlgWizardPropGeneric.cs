@@ -259,6 +259,7 @@ namespace Talrovel.Schemagenerator
 
         private void panelPreview_MouseMove(object sender, MouseEventArgs e)
         {
+            ReceiveMouseMoveFromCtrExpandedQuaderParent(e);
         }
 
         private void checkBoxOnlyConnection_CheckedChanged(object sender, EventArgs e)
