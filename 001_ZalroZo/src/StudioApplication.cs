@@ -104,6 +104,8 @@ namespace ZalroZo.UI.WPF
             container.RegisterType<IRtfViewerDialog, RtfViewerDialog>();
             container.RegisterType<IPropertyDialog, PropertyDialog>();
             container.RegisterType<IComboBoxSelection, StudioShellDialog>();
+            container.RegisterType<IListBoxSelection, ListBoxSelection>();
+            container.RegisterType<IInputBox, InputBox>();
             container.RegisterType<IViewModelFactory, ViewModelFactory>();
             container.RegisterInstance(new ThemeManager(applicationCore.ApplicationInfo));
 

@@ -13,6 +13,7 @@ namespace ZalroZo.CadApi.DocumentHandling
         OffsetHeight,
         TabSheetIndex,
         DrawingSettings,
+        Gebaeude,
     }
 
     /// <summary>

@@ -19,5 +19,15 @@ namespace ZalroZo.Engine.ViewModels
                 OnPropertyChanged();
             }
         }
+
+        /// <summary>
+        /// Der Text über dem Eingabefeld.
+        /// </summary>
+        public string Prompt { get; set; }
+
+        /// <summary>
+        /// Die Eingabe des Benutzers.
+        /// </summary>
+        public string Text { get; set; }
     }
 }

@@ -2,6 +2,7 @@ using System.Windows.Controls;
 using Unity;
 using ZalroZo.Engine.CommandModel;
 using Talrovel.Services.UserInterface.StandardDialogs;
+using ZalroZo.UI.WPF.Views.Container;
 
 namespace ZalroZo.UI.WPF.Commands
 {
@@ -21,6 +22,13 @@ namespace ZalroZo.UI.WPF.Commands
         public override void ExecuteNonInteractive()
         {
             ApplicationCore.Current.ApplicationController.FirstOrDefault<IPropertyDialog>().EditObject(SelectedObject);
+        }
+
+        public override void GetUserInput(ref bool cancel)
+        {
+            // ohne Angabe: das aktive Dokument
+            SelectedObject = SelectedObject ?? DocumentsContainer.Instance.ActiveDocument;
+            cancel = SelectedObject == null;
         }
         #endregion
     }

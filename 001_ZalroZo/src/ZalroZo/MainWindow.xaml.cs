@@ -346,7 +346,8 @@ namespace ZalroZo
                 ResourceDictionary dict = new ResourceDictionary();
                 dict.Source = new Uri(
                     "pack://application:,,,/" + assembly.ShortName() + ";component/GlobalResourceDictionary.xaml");
-                Resources.MergedDictionaries.Add(dict);
+                // the application's: the views of the view models are found in the dialogs' windows too
+                Application.Current.Resources.MergedDictionaries.Add(dict);
             }
         }
 

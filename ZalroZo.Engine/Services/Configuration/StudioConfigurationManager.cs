@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
+using System.Linq;
 
 namespace ZalroZo.Engine.Services.Configuration
 {
@@ -38,6 +40,15 @@ namespace ZalroZo.Engine.Services.Configuration
                 section.SectionInformation.ForceSave = true;
             }
             return section;
+        }
+
+        /// <summary>
+        /// Die in der Konfiguration deklarierten Abschnitte des Studios und seiner Plugins.
+        /// </summary>
+        public static IEnumerable<StudioConfigurationSection> GetSections(StudioConfigurationLevel level)
+        {
+            ConfigurationSectionCollection sections = GetConfiguration(level).Sections;
+            return sections.Keys.Cast<string>().Select(name => sections[name]).OfType<StudioConfigurationSection>().ToList();
         }
 
         /// <summary>

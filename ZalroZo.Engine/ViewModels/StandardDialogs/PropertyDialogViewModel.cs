@@ -1,3 +1,5 @@
+using System.Linq;
+
 namespace ZalroZo.Engine.ViewModels.StandardDialogs
 {
     /// <summary>
@@ -31,5 +33,16 @@ namespace ZalroZo.Engine.ViewModels.StandardDialogs
         public string Title { get; set; }
 
         public string Description { get; set; }
+
+        /// <summary>
+        /// OK im Eigenschaften-Dialog ist das OK der bearbeiteten ViewModels: ihr OK-Befehl übernimmt ihre Eingaben.
+        /// </summary>
+        protected override void Ok()
+        {
+            foreach (DialogViewModel item in Items.OfType<DialogViewModel>())
+            {
+                item.OKCommand.Execute(null);
+            }
+        }
     }
 }

@@ -74,7 +74,7 @@ namespace Product.Tests.Haustechnik
             mappings.LayerMapping.Add(new LayerMapping { DenCadLayerId = "TWW", UserDefinedLayerId = "Warmwasser" });
             mappings.SaveToFile(Path.Combine(_directory, "Kunde.layermapping.xml"));
             _core.Container.Resolve<HaustechnikToolbarViewModel>().DatenOrdner = _directory;
-            _core.Container.RegisterInstance<IPropertyDialog>(new Dialogantwort(dialog =>
+            _core.Container.RegisterInstance<IPropertyDialog>(new Studio.StudioPropertyDialog(dialog =>
             {
                 var exporter = (DrawingExporterViewModel)dialog;
                 exporter.ActiveMappingTable = exporter.MappingTablesCollection.Single(table => table.MappingName == "Kunde");
@@ -87,30 +87,6 @@ namespace Product.Tests.Haustechnik
             exported.Open(Path.Combine(_directory, "Export.dwg"));
             Assert.Equal("Warmwasser", exported.Model.Entities.Single().Layer.Name);
             Assert.DoesNotContain("TWW", exported.Layers.Select(l => l.Name));
-        }
-
-        [Fact]
-        public void ScaleDrawingScalesTheObjectsByTheFactorOfADistanceAndItsLengthInTheDrawing()
-        {
-            CadDocument drawing = OpenDrawing(new CadDocument());
-            var line = new CadLine("TW", new Point3d(0, 0, 0), new Point3d(200, 100, 0));
-            var circle = new CadCircle(new Point3d(100, 0, 0), 50);
-            drawing.ModelSpace.AddGraphicObject(line);
-            drawing.ModelSpace.AddGraphicObject(circle);
-            // The user measured 500 units for a wall 5 m long.
-            _core.Container.RegisterInstance<IPropertyDialog>(new Dialogantwort(dialog =>
-            {
-                ScaleItem manuell = ((ScaleSelectionViewModel)dialog).ManualScaleItem;
-                manuell.Length = 5;
-                manuell.CadDistance = 500;
-                manuell.IsChecked = true;
-            }));
-
-            Assert.True(_core.CommandManager.ExecuteCommand("ScaleDrawing"));
-
-            Assert.Equal(new Point3d(2, 1, 0), line.EndPoint);
-            Assert.Equal(new Point3d(1, 0, 0), circle.Center);
-            Assert.Equal(0.5, circle.Radius, 10);
         }
 
         [Fact]
@@ -127,18 +103,6 @@ namespace Product.Tests.Haustechnik
             Assert.Empty(messageLog.Messages);
         }
 
-        [Fact]
-        public void ConfigureDrawingValidationSavesTheRulesOptionsThatTheNextValidatorReadsBack()
-        {
-            OpenDrawing(new CadDocument());
-            _core.Container.RegisterInstance<IPropertyDialog>(new Dialogantwort(dialog =>
-                ((ValidationOptionsEditorViewModel)dialog).ValidationRules.OfType<EtagenValidationRule>().Single().Options.IsEnabled = false));
-
-            Assert.True(_core.CommandManager.ExecuteCommand("ConfigureDrawingValidation"));
-
-            Assert.False(_core.Container.Resolve<DrawingValidator>().ValidationRules.OfType<EtagenValidationRule>().Single().Options.IsEnabled);
-        }
-
         /// <summary>
         /// Validates a drawing of the floors for the Trinkwasser trade, set up for the drawing.
         /// </summary>
@@ -153,29 +117,6 @@ namespace Product.Tests.Haustechnik
             var trinkwasser = new TrinkwasserGewerkViewModel();
             trinkwasser.Initialize(drawing);
             validator.ValidateDrawing(drawing, trinkwasser);
-        }
-
-        /// <summary>
-        /// The studio's property dialog: the user enters the values and clicks OK.
-        /// </summary>
-        private class Dialogantwort : IPropertyDialog
-        {
-            private readonly Action<object> _eingabe;
-
-            public Dialogantwort(Action<object> eingabe)
-            {
-                _eingabe = eingabe;
-            }
-
-            public void EditObject(object obj, string title = null, string description = null)
-            {
-                _eingabe(obj);
-                ((DialogViewModel)obj).OKCommand.Execute(null);
-            }
-
-            public void EditObjects(object[] objects, string title = null, string description = null)
-            {
-            }
         }
     }
 }

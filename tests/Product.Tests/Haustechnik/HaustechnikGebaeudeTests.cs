@@ -31,7 +31,15 @@ namespace Product.Tests.Haustechnik
             ServiceLocatorEngine.Instance.GetService<CadEntityManager>(drawing)
                 .AddEntity(new EtagenEntity(-1, -3.0, 3.0) { DeckenStaerke = 0.3, Gebaeudebreite = 20.0 });
             // The studio's main window registers its property dialog, in which the user enters the floors 0 to 1.
-            core.Container.RegisterInstance<IPropertyDialog>(new Etageneingabe());
+            core.Container.RegisterInstance<IPropertyDialog>(new Studio.StudioPropertyDialog(dialog =>
+            {
+                var generator = (EtagenGeneratorViewModel)dialog;
+                generator.UntersteEtagenNummer = 0;
+                generator.ObersteEtagenNummer = 1;
+                generator.EtagenHöhe = 3.0;
+                generator.DeckenStärke = 0.3;
+                generator.GebäudeBreite = 20.0;
+            }));
 
             Assert.True(core.CommandManager.ExecuteCommand("StartLevelGenerator"));
             Assert.True(core.CommandManager.ExecuteCommand("CreateLevelFrame"));
@@ -62,26 +70,6 @@ namespace Product.Tests.Haustechnik
             Assert.Same(obergeschoss, referenzpunkt.Etage);
             // A floor without a reference point keeps its own.
             Assert.Equal(new[] { new Point3d(0, 0, 0), new Point3d(5.0, 4.0, 0) }, new[] { erdgeschoss, obergeschoss }.Select(etage => etage.GetReferencePoint()));
-        }
-
-        /// <summary>
-        /// The property dialog of a user who enters the floors 0 to 1, 3 m high with a 0.3 m slab, 20 m wide.
-        /// </summary>
-        private class Etageneingabe : IPropertyDialog
-        {
-            public void EditObject(object obj, string title = null, string description = null)
-            {
-                var generator = (EtagenGeneratorViewModel)obj;
-                generator.UntersteEtagenNummer = 0;
-                generator.ObersteEtagenNummer = 1;
-                generator.EtagenHöhe = 3.0;
-                generator.DeckenStärke = 0.3;
-                generator.GebäudeBreite = 20.0;
-            }
-
-            public void EditObjects(object[] objects, string title = null, string description = null)
-            {
-            }
         }
     }
 }

@@ -1,4 +1,6 @@
+using System;
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
 using System.Windows.Controls;
 using System.Windows.Forms;
 using System.Windows.Forms.Integration;
@@ -30,6 +32,8 @@ namespace ZalroZo.UI.WPF.Configuration
 
       InitializeComponent();
 
+      this.AddUserEditableSections();
+
       // Expand the configuration items
       this.ExpandAllItems();
 
@@ -49,7 +53,32 @@ namespace ZalroZo.UI.WPF.Configuration
     [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]
     protected override void OKButtonClick()
     {
+      StudioConfigurationManager.Save();
       base.OKButtonClick();
+    }
+
+    /// <summary>
+    /// Puts the sections the user may edit into the tree, each under its path (e.g. "Berechnungen/Logos"),
+    /// the section in the item's tag.
+    /// </summary>
+    private void AddUserEditableSections()
+    {
+      foreach (StudioConfigurationSection section in StudioConfigurationManager.GetSections(StudioConfigurationLevel.Application))
+      {
+        var attribute = (UserEditableConfigurationSectionAttribute)Attribute.GetCustomAttribute(section.GetType(), typeof(UserEditableConfigurationSectionAttribute));
+        if (attribute == null)
+          continue;
+
+        ItemsControl parent = this._userConfigurationItem;
+        foreach (string name in attribute.DisplayName.Split('/'))
+        {
+          TreeViewItem item = parent.Items.OfType<TreeViewItem>().FirstOrDefault(child => (string)child.Header == name);
+          if (item == null)
+            parent.Items.Add(item = new TreeViewItem { Header = name, IsExpanded = true });
+          parent = item;
+        }
+        parent.Tag = section;
+      }
     }
 
     [SuppressMessage("Microsoft.Maintainability", "CA1502:AvoidExcessiveComplexity")]

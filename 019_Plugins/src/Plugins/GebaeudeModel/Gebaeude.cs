@@ -203,6 +203,21 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
 			: this()
 		{
 			CadDocument = cadDocument;
+			// der Bezug, den der Gebäudeeditor in der Zeichnung gespeichert hat
+			var gespeichert = cadDocument == null ? null : cadDocument.DocumentProperties[DocumentProperty.Gebaeude].Value as Gebaeude;
+			if (gespeichert != null)
+			{
+				BezugsGeschossnummer = gespeichert.BezugsGeschossnummer;
+				BezugsHoeheFussbodenOberkante = gespeichert.BezugsHoeheFussbodenOberkante;
+			}
+		}
+
+		/// <summary>
+		/// Speichert den Bezug des Gebäudes (die Bezugsetage und die Höhe ihres Fußbodens) in der Zeichnung.
+		/// </summary>
+		public void SpeichereBezug()
+		{
+			CadDocument.SetProperty(DocumentProperty.Gebaeude, this);
 		}
 
 		#endregion

@@ -19,6 +19,8 @@ namespace ZalroZo.Haustechnik.ViewModels {
         /// </summary>
         public ValidationOptionsEditorViewModel(IEnumerable<DrawingValidationRule> validationRules) {
             ValidationRules = validationRules.ToList();
+            // bearbeitet werden Kopien: die Optionen im Benutzer-Repository bleiben, bis OK sie speichert
+            ValidationRules.ForEach(rule => rule.Options = rule.Options.Copy());
             LoadDefaultOptionsCommand = new DelegateCommand<object>(parameter => LoadDefaultOptions());
         }
 

@@ -68,6 +68,8 @@ namespace ZalroZo.UI.WPF.Dialogs
         /// <returns></returns>
         public bool? ShowDialog(DialogViewModel viewModel)
         {
+            // a kept view model starts without the result of its earlier showing
+            viewModel.DialogResult = null;
             bool? result = CreateDialog(viewModel).ShowDialog();
             // the view model's result, or the window's where the dialog control closed it
             return viewModel.DialogResult ?? result;

@@ -39,7 +39,8 @@ namespace ZalroZo.Haustechnik.GebaeudeModel
             _VorhandeneEtagen = etagenEntities.OrderBy(entity => entity.FloorNr).ToList();
             ComponentInterface.Instance.Resolve<IPropertyDialog>().EditObject(_ViewModel, "Etagengenerator", "Die Nummern der untersten und obersten Etage, Geschosshöhe, Deckenstärke und Gebäudebreite (m)");
 
-            return true;
+            // abgebrochen, wenn der Benutzer den Dialog nicht mit OK schließt
+            return _ViewModel.DialogResult == true;
         }
 
         /// <summary>

@@ -14,6 +14,9 @@ namespace ZalroZo.Haustechnik.ViewModels
         public GebäudeEditorViewModel(EtagenViewModelService service)
         {
             _service = service;
+            // der Bezug des Gebäudes
+            BezugsGeschossnummer = service.Gebaeude.BezugsGeschossnummer;
+            BezugsHoeheFussbodenOberkante = service.Gebaeude.BezugsHoeheFussbodenOberkante;
         }
     }
 }

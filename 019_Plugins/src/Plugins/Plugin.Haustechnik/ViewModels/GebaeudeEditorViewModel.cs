@@ -44,7 +44,8 @@ namespace ZalroZo.Haustechnik.ViewModels
 			if (tsender == null)
 				return;
 
-			if (e.PropertyName != "Gruppe" && e.PropertyName != "Farben")
+			// die Fußbodenhöhen, die der Dienst nachführt, ändern nichts weiter
+			if (e.PropertyName != "Gruppe" && e.PropertyName != "Farben" && e.PropertyName != "HoeheFussbodenOberkante")
 			{
 				EtagenViewModel evm = _etagenViewModels.SingleOrDefault(s => s.Eigenschaften.Name == tsender.Eigenschaften.Name);
 				int index = _etagenViewModels.ToList().IndexOf(evm);
@@ -68,6 +69,16 @@ namespace ZalroZo.Haustechnik.ViewModels
 		private void EtagenChanged()
 		{
 			OnPropertyChanged(() => EtagenViewModels);
+		}
+
+		/// <summary>
+		/// Übernimmt die Bezugsetage und die Höhe ihres Fußbodens in das Gebäude und speichert sie in der Zeichnung.
+		/// </summary>
+		protected override void OkButtonClick()
+		{
+			Gebaeude.BezugsGeschossnummer = BezugsGeschossnummer;
+			Gebaeude.BezugsHoeheFussbodenOberkante = BezugsHoeheFussbodenOberkante;
+			Gebaeude.SpeichereBezug();
 		}
 	}
 }

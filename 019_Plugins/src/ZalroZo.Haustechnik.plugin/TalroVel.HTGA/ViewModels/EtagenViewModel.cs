@@ -30,6 +30,8 @@ namespace ZalroZo.Haustechnik.ViewModels
         {
             _Gebaeude = gebaeude;
             _Etage = etage;
+            // ihr Name im Editor: ihr Handle, in der Zeichnung eindeutig
+            Eigenschaften.Name = etage.Handle;
             _Etage.PropertyChanged += OnEtagePropertyChanged;
         }
 

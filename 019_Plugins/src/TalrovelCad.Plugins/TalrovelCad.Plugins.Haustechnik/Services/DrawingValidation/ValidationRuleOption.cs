@@ -19,6 +19,14 @@ namespace ZalroZo.Haustechnik.Services.DrawingValidation
             }
         }
 
+        /// <summary>
+        /// Eine Kopie der Optionen (mit ihrem Typ).
+        /// </summary>
+        public ValidationRuleOption Copy()
+        {
+            return (ValidationRuleOption)MemberwiseClone();
+        }
+
         protected void OnPropertyChanged(string propertyName)
         {
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));

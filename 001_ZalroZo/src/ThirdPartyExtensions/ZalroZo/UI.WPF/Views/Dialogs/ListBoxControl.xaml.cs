@@ -20,6 +20,22 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
             ViewModel.OKCommand.Execute(null);
         } // ListBox_MouseDoubleClick
 
+        /// <summary>
+        ///     Die in der Liste gewählten Objekte sind die des ViewModels.
+        /// </summary>
+        private void ListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var selection = ((ListBoxSelectionViewModel)ViewModel).SelectedItems;
+            foreach (object item in e.RemovedItems)
+            {
+                selection.Remove(item);
+            }
+            foreach (object item in e.AddedItems)
+            {
+                selection.Add(item);
+            }
+        }
+
         public ListBoxControl() { InitializeComponent(); }
     } // ListBoxControl
 } // namespace

@@ -88,6 +88,15 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
 
             _ = ShowDialog();
         } // ShowPropertyDialog
+
+        /// <summary>
+        ///     OK übernimmt die Eingaben mit dem OK-Befehl des ViewModels (und damit der bearbeiteten ViewModels).
+        /// </summary>
+        protected override void OKButtonClick()
+        {
+            ((PropertyDialogViewModel)ViewModel).OKCommand.Execute(null);
+            base.OKButtonClick();
+        }
         # endregion
 
         private void propertyGrid_PropertyValueChanged(object s, System.Windows.Forms.PropertyValueChangedEventArgs e)

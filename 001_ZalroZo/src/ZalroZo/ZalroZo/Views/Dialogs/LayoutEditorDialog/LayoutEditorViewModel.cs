@@ -34,7 +34,19 @@ namespace ZalroZo.UI.WPF.ViewModels
 		public IEnumerable<string> Layouts { get; }
 		public ICommand RemoveLayoutCommand { get; private set; }
 		public ICommand SaveCurrentLayoutCommand { get; private set; }
-		public string SelectedLayoutName { get; set; }
+		private string _selectedLayoutName;
+		/// <summary>
+		/// Der gewählte Name: der in der Liste markierte oder ein neuer; das Namensfeld folgt ihm.
+		/// </summary>
+		public string SelectedLayoutName
+		{
+			get { return _selectedLayoutName; }
+			set
+			{
+				_selectedLayoutName = value;
+				OnPropertyChanged();
+			}
+		}
 		public ICommand SetLayoutCommand { get; private set; }
 		private bool LayoutSelected() => !string.IsNullOrEmpty(SelectedLayoutName);
 		private void RemoveLayout()
