@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using ZalroZo.CadApi.Commands;
 using ZalroZo.CadApi.GraphicPrimitives;
 
 namespace ZalroZo.CadApi.Authoring
@@ -19,8 +20,9 @@ namespace ZalroZo.CadApi.Authoring
     }
 
     /// <summary>
-    /// Zeichnet Objekte, während der Benutzer konstruiert (z.B. die Linie, die er gerade zieht). Ohne Zeichenfläche werden
-    /// die vorübergehend gezeichneten Objekte nur gesammelt.
+    /// Zeichnet Objekte, während der Benutzer konstruiert (z.B. die Linie, die er gerade zieht). In der laufenden Transaktion
+    /// gezeichnete kommen in die aktive Zeichnung; ohne Zeichenfläche werden die vorübergehend gezeichneten Objekte nur
+    /// gesammelt.
     /// </summary>
     public static class DrawableAction
     {
@@ -35,10 +37,15 @@ namespace ZalroZo.CadApi.Authoring
         }
 
         /// <summary>
-        /// Zeichnet das Objekt vorübergehend in der Transaktion.
+        /// Zeichnet das Objekt in der Transaktion: in der laufenden bleibt es in der aktiven Zeichnung, sonst vorübergehend.
         /// </summary>
         public static void DrawTransientEntity(CadGraphicObject graphicObject, CadTransactionHelper.BlockTransactionType transactionType)
         {
+            if (transactionType == CadTransactionHelper.BlockTransactionType.Current)
+            {
+                new CadCommandContext().CurrentDocument.ModelSpace.AddGraphicObject(graphicObject);
+                return;
+            }
             _transientEntities.Add(graphicObject);
         }
     }

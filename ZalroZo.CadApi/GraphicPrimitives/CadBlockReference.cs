@@ -185,17 +185,7 @@ namespace ZalroZo.CadApi.GraphicPrimitives
             Matrix3d transform = CoordTransformX.PCS2WCS;
             foreach (CadGraphicObject graphicObject in Block.Entities)
             {
-                var line = graphicObject as CadLine;
-                if (line != null)
-                {
-                    var copy = (CadLine)line.Clone();
-                    copy.TransformBy(transform);
-                    yield return copy;
-                }
-                else
-                {
-                    yield return graphicObject;
-                }
+                yield return graphicObject.GetTransformedCopy(transform);
             }
         }
 

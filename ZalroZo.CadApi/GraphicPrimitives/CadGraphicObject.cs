@@ -61,6 +61,16 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         public abstract void TransformBy(Matrix3d transform);
 
         /// <summary>
+        /// Eine Kopie des Objekts, mit der Matrix transformiert; das Objekt selbst bleibt, wie es ist.
+        /// </summary>
+        public CadGraphicObject GetTransformedCopy(Matrix3d transform)
+        {
+            var copy = (CadGraphicObject)MemberwiseClone();
+            copy.TransformBy(transform);
+            return copy;
+        }
+
+        /// <summary>
         /// Die Länge, auf die die Matrix eine Einheit bringt.
         /// </summary>
         protected static double GetScale(Matrix3d transform)

@@ -21,10 +21,7 @@ namespace ZalroZo.CadApi.GraphicPrimitives
 
         public override void TransformBy(Matrix3d transform)
         {
-            for (int i = 0; i < Points.Count; i++)
-            {
-                Points[i] = Points[i].TransformBy(transform);
-            }
+            Points = Points.Select(point => point.TransformBy(transform)).ToList();
         }
 
         public override BoundingBox GetBoundingBox()

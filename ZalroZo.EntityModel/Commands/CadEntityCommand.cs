@@ -54,10 +54,16 @@ namespace ZalroZo.EntityModel.Commands
             set { _cadDocument = value; }
         }
 
+        private CadEntity _entity;
+
         /// <summary>
-        /// Das Objekt, an dem der Befehl arbeitet.
+        /// Das Objekt, an dem der Befehl arbeitet; ohne gesetztes das erste ausgewählte Objekt seiner Zeichnung.
         /// </summary>
-        public CadEntity Entity { get; set; }
+        public CadEntity Entity
+        {
+            get { return _entity ?? QueryForEntity(null); }
+            set { _entity = value; }
+        }
 
         /// <summary>
         /// Die Id des Objekts, an dem der Befehl arbeitet.

@@ -2,7 +2,9 @@ using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.GewerkModel;
+using ZalroZo.EntityModel;
 using System.Collections.Generic;
+using System.Linq;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
@@ -129,12 +131,11 @@ namespace ZalroZo.Haustechnik.LayerModel {
 
 		#region Members the pipe-network plug-in calls
 
-		readonly List<CadPluginObject> _Cadobjects = new List<CadPluginObject>();
 		/// <summary>
-		/// Die Objekte der Plugins, die auf dem Layer liegen.
+		/// Die Objekte der Plugins, die in der aktiven Zeichnung auf dem Layer liegen (jedes mit seinem Grafikobjekt).
 		/// </summary>
 		public List<CadPluginObject> Cadobjects {
-			get { return _Cadobjects; }
+			get { return ZalroZoPlugin.Instance.ActiveDocument.Entities.Find<CadEntity>().Where(entity => entity.LayerID == CadLayerID).Select(entity => new CadPluginObject(entity, entity.UnderlyingCadObject)).ToList(); }
 		}
 
 		/// <summary>

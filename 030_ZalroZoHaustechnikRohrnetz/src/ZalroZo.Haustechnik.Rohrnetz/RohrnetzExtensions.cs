@@ -187,12 +187,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz
         }
 
         /// <summary>
-        /// Die Strecke gleicher Richtung und Länge, die im Lotfußpunkt des Punkts auf der Geraden der Strecke beginnt.
+        /// Die Strecke, ausgerichtet auf den Punkt: sie beginnt an ihrem Ende, das dem Punkt näher liegt.
         /// </summary>
         public static LineSegment3d GetNormalizedLineSegmentForPoint(this LineSegment3d lineSegment, Point3d point)
         {
-            Point3d start = lineSegment.ProjectOnToHorizontalLine(point);
-            return new LineSegment3d(start, start + lineSegment.StartPoint.GetVectorTo(lineSegment.EndPoint));
+            return lineSegment.StartPoint.DistanceTo(point) <= lineSegment.EndPoint.DistanceTo(point) ? lineSegment : lineSegment.GetReversed();
         }
 
         /// <summary>

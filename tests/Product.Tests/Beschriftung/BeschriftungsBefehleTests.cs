@@ -27,7 +27,7 @@ namespace Product.Tests.Beschriftung
         /// <summary>
         /// The drawing area where the user draws the legend's frame.
         /// </summary>
-        private class RahmenEditor : ZalroZo.CadApi.DocumentHandling.CadEditor
+        internal class RahmenEditor : ZalroZo.CadApi.DocumentHandling.CadEditor
         {
             private readonly BoundingBox _rahmen;
 

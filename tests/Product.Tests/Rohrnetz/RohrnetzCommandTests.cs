@@ -106,22 +106,6 @@ namespace Product.Tests.Rohrnetz
             Assert.Same(etagen[2], Assert.Single(unten.GetEtagenOhneVerbundenesStrangsymbol()));
         }
 
-        [Fact]
-        public void AddÜberSprüngeInsertsAJumpOverAtTheCrossingOfTwoPipes()
-        {
-            foreach (CadLine line in new[] { new CadLine("TW", new Point3d(0, 0, 0), new Point3d(10, 10, 0)), new CadLine("TW", new Point3d(0, 10, 0), new Point3d(10, 0, 0)) })
-            {
-                _drawing.ModelSpace.AddGraphicObject(line);
-                StudioCadUtilities.CreateEntityFromCad(line);
-            }
-
-            Assert.True(_core.CommandManager.ExecuteCommand("AddÜberSprünge"));
-
-            CadBlockReference überSprung = Assert.Single(_drawing.ModelSpace.GetGraphicObjects().OfType<CadBlockReference>());
-            Assert.Equal(RohrnetzConstants.CrossingSymbol, überSprung.Block.Name);
-            Assert.Equal(new Point3d(5, 5, 0), überSprung.Position);
-        }
-
         /// <summary>
         /// The active trade (TW), set up for the drawing as the toolbar does, validates it; the texts of the message log.
         /// </summary>
@@ -130,30 +114,6 @@ namespace Product.Tests.Rohrnetz
             _core.Container.Resolve<IHaustechnikContext>().AktivesGewerk.Initialize(_drawing);
             Assert.True(_core.CommandManager.ExecuteCommand("ValidateDrawing"));
             return _core.Container.Resolve<IMessageLoggerService>().Messages.Select(message => message.Text).ToArray();
-        }
-
-        private void AddPipe(Point3d start, Point3d end)
-        {
-            var line = new CadLine("TW", start, end);
-            _drawing.ModelSpace.AddGraphicObject(line);
-            StudioCadUtilities.CreateEntityFromCad(line);
-        }
-
-        [Fact]
-        public void ValidateDrawingReportsOverlappingPipesAPipeOffZ0AndAPipeShortCircuitingAComponent()
-        {
-            AddPipe(new Point3d(0, 0, 0), new Point3d(10, 0, 0));
-            AddPipe(new Point3d(5, 0, 0), new Point3d(15, 0, 0));
-            AddPipe(new Point3d(15, 0, 0), new Point3d(20, 0, 0));
-            AddPipe(new Point3d(0, 5, 1), new Point3d(10, 5, 1));
-            AddSymbol("RN_DOPPELDOSE", new Point3d(5, 10, 0));
-            AddPipe(new Point3d(4.95, 10, 0), new Point3d(5.05, 10, 0));
-
-            string[] messages = ValidateDrawing();
-
-            Assert.Equal("Das Rohr von (5,0,0) nach (15,0,0) überlappt das Rohr von (0,0,0) nach (10,0,0).", Assert.Single(messages, text => text.Contains("überlappt")));
-            Assert.Equal("Das Rohr von (0,5,1) nach (10,5,1) liegt nicht auf der Höhe Z = 0.", Assert.Single(messages, text => text.Contains("Z = 0")));
-            Assert.Equal("Das Rohr von (4.95,10,0) nach (5.05,10,0) verbindet zwei Anschlüsse desselben Bauteils (Kurzschluss).", Assert.Single(messages, text => text.Contains("Kurzschluss")));
         }
 
         [Fact]

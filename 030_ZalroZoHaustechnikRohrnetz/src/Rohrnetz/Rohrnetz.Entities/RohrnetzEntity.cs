@@ -41,7 +41,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         {
             get
             {
-                return string.Empty;
+                return LayerID;
             }
         }
 

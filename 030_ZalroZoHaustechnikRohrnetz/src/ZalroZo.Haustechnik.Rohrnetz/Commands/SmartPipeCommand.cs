@@ -8,6 +8,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
     using ZalroZo.Engine.CommandModel;
     using ZalroZo.EntityModel.Commands;
     using ZalroZo.Haustechnik.Commands;
+    using ZalroZo.Haustechnik.Contracts;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
     using ZalroZo.Haustechnik.Rohrnetz.Properties;
     using ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung;
@@ -28,6 +29,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
             this._UserRepository = userRepository;
             this._BauteilAnbindungsService = bauteilAnbindungsService;
             this._DrawingType = this._UserRepository.SharedConfiguration.ReadString("Drawing", "Type", "PPS");
+            this.LayerID = ComponentInterface.Instance.Resolve<IHaustechnikContext>().AktivesGewerk.SelectedLayer?.CadLayerID;
         }
 
         public SmartPipeOptions CommandOptions { get; set; }

@@ -65,6 +65,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
             var connectrohreAusführenCommand = new SmartPipeCommand(this._UserRepository, this._BauteilAnbindungsService);
 
             bool cancel = false;
+            connectrohreAusführenCommand.OnStartingCommand();
             connectrohreAusführenCommand.GetUserInput(ref cancel);
 
             if (cancel)
@@ -93,7 +94,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         public override void OnStartingCommand()
         {
             this.CommandOptions = new SmartPipeOptions();
-            this._HaustechnikContext.TrassenLayoutEditorViewModel = this._ViewModel;
+            this._ViewModel = this._HaustechnikContext.TrassenLayoutEditorViewModel;
         }
 
         public SmartPipeOptions CommandOptions { get; set; }

@@ -3,8 +3,10 @@ using System.Xml.Serialization;
 using Teigha.Geometry;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.GraphicPrimitives;
+using ZalroZo.EntityModel.Attributes;
 using ZalroZo.EntityModel.Elements;
 using ZalroZo.EntityModel.Entities.MarkerEntities;
+using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Services;
 
 namespace ZalroZo.Haustechnik.Rohrnetz.Entities
@@ -122,12 +124,25 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
 		#region Attribute container of the Norm-Erkenner
 
 		/// <summary>
-		/// Das Element des Anschlusses im Attributcontainer seines Objekts: seine Position und seine Attribute.
+		/// Das Element des Anschlusses im Attributcontainer seines Objekts: seine Position und seine Attribute (die Position
+		/// als die eines Unikats, das Gewerk des Layers seines Objekts).
 		/// </summary>
 		[XmlIgnore]
 		public EntityElement Element
 		{
-			get { return _element ?? (_element = new EntityElement(() => VerbindungsPunkt)); }
+			get
+			{
+				if (_element == null)
+				{
+					_element = new EntityElement(() => VerbindungsPunkt) { Attributes = { new UnikatPositionAttribute(VerbindungsPunkt) } };
+					LogicalLayer layer = LogicalLayers.Instance.TryGetLogicalLayerByCadLayerId(ParentEntity.LayerID);
+					if (layer != null && layer.GewerkId != null)
+					{
+						_element.Attributes.Add(new GewerkIdAttribute((int)layer.GewerkId.Value));
+					}
+				}
+				return _element;
+			}
 		}
 
 		private EntityElement _element;

@@ -9,6 +9,7 @@ using ZalroZo.EntityModel.Elements;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
@@ -81,7 +82,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
                 }).Where(p => p.isPointsCrossing.Any());
 
             var errorMessages = pipesCoupledWithIntersectionpointsToCrossing.Select(cross => new DrawingValidationErrorMessage(
-                String.Format("NormErkenner.Services.DrawingValidation.RohrUeberlapptAndereLinie_Crossing"),
+                String.Format(ResourceHelper.GetResourceById<string>("NormErkenner.Services.DrawingValidation.RohrUeberlapptAndereLinie_Crossing"), cross.pipe.Start, cross.pipe.Ende),
                 MessageTypeEnum.Error, cross.pipe, cross.isPointsCrossing.ToArray())
             {
                 ToolTip = String.Format("NormErkenner.Services.DrawingValidation.RohrUeberlapptAndereLinie_ToolTip")

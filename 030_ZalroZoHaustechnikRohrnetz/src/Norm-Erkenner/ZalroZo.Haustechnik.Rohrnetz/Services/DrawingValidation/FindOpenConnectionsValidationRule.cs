@@ -9,6 +9,7 @@ using ZalroZo.EntityModel.Elements;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
@@ -72,7 +73,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
 
             var fehlerStrings = relevanteInfos.Select(con => Tuple.Create(con.Rohr, new[] { con.Connection.Element.Position }.ToDistinctArray()))
                 .Select(pair => new DrawingValidationErrorMessage(
-                            String.Format("NormErkenner.Services.DrawingValidation.RohrUeberlapptAndereLinie_Crossing"),
+                            String.Format(ResourceHelper.GetResourceById<string>("NormErkenner.Services.DrawingValidation.UnverbundenerAnschluss_OpenConnections"), pair.Item2[0]),
                             MessageTypeEnum.Error, pair.Item1, pair.Item2)
                         {
                             ToolTip =

@@ -9,6 +9,7 @@ using ZalroZo.EntityModel.Elements;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
@@ -44,11 +45,11 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
         /// <param name="connectionInfos"></param>
         protected override void ErzeugeFehlermeldungenFuerNichtVerbundeneConnections(ConnectionInfo[] connectionInfos)
         {
-            var relevanteInfos = connectionInfos.Where(con => !con.Connected).ToArray();
+            var relevanteInfos = connectionInfos.Where(con => !con.Connected && con.Rohr is RohrsegmentEntity).ToArray();
 
             var fehlerStrings = relevanteInfos.Select(con => Tuple.Create(con.Rohr, new[] { con.Rohr.Start, con.Rohr.Ende  }.ToDistinctArray()))
                 .Select(pair => new DrawingValidationErrorMessage(
-                            String.Format("NormErkenner.Services.DrawingValidation.UnverbundenesRohr_OpenPipes",
+                            String.Format(ResourceHelper.GetResourceById<string>("NormErkenner.Services.DrawingValidation.UnverbundenesRohr_OpenPipes"),
                                 pair.Item1.Start, pair.Item1.Ende), MessageTypeEnum.Error, pair.Item1, pair.Item2)
                         {
                             ToolTip =

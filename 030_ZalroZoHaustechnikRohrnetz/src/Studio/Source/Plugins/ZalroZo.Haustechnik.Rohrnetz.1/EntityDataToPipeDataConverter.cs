@@ -329,11 +329,16 @@ namespace ZalroZo.Haustechnik.Rohrnetz
 
         /// <summary>
         /// Übernimmt die Daten des Objekts in sein Objekt der Rohrnetzdaten: seinen Handle, die Länge seiner Teilstrecke, wenn
-        /// sie übernommen wird (sonst gilt die gemessene), und die technischen Daten eines Bauteils.
+        /// sie übernommen wird (sonst gilt die gemessene), und die technischen Daten eines Bauteils. Das Objekt erhält sein
+        /// Objekt der Rohrnetzberechnung (DPNI, unter seinem Handle), wenn es noch keines hat.
         /// </summary>
         private static void UebernehemRohnetzDaten2GraphicObject(RohrnetzBaseEntity rohrnetzEntity, ref GraphicObject graphicObject)
         {
             graphicObject.EntityId = Convert.ToInt32(rohrnetzEntity.CadObjectId, 16);
+            if (!rohrnetzEntity.DependentEntities.OfType<IDenDPNI>().Any())
+            {
+                rohrnetzEntity.DependentEntities.Add(new DenDPNI(rohrnetzEntity.CadObjectId));
+            }
             if (rohrnetzEntity.Teilstreckendaten.UebernehmeTeilstreckenDaten)
             {
                 graphicObject.Values["Laenge"] = rohrnetzEntity.Teilstreckendaten.LaengeInMetern.ToString(CultureInfo.InvariantCulture);

@@ -169,7 +169,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
                 return null;
 
             var dri = cadLine1.GetAngleTo(lineSegment).IsSmallerThanTolerance();
-            if (!dri)
+            if (dri)
                 return null;
 
             var cadLine = new CadLine(_cadDocument, new[]
@@ -297,7 +297,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
 
             var tempPipe = modelBuilder.AttachChildEntities(_cadDocument.ModelSpace.GetEntity<CadLine>(cadLine.Handle));
 
-            if (string.IsNullOrEmpty(tempPipe.ElementId))
+            if (tempPipe == null || string.IsNullOrEmpty(tempPipe.ElementId))
             {
                 return;
             }
