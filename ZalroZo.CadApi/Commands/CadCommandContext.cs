@@ -26,7 +26,7 @@ namespace ZalroZo.CadApi.Commands
                 {
                     return _currentDocument;
                 }
-                var workspace = ApplicationCore.Current == null ? null : ApplicationCore.Current.DocumentWorkspace as CadDocumentWorkspace;
+                var workspace = CadDocumentWorkspace.Current;
                 return workspace == null ? null : workspace.CadApplication.ActiveDocument;
             }
             set { _currentDocument = value; }

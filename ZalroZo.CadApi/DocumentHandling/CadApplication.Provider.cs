@@ -125,7 +125,7 @@ namespace ZalroZo.CadApi.DocumentHandling
         /// </summary>
         public static CadDocument ActivateInStudio(IDwgDocument engineDocument)
         {
-            var workspace = ApplicationCore.Current.DocumentWorkspace as CadDocumentWorkspace;
+            var workspace = CadDocumentWorkspace.Current;
             if (workspace == null)
             {
                 CadVersion version = ApplicationCore.Current.Container.ResolveAll<CadVersion>().First(cadVersion => cadVersion.IsInstalled());

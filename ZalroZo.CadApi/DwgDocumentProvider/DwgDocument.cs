@@ -34,7 +34,7 @@ namespace ZalroZo.CadApi.DwgDocumentProvider
         /// </summary>
         public override void OnClose(object sender, DocumentEventArgs e)
         {
-            var workspace = ApplicationCore.Current == null ? null : ApplicationCore.Current.DocumentWorkspace as CadDocumentWorkspace;
+            var workspace = CadDocumentWorkspace.Current;
             if (workspace != null)
             {
                 workspace.CadApplication.CloseDrawing(this);

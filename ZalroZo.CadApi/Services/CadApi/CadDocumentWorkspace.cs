@@ -19,6 +19,15 @@ namespace ZalroZo.CadApi.Services.CadApi
         public CadApplication CadApplication { get; private set; }
 
         /// <summary>
+        /// Der Arbeitsbereich des Studios (<see cref="ZalroZo.ApplicationCore.DocumentWorkspace"/>), <c>null</c>, solange
+        /// keine CAD-Anwendung ihn gesetzt hat.
+        /// </summary>
+        public static CadDocumentWorkspace Current
+        {
+            get { return ApplicationCore.Current == null ? null : ApplicationCore.Current.DocumentWorkspace as CadDocumentWorkspace; }
+        }
+
+        /// <summary>
         /// Der Punkt der Zeichnung unter der Maus; die Ansicht der Zeichnung setzt ihn.
         /// </summary>
         public Point3d MousePoint { get; set; }

@@ -53,6 +53,14 @@ namespace ZalroZo.UI.WPF.Views.Container
                 return;
             }
             ActiveDocument = (DocumentBase)e.Document;
+            ReportActiveDocument(e);
+        }
+
+        /// <summary>
+        /// Die Projektdienste melden das aktive Dokument.
+        /// </summary>
+        private static void ReportActiveDocument(DocumentEventArgs e)
+        {
             ApplicationCore.Current.ApplicationController.FirstOrDefault<IProjectServices>()?.OnActiveDocumentChanged(e);
         }
 
@@ -76,7 +84,7 @@ namespace ZalroZo.UI.WPF.Views.Container
             }
             else
             {
-                ApplicationCore.Current.ApplicationController.FirstOrDefault<IProjectServices>()?.OnActiveDocumentChanged(new DocumentEventArgs(null));
+                ReportActiveDocument(new DocumentEventArgs(null));
             }
         }
 
