@@ -138,7 +138,8 @@ namespace ZalroZo.CadApi.DocumentHandling
 
         /// <summary>
         /// Macht die Zeichnung des Dokuments zur aktiven; beim ersten Mal öffnet die Anwendung sie (<see cref="OpenFile"/>).
-        /// Wird eine andere Zeichnung aktiv, melden sie und die Anwendung es (<c>DrawingActivated</c>).
+        /// Wird eine andere Zeichnung aktiv, wird sie es auch in der CAD-Anwendung (<see cref="CadDocument.Activate"/>),
+        /// und sie und die Anwendung melden es (<c>DrawingActivated</c>).
         /// </summary>
         public CadDocument ActivateDrawing(IDwgDocument engineDocument)
         {
@@ -157,6 +158,7 @@ namespace ZalroZo.CadApi.DocumentHandling
                     previous.IsActive = false;
                 }
                 drawing.IsActive = true;
+                drawing.Activate();
                 drawing.OnDrawingActivated();
                 OnDrawingActivated();
             }

@@ -48,7 +48,10 @@ namespace ZalroZo.CadApi.DocumentHandling
         {
         }
 
-        protected void OnDrawingActivated()
+        /// <summary>
+        /// Meldet, dass eine andere Zeichnung die aktive ist (<see cref="ActiveDocument"/>).
+        /// </summary>
+        protected virtual void OnDrawingActivated()
         {
             DrawingActivated?.Invoke(this, EventArgs.Empty);
         }

@@ -23,7 +23,7 @@ namespace ZalroZo.CadApi.DocumentHandling
         /// </summary>
         public void ClearSelection()
         {
-            _document.SelectMarker(new ObjectLink[0]);
+            _document.ClearSelectedHandles();
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
@@ -13,7 +14,10 @@ namespace ZalroZo.Engine.DocumentModel
     /// </summary>
     public class Project : IProject
     {
-        private readonly List<DocumentBase> _documents = new List<DocumentBase>();
+        /// <summary>
+        /// Die Dokumente; der Projektexplorer zeigt sie, auch die später hinzugefügten.
+        /// </summary>
+        private readonly ObservableCollection<DocumentBase> _documents = new ObservableCollection<DocumentBase>();
 
         public Project(string fullName)
         {

@@ -150,6 +150,10 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 
         private void DeleteVorlage()
         {
+            if (ActivePage.SelectedVorlage == null)
+            {
+                return;
+            }
             ActivePage.SelectedVorlage.Delete();
             ActivePage.AvailableVorlagen.Remove(ActivePage.SelectedVorlage);
             ActivePage.SelectedVorlage = null;

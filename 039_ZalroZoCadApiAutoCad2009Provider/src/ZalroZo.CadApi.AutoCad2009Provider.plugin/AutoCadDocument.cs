@@ -26,6 +26,14 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         private IgnoreCadDocumentModificationsSection _eventBlocker;
 
+        /// <summary>
+        /// The user's input in the drawing goes to AutoCAD.
+        /// </summary>
+        public AutoCadDocument()
+        {
+            Editor = new AutoCadEditor(this);
+        }
+
         #region commands
         [DllImport("user32.dll")]
         private static extern bool PostMessage(IntPtr hWnd, uint Msg, int wParam, int lParam);

@@ -1,7 +1,8 @@
 // Stand-in for Autodesk.AutoCAD.EditorInput.Editor (AutoCAD .NET API, not served by any registry): the command line and
 // input of a drawing. There is no drawing window and no user here: it records that it was given the focus and the
 // messages written to the command line, holds the pickfirst selection (the implied selection), selects by window
-// over the drawing's model space, and ends every prompt to the user cancelled.
+// over the drawing's model space, answers the prompts for points with the points given to it in their order (as the
+// user would pick them) and ends every other prompt to the user cancelled.
 using System.Collections.Generic;
 using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
@@ -24,6 +25,11 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         public Document Document { get; private set; }
+
+        /// <summary>
+        /// The points the user picks, in their order (stand-in); a prompt for a point with none left is cancelled.
+        /// </summary>
+        public Queue<Point3d> PickedPoints { get; } = new Queue<Point3d>();
 
         /// <summary>
         /// Whether the drawing window was given the keyboard focus.
@@ -81,7 +87,7 @@ namespace Autodesk.AutoCAD.EditorInput
 
         public PromptPointResult GetPoint(PromptPointOptions options)
         {
-            return new PromptPointResult(PromptStatus.Cancel, Point3d.Origin);
+            return NextPoint(Point3d.Origin);
         }
 
         /// <summary>
@@ -89,7 +95,15 @@ namespace Autodesk.AutoCAD.EditorInput
         /// </summary>
         public PromptPointResult GetCorner(string message, Point3d basePoint)
         {
-            return new PromptPointResult(PromptStatus.Cancel, basePoint);
+            return NextPoint(basePoint);
+        }
+
+        /// <summary>
+        /// Asks the user to type a text.
+        /// </summary>
+        public PromptResult GetString(string message)
+        {
+            return new PromptResult(PromptStatus.Cancel);
         }
 
         public PromptDoubleResult GetDistance(string message)
@@ -100,6 +114,11 @@ namespace Autodesk.AutoCAD.EditorInput
         public PromptSelectionResult GetSelection(PromptSelectionOptions options)
         {
             return new PromptSelectionResult(PromptStatus.Cancel, null);
+        }
+
+        private PromptPointResult NextPoint(Point3d cancelled)
+        {
+            return PickedPoints.Count > 0 ? new PromptPointResult(PromptStatus.OK, PickedPoints.Dequeue()) : new PromptPointResult(PromptStatus.Cancel, cancelled);
         }
 
         private static bool Crosses(Extents3d extents, Point3d pt1, Point3d pt2)

@@ -13,5 +13,10 @@ namespace Autodesk.AutoCAD.EditorInput
         }
 
         public PromptStatus Status { get; private set; }
+
+        /// <summary>
+        /// The text the user typed.
+        /// </summary>
+        public string StringResult { get; private set; }
     }
 }

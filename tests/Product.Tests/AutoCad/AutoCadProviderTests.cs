@@ -8,15 +8,47 @@ using ZalroZo;
 using ZalroZo.CadApi;
 using ZalroZo.CadApi.AutoCadProvider;
 using ZalroZo.CadApi.DocumentHandling;
+using ZalroZo.CadApi.DwgDocumentProvider;
 using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.CadApi.Repositories;
 using ZalroZo.CadApi.Services.CadApi;
 using Product.Tests.Product;
 using Product.Tests.Studio;
 using Talrovel.Services.UserInterface;
+using DocumentEventArgs = ZalroZo.Engine.DocumentModel.DocumentEventArgs;
+using Workspace = ZalroZo.Engine.DocumentModel.Workspace;
+using ZalroZo.UI.WPF.Views.Container;
 
 namespace Product.Tests.AutoCad
 {
+    /// <summary>
+    /// AutoCAD's version as the studio starts it, with an application that opens each drawing in AutoCAD (its stand-in)
+    /// as <see cref="AutoCadCompatibleApplication.OpenFile"/> does: that class names WPF types, which Mono cannot load.
+    /// </summary>
+    internal class AutoCadDrawingsVersion : CadVersion
+    {
+        private class AutoCadDrawingsApplication : CadApplication
+        {
+            public override CadDocument OpenFile(IDwgDocument engineDocument)
+            {
+                Document drawing = Application.DocumentManager.Open(engineDocument.CadDocument.Name, false);
+                var document = new AutoCadDocument { Name = drawing.Name, _AcadDocument = (AutoCAD.AcadDocument)drawing.AcadDocument };
+                AddDocument(document);
+                return document;
+            }
+        }
+
+        public override bool IsInstalled()
+        {
+            return true;
+        }
+
+        public override ICadApplication CreateAndStartApplication()
+        {
+            return new AutoCadDrawingsApplication();
+        }
+    }
+
     /// <summary>
     /// The AutoCAD provider (039) as the studio loads it, over the AutoCAD stand-in: its repositories work on the
     /// database of the active drawing, its drawing sends AutoCAD's commands.
@@ -128,6 +160,42 @@ namespace Product.Tests.AutoCad
             Assert.True(core.CommandManager.ExecuteCommand("ConvertCommand"));
 
             Assert.Equal(new[] { "_.STYLE ", "_.UNDO _BE ", "_.UNDO _E " }, drawing.SentStrings);
+        }
+
+        /// <summary>
+        /// Opens the project's drawings EG and OG in the studio (in AutoCAD) and switches back to EG.
+        /// </summary>
+        private static Document OpenTwoAndSwitchBackToTheFirst(out ApplicationCore core)
+        {
+            DwgDocument[] drawings = OpenDrawingTests.StartWithProjectOfDrawings(out core, "EG.dwg", "OG.dwg");
+            core.Container.RegisterType<CadVersion, AutoCadDrawingsVersion>(ProviderConstants.Name);
+            DocumentsContainer.Instance.Open(drawings[0], DocumentEventArgs.Projektfenster);
+            Document eg = Application.DocumentManager.MdiActiveDocument;
+            DocumentsContainer.Instance.Open(drawings[1], DocumentEventArgs.Projektfenster);
+            DocumentsContainer.Instance.Open(drawings[0], DocumentEventArgs.Projektfenster);
+            return eg;
+        }
+
+        [Fact]
+        public void SwitchingBackToAnOpenDrawingMakesItAutoCadsActiveDrawing()
+        {
+            Document eg = OpenTwoAndSwitchBackToTheFirst(out ApplicationCore core);
+
+            Assert.Equal("EG.dwg", eg.Name);
+            Assert.Same(eg, Application.DocumentManager.MdiActiveDocument);
+            Workspace.ActiveProject.CloseCommand.Execute(null);
+        }
+
+        [Fact]
+        public void APointPickedInAutoCadReachesACommandRunByNameOnTheActiveDrawing()
+        {
+            Document eg = OpenTwoAndSwitchBackToTheFirst(out ApplicationCore core);
+            eg.Editor.PickedPoints.Enqueue(new Point3d(2.5, 3, 0));
+
+            Assert.True(core.CommandManager.ExecuteCommand("ZoomToPoint"));
+
+            Assert.Equal(new[] { "_.ZOOM _C *2.5,3,0  " }, eg.SentStrings);
+            Workspace.ActiveProject.CloseCommand.Execute(null);
         }
 
         private static ObjectId AddBlockReference(Document drawing, Point3d position)

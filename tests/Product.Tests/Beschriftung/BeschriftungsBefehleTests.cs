@@ -172,7 +172,7 @@ namespace Product.Tests.Beschriftung
         }
 
         [Fact]
-        public void TheTemplateManagerOfEditLabellingTemplatesCopiesTheSelectedTemplateAndDeletesTheCopy()
+        public void TheTemplateManagerOfEditLabellingTemplatesCopiesTheSelectedTemplateDeletesTheCopyAndNothingWhenNoneIsSelected()
         {
             ApplicationCore core = Studio.StudioPluginFolderTests.StartInStudioFolder();
             BeschriftungsVorlage vorlage = BeschriftungsVorlage.CreateBeschriftungsvorlage("Standard");
@@ -194,6 +194,7 @@ namespace Product.Tests.Beschriftung
                 Assert.Equal(vorlage.DataSet.BeschriftungsSettings.Select(row => row.BeschriftungsTypName), kopie.DataSet.BeschriftungsSettings.Select(row => row.BeschriftungsTypName));
                 Assert.Same(seite.SelectedVorlage, seite.AvailableVorlagen.Last());
 
+                manager.DeleteVorlageCommand.Execute(null);
                 manager.DeleteVorlageCommand.Execute(null);
 
                 Assert.Equal(new[] { "Standard" }, BeschriftungsvorlagenRepository.LoadStandardVorlagen().Select(gelesen => gelesen.Name));

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using Product.Tests.Product;
@@ -87,6 +89,21 @@ namespace Product.Tests.Studio
             Assert.Null(context.ActiveDocument);
             Assert.Null(DocumentsContainer.Instance.ActiveDocument);
             Assert.Empty(DocumentsContainer.Instance);
+        }
+
+        [Fact]
+        public void ADrawingStartedFromTheToolbarIsAddedToTheProjectExplorersDocuments()
+        {
+            DwgDocument[] drawings = StartWithProjectOfDrawings(out ApplicationCore core, "EG.dwg");
+            var added = new List<object>();
+            // the project explorer's tree is bound to the active project's documents
+            ((INotifyCollectionChanged)((Project)Workspace.ActiveProject).Documents).CollectionChanged += (sender, e) => added.AddRange(e.NewItems?.Cast<object>() ?? new object[0]);
+            DocumentsContainer.Instance.Open(drawings[0], DocumentEventArgs.Projektfenster);
+
+            core.Container.Resolve<IHaustechnikContext>().HaustechnikToolbarViewModel.StartNewDocument();
+
+            Assert.Equal(new object[] { DocumentsContainer.Instance.ActiveDocument }, added);
+            Workspace.ActiveProject.CloseCommand.Execute(null);
         }
     }
 }

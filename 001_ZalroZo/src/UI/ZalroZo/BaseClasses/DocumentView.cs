@@ -185,7 +185,7 @@ namespace ZalroZo.UI.WPF.Views
         /// <param name="e"></param>
         private void doc_Activated(object sender, DocumentEventArgs e)
         {
-            IsViewVisible = true;
+            Show();
         }
 
         /// <summary>

@@ -16,7 +16,13 @@ namespace ZalroZo.UI.WPF.Views.Container
         {
             Factory = factory;
             _docking = docking;
-            _pane = new RadPane { Name = view.GetType().Name, Header = view.Header, Content = view };
+            _pane = new RadPane { Header = view.Header, Content = view };
+            // die gespeicherte Anordnung kennt die Fenster unter ihrem Namen; Dokumente (mehrere gleichen Typs können
+            // offen sein) gehören nicht dazu und bleiben ohne Namen
+            if (!(view is DocumentView))
+            {
+                _pane.Name = view.GetType().Name;
+            }
             group.Items.Add(_pane);
             view.ViewContainer = this;
         }

@@ -563,6 +563,16 @@ namespace ZalroZo.CadApi.AutoCadProvider
         }
 
         /// <summary>
+        /// The drawing the studio made active is also the one the provider works on.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnDrawingActivated()
+        {
+            SetActiveDocument(base.ActiveDocument);
+            base.OnDrawingActivated();
+        }
+
+        /// <summary>
         /// Registers the application in the studio's container: the provider's repositories work on it.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
