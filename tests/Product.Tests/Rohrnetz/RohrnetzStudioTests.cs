@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using Talrovel.Services.Persistence;
+using Talrovel.Symbols;
 using Teigha.Geometry;
 using Unity;
 using Xunit;
@@ -18,6 +19,7 @@ using ZalroZo.EntityModel;
 using ZalroZo.Haustechnik.Beschriftung.Entities;
 using ZalroZo.Haustechnik.Contracts;
 using ZalroZo.Haustechnik.Entities.Building;
+using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz;
 using ZalroZo.Haustechnik.Rohrnetz.Commands;
@@ -163,12 +165,37 @@ namespace Product.Tests.Rohrnetz
         }
 
         [Fact]
-        public void SmartTraceDrawsThePipeThenChamfersTheConnectionInTheClickedDirectionAndTheCorner()
+        public void ATradeAndALayerChosenThroughTheToolbarAreThoseSmartPipeDrawsOn()
+        {
+            HaustechnikToolbarViewModel toolbar = _core.Container.Resolve<IHaustechnikContext>().HaustechnikToolbarViewModel;
+            toolbar.AktivesGewerk = toolbar.Gewerke.Single(gewerk => gewerk.GewerkId == GewerkId.AW);
+            toolbar.AktivesGewerk.CommandSelectLayer.Execute(toolbar.AktivesGewerk.Layers.Single(layer => layer.CadLayerID == "SW"));
+            Select(AddPipe(0, 0, 10, 0).CadObjectId);
+
+            Assert.True(Execute("SmartPipe", new Point3d(20, 0, 0), new Point3d(26, 0, 0)));
+
+            Assert.Contains("SW: (20,0,0)-(26,0,0)", Lines());
+        }
+
+        [Fact]
+        public void ASymbolClickedInTheLibraryIsTheOneAddObjectPlaces()
+        {
+            var library = _core.Container.Resolve<SymbolLibraryViewModel>();
+            Assert.PropertyChanged(library, "SymbolFilteredAndGroupedByManufacturer", () => library.SymbolFilterKeyWord = "Zapfstelle");
+            Symbol zapfstelle = Assert.Single(library.SymbolFilteredAndGroupedByManufacturer.Cast<Symbol>());
+
+            library.CommandInsertSymbol.Execute(zapfstelle);
+            Assert.True(Execute("AddObject", new Point3d(2, 3, 0)));
+
+            CadBlockReference symbol = Assert.Single(_drawing.ModelSpace.GetGraphicObjects().OfType<CadBlockReference>());
+            Assert.Equal("001-1 (2,3,0)", symbol.BlockName + " " + symbol.Position);
+        }
+
+        [Fact]
+        public void SmartTraceDrawsThePipeThenChamfersTheConnectionAndTheCornerAndCreateTraceDrawsAlongItsRouteLayout()
         {
             var context = _core.Container.Resolve<IHaustechnikContext>();
             context.AktivesGewerk.SelectLayer(LogicalLayers.Instance.TryGetLogicalLayerByCadLayerId("TW"));
-            var editor = new TrassenLayoutEditorViewModel();
-            context.TrassenLayoutEditorViewModel = editor;
             // The collecting pipe and the pipe to connect to it.
             Select(AddPipe(0, 0, 10, 0).CadObjectId, AddPipe(5, 5, 5, 1).CadObjectId);
 
@@ -177,7 +204,12 @@ namespace Product.Tests.Rohrnetz
 
             Assert.Equal(new[] { "TW: (5,5,0)-(5,2.5,0)", "TW: (20,0,0)-(26,0,0)", "TW: (0,0,0)-(7,0,0)", "TW: (7,0,0)-(10,0,0)",
                 "TW: (5.354,1.646,0)-(7,0,0)", "TW: (5,2.5,0)-(5.354,1.646,0)" }, Lines());
-            Assert.Same(editor, context.TrassenLayoutEditorViewModel);
+
+            // The route-layout editor SmartTrace opened holds the trade's pipe layers; CreateTrace draws a line of each.
+            Assert.True(Execute("CreateTrace", new Point3d(0, 20, 0), new Point3d(10, 20, 0)));
+
+            Assert.Equal(new[] { "TWOBJ: (0,20,0)-(10,20,0)", "TW: (0,20.1,0)-(10,20.1,0)", "TWW: (0,20.2,0)-(10,20.2,0)", "TWZ: (0,20.3,0)-(10,20.3,0)" },
+                Lines().Skip(6));
         }
 
         [Fact]

@@ -6,8 +6,10 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
 
     using ZalroZo.Engine;
     using ZalroZo.Engine.CommandModel;
+    using ZalroZo.Engine.Services;
     using ZalroZo.Haustechnik.Commands;
     using ZalroZo.Haustechnik.Contracts;
+    using ZalroZo.Haustechnik.LayerModel;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
     using ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung;
     using ZalroZo.Haustechnik.ViewModels;
@@ -94,7 +96,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
         public override void OnStartingCommand()
         {
             this.CommandOptions = new SmartPipeOptions();
-            this._ViewModel = this._HaustechnikContext.TrassenLayoutEditorViewModel;
+            // Der Editor des Trassenlayouts: die Rohrnetzlayer des aktiven Gewerks, jeder eine Leitung der Trasse; er bleibt neben der Zeichnung offen.
+            var layers = this._HaustechnikContext.GetLogicalLayers().GetRohrnetzLayers(this._HaustechnikContext.AktivesGewerk.GewerkId).ToList();
+            this._ViewModel = new TrassenLayoutEditorViewModel { TrassenLayout = new TrassenLayout(), AvailableLayers = layers };
+            this._ViewModel.TrassenLayout.Layers.AddRange(layers);
+            this._HaustechnikContext.TrassenLayoutEditorViewModel = this._ViewModel;
+            Dialog.ExecuteCancelableCommand(() => false, () => { }, viewModel => { }, "Trassenlayout", this._ViewModel);
         }
 
         public SmartPipeOptions CommandOptions { get; set; }

@@ -45,6 +45,20 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
             {
                 this._SymbolFilterKeyWord = value;
                 this.OnPropertyChanged("SymbolFilterKeyWord");
+                this.RefreshSymbols();
+            }
+        }
+
+        /// <summary>
+        /// Die Symbole der Bibliothek für ihre Anzeige: ohne Suchbegriff nach ihren Gruppen, mit Suchbegriff die Symbole, die ihn enthalten.
+        /// </summary>
+        public IEnumerable<object> SymbolFilteredAndGroupedByManufacturer
+        {
+            get
+            {
+                return string.IsNullOrWhiteSpace(this.SymbolFilterKeyWord)
+                           ? this.GetManufacturerSymbolGroups().Cast<object>()
+                           : this.GetManufacturerSymbolGroups(this.SymbolFilterKeyWord);
             }
         }
 
