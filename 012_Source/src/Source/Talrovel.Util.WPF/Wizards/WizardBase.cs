@@ -192,6 +192,7 @@ namespace Talrovel.Util.WPF.Wizards
         private void OnActivePageChanged()
         {
             _activePage.OnActivatePage();
+            OnPropertyChanged("ActivePage");
             if (ActivePageChanged != null)
                 ActivePageChanged(this, new EventArgs());
         }
