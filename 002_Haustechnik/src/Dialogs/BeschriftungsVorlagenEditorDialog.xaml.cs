@@ -1,12 +1,12 @@
-using System.Windows.Controls;
+using ZalroZo.UI.WPF.Views.Dialogs;
 
 namespace ZalroZo.Haustechnik.Beschriftung.Dialogs
 {
     /// <summary>
     /// Der Dialog einer Beschriftungsvorlage (<see cref="ViewModels.BeschriftungsVorlagenEditorViewModel"/>): ihre
-    /// Schrift, Positionen und Ausrichtungen.
+    /// Schrift.
     /// </summary>
-    public partial class BeschriftungsVorlagenEditorDialog : UserControl
+    public partial class BeschriftungsVorlagenEditorDialog : DialogUserControl
     {
         public BeschriftungsVorlagenEditorDialog()
         {

@@ -1,4 +1,4 @@
-using System.Windows.Controls;
+using ZalroZo.UI.WPF.Views.Dialogs;
 
 namespace ZalroZo.Haustechnik.Beschriftung.Dialogs
 {
@@ -6,7 +6,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Dialogs
     /// Der Dialog der Verwaltung der Beschriftungsvorlagen (<see
     /// cref="ViewModels.BeschriftungsVorlagenManagerViewModel"/>): die Vorlagen je Verzeichnis und ihre Befehle.
     /// </summary>
-    public partial class BeschriftungsVorlagenManagerDialog : UserControl
+    public partial class BeschriftungsVorlagenManagerDialog : DialogUserControl
     {
         public BeschriftungsVorlagenManagerDialog()
         {
