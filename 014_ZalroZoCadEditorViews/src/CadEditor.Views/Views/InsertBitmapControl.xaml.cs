@@ -67,6 +67,16 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         }
 
         /// <summary>
+        /// Abbrechen: das Fenster neben der Zeichnung ist nicht modal, IsCancel schließt es nicht; das Ergebnis des ViewModels beendet den Befehl.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void BtnCancelClick(object sender, RoutedEventArgs e)
+        {
+            _insertBitmapViewModel.DialogResult = false;
+        }
+
+        /// <summary>
         /// OnPreviewMouseDown
         /// </summary>
         /// <param name="e"></param>
