@@ -92,10 +92,19 @@ namespace ZalroZo.Engine.ViewModels
             return true;
         }
 
+        /// <summary>
+        /// Gibt an, ob die Übernahme der Eingaben abgebrochen wurde: der Dialog bleibt dann offen.
+        /// </summary>
+        protected bool IsOkCanceled { get; set; }
+
         private void ExecuteOk()
         {
+            IsOkCanceled = false;
             Ok();
-            DialogResult = true;
+            if (!IsOkCanceled)
+            {
+                DialogResult = true;
+            }
         }
 
         private XDataModel _xDataModel;

@@ -60,7 +60,10 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
                             System.Windows.MessageBoxButton.OKCancel,
                             System.Windows.MessageBoxImage.Warning);
                     if (result == System.Windows.MessageBoxResult.Cancel)
+                    {
+                        IsOkCanceled = true;
                         return;
+                    }
                 }
             }
             base.OkButtonClick(); 

@@ -145,7 +145,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 
         private bool CanExecute()
         {
-            return true;
+            return ActivePage.SelectedVorlage != null;
         }
 
         private void DeleteVorlage()

@@ -17,6 +17,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
     {
         #region Member
         private ObservableCollection<BeschriftungsVorlage> availableVorlagen;
+        private BeschriftungsVorlage selectedVorlage;
         #endregion
 
         #region ctor
@@ -60,8 +61,15 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
         
         public BeschriftungsVorlage SelectedVorlage
         {
-            get;
-            set;
+            get
+            {
+                return this.selectedVorlage;
+            }
+            set
+            {
+                this.selectedVorlage = value;
+                OnPropertyChanged();
+            }
         }
         #endregion        
 

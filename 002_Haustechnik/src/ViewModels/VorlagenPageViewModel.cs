@@ -9,6 +9,8 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
     public class VorlagenPageViewModel : DialogViewModel
     {
         private bool _isVisible = true;
+        private ObservableCollection<BeschriftungsVorlage> _availableVorlagen;
+        private BeschriftungsVorlage _selectedVorlage;
 
         /// <summary>
         /// Die Seite der Vorlagen des Verzeichnisses.
@@ -36,8 +38,12 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 
         public ObservableCollection<BeschriftungsVorlage> AvailableVorlagen
         {
-            get;
-            set;
+            get { return _availableVorlagen; }
+            set
+            {
+                _availableVorlagen = value;
+                OnPropertyChanged();
+            }
         }
 
         private void SetAvailableVorlagen()
@@ -47,8 +53,12 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
 
         public BeschriftungsVorlage SelectedVorlage
         {
-            get;
-            set;
+            get { return _selectedVorlage; }
+            set
+            {
+                _selectedVorlage = value;
+                OnPropertyChanged();
+            }
         }
 
         /// <summary>

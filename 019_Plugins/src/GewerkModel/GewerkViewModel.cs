@@ -71,7 +71,7 @@ namespace ZalroZo.Haustechnik.GewerkModel {
 
 		
 
-		public IEnumerable<LogicalLayer> Layers => ((GewerkEntityBase)StudioServices.Instance.HaustechnikService).Layers;
+		public IEnumerable<LogicalLayer> Layers => ((GewerkEntityBase)StudioServices.Instance.HaustechnikService).Layers.Where(layer => layer.IsLayerFromGewerk(GewerkId));
 
 		string _Name;
 		public string Name {

@@ -172,7 +172,7 @@ namespace Product.Tests.Beschriftung
         }
 
         [Fact]
-        public void TheTemplateManagerOfEditLabellingTemplatesCopiesTheSelectedTemplateDeletesTheCopyAndNothingWhenNoneIsSelected()
+        public void TheTemplateManagerOfEditLabellingTemplatesCopiesTheSelectedTemplateSelectsTheCopyAndDeletesItAndCannotCopyOrEditWithNoneSelected()
         {
             ApplicationCore core = Studio.StudioPluginFolderTests.StartInStudioFolder();
             BeschriftungsVorlage vorlage = BeschriftungsVorlage.CreateBeschriftungsvorlage("Standard");
@@ -185,7 +185,12 @@ namespace Product.Tests.Beschriftung
             {
                 var manager = core.Container.Resolve<BeschriftungsVorlagenManagerViewModel>();
                 VorlagenPageViewModel seite = manager.ActivePage;
+                Assert.False(manager.CreateNewVorlageFromCopyCommand.CanExecute(null));
+                Assert.False(manager.EditVorlageCommand.CanExecute(null));
                 seite.SelectedVorlage = seite.AvailableVorlagen.Single();
+                Assert.True(manager.EditVorlageCommand.CanExecute(null));
+                var geändert = new System.Collections.Generic.List<string>();
+                seite.PropertyChanged += (sender, e) => geändert.Add(e.PropertyName);
 
                 manager.CreateNewVorlageFromCopyCommand.Execute(null);
 
@@ -193,6 +198,7 @@ namespace Product.Tests.Beschriftung
                 Assert.Equal("Kopie von Standard", kopie.DataSet.Vorlagen[0].BeschriftungsVorlageName);
                 Assert.Equal(vorlage.DataSet.BeschriftungsSettings.Select(row => row.BeschriftungsTypName), kopie.DataSet.BeschriftungsSettings.Select(row => row.BeschriftungsTypName));
                 Assert.Same(seite.SelectedVorlage, seite.AvailableVorlagen.Last());
+                Assert.Contains("SelectedVorlage", geändert);
 
                 manager.DeleteVorlageCommand.Execute(null);
                 manager.DeleteVorlageCommand.Execute(null);

@@ -165,10 +165,11 @@ namespace Product.Tests.Rohrnetz
         }
 
         [Fact]
-        public void ATradeAndALayerChosenThroughTheToolbarAreThoseSmartPipeDrawsOn()
+        public void ATradeChosenThroughTheToolbarListsOnlyItsOwnLayersAndTheLayerChosenThereIsTheOneSmartPipeDrawsOn()
         {
             HaustechnikToolbarViewModel toolbar = _core.Container.Resolve<IHaustechnikContext>().HaustechnikToolbarViewModel;
             toolbar.AktivesGewerk = toolbar.Gewerke.Single(gewerk => gewerk.GewerkId == GewerkId.AW);
+            Assert.DoesNotContain(toolbar.AktivesGewerk.Layers, layer => layer.CadLayerID == "TW");
             toolbar.AktivesGewerk.CommandSelectLayer.Execute(toolbar.AktivesGewerk.Layers.Single(layer => layer.CadLayerID == "SW"));
             Select(AddPipe(0, 0, 10, 0).CadObjectId);
 
