@@ -16,7 +16,10 @@ namespace ZalroZo.UI.WPF.Views.Container
         {
             Factory = factory;
             _docking = docking;
-            _pane = new RadPane { Header = view.Header, Content = view };
+            // Dokumente stehen in einem RadDocumentPane (das Vollbild lässt sie angeheftet), Werkzeugfenster in einem RadPane
+            _pane = view is DocumentView ? new RadDocumentPane() : new RadPane();
+            _pane.Header = view.Header;
+            _pane.Content = view;
             // die gespeicherte Anordnung kennt die Fenster unter ihrem Namen; Dokumente (mehrere gleichen Typs können
             // offen sein) gehören nicht dazu und bleiben ohne Namen
             if (!(view is DocumentView))
