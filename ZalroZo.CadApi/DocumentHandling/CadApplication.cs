@@ -56,7 +56,7 @@ namespace ZalroZo.CadApi.DocumentHandling
             DrawingActivated?.Invoke(this, EventArgs.Empty);
         }
 
-        protected void OnDrawingClosed()
+        protected virtual void OnDrawingClosed()
         {
             DrawingClosed?.Invoke(this, EventArgs.Empty);
         }

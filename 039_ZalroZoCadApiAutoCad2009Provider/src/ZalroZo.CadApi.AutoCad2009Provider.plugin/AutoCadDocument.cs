@@ -97,8 +97,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         public override bool Close()
         {
-
-
+            _AcadDocument.Close();
             return true;
         }
 

@@ -2,6 +2,8 @@
 // AutoCAD's COM interface shows it, with the members the provider calls. The stand-in's object is the COM side of a
 // drawing of the stand-in's .NET API (Document.AcadDocument): same database, same command line, same pickfirst
 // selection.
+using System.Runtime.InteropServices;
+
 namespace AutoCAD
 {
     /// <summary>
@@ -23,6 +25,11 @@ namespace AutoCAD
         /// Makes the drawing the active one.
         /// </summary>
         void Activate();
+
+        /// <summary>
+        /// Closes the drawing (the stand-in saves nothing: it cannot write DWG).
+        /// </summary>
+        void Close([Optional] object SaveChanges, [Optional] object FileName);
 
         /// <summary>
         /// Sends the string to the command line, as if typed (the stand-in records it).

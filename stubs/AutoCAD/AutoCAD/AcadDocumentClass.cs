@@ -34,6 +34,11 @@ namespace AutoCAD
             Application.DocumentManager.MdiActiveDocument = _document;
         }
 
+        public void Close(object SaveChanges, object FileName)
+        {
+            Application.DocumentManager.Remove(_document);
+        }
+
         public void SendCommand(string Command)
         {
             _document.SendStringToExecute(Command, true, false, true);

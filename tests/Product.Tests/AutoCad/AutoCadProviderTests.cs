@@ -1,4 +1,6 @@
 using System.Globalization;
+using System.IO;
+using System.Linq;
 using Autodesk.AutoCAD.ApplicationServices;
 using Autodesk.AutoCAD.DatabaseServices;
 using Teigha.Geometry;
@@ -16,14 +18,15 @@ using Product.Tests.Product;
 using Product.Tests.Studio;
 using Talrovel.Services.UserInterface;
 using DocumentEventArgs = ZalroZo.Engine.DocumentModel.DocumentEventArgs;
+using Project = ZalroZo.Engine.DocumentModel.Project;
 using Workspace = ZalroZo.Engine.DocumentModel.Workspace;
 using ZalroZo.UI.WPF.Views.Container;
 
 namespace Product.Tests.AutoCad
 {
     /// <summary>
-    /// AutoCAD's version as the studio starts it, with an application that opens each drawing in AutoCAD (its stand-in)
-    /// as <see cref="AutoCadCompatibleApplication.OpenFile"/> does: that class names WPF types, which Mono cannot load.
+    /// AutoCAD's version as the studio starts it, with an application that opens each drawing file in AutoCAD (its
+    /// stand-in) as <see cref="AutoCadCompatibleApplication.OpenFile"/> does: that class names WPF types, which Mono cannot load.
     /// </summary>
     internal class AutoCadDrawingsVersion : CadVersion
     {
@@ -163,11 +166,17 @@ namespace Product.Tests.AutoCad
         }
 
         /// <summary>
-        /// Opens the project's drawings EG and OG in the studio (in AutoCAD) and switches back to EG.
+        /// Opens the project's drawings EG and OG (their files in the project's folder) in the studio (in AutoCAD) and
+        /// switches back to EG.
         /// </summary>
         private static Document OpenTwoAndSwitchBackToTheFirst(out ApplicationCore core)
         {
-            DwgDocument[] drawings = OpenDrawingTests.StartWithProjectOfDrawings(out core, "EG.dwg", "OG.dwg");
+            string[] files = { Path.Combine(Path.GetTempPath(), "EG.dwg"), Path.Combine(Path.GetTempPath(), "OG.dwg") };
+            foreach (string file in files)
+            {
+                File.WriteAllText(file, "");
+            }
+            DwgDocument[] drawings = OpenDrawingTests.StartWithProjectOfDrawings(out core, files);
             core.Container.RegisterType<CadVersion, AutoCadDrawingsVersion>(ProviderConstants.Name);
             DocumentsContainer.Instance.Open(drawings[0], DocumentEventArgs.Projektfenster);
             Document eg = Application.DocumentManager.MdiActiveDocument;
@@ -181,7 +190,7 @@ namespace Product.Tests.AutoCad
         {
             Document eg = OpenTwoAndSwitchBackToTheFirst(out ApplicationCore core);
 
-            Assert.Equal("EG.dwg", eg.Name);
+            Assert.Equal("EG.dwg", Path.GetFileName(eg.Name));
             Assert.Same(eg, Application.DocumentManager.MdiActiveDocument);
             Workspace.ActiveProject.CloseCommand.Execute(null);
         }
@@ -195,6 +204,21 @@ namespace Product.Tests.AutoCad
             Assert.True(core.CommandManager.ExecuteCommand("ZoomToPoint"));
 
             Assert.Equal(new[] { "_.ZOOM _C *2.5,3,0  " }, eg.SentStrings);
+            Workspace.ActiveProject.CloseCommand.Execute(null);
+        }
+
+        [Fact]
+        public void ADrawingClosedInTheProjectIsClosedInAutoCadAndTheOtherStaysOpen()
+        {
+            Document eg = OpenTwoAndSwitchBackToTheFirst(out ApplicationCore core);
+            var project = (Project)Workspace.ActiveProject;
+
+            project.CloseDocument(project.Documents.First());
+
+            Document og = Application.DocumentManager.MdiActiveDocument;
+            Assert.Equal("OG.dwg", Path.GetFileName(og.Name));
+            Assert.DoesNotContain(eg, Application.DocumentManager.Cast<Document>());
+            Assert.Contains(og, Application.DocumentManager.Cast<Document>());
             Workspace.ActiveProject.CloseCommand.Execute(null);
         }
 

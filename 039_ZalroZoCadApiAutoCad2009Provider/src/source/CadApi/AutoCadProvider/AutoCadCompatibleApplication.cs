@@ -548,12 +548,15 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
         /// <summary>
         /// Opens the drawing of the studio's document (its name is the drawing's file) in AutoCAD and makes it the
-        /// active one.
+        /// active one; a drawing that has no file yet (a new one) is created in AutoCAD.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public override CadDocument OpenFile(IDwgDocument engineDocument)
         {
-            Document drawing = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.Open(engineDocument.CadDocument.Name, false);
+            DocumentCollection drawings = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager;
+            Document drawing = File.Exists(engineDocument.CadDocument.Name)
+                ? drawings.Open(engineDocument.CadDocument.Name, false)
+                : drawings.Add("acadiso.dwt");
             var document = new AutoCadDocument { Name = engineDocument.CadDocument.Name, _AcadDocument = (AutoCAD.AcadDocument)drawing.AcadDocument, _cadEvent = _cadEvent };
             AddDocument(document);
             base.ActiveDocument = document;
@@ -570,6 +573,16 @@ namespace ZalroZo.CadApi.AutoCadProvider
         {
             SetActiveDocument(base.ActiveDocument);
             base.OnDrawingActivated();
+        }
+
+        /// <summary>
+        /// After a drawing is closed the provider works on the application's active drawing (none after the last).
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        protected override void OnDrawingClosed()
+        {
+            SetActiveDocument(base.ActiveDocument);
+            base.OnDrawingClosed();
         }
 
         /// <summary>
