@@ -18,7 +18,7 @@ namespace ZalroZo.UI.WPF.Commands
 
         public override void ExecuteNonInteractive()
         {
-            string helpFile = "ZalroZo Manual.pdf";
+            string helpFile = System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ZalroZo Manual.pdf");
 
             if (!System.IO.File.Exists(helpFile))
                 throw new Exception("The file " + helpFile + " can not be found. Please make sure that it's located inside the ZalroZo folder.");
