@@ -124,7 +124,10 @@ namespace ZalroZo.UI.WPF.Dialogs
 
         public void SetOwner(Window window)
         {
-            this.SetOwner();
+            if (window != null)
+                this.Owner = window;
+            else
+                this.SetOwner();
         }
 
         public void SetOwner(IntPtr handle)
