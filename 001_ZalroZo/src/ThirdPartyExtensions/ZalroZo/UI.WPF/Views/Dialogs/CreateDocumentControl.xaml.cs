@@ -81,7 +81,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
             }
 
             ViewModel.Name = tbName.Text;
-            ViewModel.ProjectDirectory = FolderBrowser.SelectedFolder == null ? "" : FolderBrowser.SelectedFolder.InclusivePath;
+            ViewModel.ProjectDirectory = FolderBrowser.SelectedFolder == null ? null : FolderBrowser.SelectedFolder.InclusivePath;
             ViewModel.DocumentType = lbDocumentTypes.SelectedValue == null ? null : (((DocumentTypeProvider)lbDocumentTypes.SelectedValue).DocumentType);
             IsPositiveButtonEnabled = !string.IsNullOrWhiteSpace(ViewModel.Name) && ViewModel.ProjectDirectory != null && ViewModel.DocumentType != null;
         } // RefreshDialogState
