@@ -188,8 +188,8 @@ namespace ZalroZo.UI.WPF.Controls.ExplorerTreeView
       }
       catch (Exception ex)
       {
-        this.Path = string.Format("Error: {0}",
-                                  ex.Message);
+        Debug.WriteLine(string.Format("Error: {0}",
+                                  ex.Message));
       }
     }
 
@@ -262,7 +262,7 @@ namespace ZalroZo.UI.WPF.Controls.ExplorerTreeView
       TreeViewItem folderItem = explorerTreeView.FoldersTree.Items.Cast<TreeViewItem>().SingleOrDefault(subitem => string.Compare(subitem.ToolTip.ToString(), folderNames[0], true) == 0);
 
       if (folderItem == null)
-        throw new ArgumentException("Unable to get folderItem of path.");
+        return;
       else
       {
         if (folderNames.Length == 1)
