@@ -99,7 +99,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs.StandardDialogs
             if (changedArgs != null) {
                 var item = changedArgs.AddedItems.Count > 0 ? changedArgs.AddedItems[0] as OptionenTreeItem : null;
                 var oldItem = changedArgs.RemovedItems.Count > 0 ? changedArgs.RemovedItems[0] as OptionenTreeItem : null;
-                if (item != null) {
+                if (item != null && item.PanelViewModel != null) {
                     item.PanelViewModel.OnActivatingPanel();
                 }
                 if (oldItem != null && oldItem.PanelViewModel != null) {
