@@ -134,6 +134,7 @@ namespace ZalroZo.UI.WPF.Views.Dialogs
             var viewModel = (ProgressIndicatorViewModel) sender;
             if (true == viewModel.IsVisible)
             {
+                BeginAnimation(OpacityProperty, null);
                 Opacity = 1.0;
                 Show();
             }
