@@ -83,7 +83,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
 
         public override void EraseSmart(SmartEraseOptions smartEraseOptions)
         {
-            CadDocument.Entities.Get(BeschrifteteEntityHandle).EraseSmart(smartEraseOptions);
+            CadDocument.Entities.Get(BeschrifteteEntityHandle)?.EraseSmart(smartEraseOptions);
             foreach (var beschriftungsEntity in Bezugsverweise)
             {
                 beschriftungsEntity.EraseSmart(smartEraseOptions);
