@@ -93,6 +93,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
                 OptimiereFahnenAnfangspunkt(_Position);
             }
             Rotation = oldBeschriftungsEntity.Rotation;
+            _TextOrientation = GetTextRotation();
         }
 
         private BeschriftungsSymbol(CadDocument cadDocument) : base(cadDocument)
