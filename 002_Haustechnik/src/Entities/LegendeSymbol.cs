@@ -76,7 +76,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
         private double GetSkalierungsfaktor()
         {
             var boundingbox = _block.GetBoundingBox();
-            if (boundingbox.Bottom - boundingbox.Top > 0.1)
+            if (boundingbox.Top - boundingbox.Bottom > 0.1)
             {
                 //Querformat
                 var spaltenbreite = _spaltenbreiteSymbol;
@@ -96,12 +96,12 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
                 var hoeheBasedOnBreite = spaltenbreite * 20.0 / 18.0;
                 var begrenzungsfaktor = 0.9;
                 var skalierungsfaktorHoehe = GetValue((hoehe - 2), begrenzungsfaktor,
-                    (boundingbox.Bottom - boundingbox.Top));
+                    (boundingbox.Top - boundingbox.Bottom));
                 var skalierungsfaktorHoeheBreite = GetValue(hoeheBasedOnBreite - 2, begrenzungsfaktor,
-                    (boundingbox.Bottom - boundingbox.Top));
+                    (boundingbox.Top - boundingbox.Bottom));
                 var skalierungsfaktor =
-                    Math.Min(Math.Min((hoehe - 2), hoeheBasedOnBreite) / (boundingbox.Bottom - boundingbox.Top), skalierungsfaktorHoehe);
-                var skalierungsfaktorBreite = Math.Min((hoehe - 2) / (boundingbox.Bottom - boundingbox.Top), skalierungsfaktorHoeheBreite);
+                    Math.Min(Math.Min((hoehe - 2), hoeheBasedOnBreite) / (boundingbox.Top - boundingbox.Bottom), skalierungsfaktorHoehe);
+                var skalierungsfaktorBreite = Math.Min((hoehe - 2) / (boundingbox.Top - boundingbox.Bottom), skalierungsfaktorHoeheBreite);
                 return Math.Min(skalierungsfaktor, skalierungsfaktorBreite);
             }
         }
@@ -199,10 +199,10 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
         {
             var zeilenhoehe = MinMaxDefaults.GetMinMaxDefaults("legende", "zeilenhoehe")[1] + 2.0;
             var spaltenbreiteSymbol = MinMaxDefaults.GetMinMaxDefaults("legende", "spaltenbreite")[1] + 2.0;
-            _zeilenanzahl = (int)(Math.Truncate(_frame.Height / zeilenhoehe));
-            _zeilenhoehe = (int)_frame.Height / _zeilenanzahl;//Da Abgeschnitten wurde, ist das untere Postion jetzt um einpaar ein wenig höher anstatt im Rechteck
-            _spaltenanzahl = (int)(Math.Truncate(_frame.Width / spaltenbreiteSymbol));
-            _spaltenbreite = (int)_frame.Width / _spaltenanzahl;//Da Abgeschnitten wurde, ist das untere Postion jetzt um einpaar ein wenig höher anstatt im Rechteck
+            _zeilenanzahl = Math.Max(1, (int)(Math.Truncate(_frame.Height / zeilenhoehe)));
+            _zeilenhoehe = _frame.Height / _zeilenanzahl;//Da Abgeschnitten wurde, ist das untere Postion jetzt um einpaar ein wenig höher anstatt im Rechteck
+            _spaltenanzahl = Math.Max(1, (int)(Math.Truncate(_frame.Width / spaltenbreiteSymbol)));
+            _spaltenbreite = _frame.Width / _spaltenanzahl;//Da Abgeschnitten wurde, ist das untere Postion jetzt um einpaar ein wenig höher anstatt im Rechteck
             _spaltenanzahl -= 1;//Die Kopfspalte wird hier nicht mitgezählt, deswegen -1
             SetLegendeItems();
             SetSkalierungsfaktorCadBlockReferenceLegende(_frame);
