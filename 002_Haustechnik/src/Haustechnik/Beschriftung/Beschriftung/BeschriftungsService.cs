@@ -224,7 +224,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
 
         private void ZeichneBeschriftungsFelder(IEnumerable<BauteilBeschriftung> beschriftungsFelder, BeschriftungsVorlageDataSet.BeschriftungsSettingsRow beschriftungsSetting)
         {
-            var nichtUmfassenderKeller = from b in beschriftungsFelder
+            var nichtUmfassenderKeller = (from b in beschriftungsFelder
                                          where b.ZuBeschriftendeEntity.Beschriftungstyp is Keller
                                          let umfassenderKeller =
                                              ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies.Keller.
@@ -233,10 +233,10 @@ namespace ZalroZo.Haustechnik.Beschriftung
                                                  this._CadDocument.Circuits.GetEntities<IBeschriftbareEntity>())
                                          where umfassenderKeller != null && InOutRectangleTest.Test(b.ZuBeschriftendeEntity.AufhängePunkt.ToPoint2d(), umfassenderKeller.GetBoundingRect()) == InOutRectangleTestResult.InTheRectangle
                                          where b.ZuBeschriftendeEntity is Anschluss != true
-                                         select b;
+                                         select b).ToList();
 
             var anschluss = from b in beschriftungsFelder
-                            where !(b.ZuBeschriftendeEntity.Beschriftungstyp is Keller)
+                            where !nichtUmfassenderKeller.Contains(b)
                             select b;
 
             
