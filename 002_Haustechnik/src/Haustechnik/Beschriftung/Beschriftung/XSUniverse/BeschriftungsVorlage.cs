@@ -155,7 +155,9 @@ namespace ZalroZo.Haustechnik.Beschriftung
         {            
             var settingRows = this.DataSet.BeschriftungsSettings.Where(s => s.BeschriftungsTypName == beschriftungsTyp);
 
-            this.DataSet.BeschriftungsSettings.RemoveBeschriftungsSettingsRow(settingRows.First());
+            var bestehendeRow = settingRows.FirstOrDefault();
+            if (bestehendeRow != null)
+                this.DataSet.BeschriftungsSettings.RemoveBeschriftungsSettingsRow(bestehendeRow);
 
             var vorgabeKopieDataSet = this.GetDataSet();
 
