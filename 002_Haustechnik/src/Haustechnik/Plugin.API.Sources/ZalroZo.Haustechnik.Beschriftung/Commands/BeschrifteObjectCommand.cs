@@ -127,7 +127,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 
         public override string ToCommandString()
         {
-            string positionAsString = string.Format("new Teigha.Geometry.Point3d({0},{1},{2})", this.BeschriftungsPosition.Value.X, this.BeschriftungsPosition.Value.Y, this.BeschriftungsPosition.Value.Z);
+            string positionAsString = string.Format(System.Globalization.CultureInfo.InvariantCulture, "new Teigha.Geometry.Point3d({0},{1},{2})", this.BeschriftungsPosition.Value.X, this.BeschriftungsPosition.Value.Y, this.BeschriftungsPosition.Value.Z);
             string beschriftungsTypeAsString = this.BeschriftungsVorlage != null ? this.BeschriftungsVorlage.Name : "Standardtype-Template";
             return base.ToCommandString() + string.Format(" \"{0}\" \"{1}\" {2}", beschriftungsTypeAsString, this.BeschriftungsText.Replace("\"", "\"\""), positionAsString);
         }
