@@ -84,7 +84,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
 
                 var regelwerk = _BeschriftungsService.GetBeschriftungOptions<IEnumerable<BeschriftungsRegel>>();
                 IEnumerable<CadEntity> selektierteEntities = selection.QueryDrawings(new FilterType[] { FilterType.Entity });
-                if (regelwerk != null && regelwerk.Select(h => h.Klassenbezeichnung).Except(selektierteEntities.Select(s => s.EntityClassId)).Count() == 0)
+                if (regelwerk != null && regelwerk.Select(h => h.Klassenbezeichnung).Intersect(selektierteEntities.Select(s => s.EntityClassId)).Any())
                 {
                     markierteEntities = selektierteEntities;
                 }
