@@ -41,8 +41,12 @@ namespace ZalroZo.Haustechnik.Beschriftung.Commands
             if (_FirstBeschriftungsTyp != beschriftungsData && !string.IsNullOrEmpty(beschriftungsData))
             {
                 var vorlage = ZuBeschriftendeEntity.Markings[BeschriftungsVorlage.GetVorlagenMarkingName(beschriftungsData)] as BeschriftungsVorlage;
-                CommandOptions.SelectedVorlage = ViewModel.Vorlagen.FirstOrDefault(v => v.Vorlage == vorlage);
-                CommandOptions.SelectedVorlage.BeschriftungsName = vorlage.Name;
+                var gefundeneVorlage = vorlage == null ? null : ViewModel.Vorlagen.FirstOrDefault(v => v.Vorlage == vorlage);
+                if (gefundeneVorlage != null)
+                {
+                    CommandOptions.SelectedVorlage = gefundeneVorlage;
+                    CommandOptions.SelectedVorlage.BeschriftungsName = vorlage.Name;
+                }
             }
         }
 
