@@ -45,10 +45,10 @@ namespace ZalroZo.Haustechnik.Beschriftung.Daten
                     return "???";
                 }
 
-                values.Add(string.Format("0{0}0", value));
+                values.Add(string.Format("{0}", value));
             }
 
-            return string.Concat(values.ToArray());
+            return string.Join(" ", values.ToArray());
         }
 
         /// <summary>
