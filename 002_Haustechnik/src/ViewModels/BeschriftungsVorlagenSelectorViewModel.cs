@@ -84,7 +84,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
         #region privat functions
         private void InitialisiereProjectBeschriftungsvorlagen()
         {
-            this.availableVorlagen = InitialzeAvailableBeschriftungsvorlagen();
+            InitialzeAvailableBeschriftungsvorlagen().ToList().ForEach((v) => this.availableVorlagen.Add(v));
         }
 
         private ObservableCollection<BeschriftungsVorlage> InitialzeAvailableBeschriftungsvorlagen()
@@ -117,8 +117,11 @@ namespace ZalroZo.Haustechnik.Beschriftung.ViewModels
                 var lastSelected = this.SelectedVorlage;
                 this.SelectedVorlage = null;
                 this.AvailableVorlagen.Clear();
-                this.AvailableVorlagen.Add(vm.SelectedVorlage);
-                this.SelectedVorlage = this.AvailableVorlagen.Contains(lastSelected) ? lastSelected : this.AvailableVorlagen.FirstOrDefault();
+                InitialisiereProjectBeschriftungsvorlagen();
+                var gewaehlt = this.AvailableVorlagen.FirstOrDefault(v => v.Name == (vm.SelectedVorlage ?? lastSelected)?.Name);
+                if (gewaehlt == null && vm.SelectedVorlage != null)
+                    this.AvailableVorlagen.Add(gewaehlt = vm.SelectedVorlage);
+                this.SelectedVorlage = gewaehlt ?? this.AvailableVorlagen.FirstOrDefault();
                 this.UpdateHtSettings();
             }
         }
