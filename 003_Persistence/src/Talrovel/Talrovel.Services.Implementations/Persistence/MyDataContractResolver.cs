@@ -51,7 +51,12 @@ namespace Talrovel.Services.Persistence
     public override Type ResolveName(String typeName, string typeNamespace, Type declaredType, DataContractResolver knownTypeResolver)
     {
       var name = typeNamespace.Substring(typeNamespace.LastIndexOf('/') + 1) + "." + typeName;
-      return RegisteredDataContractTypes[name];
+      Type type;
+      if (RegisteredDataContractTypes.TryGetValue(name, out type))
+      {
+        return type;
+      }
+      return knownTypeResolver.ResolveName(typeName, typeNamespace, declaredType, null);
     }
 
     public Type ResolveName(String fullname)
