@@ -191,7 +191,10 @@ namespace Talrovel.Services.Persistence
     /// <param name="fileName">(Optional) The name of the file the object is to be stored in or an absolute path.</param>
     public virtual void SaveObject(Object objectToSave, String fileName = null, IEnumerable<Type> knownTypes = null)
     {
-      fileName = this.GetFileName(objectToSave.GetType(), fileName);
+      if (string.IsNullOrEmpty(fileName) || !Path.IsPathRooted(fileName))
+      {
+        fileName = this.GetFileName(objectToSave.GetType(), fileName);
+      }
 
       using (FileStream fileStream = new FileStream(this.GetFilePath(fileName), FileMode.Create))
       {
