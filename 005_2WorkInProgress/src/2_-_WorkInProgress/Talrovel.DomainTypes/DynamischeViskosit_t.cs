@@ -169,7 +169,7 @@ namespace Talrovel.DomainTypes
 			}
 
 			double d = ((KinematischeViskosität)obj).Value;
-			return Math.Abs(d - Value) <= Tolerance;
+			return Math.Abs(d - Value) <= Tolerance * Math.Max(Math.Abs(d), Math.Abs(Value));
 		}
 
 		public override int GetHashCode()
