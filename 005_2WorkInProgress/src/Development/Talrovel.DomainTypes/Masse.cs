@@ -101,7 +101,8 @@ namespace Talrovel.DomainTypes
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            // Equality uses a tolerance, so equal instances must share one hash code.
+            return 0;
         }
 
         /// <summary>
