@@ -122,7 +122,8 @@ namespace Talrovel.DomainTypes
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            // Equality uses a tolerance and is not transitive, so only a constant hash stays consistent with Equals.
+            return 0;
         }
 
         /// <summary>
