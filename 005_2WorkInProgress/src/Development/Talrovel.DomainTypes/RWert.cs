@@ -105,7 +105,8 @@ namespace Talrovel.DomainTypes
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            // Equality is tolerance-based, so equal instances must share one hash code.
+            return 0;
         }
 
         /// <summary>
