@@ -88,7 +88,8 @@ namespace Talrovel.DomainTypes
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            // Equals compares within Tolerance, so only a constant hash stays consistent with it.
+            return 0;
         }
 
         /// <summary>
