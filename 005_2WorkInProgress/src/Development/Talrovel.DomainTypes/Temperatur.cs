@@ -281,7 +281,8 @@ namespace Talrovel.DomainTypes
         /// </returns>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            // Equality uses a tolerance, so values considered equal must share one hash code.
+            return 0;
         }
 
         #endregion
