@@ -252,7 +252,7 @@ namespace Talrovel.SimulationBase.Symbols
                     DCSPumps.PumpLevel level = null;
                     foreach (DCSPumps.PumpLevel l in dbpump.Levels)
                     {
-                        if ((double.IsNaN(hmin)) || ((l.Curve.Count > 0) && (l.Curve[0].H < hmin)))
+                        if ((l.Curve.Count > 0) && ((double.IsNaN(hmin)) || (l.Curve[0].H < hmin)))
                         {
                             hmin = l.Curve[0].H;
                             level = l;
@@ -548,9 +548,9 @@ namespace Talrovel.SimulationBase.Symbols
             currentParams.Assign(pump.currentParams);
             Company = pump.Company;
             OrderNumber = pump.OrderNumber;
-            LevelID = pump.LevelID;
-            DeltaP = pump.DeltaP;
-            PumpMode = pump.PumpMode;
+            LevelID = pump.currentParams.levelID;
+            DeltaP = pump.currentParams.deltaP;
+            PumpMode = pump.currentParams.pumpMode;
             vSoll = pump.vSoll;
             pSoll = pump.pSoll;
             SetDBPump();
