@@ -265,9 +265,9 @@ namespace Talrovel.SimulationBase.Symbols
 
         public double GetVsBranchIntern_ls()
         {
-            if (sections.Count <= 0)
+            if (this.Sections.Count <= 0)
                 return this.Section.Vs_ls;
-            return this.Section.Vs_ls - sections[0].Vs_ls;
+            return this.Section.Vs_ls - this.Sections[0].Vs_ls;
         }
 
         internal void Simulate(double tolerance)
@@ -306,6 +306,7 @@ namespace Talrovel.SimulationBase.Symbols
                 if (Vs + delta < 0)
                 {
                     SetVs(0);
+                    this.vs = 0;
                     this.tww = this.section.Tu;
                     return;
                 }
@@ -345,7 +346,7 @@ namespace Talrovel.SimulationBase.Symbols
             get
             {
                 double c = 0;
-                foreach (Section section in sections)
+                foreach (Section section in this.Sections)
                 {
                     c += section.GetCapacity();
                 }
