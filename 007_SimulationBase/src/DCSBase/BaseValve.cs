@@ -198,6 +198,7 @@ using System.Collections.Specialized;
     {
       get
       {
+        if (DBValve == null) return null;
         Size s = DBValve.Image.Size;
         
         Bitmap temp = new Bitmap(s.Width, DBValve.Image.Size.Height);
