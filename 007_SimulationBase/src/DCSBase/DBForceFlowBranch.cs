@@ -202,7 +202,7 @@ namespace Talrovel.SimulationBase.DBObjects
       bool neg = v < 0.0;
       v = Math.Abs(v);
       if (IValve == null) // compilieren des Formals *.ctl fehlgeschlagen --> berechne den P nach Formel
-        return DPG_A * ((v * v) / (VN_A*VN_A));
+        return (neg ? -1.0 : 1.0) * DPG_A * ((v * v) / (VN_A*VN_A));
       else
       {
         
