@@ -177,19 +177,19 @@ namespace Talrovel.SimulationBase
 				if (selectedObject != value)
 				{
 					selectedObject = value;
-					if (selectedObject.GetType()==typeof(Boiler))
+					if (selectedObject != null && selectedObject.GetType()==typeof(Boiler))
 					{
 						boiler = (Boiler)selectedObject;
 					}
-					if (selectedObject.GetType()==typeof(Pump))
+					if (selectedObject != null && selectedObject.GetType()==typeof(Pump))
 					{
 						selectedPump = (Pump)selectedObject;
 					}
-					if (selectedObject.GetType()==typeof(Valve) || selectedObject.GetType()==typeof(ThermValve))
+					if (selectedObject != null && (selectedObject.GetType()==typeof(Valve) || selectedObject.GetType()==typeof(ThermValve)))
 					{
 						selectedValve = (BaseValve)selectedObject;
 					}
-					if (selectedObject.GetType()==typeof(Flowpath))
+					if (selectedObject != null && selectedObject.GetType()==typeof(Flowpath))
 					{
 						selectedFlowpath = (Flowpath)selectedObject;
 					}
@@ -870,7 +870,7 @@ namespace Talrovel.SimulationBase
 
 			foreach (Flowpath flowpath in boiler.Flowpathes)
 			{
-				if (FlowpathList.IndexOf(flowpath) == -1)
+				if (FlowpathList.IndexOf(flowpath) == -1 && flowpath.Sections.Count > 0)
 				{
 					ScanSection(flowpath.Sections[flowpath.Sections.Count - 1]);
 				}
@@ -1033,7 +1033,7 @@ namespace Talrovel.SimulationBase
 				}
 				else
 				{
-					int tmpH = 335 + valveAreaHeight * bardistance;
+					int tmpH = 365 + valveAreaHeight * bardistance;
 					int tmpW = boiler.Flowpathes.Count * bardistance + 130;
 					if (Parent != null)
 					{
