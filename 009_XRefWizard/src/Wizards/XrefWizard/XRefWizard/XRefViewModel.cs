@@ -168,6 +168,7 @@ namespace ZalroZo.CadEditor.XRefWizard
             set
             {
                 this._availableFloors = value;
+                this.NotifyPropertyChanged(nameof(this.AvailableFloors));
             }
         }
 
@@ -318,6 +319,7 @@ namespace ZalroZo.CadEditor.XRefWizard
             set
             {
                 this._isLowerButtonEnabled = value;
+                this.NotifyPropertyChanged(nameof(this.IsLowerButtonEnabled));
             }
         }
 
@@ -335,6 +337,7 @@ namespace ZalroZo.CadEditor.XRefWizard
             set
             {
                 this._isUpperButtonEnabled = value;
+                this.NotifyPropertyChanged(nameof(this.IsUpperButtonEnabled));
             }
         }
 
@@ -352,6 +355,7 @@ namespace ZalroZo.CadEditor.XRefWizard
             set
             {
                 this._lowerButtonText = value;
+                this.NotifyPropertyChanged(nameof(this.LowerButtonText));
             }
         }
 
@@ -398,6 +402,7 @@ namespace ZalroZo.CadEditor.XRefWizard
             set
             {
                 this._selectedDrawingItem = value;
+                this.NotifyPropertyChanged(nameof(this.SelectedDrawingItem));
             }
         }
 
@@ -415,6 +420,7 @@ namespace ZalroZo.CadEditor.XRefWizard
             set
             {
                 this._upperButtonText = value;
+                this.NotifyPropertyChanged(nameof(this.UpperButtonText));
             }
         }
 
@@ -546,6 +552,11 @@ namespace ZalroZo.CadEditor.XRefWizard
         /// </summary>
         private void ClickButtonLower()
         {
+            if (this.SelectedDrawingItem == null)
+            {
+                return;
+            }
+
             int? lowerFloorPosition = this.AvailableFloors.IndexOf(this.SelectedDrawingItem.Floor) - 1;
              
             this.SelectedDrawingItem.Floor = this.AvailableFloors[Math.Max(lowerFloorPosition.Value, 0)];
@@ -606,6 +617,11 @@ namespace ZalroZo.CadEditor.XRefWizard
         /// </summary>
         private void ClickButtonUpper()
         {
+            if (this.SelectedDrawingItem == null)
+            {
+                return;
+            }
+
             int? upperFloorPosition = this.AvailableFloors.IndexOf(this.SelectedDrawingItem.Floor) + 1;
 
             this.SelectedDrawingItem.Floor = this.AvailableFloors[Math.Min(upperFloorPosition.Value, this.AvailableFloors.Count - 1)];
