@@ -119,11 +119,19 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 							supply = propertyItem.article[0].supply[supplyIndex];
 							
 							// Hole nach der Position (ohne Z-Koordinate) und dem Layoutelement-Namen den entsprechenden Datensatz aus der Heizfläche-Boq-Datei
-							var layoutelementBoqItem = boqItemForHeizflaeche.LayoutelementBOQItems.Where(item => item.Id == anschlussTeil && item.positionx == blockRef.Position.x && Math.Abs(item.positiony - blockRef.Position.y) < 0.01).FirstOrDefault();
+							var layoutelementBoqItem = boqItemForHeizflaeche.LayoutelementBOQItems.Where(item => item.Id == anschlussTeil && Math.Abs(item.positionx - blockRef.Position.x) < 0.01 && Math.Abs(item.positiony - blockRef.Position.y) < 0.01).FirstOrDefault();
+							if (layoutelementBoqItem == null)
+							{
+								continue;
+							}
 							propert = layoutelementBoqItem;
 							
 							// Hole das Boq-Objekt mit demselben SubID-Wert wie das Heizfläche-Kabel-Symbol aus der BOQItems-Liste des zug. Layoutelement-Boq-Objektes
 							var attachedSymbol = layoutelementBoqItem.LayoutelementBOQItems.Where(item => item.SubIDBase == PipeService.LayerIdToDn(blockRef.Block.Layer.Id)).FirstOrDefault();
+							if (attachedSymbol == null)
+							{
+								continue;
+							}
 
 							var articleItem = (surfacesBoqitemArticle)newConnection.CostGroups.First().ManifoldBOQs.First().BOQItems.First();
 
@@ -155,7 +163,7 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 								propert.article[0].maconnectionmaxdnvirtual = Convert.ToInt32(attachedSymbol.dnvirtual).ToString();
 							}
 
-							if (entity.SymbolBase == heizkeorperAnschlussId)
+							if (heizkeorperAnschlussId == 35)
 							{
 								propert.control = propertyItem.control;
 								if (constructiveElement == Rohrnetz.Entities.RohrnetzBaseEntity.KonstruktiveElemente.AnschlussnaheSupply && entity.PipeKind == Haustechnik.Rohrnetz.Parts.PipeParts.PipeKinds.sdrVpvpL)
@@ -197,8 +205,6 @@ namespace ZalroZo.Haustechnik.DrawingConverter
 											newHeizkoerperMfAnschluss.daSpecified = true;
 											newHeizkoerperMfAnschluss.pipekind = "10";
 											newHeizkoerperMfAnschluss.pipekindSpecified = true;
-
-											break;
 										}
 									}
 								}
