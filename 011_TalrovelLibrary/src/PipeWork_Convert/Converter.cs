@@ -657,6 +657,9 @@ namespace Talrovel.ClassicPipeWork
 
 								CreateUPWPipe(upwlayer, xstart, ystart, xend, yend, length, angle45, angle90, tmpsymID);
 								SingleConnect = false;
+								length = -1;
+								angle45 = -1;
+								angle90 = -1;
 							}
 
 							xstart = x * 0.2;
@@ -783,12 +786,27 @@ namespace Talrovel.ClassicPipeWork
 					
 					if (sym != null)
 					{
-						if (length == -1)
-							length = sym.Length;
-						if (angle45 == -1)
-							angle45 = sym.Angle45;
-						if (angle90 == -1)
-							angle90 = sym.Angle90;
+						if (sym.Length != -1)
+						{
+							if (length == -1)
+								length = sym.Length;
+							else
+								length += sym.Length;
+						}
+						if (sym.Angle45 != -1)
+						{
+							if (angle45 == -1)
+								angle45 = sym.Angle45;
+							else
+								angle45 += sym.Angle45;
+						}
+						if (sym.Angle90 != -1)
+						{
+							if (angle90 == -1)
+								angle90 = sym.Angle90;
+							else
+								angle90 += sym.Angle90;
+						}
 
 						info2 = FindSymbolInfo(sym.ID);
 
