@@ -67,6 +67,7 @@ namespace Talrovel.Util.WPF.Wizards
                 // notify closed
                 _wizardDialog.Closed -= dlg_Closed;
                 _wizardDialog.Closed += dlg_Closed;
+                _wizardDialog.DataContext = this;
                 
                 // start new wizard
                 return true;
@@ -100,7 +101,7 @@ namespace Talrovel.Util.WPF.Wizards
             var wizard = dlg.DataContext as Wizard;
             if (wizard == null) return;
             if (wizard._wizardClosed) return;
-            new Thread(() => wizard.cancel()).Start();
+            dlg.Dispatcher.BeginInvoke(new Action(() => wizard.cancel()));
         }
 
         protected override void cancel()
