@@ -200,7 +200,10 @@ namespace Talrovel.Util.WPF.Wizards
 
         protected void OnCloseWizard()
         {
-            ActivePage.OnWizardCanceled();
+            if (Result)
+                ActivePage.OnWizardCompleted();
+            else
+                ActivePage.OnWizardCanceled();
 
             if (CloseWizard != null)
                 CloseWizard(this, new EventArgs());
@@ -249,7 +252,7 @@ namespace Talrovel.Util.WPF.Wizards
         private bool canExecuteNextPage()
         {
             WizardPageViewModel nextPage = GetNextPage();
-            return nextPage != null && nextPage.IsPageValid();
+            return nextPage != null && ActivePage.IsPageValid();
         }
 
 
