@@ -49,8 +49,8 @@ namespace ZalroZo.CadEditor.Views.Dialogs
         /// <param name="e"></param>
         private void InsertBitmapControl_Loaded(object sender, RoutedEventArgs e)
         {
-            _image.RenderTransform = _TransformGroup;
-            _line.RenderTransform = _TransformGroup;
+            _image.LayoutTransform = _TransformGroup;
+            _line.LayoutTransform = _TransformGroup;
             _line.Stroke = Brushes.Red;
         }
 
