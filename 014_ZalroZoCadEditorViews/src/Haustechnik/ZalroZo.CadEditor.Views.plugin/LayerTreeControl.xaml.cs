@@ -58,6 +58,7 @@ namespace ZalroZo.CadEditor.Views.Controls
 								SelectFolderItemAt((currentContainer.ItemContainerGenerator.ContainerFromIndex(0) as ItemsControl).ItemContainerGenerator.ContainerFromIndex(0) as ItemsControl, 0);
 					});
 					currentContainer.LayoutUpdated += eventHandler;
+					break;
 				}
 			}
 		}
