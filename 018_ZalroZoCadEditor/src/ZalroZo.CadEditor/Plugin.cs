@@ -124,8 +124,11 @@ namespace ZalroZo.CadEditor.Logic
                                                 var yCount = resultPixelList.Count;
                                                 var xCount = resultPixelList.FirstOrDefault()?.XLinePixelCount ?? 0;
 
-                                                insertBitmapViewModel.LengthPixX = sizeInPixels.Value.X /xCount;
-                                                insertBitmapViewModel.LengthPixY = sizeInPixels.Value.Y / yCount;
+                                                if (xCount != 0 && yCount != 0)
+                                                {
+                                                    insertBitmapViewModel.LengthPixX = sizeInPixels.Value.X /xCount;
+                                                    insertBitmapViewModel.LengthPixY = sizeInPixels.Value.Y / yCount;
+                                                }
                                                 insertBitmapViewModel.NumberOfErrors = resultPixelList.Sum(x => x.Error);
                                             }
                                         }, dialog.TemporaryGraphicsHandler);
