@@ -76,8 +76,8 @@ namespace ZalroZo.Haustechnik.Errors
         /// <param name="level"></param>
         /// <param name="handle"></param>
         public TalrovelInterfaceMessage(CadDocument cadDocument, string text, MessageLevel level, string handle)
+            : this(cadDocument, text, level)
         {
-            this._cadDocumentReference = new WeakReference(cadDocument);
         }
 
         /// <summary>
