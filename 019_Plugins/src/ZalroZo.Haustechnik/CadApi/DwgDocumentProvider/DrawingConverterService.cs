@@ -36,19 +36,23 @@ namespace ZalroZo.Haustechnik.Services
       {
         if (renameLayer)
         {
+          HashSet<vdLayer> renamedLayers = new HashSet<vdLayer>();
           foreach (vdLayer layer in vdDocument.Layers)
           {
             layer.Name = activeMappingTable.Layers.GetMappedLayerName(layer.Name);
+            renamedLayers.Add(layer);
           }
 
           foreach (vdFigure figure in vdDocument.Model.Entities)
           {
-            figure.Layer.Name = activeMappingTable.Layers.GetMappedLayerName(figure.Layer.Name);
+            if (renamedLayers.Add(figure.Layer))
+              figure.Layer.Name = activeMappingTable.Layers.GetMappedLayerName(figure.Layer.Name);
           }
 
           foreach (vdFigure figure in vdDocument.Layouts.ActiveLayOut.Entities)
           {
-            figure.Layer.Name = activeMappingTable.Layers.GetMappedLayerName(figure.Layer.Name);
+            if (renamedLayers.Add(figure.Layer))
+              figure.Layer.Name = activeMappingTable.Layers.GetMappedLayerName(figure.Layer.Name);
           }
         }
 
@@ -299,7 +303,10 @@ namespace ZalroZo.Haustechnik.Services
     private VectorDraw.Professional.Components.vdDocumentComponent LoadDocument(string inputFileName)
     {
       VectorDraw.Professional.Components.vdDocumentComponent vdDocument = new VectorDraw.Professional.Components.vdDocumentComponent();
-      vdDocument.Open(inputFileName);
+      if (!vdDocument.Open(inputFileName))
+      {
+        throw new DrawingConversionException(inputFileName, vdDocument.LastError);
+      }
 
       vdDocument.Layers.BeginLazyLoad();
       vdDocument.Linetypes.BeginLazyLoad();
