@@ -136,6 +136,9 @@ namespace ZalroZo.Haustechnik.ViewModels {
             File.Delete(GetLayerMappingFileName(ActiveMappingTable));
             MappingTablesCollection.Remove(ActiveMappingTable);
             ActiveMappingTable = MappingTablesCollection.FirstOrDefault();
+            if (ActiveMappingTable == null) {
+                CreateDefaultLayerManagerConfiguration();
+            }
         }
 
         private string GenerateDrawingNameWithSelectedExtension(string drawingName) {
