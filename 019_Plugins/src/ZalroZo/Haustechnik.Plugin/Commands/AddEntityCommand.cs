@@ -32,8 +32,10 @@ namespace ZalroZo.Haustechnik.Commands
         /// </summary>
         public override void ExecuteNonInteractive()
         {
-            Type entityType = ApplicationCore.Current.PluginService.Types.First(type => typeof(CadEntity).IsAssignableFrom(type)
+            Type entityType = ApplicationCore.Current.PluginService.Types.FirstOrDefault(type => typeof(CadEntity).IsAssignableFrom(type)
                 && CadEntityRegistrationAttribute.Of(type) != null && CadEntityRegistrationAttribute.Of(type).EntityClassId == EntityClassId);
+            if (entityType == null)
+                return;
             ServiceLocatorEngine.Instance.GetService<CadEntityManager>(CadDocument).AddEntity((CadEntity)Activator.CreateInstance(entityType));
         }
     }
