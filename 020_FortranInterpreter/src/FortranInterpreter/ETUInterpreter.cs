@@ -248,6 +248,8 @@ namespace Talrovel.FortranInterpreter
         private _Debug watch;
 
         private _Debug error;
+
+        private _InterruptHandler interruptHandler;
         #endregion
 
         #region Events
@@ -1384,6 +1386,9 @@ namespace Talrovel.FortranInterpreter
                 tracePointer,
                 watchPointer,
                 errorPointer);
+
+            interruptHandler = INTERRUPTHANDLER;
+            fnETUXSetInterruptHandler(Marshal.GetFunctionPointerForDelegate(interruptHandler));
             }
 
         public static ETUInterpreter GetInstance()
