@@ -4,6 +4,7 @@ using combit.ListLabel15;
 using System.Xml;
 using System.Windows.Forms;
 using System.Drawing;
+using System.Runtime.InteropServices;
 
 namespace Talrovel.PrintServer
 {
@@ -24,6 +25,11 @@ namespace Talrovel.PrintServer
         /// Instance of the list object
         /// </summary>
         private ListLabel ll = new ListLabel();
+        /// <summary>
+        /// Releases a GDI object handle
+        /// </summary>
+        [DllImport("gdi32.dll")]
+        private static extern bool DeleteObject(IntPtr hObject);
         /// <summary>
         /// Constructor sets the Language and capability information
         /// </summary>
@@ -254,6 +260,7 @@ namespace Talrovel.PrintServer
                     ll.Core.LlPrintOptionsDialog(Handle, Properties.Resources.SelectSettings);
                 }
                 catch {
+                    ll.Core.LlPrintEnd(0);
                     return;
                 }
                 printStarted = true;
@@ -334,6 +341,7 @@ namespace Talrovel.PrintServer
                     XmlNode node;
                     string field;
                     string type;
+                    List<IntPtr> hbitmaps = new List<IntPtr>();
                     foreach (Field fld in rc.Fields)
                     {
                         // Get Definition
@@ -345,7 +353,11 @@ namespace Talrovel.PrintServer
                         
                         // Bitmap
                         if (fld.IsBitmap)
-                            ll.Core.LlDefineFieldExtHandle(field, fld.Bitmap.GetHbitmap(), LlFieldType.Drawing_hBitmap);                        
+                        {
+                            IntPtr hbitmap = fld.Bitmap.GetHbitmap();
+                            hbitmaps.Add(hbitmap);
+                            ll.Core.LlDefineFieldExtHandle(field, hbitmap, LlFieldType.Drawing_hBitmap);
+                        }
                         // Definition exist
                         else if (node != null)
                         {
@@ -366,6 +378,10 @@ namespace Talrovel.PrintServer
                         ll.Core.LlPrint();
                         error = ll.Core.LlPrintFields();
                     }
+                    // GDI handles exist only on Windows
+                    if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                        foreach (IntPtr hbitmap in hbitmaps)
+                            DeleteObject(hbitmap);
 
                     // Print details tables
                     while (error == -996)
