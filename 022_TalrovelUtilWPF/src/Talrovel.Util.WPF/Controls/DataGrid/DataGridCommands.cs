@@ -101,20 +101,24 @@ namespace Talrovel.Util.WPF.Controls.DataGrid
 
         protected override void InsertItem(int index, T item)
         {
-            new System.Threading.Thread(delegate()
+            var worker = new System.Threading.Thread(delegate()
             {
                 _context.AddObject(_entitySetName, item);
-            }).Start();
+            });
+            worker.Start();
+            worker.Join();
             base.InsertItem(index, item);
         }
 
         protected override void RemoveItem(int index)
         {
             T item = this[index];
-            new System.Threading.Thread(delegate()
+            var worker = new System.Threading.Thread(delegate()
             {
                 _context.DeleteObject(item);
-            }).Start();
+            });
+            worker.Start();
+            worker.Join();
             base.RemoveItem(index);
         }
     }
