@@ -142,19 +142,33 @@ namespace Talrovel.Util.WPF.Controls.Shell
 
         public void RefreshParentNode()
         {
-            RefreshNode(treeWnd.SelectedNode.Parent);
+            if (treeWnd.SelectedNode != null)
+                RefreshNode(treeWnd.SelectedNode.Parent);
         }
 
         // Reads the sub folders of a node again (of My computer: the drives);
         // the root node "All folders" holds My computer only
         private void RefreshNode(TreeNode node)
         {
-            if (node.Parent == null)
+            if (node == null || node.Parent == null)
                 return;
             ShellItem shellItem = (ShellItem)node.Tag;
             string path = shellItem.FullPath;
+            string[] folders;
+            try
+            {
+                folders = path.Length > 0 ? Directory.GetDirectories(path) : Directory.GetLogicalDrives();
+            }
+            catch (UnauthorizedAccessException)
+            {
+                return;
+            }
+            catch (IOException)
+            {
+                return;
+            }
             node.Nodes.Clear();
-            foreach (string folder in path.Length > 0 ? Directory.GetDirectories(path) : Directory.GetLogicalDrives())
+            foreach (string folder in folders)
             {
                 TreeNode folderNode = new TreeNode(new DirectoryInfo(folder).Name, 0, 0);
                 folderNode.Tag = new ShellItem(shellItem, NativeMethods.GetIdList(folder), shellDataCacheFull);
