@@ -371,6 +371,14 @@ namespace Talrovel.Symbols.GUI
         public void CreateTree1()
         {
             Symbol current = this.currentSymbol;
+            foreach (Control old in this.MainPanel.Controls.Cast<Control>().ToArray())
+            {
+                if (old.ContextMenu != null)
+                {
+                    old.ContextMenu.Dispose();
+                }
+                old.Dispose();
+            }
             this.MainPanel.Controls.Clear();
             this.MainImageList.Images.Clear();
             int x = 0, y = 0;
