@@ -442,6 +442,10 @@ namespace Talrovel.Symbols
             get
             {
                 System.Windows.Media.ImageSource previewSource;
+                if (bitmap == null)
+                {
+                    return new System.Windows.Controls.Image();
+                }
                 IntPtr intPtr = bitmap.GetHbitmap();
 
                 try
