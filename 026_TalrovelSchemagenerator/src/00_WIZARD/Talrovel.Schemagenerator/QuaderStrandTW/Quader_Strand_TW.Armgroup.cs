@@ -116,7 +116,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
 
                             // Knick nach links
                             roEb0 = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.LINKS, PosX.posLeft, 3, true, posT, posHeight1 - 1, true, "roAng3");
-                            m_rc.connect(roT1, roEb0, ImageSubType.TWZ_Rohr, Medium.TWW, 0);
+                            m_rc.connect(roT1, roEb0, ImageSubType.TWZ_Rohr, Medium.TWZ, 0);
 
                             // Knick nach oben
                             roEb2 = m_rc.setRaster_Angle(ImageSubType.TWZ_Winkel, Medium.TWZ, 0, Angle.OBEN, PosX.posRight, 2, true, posT, posHeight1 - 1, true, "roAng3");
