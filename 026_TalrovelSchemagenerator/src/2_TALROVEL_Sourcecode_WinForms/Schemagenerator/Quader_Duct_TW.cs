@@ -24,7 +24,7 @@ namespace Talrovel.Schemagenerator
                 AS1();
             else
                 AS2();
-            return false;
+            return true;
         }
 
         /// <summary>
