@@ -444,6 +444,10 @@ namespace Talrovel.Schemagenerator
             }
             else if (radioCirc3.Checked == true)
             {
+                cbAccessTWW1.Enabled = true;
+                cbAccessTWW2.Enabled = true;
+                cbAccessTWW3.Enabled = true;
+
                 if (cbAccessTWW2.Text == MyGlobals.g_PreviewImage[69].m_strRealName)
                     cbAccessTWW2.Text = MyGlobals.g_PreviewImage[57].m_strRealName;
 
