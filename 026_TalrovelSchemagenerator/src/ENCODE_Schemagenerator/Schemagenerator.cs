@@ -899,7 +899,7 @@ namespace Talrovel.Schemagenerator
             CreateSymbolData(ImageType.AW11_UPBadBrause, ImageType.TW11_UPBadBrause, ResString.AW11_UPBadBrause + ";2;9;S;0;1;V;0");
             CreateSymbolData(ImageType.AW12_UPReihenDusche, ImageType.TW12_UPReihenDusche, ResString.AW12_UPReihenDusche + ";5;2;S;0;1;V;0");
             CreateSymbolData(ImageType.AW13_SpueleX, ImageType.TW13_SpueleX, ResString.AW13_Spuele + ";5;5;S;0;2;V;0");
-            CreateSymbolData(ImageType.AW14_Spuele_mit_Wandarmatur, ImageType.AW14_Spuele_mit_Wandarmatur, ResString.AW14_Spuele_mit_Wandarmatur + ";3;3;S;0;2;V;0");
+            CreateSymbolData(ImageType.AW14_Spuele_mit_Wandarmatur, ImageType.TW14_Spuele_mit_Wandarmatur, ResString.AW14_Spuele_mit_Wandarmatur + ";3;3;S;0;2;V;0");
             CreateSymbolData(ImageType.AW15_KombiSpueleX, ImageType.TW15_KombiSpueleX, ResString.AW15_KombiSpuele + ";3;6;S;0;2;V;0");
             CreateSymbolData(ImageType.AW16_KombiSpuele_mit_Wandarmatur, ImageType.TW16_KombiSpuele_mit_Wandarmatur, ResString.AW16_KombiSpuele_mit_Wandarmatur + ";3;6;S;0;2;V;0");
             CreateSymbolData(ImageType.AW17_Reihenwaschanlage, ImageType.TW17_Reihenwaschanlage, ResString.AW17_Reihenwaschanlage + ";3;3;S;0;2;V;0");
