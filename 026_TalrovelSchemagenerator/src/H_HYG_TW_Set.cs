@@ -422,7 +422,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
                             Q_RasterObj_Base einfuegeRasterL_4_R_Notbypass = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, iDivL,
                                 Angle.LINKS, PosX.posRightMax, 0, true,
                                 posT, posHeightTWK - iDivR, false, false, "roInterL_LRL");
-                            m_rc.connect(einfuegeRasterL_10_Notbypass, einfuegeRasterL_4_R_Notbypass, ImageSubType.TW_Rohr, Medium.TWK, 10);
+                            m_rc.connect(einfuegeRasterL_10_Notbypass, einfuegeRasterL_4_R_Notbypass, ImageSubType.TW_Rohr, Medium.TWK, iDivL);
 
                             if (posT == PosY.posBottom) posHeightTWK_Top = 0;
 
