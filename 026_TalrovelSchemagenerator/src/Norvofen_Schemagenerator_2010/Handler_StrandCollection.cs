@@ -334,7 +334,7 @@ namespace Talrovel.Schemagenerator
 		{
 			int nStrandIndex, nFloorIndex;
 
-			for(nStrandIndex = 0; nStrandIndex <= this.MaxStrandIndex; nStrandIndex++)
+			for(nStrandIndex = 0; nStrandIndex < m_Data.m_StrandList.Count; nStrandIndex++)
 			{
 				for(nFloorIndex = 0; nFloorIndex <= this.MaxFloorIndex; nFloorIndex++)
 				{
