@@ -365,6 +365,7 @@ namespace Talrovel.Schemagenerator
 
                     qroBack.RootConnected = true;
                 }
+                return true;
             }
             return false;
         }
@@ -861,6 +862,12 @@ namespace Talrovel.Schemagenerator
             return qr.testCollision(ro);
         }
 
+        private void clearChecked(ArrayList list)
+        {
+            foreach (Q_RasterObj_Base ro in list)
+                ro.Checked = false;
+        }
+
         /// <summary>
         /// verschiebt objekt und horizontal verbundene objekte.
         /// Prinzip: Bevor Kette geschlossen wird!, Alle RasterObjecte vertikal und 
@@ -902,6 +909,7 @@ namespace Talrovel.Schemagenerator
                             {
                                 MessageBox.Show("Kollision bei vertikaler nach oben verschiebung " +
                                     "X=" + X + " / Y=" + y + " Object:" + roMove.ToString());
+                                clearChecked(processedRo);
                                 return false;
                             }
                         }
@@ -914,9 +922,15 @@ namespace Talrovel.Schemagenerator
                             {
                                 MessageBox.Show("Kollision bei vertikaler nach unten verschiebung " +
                                     "X=" + X + " / Y=" + y + " Object:" + roMove.ToString());
+                                clearChecked(processedRo);
                                 return false;
                             }
                         }
+                    }
+                    if (!checkValidIndex(X, roMove.Y - steps))
+                    {
+                        clearChecked(processedRo);
+                        return false;
                     }
                     removeRasterObjFromArray(roMove);
                     addRasterObjToArrayAbsolute(roMove, X, roMove.Y - steps);
@@ -925,6 +939,7 @@ namespace Talrovel.Schemagenerator
                 {
                     MessageBox.Show("Vertikale Verschiebung nicht möglich, weil Objekt vertikal gefixed " +
                         "X=" + roMove.X + " / Y=" + roMove.Y + " Object:" + roMove.ToString());
+                    clearChecked(processedRo);
                     return false;
                 }
             }
@@ -990,6 +1005,11 @@ namespace Talrovel.Schemagenerator
                                 return false;
                             }
                         }
+                    }
+                    if (!checkValidIndex(roMove.X + steps, Y))
+                    {
+                        clearChecked(processedRo);
+                        return false;
                     }
                     removeRasterObjFromArray(roMove);
                     addRasterObjToArrayAbsolute(roMove, roMove.X + steps, Y);
