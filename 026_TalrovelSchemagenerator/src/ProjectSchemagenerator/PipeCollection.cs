@@ -219,7 +219,7 @@ namespace Talrovel.Schemagenerator
 								m_Section.SetGoModify(false);
 
 								sc = tmpGoOut.FindLastKnotSection(first);
-								if (sc.SectionType == SectionType.SC_LASTKNOT)
+								if (sc != null && sc.SectionType == SectionType.SC_LASTKNOT)
 								{
 									m_Section = sc;
 									AssignPipeCollections(first, m_Section);
@@ -237,7 +237,7 @@ namespace Talrovel.Schemagenerator
 								m_Section.SetGoModify(false);
 
 								sc = tmpGoIn.FindLastKnotSection(first);
-								if (sc.SectionType == SectionType.SC_LASTKNOT)
+								if (sc != null && sc.SectionType == SectionType.SC_LASTKNOT)
 								{
 									m_Section = sc;
 									AssignPipeCollections(first, m_Section);
