@@ -149,7 +149,7 @@ namespace Talrovel.Schemagenerator
             }
 
             PipeCollection pcOut1 = GetPipeCollectionOut(1);
-            if (pcOut1 != pcRequest)
+            if (pcOut1 != null && pcOut1 != pcRequest)
             {
                 if (pcOut1.Section != null)
                 {
