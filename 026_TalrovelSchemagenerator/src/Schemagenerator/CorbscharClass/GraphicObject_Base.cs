@@ -371,6 +371,11 @@ namespace Talrovel.Schemagenerator
                     }
 
                     pipeCollection = goIn.GetPipeCollectionIn();
+                    if (pipeCollection == null)
+                    {
+                        goIn = null;
+                        return 0;
+                    }
                     goIn = pipeCollection.GraphicObjectIn;
                 }
             }
