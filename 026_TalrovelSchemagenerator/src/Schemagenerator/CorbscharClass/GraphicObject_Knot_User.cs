@@ -163,7 +163,7 @@ namespace Talrovel.Schemagenerator
             }
 
             PipeCollection pcOut1 = GetPipeCollectionOut(1);
-            if (pcOut1 != pcRequest)
+            if (pcOut1 != null && pcOut1 != pcRequest)
             {
                 if (pcOut1.Section != null)
                 {
@@ -172,7 +172,7 @@ namespace Talrovel.Schemagenerator
             }
 
             PipeCollection pcIn = GetPipeCollectionIn();
-            if (pcIn != pcRequest)
+            if (pcIn != null && pcIn != pcRequest)
             {
                 if (pcIn.Section != null)
                 {
