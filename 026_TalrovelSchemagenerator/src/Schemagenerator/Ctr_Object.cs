@@ -36,6 +36,8 @@ namespace Talrovel.Schemagenerator
             CalculateObjectPositions();
             panel1.Width = m_nPanelWidth;
             panel1.Height = m_nPanelHeight;
+            int nDiff = m_nPanelHeight - this.Height;
+            if (nDiff > 0) vScrollBar1.Maximum = nDiff + 2;
             panel1.Refresh();
         }
 
