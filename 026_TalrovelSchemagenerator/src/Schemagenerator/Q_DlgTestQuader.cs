@@ -367,6 +367,7 @@ namespace Talrovel.Schemagenerator
 		public void OnChangeQuader( Quader_Base qb )
 		{
 			m_curQuaderBase = qb;
+			m_curRasterObj = null;
 			if( qb != null )
 			{
 				m_curRasterContainer = qb.RC;
