@@ -285,7 +285,7 @@ namespace Talrovel.Schemagenerator.QuaderStrandTW
                             m_rc.connect(ro, roAng2, ImageSubType.TWW_Rohr, Medium.TWW, 1);
 
                             roDynLastX = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 1, Angle.LINKS, PosX.posRightMax, 0, true, posT, posHeightTWW - 1, false, false);
-                            m_rc.connect(roAng2, roDynLastX, ImageSubType.TWW_Rohr, Medium.TWW, 10);
+                            m_rc.connect(roAng2, roDynLastX, ImageSubType.TWW_Rohr, Medium.TWW, 1);
 
                             ro11 = m_rc.setRaster_Root(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.RECHTS, PosX.posCenter, 0, true, PosY.posBottom, 1, true);
                             roRightMax = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.LINKS, PosX.posRightMax, 0, true, PosY.posBottom, 1, false, false);
