@@ -304,7 +304,8 @@ namespace Talrovel.Schemagenerator.QuaderObjectTW
             }
             else
             {
-                BuildHygPassAbove(m_rc, scTW);
+                if (HygTest())
+                    BuildHygPassAbove(m_rc, scTW);
                 m_rc.connectWithSection(ro_InterTW_Begin, ro_InterTW_End, ImageSubType.TW_Rohr, Medium.TWK, 0, this.m_sectionData2);
             }
 
@@ -360,7 +361,6 @@ namespace Talrovel.Schemagenerator.QuaderObjectTW
                     {
                         HelpString = "BuildHygPassAboveTWW";
                         BuildHygPassAboveTWW(m_rc, scTWW);
-                        m_rc.connectWithSection(ro_InterTW_Begin, ro_InterTW_End, ImageSubType.TWW_Rohr, Medium.TWW, 0, this.m_sectionData2);
                     }
 
                     if (!bSpecialGenerate)
