@@ -90,11 +90,14 @@ namespace Talrovel.Schemagenerator
                 next13 = m_rc.setRaster_Interface(ImageSubType.TW_Rohr, Medium.TWK, 0, Angle.RECHTS, PosX.posRightMax, 0, true, PosY.posTop, 3 + nMoveDown, true, false); m_rc.connect(next12, next13, ImageSubType.TW_Rohr, Medium.TWK, 0);
 
             // Warmwasser
+            if (hasMedium(m_lastMediumFlag, Medium.TWW))
+            {
                 next4 = m_rc.setRaster_Root(ImageSubType.TWW_TrinkWErwaermer , Medium.TWW, 0, Angle.LINKS, PosX.posRight,  7, true, PosY.posTop, 8, true);
                 next = m_rc.setRaster_Armature(ImageSubType.TWW_Ventil            , Medium.TWW, 0, Angle.LINKS, PosX.posRight,  12, true, PosY.posTop, 8, true); m_rc.connect(next4, next, ImageSubType.TWW_Rohr, Medium.TWW, 0); next4 = next;
                 next11 = m_rc.setRaster_Angle(ImageSubType.TWW_Winkel     , Medium.TWW, 0, Angle.RECHTS, PosX.posRight, 14, true, PosY.posTop, 8, true, "roAng1"); m_rc.connect(next4, next11, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                 next12 = m_rc.setRaster_Angle(ImageSubType.TWW_Winkel     , Medium.TWW, 0, Angle.LINKS, PosX.posRight,  14, true, PosY.posTop, 2 + nMoveDown, true, "roAng2"); m_rc.connect(next11, next12, ImageSubType.TWW_Rohr, Medium.TWW, 0);
                     next13 = m_rc.setRaster_Interface(ImageSubType.TWW_Rohr, Medium.TWW, 0, Angle.RECHTS, PosX.posRightMax, 0, true, PosY.posTop, 2 + nMoveDown, true, false); m_rc.connect(next12, next13, ImageSubType.TWW_Rohr, Medium.TWW, 0);
+            }
 
             // Zirkulation
             if (m_propDataTW.m_bCircType != CircType.Keine)
