@@ -274,7 +274,16 @@ namespace Talrovel.Schemagenerator
 				return false;
 			}
 			XmlNode xmlNode = xmlDocument.SelectSingleNode("project");
-			Modul modul = (Modul)Enum.Parse(typeof(Modul), xmlNode.Attributes["cur_trade"].Value);
+			Modul modul;
+			try
+			{
+				modul = (Modul)Enum.Parse(typeof(Modul), xmlNode.Attributes["cur_trade"].Value);
+			}
+			catch (Exception ex)
+			{
+				MessageBox.Show(ex.Message);
+				return false;
+			}
 			Modul modul2 = GetModul();
 			if (modul2 != modul)
 			{
@@ -546,6 +555,7 @@ namespace Talrovel.Schemagenerator
 						bool flag2 = m_handlerMainForm.saveFile();
 						if (!flag2)
 						{
+							_isUserClosing = false;
 							return;
 						}
 						break;
@@ -556,6 +566,7 @@ namespace Talrovel.Schemagenerator
 						bool flag3 = m_handlerMainForm.saveAsFile();
 						if (!flag3)
 						{
+							_isUserClosing = false;
 							return;
 						}
 						break;
@@ -574,6 +585,7 @@ namespace Talrovel.Schemagenerator
 					closeApp();
 					return;
 				}
+				_isUserClosing = false;
 			}
 			else
 			{
