@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -130,7 +131,7 @@ namespace Talrovel.Schemagenerator
 				LowestFloorIndex--;
 			XmlNode floorNode = nodes[nodes.Count - 1 - nLevelIndex];
 			floorNode.ParentNode.RemoveChild(floorNode);
-			foreach (XmlNode flatNode in FlatNodes)
+			foreach (XmlNode flatNode in FlatNodes.Cast<XmlNode>().ToArray())
 			{
 				XmlAttribute floorIndex = flatNode.SelectSingleNode("position").Attributes["floor_index"];
 				int n = int.Parse(floorIndex.Value, MyGlobals.g_CultureInfo);
@@ -174,7 +175,7 @@ namespace Talrovel.Schemagenerator
 		{
 			XmlNode strandNode = StrandNodes[nStrandIndex];
 			strandNode.ParentNode.RemoveChild(strandNode);
-			foreach (XmlNode flatNode in FlatNodes)
+			foreach (XmlNode flatNode in FlatNodes.Cast<XmlNode>().ToArray())
 			{
 				XmlAttribute strandIndex = flatNode.SelectSingleNode("position").Attributes["strand_index"];
 				int n = int.Parse(strandIndex.Value, MyGlobals.g_CultureInfo);
