@@ -133,10 +133,17 @@ namespace Talrovel.Schemagenerator
 		{
 			if (m_bIgnoreEvents)
 				return;
+			ReadFloorGrid();
+			ReadStrandGrid();
+			object[] oldRows = m_dataFloors.m_rowList.ToArray();
 			m_dataFloors.m_nFloorCountValue = numFloorCount.Value;
 			if (m_dataFloors.m_nLowestFloorIndex > (int)numFloorCount.Value - 1)
 				m_dataFloors.m_nLowestFloorIndex = (int)numFloorCount.Value - 1;
 			m_dataFloors.refreshFloors();
+			foreach (string[] strOld in oldRows)
+				for (int i = 0; i < m_dataFloors.m_rowList.Count; i++)
+					if (((string[])m_dataFloors.m_rowList[i])[0] == strOld[0])
+						m_dataFloors.m_rowList[i] = strOld;
 			ShowData();
 		}
 
@@ -144,6 +151,7 @@ namespace Talrovel.Schemagenerator
 		{
 			if (m_bIgnoreEvents)
 				return;
+			ReadStrandGrid();
 			m_dataFloors.m_nDefaultHeightValue = numFloorHeight.Value;
 			m_dataFloors.refreshFloors();
 			ShowData();
@@ -153,6 +161,7 @@ namespace Talrovel.Schemagenerator
 		{
 			if (m_bIgnoreEvents)
 				return;
+			ReadStrandGrid();
 			m_dataFloors.m_nLowestFloorIndex = (int)numLowestFloor.Value;
 			m_dataFloors.refreshFloors();
 			ShowData();
@@ -162,8 +171,13 @@ namespace Talrovel.Schemagenerator
 		{
 			if (m_bIgnoreEvents)
 				return;
+			ReadFloorGrid();
+			ReadStrandGrid();
+			object[] oldRows = m_dataStrands.m_rowList.ToArray();
 			m_dataStrands.m_nStrandCountValue = numStrandCount.Value;
 			m_dataStrands.refreshStrands();
+			for (int i = 0; i < oldRows.Length && i < m_dataStrands.m_rowList.Count; i++)
+				((string[])m_dataStrands.m_rowList[i])[1] = ((string[])oldRows[i])[1];
 			ShowData();
 		}
 
@@ -171,6 +185,7 @@ namespace Talrovel.Schemagenerator
 		{
 			if (m_bIgnoreEvents)
 				return;
+			ReadFloorGrid();
 			m_dataStrands.m_strDefaultStrandPrefix = textStrandPrefix.Text;
 			m_dataStrands.refreshStrands();
 			ShowData();
