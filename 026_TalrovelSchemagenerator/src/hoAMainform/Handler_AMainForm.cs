@@ -226,6 +226,10 @@ namespace Talrovel.Schemagenerator
             m_DataPropAW = (DlgWizard_PropAW_Data)dlgPropAW.DataPropAW.Clone();
             m_DataPropHZ = (DlgWizard_PropHZ_Data)dlgPropHZ.DataPropHZ.Clone();
             m_DataPropNG = (DlgWizard_PropNG_Data)dlgPropNG.DataPropNG.Clone();
+            m_DataPropArray[0] = m_DataPropTW;
+            m_DataPropArray[1] = m_DataPropAW;
+            m_DataPropArray[2] = m_DataPropHZ;
+            m_DataPropArray[3] = m_DataPropNG;
 
             m_CommandReceiver.setCaptuteText(m_strAppName + "  -  " + m_strFileName);
             int c;
