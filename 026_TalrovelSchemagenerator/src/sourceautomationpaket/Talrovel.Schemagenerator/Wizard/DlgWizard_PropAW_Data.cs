@@ -72,10 +72,10 @@ namespace Talrovel.Schemagenerator
 					m_bUseDoubleBranch = bool.Parse(propNode.Attributes["use_double_branch"].Value);
 
 					// 6.3
-					m_bGroundConnection = bool.Parse(propNode.Attributes["ground_connection"].Value);
-					m_bFireProtection = bool.Parse(propNode.Attributes["fire_protection"].Value);
-					m_bPipeCoupling =  bool.Parse(propNode.Attributes["pipe_coupling"].Value);
-					m_bOnlyConnection = bool.Parse(propNode.Attributes["only_connection"].Value);
+					m_bGroundConnection = propNode.Attributes["ground_connection"] != null && bool.Parse(propNode.Attributes["ground_connection"].Value);
+					m_bFireProtection = propNode.Attributes["fire_protection"] != null && bool.Parse(propNode.Attributes["fire_protection"].Value);
+					m_bPipeCoupling = propNode.Attributes["pipe_coupling"] != null && bool.Parse(propNode.Attributes["pipe_coupling"].Value);
+					m_bOnlyConnection = propNode.Attributes["only_connection"] != null && bool.Parse(propNode.Attributes["only_connection"].Value);
 					break;
 				}
 			}
