@@ -467,7 +467,7 @@ namespace Talrovel.Schemagenerator
 					m_bTWW_Loop = bool.Parse(propNode.Attributes["tww_loop"].Value);
 					m_bTW_Loop =  bool.Parse(propNode.Attributes["tw_loop"].Value);
 					// 6.2
-					m_bLastStrandArm = bool.Parse(propNode.Attributes["last_strand_arm"].Value);
+					m_bLastStrandArm = propNode.Attributes["last_strand_arm"] != null && bool.Parse(propNode.Attributes["last_strand_arm"].Value);
 					if(propNode.Attributes["bypass"]!=null)
 					{
 						m_bBypass = bool.Parse(propNode.Attributes["bypass"].Value);
