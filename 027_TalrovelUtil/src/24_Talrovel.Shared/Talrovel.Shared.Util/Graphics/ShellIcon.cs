@@ -40,6 +40,9 @@ namespace Talrovel.Util.Graphics
             [DllImport("User32.dll", EntryPoint = "DestroyIcon")]
             public static extern int DestroyIcon(IntPtr hIcon);
 
+            [DllImport("gdi32.dll", EntryPoint = "DeleteObject")]
+            public static extern bool DeleteObject(IntPtr hObject);
+
         }
 
         public static ImageSource GetSmallIcon(string fileName)
@@ -62,10 +65,21 @@ namespace Talrovel.Util.Graphics
 
         private static ImageSource Converter(Icon icon)
         {
-            return Imaging.CreateBitmapSourceFromHBitmap(
-                icon.ToBitmap().GetHbitmap(),
-                IntPtr.Zero, System.Windows.Int32Rect.Empty,
-                System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+            using (System.Drawing.Bitmap bmp = icon.ToBitmap())
+            {
+                IntPtr hBitmap = bmp.GetHbitmap();
+                try
+                {
+                    return Imaging.CreateBitmapSourceFromHBitmap(
+                        hBitmap,
+                        IntPtr.Zero, System.Windows.Int32Rect.Empty,
+                        System.Windows.Media.Imaging.BitmapSizeOptions.FromEmptyOptions());
+                }
+                finally
+                {
+                    Win32.DeleteObject(hBitmap);
+                }
+            }
         }
     }
 }
