@@ -39,7 +39,7 @@ namespace Talrovel.Util.Database
                     try
                     {
                         // Open database file for reading
-                        using (var dbFileStream = File.Open(filePath, FileMode.Open))
+                        using (var dbFileStream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
                         {
                             // Load 512-byte into buffer to ensure read access
                             var headerBytes = new byte[512];
