@@ -31,12 +31,12 @@ namespace Talrovel.Util.Patterns.MVVM
 
         public bool CanExecute(object parameter)
         {
-            return _canExecute == null || _canExecute((T)parameter);
+            return _canExecute == null || _canExecute(parameter == null ? default(T) : (T)parameter);
         }
 
         public void Execute(object parameter)
         {
-            _execute((T)parameter);
+            _execute(parameter == null ? default(T) : (T)parameter);
         }
 
         /// <summary>
