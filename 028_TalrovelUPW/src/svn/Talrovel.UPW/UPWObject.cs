@@ -79,11 +79,13 @@ namespace Talrovel.UniversalPipeWork
 
         public static bool operator ==(UPWObject a, UPWObject b)
         {
+            if (ReferenceEquals(a, null))
+                return ReferenceEquals(b, null);
             return a.Equals(b);
         }
         public static bool operator !=(UPWObject a, UPWObject b)
         {
-            return !a.Equals(b);
+            return !(a == b);
         }
 
         public override bool Equals(object obj)
