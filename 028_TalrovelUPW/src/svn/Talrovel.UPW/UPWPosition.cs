@@ -24,11 +24,11 @@ namespace Talrovel.UniversalPipeWork
 
         public static bool operator ==(UPWPosition a, UPWPosition b)
         {
-            return a.Equals(b);
+            return object.Equals(a, b);
         }
         public static bool operator !=(UPWPosition a, UPWPosition b)
         {
-            return !a.Equals(b);
+            return !object.Equals(a, b);
         }
 
         public override bool Equals(object obj)
