@@ -23,11 +23,11 @@ namespace Talrovel.UniversalPipeWork
 
         public static bool operator ==(UPWRotation a, UPWRotation b)
         {
-            return a.Equals(b);
+            return ReferenceEquals(a, null) ? ReferenceEquals(b, null) : a.Equals(b);
         }
         public static bool operator !=(UPWRotation a, UPWRotation b)
         {
-            return !a.Equals(b);
+            return !(a == b);
         }
 
         public override bool Equals(object obj)
