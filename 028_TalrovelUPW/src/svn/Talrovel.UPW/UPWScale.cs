@@ -23,11 +23,11 @@ namespace Talrovel.UniversalPipeWork
 
         public static bool operator ==(UPWScale a, UPWScale b)
         {
-            return a.Equals(b);
+            return object.Equals(a, b);
         }
         public static bool operator !=(UPWScale a, UPWScale b)
         {
-            return !a.Equals(b);
+            return !object.Equals(a, b);
         }
 
         public override bool Equals(object obj)
