@@ -80,7 +80,7 @@ namespace Talrovel.Services
         /// <param name="instance">Die Instanz, die registriert wird.</param>
         public static void RegisterInstance<TInterface>(string name, TInterface instance)
         {
-            _unityContainer.RegisterInstance<TInterface>(name, instance, new ExternallyControlledLifetimeManager());
+            _unityContainer.RegisterInstance<TInterface>(name, instance, new ContainerControlledLifetimeManager());
         }
 
         /// <summary>
