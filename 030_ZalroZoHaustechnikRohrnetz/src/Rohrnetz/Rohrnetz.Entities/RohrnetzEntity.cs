@@ -226,7 +226,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
             
             var mpoint = pbrStartPunkt.GetMidPoint(pbrEndPunkt);
             var dif = mpoint - blkRef;
-            var newPoint = entityBlockRef.CoordTransformWithAttributes.PointToModel(Point3d.Origin) - dif;
+            var newPoint = entityBlockRef.CoordTransformWithAttributes.PointToModel(Point3d.Origin) + dif;
             entityBlockRef.Position = newPoint;
         }
 
@@ -244,6 +244,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
         private RohrsegmentEntity GetNearestPipe(CadBlockReference entityBlockRef, double maxDistance, IEnumerable<CadEntityConnection> connections)
         {
             var connectedPipes = GetConnectedPipes(entityBlockRef, connections);
+            if (connectedPipes == null) return null;
 
             var nearestPipe = connectedPipes
                 .Select(p => new { Leitung = p.GetConvertedEntity(), Abstand = entityBlockRef.DistanceTo(p) })
