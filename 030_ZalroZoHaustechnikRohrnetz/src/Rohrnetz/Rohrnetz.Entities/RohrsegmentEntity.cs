@@ -40,7 +40,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Entities
             var angle = Math.Atan2(line.DirectionTo.Y, line.DirectionTo.X);
             angle -= Math.PI/2;
 
-            var extend = Vector3d.YAxis*0.0375;
+            var extend = Vector3d.XAxis*0.0375;
 
             var points = new[]
             {
