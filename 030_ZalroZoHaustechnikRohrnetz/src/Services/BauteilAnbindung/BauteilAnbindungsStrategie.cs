@@ -219,6 +219,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
 			if (symbol.SymbolId != SymbolID.LuL_ResourceId)
 			{
 				distance = 0.0;
+				return new Vector3d(distance, distance, 0);
 			}
 			else if (symbol is RohrnetzEntity && ((RohrnetzEntity)bauteil).IsLuftArmaturenKombination == false)
 			{
