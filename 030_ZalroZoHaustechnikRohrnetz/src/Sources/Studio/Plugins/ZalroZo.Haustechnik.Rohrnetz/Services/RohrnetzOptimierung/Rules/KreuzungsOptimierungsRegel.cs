@@ -17,6 +17,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
         private readonly IHaustechnikContext _haustechnikContext;
         private readonly IntersectionSweepLineAlgorithmus _intersectionSweepLineAlgorithmus;
         private CadDocument _cadDocument;
+        private readonly HashSet<IntersectionItem> _itemsMitSymbol = new HashSet<IntersectionItem>();
 
         public KreuzungsOptimierungsRegel(IHaustechnikContext haustechnikContext, IntersectionSweepLineAlgorithmus intersectionSweepLineAlgorithmus)
         {
@@ -27,6 +28,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
         public void Execute(CadDocument cadDocument)
         {
             _cadDocument = cadDocument;
+            _itemsMitSymbol.Clear();
 
             var allLogicalLayers = _haustechnikContext.GetLogicalLayers();
 
@@ -286,6 +288,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
 
             TeileTechnischeDatenAuf(newCadlines[0], newCadlines[1], new TeilstreckenInfo { TeilstreckeAnzahl = 1 });
             InsertÜberSprungEntity(rohrsegmentEntity.LogicalLayerId, rohrsegmentEntity, overCrossingLine.LineSegment.InteriorPoint3d, CalculateSymbolRotation(overCrossingLine.LineSegment));
+            _itemsMitSymbol.Add(intersectionItem);
         }
 
         private void SetzeDefaultTeilstreckenDaten(CadLine cadLine)
@@ -431,7 +434,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
             foreach (var intersectionItem in intersectionItems)
             {
                 var cadLine = _cadDocument.ModelSpace.GetEntity<CadLine>(intersectionItem.IntersectionHandle1.Split(new[] { ',' })[0]);
-                if (cadLine != null)
+                if (cadLine != null && !_itemsMitSymbol.Contains(intersectionItem))
                     InsertÜberSprungEntity(cadLine.LayerID, CreateÜberSprungRohrnetzEntity(), intersectionItem.IntersectionPoint, CalculateSymbolRotation(cadLine.LineSegment));
             }
         }
