@@ -28,6 +28,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.SmartCopyServices
         private CadBlock _temporaryCadBlock;
         private BoundingBox _userSelectedBoundingBox;
         protected Dictionary<string, string> CopiedHandles = new Dictionary<string, string>();
+        private readonly List<Action> _placementCleanUps = new List<Action>();
 
         public CadWipeOutKopierService(CadDocument cadDocument, ICadEntityRepository entityRepository)
         {
@@ -114,7 +115,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.SmartCopyServices
                 settings.ApplyCadAttributesToCadGraphicObject(true, boundingBoxMarker);
                 settings.ApplyCadAttributesToCadGraphicObject(false, boundingBoxMarker);
 
+                var previousTemporaryCadBlock = _temporaryCadBlock;
+                var previousSymbolCadBlock = _symbolCadBlock;
                 var tempCadBlockReference = CreateBlockReferenceFromInnerElements();
+                _placementCleanUps.Add(() => tempCadBlockReference.Erase());
+                _placementCleanUps.Add(() => previousTemporaryCadBlock.Erase());
+                _placementCleanUps.Add(() => previousSymbolCadBlock.Erase());
 
                 CutElementsUnderTargetBoundingBox(tempCadBlockReference);
 
@@ -222,6 +228,9 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.SmartCopyServices
                 _cursorCadBlockReference = null;
             }
 
+            _placementCleanUps.ForEach(cleanUp => cleanUp());
+            _placementCleanUps.Clear();
+
             if (_temporaryCadBlock != null)
             {
                 _temporaryCadBlock.Erase();
@@ -326,7 +335,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.SmartCopyServices
                     intersectionSegment = new LineSegment3d(intersectionSegment.StartPoint.PolarPoint3d(cadLine.LineSegment.Angle, 10), cadLine.LineSegment.EndPoint);
                 }
 
-                var lineSegment = new LineSegment3d(cadLine.LineSegment.StartPoint, intersectionSegment.EndPoint);
+                var ende = cadLine.LineSegment.StartPoint.DistanceTo(intersectionSegment.StartPoint) < cadLine.LineSegment.LineLength ? intersectionSegment.StartPoint : cadLine.LineSegment.EndPoint;
+                var lineSegment = new LineSegment3d(cadLine.LineSegment.StartPoint, ende);
 
                 return new CadLine(cadLine.CadDocument, new[] { lineSegment.StartPoint.ToPoint3d(), lineSegment.EndPoint.ToPoint3d() });
             }
