@@ -184,8 +184,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz
             {
                 if (symbolId != null)
                 {
-                    obj.SymbolBounds.OffsetX = 0;
-                    obj.SymbolBounds.OffsetY = 0;
+                    obj.SymbolBounds.OffsetX = VisioToNormTransformation.U(centerPoint.X);
+                    obj.SymbolBounds.OffsetY = -VisioToNormTransformation.V(centerPoint.Y);
                 }
                 else
                 {
