@@ -83,6 +83,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
             else
             {
                 this._singleFaseLength = cursor.CachedPoint.X;
+                if (!this.IsValidFaseLength())
+                {
+                    this.StatusBar = "Abbruch: Fase ist keine valide Fase";
+                    Cancel = true;
+                    return;
+                }
             }
 
             var pickResult = this.QueryForEntity("Bitte Target im Standzug auswählen");
@@ -96,6 +102,12 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
             if (pickResult is RohrsegmentEntity)
             {
                 this.Rohr1 = (RohrsegmentEntity)pickResult;
+            }
+            else
+            {
+                this.StatusBar = "Abbruch: Kein Rohr im Standzug selektiert";
+                Cancel = true;
+                return;
             }
 
             this.StatusBar = "Fase wird eingefügt";
