@@ -44,7 +44,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands
             this._AlleEtagen = from e in alleEtagen orderby e.Sortierwert/10 * (-1) select e;
 
             var selectedEtag = this.QueryForEntity("Bitte wählen Sie die zu kopierende Etage");
-            if (selectedEtag == null)
+            if (!(selectedEtag is FilterSetEntity))
             {
                 this.StatusBar = "Bitte wählen Sie eine Etage aus!";
                 Cancel = true;
