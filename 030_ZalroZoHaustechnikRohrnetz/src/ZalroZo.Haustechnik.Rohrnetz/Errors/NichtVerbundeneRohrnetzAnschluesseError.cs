@@ -3,6 +3,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Errors
     using System.Collections.Generic;
     using System.Linq;
 
+    using ZalroZo.CadApi;
     using ZalroZo.EntityModel;
     using ZalroZo.EntityModel.Entities.MarkerEntities;
     using ZalroZo.Haustechnik.Rohrnetz.Entities;
@@ -59,6 +60,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Errors
 
             var entity =
                 this.NichtVerbundeneAnschluesse.Select(x => x.OwnerEntity).Skip(this._indexOfZoomedEntity).First();
+            this.ParentEntity.CadDocument.Zoom(new CadHandle(entity.Handle));
 
             this._indexOfZoomedEntity += 1;
             if (this._indexOfZoomedEntity == this.NichtVerbundeneAnschluesse.Select(x => x.OwnerEntity).Count())
