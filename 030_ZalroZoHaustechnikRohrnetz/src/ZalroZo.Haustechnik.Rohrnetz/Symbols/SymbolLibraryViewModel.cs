@@ -195,7 +195,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Symbols
             {
                 IEnumerable<Symbol> anyOfkeywords = this.GetManufacturerSymbols().Where(
                     sym =>
-                        symbolFilterKeyword.Split(' ')
+                        symbolFilterKeyword.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)
                             .Any(
                                 keyword =>
                                     sym.SearchableContent.IndexOf(
