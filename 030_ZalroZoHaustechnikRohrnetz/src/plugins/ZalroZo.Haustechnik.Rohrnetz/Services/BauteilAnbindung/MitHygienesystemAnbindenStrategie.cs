@@ -43,8 +43,8 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.BauteilAnbindung
             }
 
             // Das Rohr endet am Anschluss, der Rest des Rohrs beginnt dort.
-            var restLeitung = new CadLine(anzubindendesRohr.LayerID, anzubindenderAnschluss.VerbindungsPunkt, anzubindendesRohr.EndPoint);
-            anzubindendesRohr.RohrsegmentCad.EndPoint = anzubindenderAnschluss.VerbindungsPunkt;
+            var restLeitung = new CadLine(anzubindendesRohr.LayerID, trennPunkt, anzubindendesRohr.EndPoint);
+            anzubindendesRohr.RohrsegmentCad.EndPoint = trennPunkt;
             cadDocument.ModelSpace.AddGraphicObject(restLeitung);
             anzubindenderAnschluss.BeschreiberAnschlusspunkt.RohrnetzConnection = new RohrnetzConnection();
             return (RohrsegmentEntity)StudioCadUtilities.CreateEntityFromCad(restLeitung);
