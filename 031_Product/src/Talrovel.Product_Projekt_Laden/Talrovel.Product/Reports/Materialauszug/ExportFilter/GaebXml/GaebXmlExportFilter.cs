@@ -22,6 +22,8 @@ namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.GaebXml
         public override void ExportiereMaterialAuszug(Stückliste stückliste, string fileName)
         {
             _progressIndicator.ProgressMaximum = stückliste.Positionen.Count;
+            _idCounter = 0;
+            _rNoPartCounter = 0;
 
             var gAEBInfo = new tgGAEBInfo
                 {
