@@ -143,8 +143,9 @@ namespace Talrovel.Product.Database.Importfilter.Datanorm
                         _ProgressIndicator.Description = string.Format("{0} von {1} Zeilen importiert.", _AktuelleZeile, _AnzahlZeilen);
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    throw new Exception(string.Format("Fehler beim Import der Zeile {0}: {1}", _AktuelleZeile + 1, ex.Message), ex);
                 }
 
                 _AktuelleZeile++;
