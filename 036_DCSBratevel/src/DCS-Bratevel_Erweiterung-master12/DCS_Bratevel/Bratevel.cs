@@ -192,7 +192,7 @@ namespace DCS_Bratevel
             {
                 double minVolume = double.NaN;
                 double maxVolume = 0;
-                if (curveNode.SelectSingleNode("ID") != null)
+                if (curveNode != null && curveNode.SelectSingleNode("ID") != null)
                 {
                     PumpLevel lvl = new PumpLevel()
                     {
