@@ -94,7 +94,10 @@ namespace Talrovel.Util.ToolBars.Dialogs
 			while (!(obj is ListBoxItem) && (obj != null)) obj = VisualTreeHelper.GetParent(obj);
 
 			if (obj == null)
+			{
+				CommandId = "";
 				return;
+			}
 			else
 				CommandId = (((ListBoxItem)obj).Content as ToolBarControl)?.ID;
 		}
