@@ -92,7 +92,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 		{
 			if (e.Data.GetDataPresent(typeof(List<object>)))
 			{
-				var position = (commandList.SelectedItem as ToolBarItem).Position;
+				var position = (commandList.SelectedItem != null ? (commandList.SelectedItem as ToolBarItem).Position : 0u);
 				UInt32 index = position;
 				foreach (ToolBarItem item in e.Data.GetData(typeof(List<object>)) as List<object>)
 				{
