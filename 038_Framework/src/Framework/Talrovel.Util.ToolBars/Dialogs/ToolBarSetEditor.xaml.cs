@@ -207,7 +207,7 @@ namespace Talrovel.Util.ToolBars.Dialogs
 				
 				foreach (var key in MainFramework.State.Items)
 				{
-					Resource.Dictionary.Add(key.Key, items[key.Key]);
+					Resource.Dictionary[key.Key] = items[key.Key];
 				}
 
 				Resource.Dictionary.EndInit();
