@@ -78,7 +78,8 @@ namespace Talrovel.Util.ToolBars.Dialogs {
 
         protected override void OnClosing(CancelEventArgs e) {
             base.OnClosing(e);
-            SelectedControl.OnShortcutChanged();
+            if (SelectedControl != null)
+                SelectedControl.OnShortcutChanged();
         }
 
         protected void OnPropertyChanged(string propertyName) {
