@@ -147,6 +147,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
 
         public ToolbarItemCollection(ToolbarItemCollection obj) : base(obj) {
             _toolBarItems = new ObservableCollection<ToolBarItem>();            
+            _toolBarItems.CollectionChanged += _toolBarItems_CollectionChanged;
         }
 
         public IEnumerator<ToolBarItem> GetEnumerator() {
@@ -159,6 +160,7 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
 
         public ToolbarItemCollection() {
             _toolBarItems = new ObservableCollection<ToolBarItem>();
+            _toolBarItems.CollectionChanged += _toolBarItems_CollectionChanged;
             _useSmallButtons = true;
             EditCommand = new Command(this.editItemCollection);
             IsExpanded = true;
@@ -390,19 +392,18 @@ namespace Talrovel.Util.ToolBars.ToolBarItems {
 
         internal void MergeToolBarItem(ToolBarItem item) {
             var collections = item.ID.Split('/');
-            Items.Add(item);
 
-            foreach (var coll in collections) {
-                int count = 0;
+            for (int count = 0; count + 1 < collections.Length; count++) {
                 foreach (var child in Items) {
-                    if (child.ID == coll && collections.Length > count + 1) {
-                        var col = (child as ToolbarItemCollection);
+                    var col = (child as ToolbarItemCollection);
+                    if (col != null && child.ID == collections[count]) {
                         col.MergeToolBarItem(item);
-                        break;
+                        return;
                     }
-                    count++;
                 }
-            } 
+            }
+
+            Items.Add(item);
         }
 
         internal void RemoveToolBarItem(ToolBarItem item) {
