@@ -17,6 +17,7 @@ namespace Talrovel.Util.ToolBars
     {
         private string _id;
         private string _DisplayName;
+        private readonly Dictionary<TalrovelToolBar, List<object>> _movedControls = new Dictionary<TalrovelToolBar, List<object>>();
 
         static TalrovelToolBarTray()
         {
@@ -196,11 +197,14 @@ namespace Talrovel.Util.ToolBars
                             this.ToolBars.Add(tb);
                         }
 
+                        if (!_movedControls.TryGetValue(talrovelToolbar, out List<object> moved))
+                            _movedControls[talrovelToolbar] = moved = new List<object>();
                         while (talrovelToolbar.myToolBar.Items.Count > 0)
                         {
                             object o = talrovelToolbar.myToolBar.Items[0];
                             talrovelToolbar.myToolBar.Items.RemoveAt(0);
                             tb.Items.Add(o);
+                            moved.Add(o);
                             if (o is UIElement uiElement)
                             {
                                 uiElement.AllowDrop = true;
@@ -258,10 +262,13 @@ namespace Talrovel.Util.ToolBars
                 if (tb != null)
                 {
                     List<object> removedControls = new List<object>();
+                    _movedControls.TryGetValue(talrovelToolbar, out List<object> ownControls);
                     foreach (object control in tb.Items)
                     {
-                        removedControls.Add(control);
+                        if (ownControls != null && ownControls.Contains(control))
+                            removedControls.Add(control);
                     }
+                    _movedControls.Remove(talrovelToolbar);
                     foreach (object item in removedControls)
                     {
                         tb.Items.Remove(item);
