@@ -93,6 +93,10 @@ namespace Talrovel.Util.ToolBars
                                 uniGrid.Children.Add(border);
                                 border.BorderBrush = new System.Windows.Media.SolidColorBrush(System.Windows.Media.Colors.LightGray) { Opacity = 0.2 };
                                 talrovelToolBar.MaxColumn = 1;
+                                if (talrovelToolBar.View is UIElement toolBarView && LogicalTreeHelper.GetParent(toolBarView) is Border oldBorder)
+                                {
+                                    oldBorder.Child = null;
+                                }
                                 border.Child = talrovelToolBar.View;
                                 talrovelToolBar.IsVisible = true;
                                 talrovelToolBar.AutomatorId = ID + "_" + talrovelToolBar.ID;
