@@ -109,6 +109,9 @@ namespace Talrovel.Util.ToolBars
 
         void _items_CollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
+            NotifyCollectionChangedEventHandler handler = CollectionChanged;
+            if (handler != null)
+                handler(this, e);
             OnPropertyChanged("MenuList");
         }
 
