@@ -165,7 +165,7 @@ namespace Talrovel.Util.ToolBars
         public ToolBarControl GetToolbarControl(KeyEventArgs e)
         {
            var shortcuts = from c in this
-                        where c.KeyGesture.Key == e.Key && c.KeyGesture.Modifiers == e.KeyboardDevice.Modifiers 
+                        where c.KeyGesture.Key == (e.Key == Key.System ? e.SystemKey : e.Key) && c.KeyGesture.Modifiers == e.KeyboardDevice.Modifiers 
                         select c;
 
            if (shortcuts.Count() == 0) return null;
