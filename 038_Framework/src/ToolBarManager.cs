@@ -170,7 +170,12 @@ namespace Talrovel.Util.ToolBars
                 {
                     if ((button.FullCommand != null) && (button.FullCommand.KeyGesture != null))
                         if (button.FullCommand.KeyGesture.Matches(null, e))
-                            break;
+                        {
+                            if (button.FullCommand.CanExecute(null))
+                                button.FullCommand.Execute(null);
+                            e.Handled = true;
+                            return;
+                        }
                 }
             }
         }
