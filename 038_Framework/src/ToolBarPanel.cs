@@ -60,6 +60,8 @@ namespace Talrovel.Util.ToolBars
 
         protected override void OnContextMenuOpening(ContextMenuEventArgs e)
         {
+            if (ToolBarManager.Instance.ActiveToolbarSet == null || ContextMenu == null)
+                return;
             int toolBarsCount = ToolBarManager.Instance.ActiveToolbarSet.ToolBars.Count;
             if (toolBarsCount == 0)
                 ((MenuItem)ContextMenu.Items[1]).IsEnabled = false;
