@@ -22,6 +22,10 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
             {
                 acad_command = acrx_item.GroupName + '.' + acrx_item.Name;
             }
+            if (string.IsNullOrEmpty(acad_command))
+            {
+                return;
+            }
             doc.Invoke(new Action(delegate ()
             {
                 _ = System.Threading.Tasks.Task.Factory.StartNew(() =>
@@ -34,7 +38,7 @@ namespace ZalroZo.CadApi.AutoCadProvider.DocumentHandling
                     {
                         Debug.Print(ex.Message);
                     }
-                }).TryToHandle("Parameterfenster");
+                }, System.Threading.CancellationToken.None, System.Threading.Tasks.TaskCreationOptions.None, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext()).TryToHandle("Parameterfenster");
                 doc.Editor.SetFocus();
             }));
         }
