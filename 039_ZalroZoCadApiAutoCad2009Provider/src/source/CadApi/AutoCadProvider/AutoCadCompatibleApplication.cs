@@ -183,7 +183,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DestroyApplication()
         {
-            _toolbarWindow.Close();
+            _toolbarWindow.Dispatcher.Invoke(new Action(_toolbarWindow.Close));
             System.Windows.Application application = System.Windows.Application.Current;
             application.Shutdown();
         }
@@ -221,19 +221,19 @@ namespace ZalroZo.CadApi.AutoCadProvider
 
                     //This Window is used as an antecessor pointer.
                     _wnd = Vault.CreateEntityFromInstance<Window>();
-                    _toolbarWindow = Vault.CreateEntityFromInstance<ToolbarWindow>();
+                    var toolbarReady = new System.Threading.ManualResetEventSlim(false);
 
                     // This is thread contains the Toolbar Window
                     _toolthread = new System.Threading.Thread(
-                       new System.Threading.ThreadStart(delegate () { System.Windows.Application.Current.Dispatcher.Thread.Name = nameof(_toolthread); _toolbarWindow.Show(); _toolbarWindow.Height = 400; _toolbarWindow.Width = 80; _toolbarWindow.Left = 0; _toolbarWindow.Top = 200; System.Windows.Threading.Dispatcher.Run(); }));
-                    _toolbarWindow.Closing += _toolbarWindow_Closing;
-                    _toolbarWindow.MouseEnter += _toolbarWindow_MouseEnter;
-                    _toolbarWindow.MouseLeave += _toolbarWindow_MouseLeave;
+                       new System.Threading.ThreadStart(delegate () { System.Threading.Thread.CurrentThread.Name = nameof(_toolthread); _toolbarWindow = Vault.CreateEntityFromInstance<ToolbarWindow>(); _toolbarWindow.Closing += _toolbarWindow_Closing; _toolbarWindow.MouseEnter += _toolbarWindow_MouseEnter; _toolbarWindow.MouseLeave += _toolbarWindow_MouseLeave; _toolbarWindow.Show(); _toolbarWindow.Height = 400; _toolbarWindow.Width = 80; _toolbarWindow.Left = 0; _toolbarWindow.Top = 200; toolbarReady.Set(); System.Windows.Threading.Dispatcher.Run(); }));
+                    _toolthread.SetApartmentState(System.Threading.ApartmentState.STA);
+                    _toolthread.IsBackground = true;
 
                     //We use our Thread to display the DrawingWindow
                     //And therefore, balance out the resources and workload.
                     _thread.Start();
                     _toolthread.Start();
+                    toolbarReady.Wait();
                     _thread.Name = nameof(_thread);
 
                     try
@@ -243,7 +243,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
                         int height = screenSize.bottom - screenSize.top;
                         int top = screenSize.top + height;
                         WindowInteropHelper windowsHandler = new WindowInteropHelper((Window)_toolbarWindow);
-                        IntPtr toolbarwindow = windowsHandler.Handle;
+                        IntPtr toolbarwindow = (IntPtr)_toolbarWindow.Dispatcher.Invoke(new Func<IntPtr>(() => windowsHandler.Handle));
                         Kernel.CallKernelMethod("EmbedWindow", toolbarwindow.ToInt32());
                         windowsHandler = new WindowInteropHelper(_wnd);
                         IntPtr mainwindow = windowsHandler.Handle;
@@ -494,6 +494,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
                 WindowInteropHelper windowIntPtr = new WindowInteropHelper(window);
                 Kernel.CallKernelMethod("SwapActiveWindow", windowIntPtr.Handle.ToInt32()); // to make cad active.
             }
+            if (_toolViewTabControl.Parent is Window)
             {
                 var window = _toolViewTabControl.Parent as Window;
                 WindowInteropHelper kernelMain = new WindowInteropHelper(_wnd);
