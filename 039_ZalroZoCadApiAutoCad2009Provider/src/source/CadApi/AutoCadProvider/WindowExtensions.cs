@@ -13,7 +13,7 @@ namespace ZalroZo.CadApi.AutoCadProvider
         /// </summary>
         public static void SetOwner(this Window window, Window owner)
         {
-            new WindowInteropHelper(window).Owner = new WindowInteropHelper(owner).Handle;
+            new WindowInteropHelper(window).Owner = owner.Dispatcher.Invoke(() => new WindowInteropHelper(owner).Handle);
         }
     }
 }
