@@ -88,7 +88,9 @@ namespace ZalroZo.CadApi.DocumentHandling
         public virtual void CloseAllDocuments()
         {
             _documents.Clear();
+            _openedDrawings.Clear();
             ActiveDocument = null;
+            ActiveEngineDocument = null;
         }
 
         /// <summary>
