@@ -28,6 +28,21 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         {
             Center = Center.TransformBy(transform);
             Radius *= GetScale(transform);
+            var startDir = new Vector3d(Math.Cos(StartAngle), Math.Sin(StartAngle), 0).TransformBy(transform);
+            var xAxis = Vector3d.XAxis.TransformBy(transform);
+            var yAxis = Vector3d.YAxis.TransformBy(transform);
+            var sweep = EndAngle - StartAngle;
+            var angle = Math.Atan2(startDir.Y, startDir.X);
+            if (xAxis.X * yAxis.Y - xAxis.Y * yAxis.X < 0)
+            {
+                EndAngle = angle;
+                StartAngle = angle - sweep;
+            }
+            else
+            {
+                StartAngle = angle;
+                EndAngle = angle + sweep;
+            }
         }
 
         public override BoundingBox GetBoundingBox()
