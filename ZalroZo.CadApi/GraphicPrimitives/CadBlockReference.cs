@@ -46,6 +46,8 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         {
             Position = Position.TransformBy(transform);
             Scale *= GetScale(transform);
+            Vector3d xAxis = Vector3d.XAxis.TransformBy(transform);
+            Rotation += Math.Atan2(xAxis.Y, xAxis.X);
         }
 
         public override BoundingBox GetBoundingBox()
@@ -55,7 +57,7 @@ namespace ZalroZo.CadApi.GraphicPrimitives
                 return new BoundingBox(Position, Position);
             }
             IEnumerable<Point3d> corners = Block.Entities.Select(entity => entity.GetBoundingBox())
-                .SelectMany(box => new[] { box.MinPoint, box.MaxPoint })
+                .SelectMany(box => new[] { box.MinPoint, new Point3d(box.MaxPoint.X, box.MinPoint.Y, box.MinPoint.Z), new Point3d(box.MinPoint.X, box.MaxPoint.Y, box.MaxPoint.Z), box.MaxPoint })
                 .Select(point => new Point3d(Position.X + (point.X - Block.BasePoint.X) * Scale, Position.Y + (point.Y - Block.BasePoint.Y) * Scale, Position.Z + (point.Z - Block.BasePoint.Z) * Scale))
                 .Select(point => point.RotateBy(Rotation, Vector3d.ZAxis, Position));
             return BoundingBox.FromPoints(corners);
@@ -124,7 +126,7 @@ namespace ZalroZo.CadApi.GraphicPrimitives
             get
             {
                 CadCoordinateSystem cs = LocalCS;
-                return new CoordTransformationMatrix(cs.X, cs.Y, cs.Z, cs.Origin - (Block.BasePoint.GetAsVector() * Scale));
+                return new CoordTransformationMatrix(cs.X, cs.Y, cs.Z, cs.Origin - cs.X * Block.BasePoint.X - cs.Y * Block.BasePoint.Y - cs.Z * Block.BasePoint.Z);
             }
         }
 
@@ -225,6 +227,10 @@ namespace ZalroZo.CadApi.GraphicPrimitives
                 if (copied != null)
                 {
                     copied.Text = attribute.Text;
+                }
+                else
+                {
+                    copy.Attributes.Add(new CadAttribute(attribute.Tag, attribute.Text) { Position = attribute.Position, Height = attribute.Height });
                 }
             }
             return copy;
