@@ -11,7 +11,7 @@ namespace ZalroZo.Engine.CommandModel
     [DataContract]
     public class CommandOptionsPipeCreation
     {
-        private readonly List<CommandOption> _options = new List<CommandOption>();
+        private List<CommandOption> _options = new List<CommandOption>();
 
         /// <summary>
         /// Wie die Winkel der Leitungen gesetzt werden.
@@ -64,6 +64,10 @@ namespace ZalroZo.Engine.CommandModel
         /// </summary>
         public CommandOption GetOption(string name)
         {
+            if (_options == null)
+            {
+                _options = new List<CommandOption>();
+            }
             CommandOption option = _options.FirstOrDefault(o => o.Name == name);
             if (option == null)
             {
