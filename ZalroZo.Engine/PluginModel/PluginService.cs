@@ -64,6 +64,7 @@ namespace ZalroZo.Engine.PluginModel
         public Task LoadPlugins(string directory)
         {
             string engineName = typeof(PluginBase).Assembly.GetName().Name;
+            var newAssemblies = new List<Assembly>();
             foreach (string file in Directory.GetFiles(directory, "*.dll"))
             {
                 Assembly assembly;
@@ -78,13 +79,14 @@ namespace ZalroZo.Engine.PluginModel
                 if (!_loadedAssemblies.Contains(assembly) && assembly.GetReferencedAssemblies().Any(name => name.Name == engineName))
                 {
                     _loadedAssemblies.Add(assembly);
+                    newAssemblies.Add(assembly);
                 }
             }
 
             _types = _loadedAssemblies.SelectMany(GetLoadableTypes).Where(CanSetUp).ToList();
 
             var loaded = new List<PluginBase>();
-            foreach (Type type in _types.Where(t => !t.IsAbstract && typeof(PluginBase).IsAssignableFrom(t)).OrderBy(t => GetLoadLevel(t.Assembly)))
+            foreach (Type type in _types.Where(t => newAssemblies.Contains(t.Assembly) && !t.IsAbstract && typeof(PluginBase).IsAssignableFrom(t)).OrderBy(t => GetLoadLevel(t.Assembly)))
             {
                 try
                 {
