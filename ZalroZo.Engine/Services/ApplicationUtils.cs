@@ -1,4 +1,5 @@
 using System;
+using System.Windows;
 using System.Windows.Threading;
 
 namespace ZalroZo.Engine.Services
@@ -13,7 +14,9 @@ namespace ZalroZo.Engine.Services
         /// </summary>
         public static void BeginInvoke(Action action)
         {
-            Dispatcher.CurrentDispatcher.BeginInvoke(action);
+            Application app = Application.Current;
+            Dispatcher dispatcher = app != null ? app.Dispatcher : Dispatcher.CurrentDispatcher;
+            dispatcher.BeginInvoke(action);
         }
     }
 }
