@@ -46,7 +46,7 @@ namespace ZalroZo.EntityModel.Beschriftung
         /// </summary>
         public void FilterBitName(string bit)
         {
-            _text = _text.Replace("#" + bit, "#" + bit.ToUpperInvariant());
+            _text = Regex.Replace(_text, "#" + Regex.Escape(bit) + @"(?!\w)", match => "#" + bit.ToUpperInvariant());
         }
     }
 }
