@@ -990,6 +990,7 @@ namespace Talrovel.Schemagenerator
                             {
                                 MessageBox.Show("Kollision bei Horizontaler rechts verschiebung " +
                                     "X=" + x + " / Y=" + Y + " Object:" + roMove.ToString());
+                                clearChecked(processedRo);
                                 return false;
                             }
                         }
@@ -1002,6 +1003,7 @@ namespace Talrovel.Schemagenerator
                             {
                                 MessageBox.Show("Kollision bei Horizontaler links verschiebung " +
                                     "X=" + x + " / Y=" + Y + " Object:" + roMove.ToString());
+                                clearChecked(processedRo);
                                 return false;
                             }
                         }
@@ -1018,6 +1020,7 @@ namespace Talrovel.Schemagenerator
                 {
                     MessageBox.Show("Horizontale Verschiebung nicht möglich, weil Objekt horizontal gefixed " +
                         "X=" + roMove.X + " / Y=" + roMove.Y + " Object:" + roMove.ToString());
+                    clearChecked(processedRo);
                     return false;
                 }
             }
