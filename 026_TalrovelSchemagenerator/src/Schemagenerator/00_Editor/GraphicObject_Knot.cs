@@ -158,7 +158,7 @@ namespace Talrovel.Schemagenerator
             }
 
             PipeCollection pcIn = GetPipeCollectionIn();
-            if (pcIn != pcRequest)
+            if (pcIn != null && pcIn != pcRequest)
             {
                 if (pcIn.Section != null)
                 {
