@@ -307,5 +307,50 @@ namespace Product.Tests.Schemagenerator
             Assert.Single((System.Collections.ArrayList)Field(floor, "m_importedObjectListR"));
             form.Dispose();
         }
+
+        [Fact]
+        public void ProjectOfAnOlderVersionOpensWithTheNewerPropertiesOff()
+        {
+            AMainForm form = StartWithWizard("1");
+            string file = Path.Combine(m_dir, "alt.sg2");
+            Handler(form).setFileName(file, false);
+            Handler(form).saveFile();
+            // a project of version 6.1 has neither the TW attribute of 6.2 nor the AW attributes of 6.3
+            XmlDocument xml = new XmlDocument();
+            xml.Load(file);
+            ((XmlElement)xml.SelectSingleNode("project/trade[@modul='TW']/prop_data")).RemoveAttribute("last_strand_arm");
+            foreach (string name in new[] { "ground_connection", "fire_protection", "pipe_coupling", "only_connection" })
+                ((XmlElement)xml.SelectSingleNode("project/trade[@modul='AW']/prop_data")).RemoveAttribute(name);
+            xml.Save(file);
+            DlgWizard_PropTW pageTW = (DlgWizard_PropTW)Field(form, "m_dlgPropTW");
+            DlgWizard_PropAW pageAW = (DlgWizard_PropAW)Field(form, "m_dlgPropAW");
+            DlgWizard_PropTW_Data tw = pageTW.m_dataProp;
+            tw.m_bLastStrandArm = true;
+            pageTW.DataPropTW = tw;
+            DlgWizard_PropAW_Data aw = pageAW.m_dataProp;
+            aw.m_bGroundConnection = true;
+            pageAW.DataPropAW = aw;
+
+            Assert.True(form.OpenFile(file));
+            Assert.False(pageTW.DataPropTW.m_bLastStrandArm);
+            Assert.False(pageAW.DataPropAW.m_bGroundConnection);
+            form.Dispose();
+        }
+
+        [Fact]
+        public void WizardKeepsTypedHeightsAndLabelsWhenTheCountsChange()
+        {
+            using (DlgWizard_Strands page = new DlgWizard_Strands())
+            {
+                string strFloor = ((string[])page.DataFloors.m_rowList[2])[0];
+                ((DataGridView)Field(page, "gridFloors")).Rows[2].Cells[1].Value = 3.5m.ToString();
+                ((DataGridView)Field(page, "gridStrands")).Rows[1].Cells[1].Value = "Kueche";
+                ((NumericUpDown)Field(page, "numFloorCount")).Value++;
+                ((NumericUpDown)Field(page, "numStrandCount")).Value++;
+
+                Assert.Equal(3.5m.ToString(), page.DataFloors.m_rowList.Cast<string[]>().Single(row => row[0] == strFloor)[1]);
+                Assert.Equal("Kueche", page.DataStrands.getStrandLabel(1));
+            }
+        }
     }
 }
