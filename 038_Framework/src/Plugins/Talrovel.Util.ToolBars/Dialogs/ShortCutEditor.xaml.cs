@@ -125,7 +125,7 @@ namespace Talrovel.Util.ToolBars.Dialogs {
 
         private void keyBox_PreviewKeyDown(object sender, KeyEventArgs e) {
             try {
-                this.KeyGesture = new KeyGesture(e.Key, e.KeyboardDevice.Modifiers);
+                this.KeyGesture = new KeyGesture(e.Key == Key.System ? e.SystemKey : e.Key, e.KeyboardDevice.Modifiers);
             } catch (NotSupportedException) {
                 e.Handled = true;
                 return;
