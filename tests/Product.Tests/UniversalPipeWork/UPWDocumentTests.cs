@@ -46,6 +46,21 @@ namespace Product.Tests.UniversalPipeWork
             Directory.Delete(folder, true);
         }
 
+        [Fact]
+        public void AMissingObjectAndThePlacesOfAnObjectCompareWithNull()
+        {
+            string source = Path.GetTempFileName();
+            File.WriteAllText(source, PipeData);
+            UPWTrade trade = new UPWDocument(source).Trades["TW"];
+            UPWObject valve = trade.GetObject("2");
+
+            Assert.True(trade.GetObject("9") == null);
+            Assert.False(null != trade.GetObject("9"));
+            Assert.True(valve != null && valve.Position != null && valve.Rotation != null && valve.Scale != null);
+            Assert.False(null == valve.Position || null == valve.Rotation || null == valve.Scale);
+            File.Delete(source);
+        }
+
         static string Describe(UPWObject o)
         {
             return string.Join("|", o.Parent.ID, o.ID, o.Class, o.SymID, o.Position.X, o.Position.Y, o.Position.Z,

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using Talrovel.Util.Database;
 using Talrovel.Util.Events;
+using Talrovel.Util.Patterns.MVVM;
 using Xunit;
 
 namespace Product.Tests.Util
@@ -21,6 +22,18 @@ namespace Product.Tests.Util
             aggregator.GetEvent<ProjectOpenedEvent>().Publish("Projekt.prj");
 
             Assert.Equal(new[] { "Projekt.prj" }, received);
+        }
+
+        [Fact]
+        public void ACommandOfAValueTypeTakesNoParameterAsTheDefaultValue()
+        {
+            var received = new List<int>();
+            var command = new DelegateCommand<int>(received.Add, number => number == 0);
+
+            Assert.True(command.CanExecute(null));
+            command.Execute(null);
+
+            Assert.Equal(new[] { 0 }, received);
         }
 
         [Fact]
