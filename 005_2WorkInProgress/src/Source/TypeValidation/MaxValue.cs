@@ -27,6 +27,8 @@ namespace Talrovel.DomainTypes.Validation
                 ((this._converter as VerhältnisConverter) as VerhältnisConverter).Einheit = (VerhältnisEinheit)einheit;
             else if (einheit is DruckEinheit)
                 ((this._converter as DruckConverter) as DruckConverter).Einheit = (DruckEinheit) einheit;
+            else if (einheit is LeistungEinheit)
+                ((this._converter as LeistungConverter) as LeistungConverter).Einheit = (LeistungEinheit) einheit;
         }
 
         public override bool IsValid(object value)
