@@ -208,7 +208,7 @@ namespace Talrovel.DomainTypes
         /// </summary>
         public override int GetHashCode()
         {
-            return Value.GetHashCode();
+            return 0;
         }
 
         #endregion Vergleich
