@@ -52,7 +52,7 @@ namespace Talrovel.DomainTypes {
         }
 
         public override int GetHashCode() {
-            return Value.GetHashCode();
+            return 0;
         }
 
         public static int Compare(Volumen l1, Volumen l2) {
