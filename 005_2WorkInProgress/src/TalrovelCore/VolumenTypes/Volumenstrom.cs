@@ -165,7 +165,7 @@ namespace Talrovel.DomainTypes {
         }
 
         public override int GetHashCode() {
-            return _value.GetHashCode();
+            return 0;
         }
 
         public bool IsGreater(IDomainType domainType) {
