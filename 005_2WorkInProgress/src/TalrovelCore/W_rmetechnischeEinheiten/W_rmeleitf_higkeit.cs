@@ -38,7 +38,7 @@ namespace Talrovel.DomainTypes
 		}
 		
 		public override int GetHashCode(){
-			return Value.GetHashCode();
+			return 0;
 		}
 		
 		public override string ToString() {
