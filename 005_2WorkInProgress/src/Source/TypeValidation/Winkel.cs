@@ -92,7 +92,7 @@ namespace Talrovel.DomainTypes.Geometrie
 
         public override int GetHashCode ()
         {
-            return InRad.GetHashCode ();
+            return 0;
         }
 
         public static int Compare (Winkel l1, Winkel l2)
