@@ -106,7 +106,7 @@ namespace Talrovel.DomainTypes
 		/// <returns>A hash code for this instance, suitable for use in hashing algorithms and data structures like a hash table.</returns>
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			return 0;
 		}
 
 		/// <summary>
