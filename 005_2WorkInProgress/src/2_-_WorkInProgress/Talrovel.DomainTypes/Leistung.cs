@@ -179,7 +179,7 @@ namespace Talrovel.DomainTypes
 		/// <returns>Hash-Code des Elementes</returns>
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			return 0;
 		}
 		/// <summary>
 		/// Leistung.
