@@ -76,7 +76,7 @@ namespace Talrovel.DomainTypes
 
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			return 0;
 		}
 
 		public override string ToString()
