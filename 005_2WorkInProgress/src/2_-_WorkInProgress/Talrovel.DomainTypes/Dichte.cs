@@ -105,7 +105,7 @@ namespace Talrovel.DomainTypes
 		/// <returns>Hash-Code des Elementes</returns>
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			return 0;
 		}
 
 		/// <summary>
