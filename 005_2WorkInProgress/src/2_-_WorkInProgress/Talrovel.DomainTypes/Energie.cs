@@ -99,7 +99,7 @@ namespace Talrovel.DomainTypes
 		/// <returns>Hash-Code des Elementes</returns>
 		public override int GetHashCode()
 		{
-			return this.Value.GetHashCode();
+			return 0;
 		}
 
 		/// <summary>
