@@ -46,7 +46,7 @@ namespace Talrovel.DomainTypes
 
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			return 0;
 		}
 
 		public override string ToString()
@@ -174,7 +174,7 @@ namespace Talrovel.DomainTypes
 
 		public override int GetHashCode()
 		{
-			return Value.GetHashCode();
+			return 0;
 		}
 
 		public override string ToString()
