@@ -121,7 +121,7 @@ namespace Talrovel.SimulationBase.DBObjects
           parms.ReferencedAssemblies.Add(Path.Combine(Path.GetDirectoryName(typeof(IValve).Assembly.Location), "DCSInterfaces.dll"));
           parms.ReferencedAssemblies.Add("System.dll");
           CompilerResults res = CodeDomProvider.CreateProvider("C#").CompileAssemblyFromSource(parms, source);
-          if (res.Errors.Count != 0)
+          if (res.Errors.HasErrors)
           {
             foreach (CompilerError error in res.Errors)
             {
