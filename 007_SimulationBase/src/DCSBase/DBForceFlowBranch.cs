@@ -227,7 +227,7 @@ namespace Talrovel.SimulationBase.DBObjects
     public double GetDP(double v)
     {
       if (IValve == null) // compilieren des Formals *.ctl fehlgeschlagen --> berechne den P nach Formel
-        return DPG * ((v * v) / (VN * VN));
+        return (v < 0.0 ? -1.0 : 1.0) * DPG * ((v * v) / (VN * VN));
       else
         return GetP(v);
     }
