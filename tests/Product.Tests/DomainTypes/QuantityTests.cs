@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Talrovel.DomainTypes;
 using Xunit;
 
@@ -43,6 +44,19 @@ namespace Product.Tests.DomainTypes
 
             var temperatur = new Temperatur(0);
             Assert.Throws<ArgumentOutOfRangeException>(() => temperatur.Value = -274);
+        }
+
+        [Fact]
+        public void ValuesEqualWithinTheToleranceAreOneKey()
+        {
+            Assert.Single(new HashSet<Temperatur> { new Temperatur(20), new Temperatur(20.05) });
+            Assert.Single(new HashSet<Masse> { new Masse(1), new Masse(1.0005) });
+            Assert.Single(new HashSet<Druck> { new Druck(100), new Druck(100.9) });
+            Assert.Single(new HashSet<Volumenstrom> { Volumenstrom.FromLtrProMin(10), Volumenstrom.FromLtrProMin(10.005) });
+
+            // water at 20 °C and at 90 °C (m²/s) are told apart
+            Assert.NotEqual(new KinematischeViskosität(1.0e-6), new KinematischeViskosität(0.33e-6));
+            Assert.True(new KinematischeViskosität(1.0e-6) > new KinematischeViskosität(0.33e-6));
         }
     }
 }
