@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.IO;
 using System.Linq;
 using Talrovel.SimulationBase;
+using Talrovel.SimulationBase.Pumps.Pumps;
 using Talrovel.SimulationBase.Symbols;
 using Xunit;
 
@@ -160,6 +161,18 @@ namespace Product.Tests.DCS
             StringCollection changes = new StringCollection();
             data.GetChangeLog(changes);
             Assert.Contains("Maximale Fließgeschwindigkeit von 1.00 m/s auf 0.30 m/s geändert", changes.Cast<string>());
+        }
+
+        [Fact]
+        public void APumpStepWithoutCurveIsNotItsLowestStep()
+        {
+            DCSData data = DcsProject.Load();
+            Pump pump = data.Boilers[0].Pumps.Single();
+            PumpLevel low = new PumpLevel { ID = "1" };
+            low.Curve.Add(new PumpCurveItem(0, 200, 20));
+            pump.DBPump = new PumpData { Levels = { new PumpLevel { ID = "0" }, low } };
+
+            Assert.Same(low, pump.MinLevel);
         }
 
         [Fact]

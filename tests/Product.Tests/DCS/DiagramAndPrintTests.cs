@@ -43,6 +43,22 @@ namespace Product.Tests.DCS
             }
         }
 
+        [Fact]
+        public void TheBoilerDiagramShowsAFlowpathWithoutSectionsAndItsSelectionIsCleared()
+        {
+            DCSData data = DcsProject.Load();
+            Boiler boiler = data.Boilers.Single();
+            boiler.Flowpathes.Single(f => f.ID == "3").Sections.Clear();
+
+            using (DCSNETView view = new DCSNETView())
+            {
+                view.Boiler = boiler;
+                Assert.Equal(new Size(3 * 30 + 130, 365 + 30), view.GetSize());
+                view.SelectedValve = null;
+                Assert.Null(view.SelectedObject);
+            }
+        }
+
         private const string Definition = @"<talmevel>
   <define>
     <variable name='DCSCover.denotation' type='Text' value='' />

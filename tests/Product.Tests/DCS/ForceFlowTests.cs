@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using Talrovel.SimulationBase;
+using Talrovel.SimulationBase.DBObjects;
 using Talrovel.SimulationBase.Symbols;
 using Xunit;
 
@@ -63,6 +64,15 @@ namespace Product.Tests.DCS
 
             Assert.NotEqual(adjustment, valve.Adjustment);
             Assert.InRange(MaxSpeed(forceFlow, FlushingObjectOf(forceFlow, "F1")), 0, 2);
+        }
+
+        [Fact]
+        public void ABranchWithoutCharacteristicKeepsTheSignOfAReverseFlow()
+        {
+            DBForceFlowBranch branch = new DBForceFlowBranch { DPG = 2000, VN = 0.5, DPG_A = 1000, VN_A = 0.5 };
+
+            Assert.Equal(-branch.GetP(0.25), branch.GetP(-0.25), 6);
+            Assert.Equal(-branch.GetDP(0.25), branch.GetDP(-0.25), 6);
         }
     }
 }
