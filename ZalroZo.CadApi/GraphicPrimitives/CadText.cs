@@ -27,6 +27,8 @@ namespace ZalroZo.CadApi.GraphicPrimitives
         {
             BasePoint = BasePoint.TransformBy(transform);
             Height *= GetScale(transform);
+            Vector3d xAxis = Vector3d.XAxis.TransformBy(transform);
+            Rotation += Math.Atan2(xAxis.Y, xAxis.X);
         }
 
         public override BoundingBox GetBoundingBox()
