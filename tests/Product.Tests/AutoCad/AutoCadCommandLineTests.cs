@@ -28,5 +28,17 @@ namespace Product.Tests.AutoCad
             Assert.True(SpinWait.SpinUntil(() => drawing.SentStrings.Any(), 5000));
             Assert.Equal(new[] { "ZALROZO.DRAWPIPE\n" }, drawing.SentStrings);
         }
+
+        [Fact]
+        public void ACommandNoGroupDefinesSendsNothingToTheDrawing()
+        {
+            var drawing = new Document();
+            var commandLine = new AutoCadCommandLine();
+            commandLine.AdapterData.Document = drawing;
+
+            commandLine.ExecuteCommand("Gibt es nicht");
+
+            Assert.False(SpinWait.SpinUntil(() => drawing.SentStrings.Any(), 1000));
+        }
     }
 }

@@ -48,5 +48,17 @@ namespace Product.Tests.Engine
             Assert.Equal(new[] { typeof(RecordingPlugin) }, core.PluginService.TypesWithName("Recording%"));
             Assert.Same(core, ApplicationCore.Current);
         }
+
+        [Fact]
+        public void LoadingThePluginsAgainLeavesThoseAlreadyLoaded()
+        {
+            var core = new ApplicationCore(new UnityContainer(), new ApplicationInfo(typeof(PluginServiceTests).Assembly));
+            RecordingPlugin.Calls.Clear();
+
+            core.LoadPlugins();
+            core.PluginService.LoadPlugins(core.ApplicationInfo.ApplicationLocation).Wait();
+
+            Assert.Equal(new[] { "ctor:True", "loading", "loaded" }, RecordingPlugin.Calls);
+        }
     }
 }
