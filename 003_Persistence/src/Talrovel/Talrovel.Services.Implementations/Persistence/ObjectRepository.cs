@@ -88,7 +88,7 @@ namespace Talrovel.Services.Persistence
     public T LoadObject<T>(String fileName = null) where T : class, new()
     {
       T obj = default(T);
-      var fullpath = this.GetFilePath(this.GetFileName(typeof(T), fileName));
+      var fullpath = this.GetFilePath(!string.IsNullOrEmpty(fileName) && Path.IsPathRooted(fileName) ? fileName : this.GetFileName(typeof(T), fileName));
       if (!File.Exists(fullpath))
       {
         if (this.ParentRepository != null)
