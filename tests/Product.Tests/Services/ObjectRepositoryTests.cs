@@ -15,6 +15,13 @@ namespace Product.Tests.Services
         public int Anzahl { get; set; }
     }
 
+    [DataContract]
+    public class Merkmal
+    {
+        [DataMember]
+        public object Wert { get; set; }
+    }
+
     public class Abschnitt : IXmlEntity
     {
         public string Handle { get; set; }
@@ -58,6 +65,26 @@ namespace Product.Tests.Services
             Assert.Equal(7, repository.LoadObject<Einstellungen>("dach").Anzahl);
             Assert.Equal("Xml", repository.LoadObjectUsingXmlSerialization<Einstellungen>().Name);
             Assert.Null(repository.LoadObject<Einstellungen>("fehlt").Name);
+        }
+
+        [Fact]
+        public void AnObjectSavedUnderAnAbsolutePathIsWrittenThereAndReadBackFromThere()
+        {
+            IObjectRepository repository = new ObjectRepository(Path.Combine(NewFolder(), "objects.storage"));
+            string file = Path.Combine(NewFolder(), "Export.xml");
+            repository.SaveObject(new Einstellungen { Name = "Absolut", Anzahl = 2 }, file);
+
+            Assert.True(File.Exists(file));
+            Assert.Equal(2, repository.LoadObject<Einstellungen>(file).Anzahl);
+        }
+
+        [Fact]
+        public void AnObjectWithAValueOfABuiltInTypeIsLoadedBack()
+        {
+            IObjectRepository repository = new ObjectRepository(Path.Combine(NewFolder(), "objects.storage"));
+            repository.SaveObject(new Merkmal { Wert = 2.5 }, "merkmal");
+
+            Assert.Equal(2.5, repository.LoadObject<Merkmal>("merkmal").Wert);
         }
 
         [Fact]
