@@ -100,6 +100,17 @@ namespace Product.Tests.Beschriftung
         }
 
         [Fact]
+        public void CreateLegendInAFrameLowerThanARowDrawsTheLegendInOneRow()
+        {
+            CadDocument drawing = StartOnPipes(out ApplicationCore core);
+            drawing.Editor = new RahmenEditor(drawing, new BoundingBox(new Point3d(100, 0, 0), new Point3d(166, 8, 0)));
+
+            Assert.True(core.CommandManager.ExecuteCommand("CreateLegend"));
+
+            Assert.Single(drawing.Entities.Find<LegendeEntity>());
+        }
+
+        [Fact]
         public void UpdateLegendDrawsTheLegendAnewInItsOldPlace()
         {
             CadDocument drawing = StartOnPipes(out ApplicationCore core);
