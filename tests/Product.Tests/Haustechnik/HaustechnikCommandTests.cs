@@ -90,6 +90,32 @@ namespace Product.Tests.Haustechnik
         }
 
         [Fact]
+        public void AfterTheLastMappingIsDeletedTheExportRunsWithTheStandardMapping()
+        {
+            var file = new vdDocumentComponent();
+            var layer = new vdLayer("TWW");
+            file.Layers.AddItem(layer);
+            file.Model.Entities.AddItem(new vdText { TextString = "Warmwasser", Layer = layer });
+            string input = Path.Combine(_directory, "Grundriss.dwg");
+            file.SaveAs(input, VectorDraw.Professional.Constants.enumDrawingType.vdDrawingDwg,
+                VectorDraw.Professional.vdPrimaries.vdConstants.vdWriteDrawingTypes.VectorDrawR15Dwg);
+            OpenDrawing(new CadDocument { Name = input });
+            new LayerMappings().SaveToFile(Path.Combine(_directory, "Kunde.layermapping.xml"));
+            _core.Container.Resolve<HaustechnikToolbarViewModel>().DatenOrdner = _directory;
+            _core.Container.RegisterInstance<IPropertyDialog>(new Studio.StudioPropertyDialog(dialog =>
+            {
+                var exporter = (DrawingExporterViewModel)dialog;
+                exporter.DeleteLayerManagerConfigurationCommand.Execute(null);
+                exporter.ExportFileName = Path.Combine(_directory, "Export");
+            }));
+
+            Assert.True(_core.CommandManager.ExecuteCommand("ExportDrawing"));
+
+            Assert.False(File.Exists(Path.Combine(_directory, "Kunde.layermapping.xml")));
+            Assert.True(File.Exists(Path.Combine(_directory, "Export.dwg")));
+        }
+
+        [Fact]
         public void TheFloorValidationReportsADoubledNumberAGapAndAFloorHeightOf0AndNothingForAGoodBuilding()
         {
             IMessageLoggerService messageLog = _core.Container.Resolve<IMessageLoggerService>();
