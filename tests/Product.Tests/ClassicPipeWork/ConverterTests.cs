@@ -103,6 +103,22 @@ namespace Product.Tests.ClassicPipeWork
             }, Describe(upw.Trades["HZ"]));
         }
 
+        [Fact]
+        public void AVerticalPipeSumsTheLengthsAndBendsOfItsSymbolsAsAHorizontalOneDoes()
+        {
+            CPWDocument cpw = new CPWDocument();
+            cpw.XSize = 1;
+            cpw.YSize = 2;
+            CPWTrade water = new CPWTrade(1);
+            CPWLayer cold = new CPWLayer(1, 1, 2);
+            cold.SetSymbol(0, 0, new CPWSymbol("Rohr", 1, 2.5, 1, 0));
+            cold.SetSymbol(0, 1, new CPWSymbol("Rohr", 1, 1.5, 0, 2));
+            water.Layers.Add(cold);
+            cpw.Trades.Add(water);
+
+            Assert.Equal(new[] { "TWK|Rohr|Rohr|0.1|-0.2|0|2|4|1|2|0.1,0,NEUTRAL,SELF,0;0.1,-0.4,NEUTRAL,SELF,0" }, Describe(Convert(cpw).Trades["TW"]));
+        }
+
         static UPWDocument Convert(CPWDocument cpw)
         {
             using (SymbolLibraryFolder library = new SymbolLibraryFolder())
