@@ -31,6 +31,24 @@ namespace Product.Tests.Product
         }
 
         [Fact]
+        public void ASecondGaebXmlExportNumbersItsPositionsAndIdsFromTheStart()
+        {
+            var stückliste = new Stückliste();
+            stückliste.Add(new StücklistenPosition { Kurztext = "Position", Langtext = "Text" });
+            string datei = Path.GetTempFileName();
+            var filter = new GaebXmlExportFilter(new Fortschritt(), new ApplicationInfo(typeof(GaebTests).Assembly));
+
+            filter.ExportiereMaterialAuszug(stückliste, datei);
+            filter.ExportiereMaterialAuszug(stückliste, datei);
+
+            var gaeb = tgGAEB.LoadFromFile(datei);
+            File.Delete(datei);
+            var itemlist = (tgItemlist)((tgBoQCtgy)gaeb.Award.BoQ.BoQBody.Items[0]).BoQBody.Items[0];
+            Assert.Equal("ID0", gaeb.Award.BoQ.ID);
+            Assert.Equal("01", itemlist.Items.Cast<tgItem>().Single().RNoPart);
+        }
+
+        [Fact]
         public void TheFieldsOfAGaeb90RecordKeepTheirOwnColumns()
         {
             var za21 = new Za21("0001", "N", "N", "N", "000001") { Einheit = "Stk", Ta = "A", Tb = "B", Textsyst = "T" };
