@@ -78,6 +78,15 @@ namespace Product.Tests.Product
         }
 
         [Fact]
+        public void ARecordThatCannotBeImportedIsReportedWithItsLine()
+        {
+            string datei = Datanorm.Write(_directory, "kaputt.001", Datanorm.Version5[0], Datanorm.Version5[1], "A;N;R16;Kupferrohr 16x1");
+
+            var ex = Assert.Throws<Exception>(() => Datanorm.Import(datei, Path.Combine(_directory, "Kaputt.katalog")));
+            Assert.StartsWith("Fehler beim Import der Zeile 3: ", ex.Message);
+        }
+
+        [Fact]
         public void AFileOfUnknownVersionIsRefused()
         {
             string datei = Datanorm.Write(_directory, "alt.001", "V 01010113Heizung AG".PadRight(123) + "03EUR", "A;N;H20");
