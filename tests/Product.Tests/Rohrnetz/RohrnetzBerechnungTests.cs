@@ -101,6 +101,18 @@ namespace Product.Tests.Rohrnetz
         }
 
         [Fact]
+        public void ScanPipeNetworkPlacesAComponentWithASymbolAtItsInsertionPoint()
+        {
+            RohrnetzEntity zapfstelle = AddBauteil<RohrnetzEntity>("TWOBJ", new Point3d(2, 1.7, 0), new Vector3d(0, -0.2, 0));
+            zapfstelle.SymbolId = "001-1";
+
+            Assert.True(_core.CommandManager.ExecuteCommand("ScanPipeNetwork"));
+
+            SymbolBounds bounds = PipeData.GraphicObjects.Single(o => o.ID == zapfstelle.ID).SymbolBounds;
+            Assert.True(new Point3d(2, -1.7, 0).IsEqualTo(new Point3d(bounds.OffsetX, bounds.OffsetY, 0)), bounds.OffsetX + "," + bounds.OffsetY);
+        }
+
+        [Fact]
         public void APipeConnectedToNothingIsReportedAsUnused()
         {
             AddRohr(1, 1, 5, 1);
