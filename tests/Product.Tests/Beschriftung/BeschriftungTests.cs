@@ -15,7 +15,7 @@ using ZalroZo.Haustechnik.Beschriftung;
 using ZalroZo.Haustechnik.Beschriftung.Commands;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
 using ZalroZo.Haustechnik.Beschriftung.Entities;
-using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
+using ZalroZo.Haustechnik.Beschriftung.Positionierung.Strategies;
 using ZalroZo.Haustechnik.Beschriftung.Repositories;
 using ZalroZo.Haustechnik.Beschriftung.ViewModels;
 using ZalroZo.Haustechnik.Rohrnetz;

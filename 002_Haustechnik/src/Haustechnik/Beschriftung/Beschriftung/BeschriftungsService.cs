@@ -9,7 +9,7 @@ using ZalroZo.Engine;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
 using ZalroZo.Haustechnik.Beschriftung.Daten;
 using ZalroZo.Haustechnik.Beschriftung.Entities;
-using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
+using ZalroZo.Haustechnik.Beschriftung.Positionierung.Strategies;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Beschriftung;
 using ZalroZo.Haustechnik.Contracts;
@@ -227,7 +227,7 @@ namespace ZalroZo.Haustechnik.Beschriftung
             var nichtUmfassenderKeller = (from b in beschriftungsFelder
                                          where b.ZuBeschriftendeEntity.Beschriftungstyp is Keller
                                          let umfassenderKeller =
-                                             ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies.Keller.
+                                             ZalroZo.Haustechnik.Beschriftung.Positionierung.Strategies.Keller.
                                              UmfassenderKeller.Umfasst(
                                                  b.ZuBeschriftendeEntity.AufhängePunkt,
                                                  this._CadDocument.Circuits.GetEntities<IBeschriftbareEntity>())
@@ -282,12 +282,12 @@ namespace ZalroZo.Haustechnik.Beschriftung
                     if (this._ProgressIndicator.IsCanceled)
                         break;
 
-                    if (item.Strategie.GetType() == typeof(Positionierung.Stragies.Keller.UmfassenderKeller))
+                    if (item.Strategie.GetType() == typeof(Positionierung.Strategies.Keller.UmfassenderKeller))
                     {
                         LoggingManager.Instance.Log(this, "Umfassender Keller mit Balanciert: " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.ID + ", in X " + item.BeschriftungsBauteil.ZuBeschriftendeEntity.AufhängePunkt.X + ", Strategie: " + item.Strategie.GetType().ToString() + ", Ast:" + ((Zweig)item.BeschriftungsBauteil.ZuBeschriftendeEntity.AstBis1.AstBis1).Durchmesser + ", Keller: " + nichtUmfassenderKeller.Any());
                         item.BeschriftungsBauteil.Draw(this._CadDocument, item.Strategie.GetVereinigtesSettings(beschriftungsSetting, item.BeschriftungsBauteil.ZuBeschriftendeEntity));
                     }
-                    else if (item.Strategie.GetType() != typeof(Positionierung.Stragies.Keller.UmfassenderKeller))
+                    else if (item.Strategie.GetType() != typeof(Positionierung.Strategies.Keller.UmfassenderKeller))
                     {
                         if (item.BeschriftungsBauteil.ZuBeschriftendeEntity is Anschluss)
                         {

@@ -8,7 +8,7 @@ using ZalroZo.CadApi.GraphicPrimitives;
 using ZalroZo.EntityModel;
 using ZalroZo.EntityModel.Beschriftung;
 using ZalroZo.Haustechnik.Beschriftung.Contracts;
-using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
+using ZalroZo.Haustechnik.Beschriftung.Positionierung.Strategies;
 
 namespace ZalroZo.Haustechnik.Beschriftung
 {

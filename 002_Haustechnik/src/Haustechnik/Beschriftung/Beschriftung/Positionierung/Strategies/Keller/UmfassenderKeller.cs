@@ -1,4 +1,4 @@
-namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies.Keller
+namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Strategies.Keller
 {
     using System.Collections.Generic;
     using System.Linq;

@@ -1,4 +1,4 @@
-namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
+namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Strategies
 {
     using System;
     using System.Collections.Generic;
@@ -9,7 +9,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
     using ZalroZo.EntityModel;
     using ZalroZo.EntityModel.Beschriftung;
     using ZalroZo.Haustechnik.Beschriftung.Contracts;
-    using ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies;
+    using ZalroZo.Haustechnik.Beschriftung.Positionierung.Strategies;
     using Talrovel.Services.Persistence;
     using Unity;
     using Teigha.Geometry;

@@ -1,4 +1,4 @@
-namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Stragies
+namespace ZalroZo.Haustechnik.Beschriftung.Positionierung.Strategies
 {
     using System.Collections.Generic;
     using System.Linq;
