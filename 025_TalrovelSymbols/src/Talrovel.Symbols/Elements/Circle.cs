@@ -49,16 +49,16 @@ namespace Talrovel.Symbols.Elements
 
         public string GetSymbolString()
         {
-            return String.Format((IFormatProvider)new System.Globalization.CultureInfo("EN-us"),
+            return String.Format(new System.Globalization.CultureInfo("EN-us"),
                                                   "CIRCLE;{0:0.000};{1:0.000};{2:0.000};{3:0.000};{4:0.000};{5:0.000};{6:0.000};{7:0.000};",
-                (object) x,
-                (object) y,
-                (object) z,
-                (object) width,
-                (object) height,
-                (object) rx,
-                (object) ry,
-                (object) rz
+                x,
+                y,
+                z,
+                width,
+                height,
+                rx,
+                ry,
+                rz
                 );
         }
 

@@ -22,11 +22,11 @@ namespace Talrovel.Symbols.Elements
 
         public string GetSymbolString()
         {
-            return String.Format((IFormatProvider)new System.Globalization.CultureInfo("EN-us"),
+            return String.Format(new System.Globalization.CultureInfo("EN-us"),
                                                   "LABELPOINT;{0:0.000};{1:0.000};{2:0.000};",
-                (object) x,
-                (object) y,
-                (object) z
+                x,
+                y,
+                z
                 );
         }
 

@@ -45,14 +45,14 @@ namespace Talrovel.Symbols.Elements
 
         public string GetSymbolString()
         {
-            return String.Format((IFormatProvider)new System.Globalization.CultureInfo("EN-us"),
+            return String.Format(new System.Globalization.CultureInfo("EN-us"),
                                                   "LINE;{0:0.000};{1:0.000};{2:0.000};{3:0.000};{4:0.000};{5:0.000};",
-                (object) x1,
-                (object) y1,
-                (object) z1,
-                (object) x2,
-                (object) y2,
-                (object) z2
+                x1,
+                y1,
+                z1,
+                x2,
+                y2,
+                z2
                 );
         }
 

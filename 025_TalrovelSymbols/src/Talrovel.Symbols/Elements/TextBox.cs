@@ -41,19 +41,19 @@ namespace Talrovel.Symbols.Elements
         public string GetSymbolString()
         {
             // Kennung und Text werden unverändert ausgegeben, nur die Ausrichtung in Großbuchstaben.
-            return String.Format((IFormatProvider)new System.Globalization.CultureInfo("EN-us"),
+            return String.Format(new System.Globalization.CultureInfo("EN-us"),
                                                   "TEXTBOX;{0:0.000};{1:0.000};{2:0.000};{3:0.000};{4:0.000};{5:0.000};{6:0.000};{7:0.000};{8};{9};{10};",
-                (object) x,
-                (object) y,
-                (object) z,
-                (object) width,
-                (object) height,
-                (object) rx,
-                (object) ry,
-                (object) rz,
-                (object) id,
-                (object) text,
-                (object) textAlign.ToString().ToUpper()
+                x,
+                y,
+                z,
+                width,
+                height,
+                rx,
+                ry,
+                rz,
+                id,
+                text,
+                textAlign.ToString().ToUpper()
                 );
         }
 
