@@ -48,7 +48,8 @@ namespace ZalroZo.UI.WPF.Views
         }
 
         /// <summary>
-        /// Legt eine Tool-View an und zeigt sie in einem Fenster im angegebenen Bereich des DockingManagers.
+        /// Legt eine Tool-View an und zeigt sie in einem Fenster im angegebenen Bereich des DockingManagers
+        /// (ohne DockingManager in dem Fenster, das die Fabrik der View-Container anlegt).
         /// </summary>
         /// <typeparam name="T">Der Typ der View.</typeparam>
         /// <param name="header">Der Kopftext des Fensters.</param>
@@ -57,7 +58,10 @@ namespace ZalroZo.UI.WPF.Views
         public T Create<T>(string header, PaneLocation initialLocation, string toolTip) where T : ToolView, new()
         {
             var view = new T { Header = header, ViewName = header };
-            new DefaultViewContainer(_viewContainerFactory, _dockingManager.DockingManager, GetPaneGroup(initialLocation), view) { ToolTip = toolTip };
+            if (_dockingManager == null)
+                _viewContainerFactory.CreateViewContainer(view).ToolTip = toolTip;
+            else
+                new DefaultViewContainer(_viewContainerFactory, _dockingManager.DockingManager, GetPaneGroup(initialLocation), view) { ToolTip = toolTip };
             _toolViews.Add(view);
             CollectionChanged?.Invoke(this, new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Add, view));
             return view;
