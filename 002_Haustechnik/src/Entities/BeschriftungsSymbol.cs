@@ -61,16 +61,21 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
         public BeschriftungsSymbol(CadDocument cadDocument, IBeschriftbareEntity zuBeschriftendeEntity, string beschriftungstext) : this(cadDocument)
         {
             _BeschrifteteEntity = zuBeschriftendeEntity;
+            _BeschriftungsSetting = new BeschriftungsSetting(beschriftungstext, _BeschrifteteEntity);
+            _Position = _FahnenAnfangsPunkt = _BeschrifteteEntity.AufhängePunkt;
             var beschriftungsEntity = _CadDocument.Entities.Find<BeschriftungsEntity>()
                          .FirstOrDefault(x =>x.BeschrifteteEntityHandle == _BeschrifteteEntity.CadObjectId);
 
             if (beschriftungsEntity != null)
             {
                 _FahnenAnfangsPunkt = beschriftungsEntity.FahnenAnfangsPunkt;
+                _Position = beschriftungsEntity.Position.Position;
             }
 
 
             Rotation = 0;
+            _TextOrientation = GetTextRotation();
+            _MitFahne = ((_Position - _FahnenAnfangsPunkt).Length > 0.1);
         }
 
         public BeschriftungsSymbol(BeschriftungsEntity oldBeschriftungsEntity, Point3d? fahnenAnfangsPunkt = null, Point3d? position = null) 

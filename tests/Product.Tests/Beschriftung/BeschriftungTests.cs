@@ -164,6 +164,12 @@ namespace Product.Tests.Beschriftung
             CadLine fahne = label.Block.Entities.OfType<CadLine>().Single();
             Assert.Equal(new Point3d(0, -3, 0), fahne.StartPoint);
             Assert.Equal(Point3d.Origin, fahne.EndPoint);
+
+            // A label made from a text alone stands at the pipe's hanging point and shows that text.
+            new BeschriftungsSymbol(drawing, pipe, "DN #DN").AddToDrawing(drawing);
+            CadBlockReference neu = drawing.ModelSpace.GetGraphicObjects().OfType<CadBlockReference>().Last();
+            Assert.Equal(pipe.AufhängePunkt, neu.Position);
+            Assert.Equal(new[] { "DN 25" }, neu.Block.Entities.OfType<CadText>().Select(text => text.Text));
         }
 
         [Fact]
