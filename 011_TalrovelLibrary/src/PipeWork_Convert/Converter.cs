@@ -124,7 +124,7 @@ namespace Talrovel.ClassicPipeWork
 				}
 
 
-				KillSymbols(cpw);
+				KillSymbols(cpw, cpwtrade);
 
 				foreach (CPWLayer cpwlayer in cpwtrade.Layers)
 				{
@@ -1136,10 +1136,12 @@ namespace Talrovel.ClassicPipeWork
 			}
 		}
 
-		private void KillSymbols(CPWDocument cpw)
+		private void KillSymbols(CPWDocument cpw, CPWTrade cpwtrade)
 		{
 			foreach (CPWTrade trade in cpw.Trades)
 			{
+				if (trade != cpwtrade)
+					continue;
 				foreach (CPWLayer cpwlayer in trade.Layers)
 				{
 					for (int x = 0; x < cpw.XSize; x++)
