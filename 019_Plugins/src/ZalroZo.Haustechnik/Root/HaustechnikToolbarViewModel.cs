@@ -40,6 +40,7 @@ namespace ZalroZo.Haustechnik.ViewModels
         ///</summary>
         public HaustechnikToolbarViewModel()
         {
+            _talrovelBase = ComponentInterface.Instance.Resolve<ITalrovelBase>();
             RegisterGewerke();
 
             DrawingSettingsViewModel = new DrawingSettingsViewModel(TalrovelBase, Project);
