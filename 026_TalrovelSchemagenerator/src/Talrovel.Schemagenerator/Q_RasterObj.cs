@@ -625,6 +625,7 @@ namespace Talrovel.Schemagenerator
                     return ImageSubType.VL_Winkel;
                 case Medium.NGG:
                     return ImageSubType.NG_Winkel;
+                case Medium.AWL:
                 case Medium.AWS:
                     return ImageSubType.AW_Winkel2x45;
                 default:
@@ -652,6 +653,7 @@ namespace Talrovel.Schemagenerator
 					return ImageSubType.VL_Abzweig;
 				case Medium.NGG:
 					return ImageSubType.NG_Abzweig;
+				case Medium.AWL:
 				case Medium.AWS:
 					switch (oldImageSubType)
 					{
