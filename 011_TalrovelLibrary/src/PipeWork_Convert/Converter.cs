@@ -1136,49 +1136,44 @@ namespace Talrovel.ClassicPipeWork
 			}
 		}
 
-		private void KillSymbols(CPWDocument cpw, CPWTrade cpwtrade)
+		private void KillSymbols(CPWDocument cpw, CPWTrade trade)
 		{
-			foreach (CPWTrade trade in cpw.Trades)
+			foreach (CPWLayer cpwlayer in trade.Layers)
 			{
-				if (trade != cpwtrade)
-					continue;
-				foreach (CPWLayer cpwlayer in trade.Layers)
+				for (int x = 0; x < cpw.XSize; x++)
 				{
-					for (int x = 0; x < cpw.XSize; x++)
+					for (int y = 0; y < cpw.YSize; y++)
 					{
-						for (int y = 0; y < cpw.YSize; y++)
+						CPWSymbol sym = cpwlayer.GetSymbol(x, y);
+						if (sym != null)
 						{
-							CPWSymbol sym = cpwlayer.GetSymbol(x, y);
-							if (sym != null)
+							foreach (KillInfo ki in KillInfos)
 							{
-								foreach (KillInfo ki in KillInfos)
+								if (ki.ID.ToLower() == sym.ID.ToLower())
 								{
-									if (ki.ID.ToLower() == sym.ID.ToLower())
+									if (ki.LayerID == "ALL" ||
+										ki.LayerID == GetLayerID(GetTradeID(trade.ID), cpwlayer.ID))
 									{
-										if (ki.LayerID == "ALL" ||
-											ki.LayerID == GetLayerID(GetTradeID(trade.ID), cpwlayer.ID))
-										{
-											int nx = x + ki.x;
-											int ny = y + ki.y;
+										int nx = x + ki.x;
+										int ny = y + ki.y;
 
-											foreach (CPWLayer cpwlayertochange in trade.Layers)
+										foreach (CPWLayer cpwlayertochange in trade.Layers)
+										{
+											if (GetLayerID(GetTradeID(trade.ID), cpwlayertochange.ID).ToLower() == ki.KillLayerID.ToLower())
 											{
-												if (GetLayerID(GetTradeID(trade.ID), cpwlayertochange.ID).ToLower() == ki.KillLayerID.ToLower())
+												CPWSymbol syminlayer = cpwlayertochange.GetSymbol(nx, ny);
+												if (syminlayer != null)
 												{
-													CPWSymbol syminlayer = cpwlayertochange.GetSymbol(nx, ny);
-													if (syminlayer != null)
-													{
-														if (syminlayer.ID.ToLower() == ki.KillID.ToLower())
-															cpwlayertochange.SetSymbol(nx, ny, null);
-													}
+													if (syminlayer.ID.ToLower() == ki.KillID.ToLower())
+														cpwlayertochange.SetSymbol(nx, ny, null);
 												}
 											}
 										}
 									}
 								}
 							}
-
 						}
+
 					}
 				}
 			}
