@@ -173,6 +173,15 @@ namespace Talrovel.Schemagenerator
 					}
 					xRo = null; // vorlaufig
 				}
+				else
+				{
+					iRo = ro;
+					while( iRo != null )
+					{
+						iRo.RootConnected = false; // the chain reaches no begin object: this Ro is connected to no List
+						iRo = iRo.Prev;
+					}
+				}
 			}
 			// reintakt now all Knot have to clean the unused connection		
 			foreach( Q_RasterObj_Base ro in m_roKnotList )

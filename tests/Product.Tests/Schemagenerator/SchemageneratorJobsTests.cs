@@ -143,6 +143,23 @@ namespace Product.Tests.Schemagenerator
         }
 
         [Fact]
+        public void AnEndObjectWhoseChainReachesNoBeginObjectStaysUnconnected()
+        {
+            AMainForm form = StartWithWizard("1");
+            FurnishAllFloors(form);
+            Quader_Array qa;
+            Strands(form).buildQuaderArray(out qa, Modul.TW);
+            Q_RasterObj_ArmatureEnd loose = qa.get(0, 0).RC.setRaster_ArmatureEnd(ImageSubType.TW_Entleerung, Medium.TWK, 0, Angle.OBEN,
+                PosX.posLeft, 0, true, PosY.posTop, 0, true);
+
+            new Q_ExpandedQuaderArray(qa);
+
+            Assert.NotNull(loose);
+            Assert.False(loose.RootConnected);
+            form.Dispose();
+        }
+
+        [Fact]
         public void ProjectSavedAsSg2OpensAgainAndSaveWritesToTheOpenedFile()
         {
             AMainForm form = StartWithWizard("1");
