@@ -71,6 +71,20 @@ namespace Product.Tests.Rohrnetz
         }
 
         [Fact]
+        public void TheCheckForOverlappingEntitiesReportsTwoPipesOnTopOfEachOtherButNotAPipeAlone()
+        {
+            RohrsegmentEntity alone = AddPipe(0, 5, 10, 5);
+            RohrsegmentEntity pipe = AddPipe(0, 0, 10, 0);
+            RohrsegmentEntity copy = AddPipe(0, 0, 10, 0);
+            var rule = new FindOverlappingEntitiesValidationRule();
+
+            rule.ValidateEntities(new CadEntity[] { alone, pipe, copy }, new TrinkwasserGewerkViewModel());
+
+            Assert.Equal(new[] { new Point3d(0, 0, 0), new Point3d(10, 0, 0) }, rule.ValidationMessages.Select(message => message.DrawingPosition));
+            Assert.All(rule.ValidationMessages, message => Assert.Equal(new CadEntity[] { pipe, copy }, message.Entities));
+        }
+
+        [Fact]
         public void TheSweepLineJoinsPipesContinuingEachOtherButNotWhereAThirdPipeEnds()
         {
             AddPipe(0, 0, 5, 0);

@@ -43,7 +43,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
             var rohrnetzEntitiesOnNorLayer = zuPrüfendeEntities.OfType<RohrnetzEntity>().Where(IsOnRightLayer);
 
             //Finde Überlappungen.
-            var pointsGroupedByString = rohrsegmentsOnNorLayer.Cast<RohrnetzEntity>().Concat(rohrnetzEntitiesOnNorLayer)
+            var pointsGroupedByString = rohrsegmentsOnNorLayer.Cast<RohrnetzBaseEntity>().Concat(rohrnetzEntitiesOnNorLayer)
                 .SelectMany(g => GetGeometriesOfRohrnetzEntity(g).Select(cad => new { g, cad }))
                 .Select(gwg => new { gwg.g, points = GetKeypointsFromGeometry(gwg.cad).Select(point => new { point }) })
                 .SelectMany(gwg => gwg.points.Select(pgwg => new { gwg.g, pgwg.point }))
