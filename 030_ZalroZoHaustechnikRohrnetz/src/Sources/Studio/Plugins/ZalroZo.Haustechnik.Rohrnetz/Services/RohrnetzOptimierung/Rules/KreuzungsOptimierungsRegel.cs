@@ -126,7 +126,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
                 if (zuTrennendeCadLine == null)
                     continue;
 
-                ConnectRohrnetzEntity(connectionPoint1, connectionPoint2, zuTrennendeCadLine, intersectionItem, intersectionItems);
+                ConnectRohrnetzEntity(connectionPoint1, connectionPoint2, zuTrennendeCadLine, overCrossingLine == line1 ? pipe1.RohrsegmentCad : pipe2.RohrsegmentCad, intersectionItem, intersectionItems);
             }
 
             InsertCrossingSymbols(intersectionItems);
@@ -193,9 +193,9 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung.Rules
             return lineSegment.GetNormalizedLineSegmentForPoint(point).IsPointInLineSegment(new LineSegment3d(point, point));
         }
 
-        private void ConnectRohrnetzEntity(Point3d connectionPoint1, Point3d connectionPoint2, CadLine zuTrennendeCadLine, IntersectionItem intersectionItem, IEnumerable<IntersectionItem> intersectionItems)
+        private void ConnectRohrnetzEntity(Point3d connectionPoint1, Point3d connectionPoint2, CadLine zuTrennendeCadLine, CadLine overCrossingCadLine, IntersectionItem intersectionItem, IEnumerable<IntersectionItem> intersectionItems)
         {
-            var overCrossingLine = GetHorizontalsteLinie(zuTrennendeCadLine, zuTrennendeCadLine, intersectionItem.IntersectionPoint);
+            var overCrossingLine = GetHorizontalsteLinie(zuTrennendeCadLine, overCrossingCadLine, intersectionItem.IntersectionPoint);
             if (overCrossingLine == null)
                 return;
 
