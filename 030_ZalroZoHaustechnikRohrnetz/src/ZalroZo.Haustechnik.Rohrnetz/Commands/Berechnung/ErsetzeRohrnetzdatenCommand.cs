@@ -50,6 +50,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 
             if (!dialog.Visible)
             {
+                RohrnetzGewerkViewModel.TalrovelBase.CloseDialog -= TalrovelBase_CloseDialog;
                 IDPNISectionDialog isectionDlg = (IDPNISectionDialog)dialog;
                 if (isectionDlg.DialogEditResult == eDialogEditResult.OK)
                 {
@@ -103,6 +104,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Commands.Berechnung
 
             if (e != null)
             {
+                RohrnetzGewerkViewModel.TalrovelBase.CloseDialog += TalrovelBase_CloseDialog;
                 DpniAdsFile dpnAdsFile = new DpniAdsFile(HaustechnikProvider);
                 IDPNISectionDialog _dialog = dpnAdsFile.ShowDpniDialog(this.RohrnetzGewerkViewModel.RohrnetzGewerkId, e, AdsAction.Edit, sectionId, haveUi: true);
             }
