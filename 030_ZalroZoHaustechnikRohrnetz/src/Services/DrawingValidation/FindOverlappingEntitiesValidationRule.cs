@@ -9,6 +9,7 @@ using ZalroZo.EntityModel.Elements;
 using ZalroZo.Haustechnik.GewerkModel;
 using ZalroZo.Haustechnik.LayerModel;
 using ZalroZo.Haustechnik.Rohrnetz.Entities;
+using ZalroZo.Haustechnik.Rohrnetz.Resources;
 using ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation;
 using ZalroZo.Haustechnik.Services;
 using ZalroZo.Haustechnik.Services.DrawingValidation;
@@ -55,7 +56,7 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.DrawingValidation
                 pointGroup =>
                     new DrawingValidationErrorMessage(
                         String.Format(
-                            "NormErkenner.Services.DrawingValidation.OverlappingEntities",
+                            ResourceHelper.GetResourceById<string>("NormErkenner.Services.DrawingValidation.OverlappingEntities"),
                             pointGroup.Key, pointGroup.Count()),
                         MessageTypeEnum.Error,
                         pointGroup.Select(i => i.g).Distinct().ToArray())
