@@ -71,6 +71,16 @@ namespace Product.Tests.Rohrnetz
         }
 
         [Fact]
+        public void APipeWithTwoConnectionsIsSplitOnceIntoThreePipes()
+        {
+            RohrsegmentEntity pipe = AddPipe(0, 0, 10, 0);
+            pipe.ConnectedEntities = new[] { ("a", 3.0), ("b", 6.0) }.Select(c => new CadEntityConnection
+                { ConnectionId = c.Item1, CadObject = (CadLine)pipe.LineAttachedHost, SourceEntity = pipe, VerbindungsPunkt = new Point3d(c.Item2, 0, 0) }).ToList();
+
+            Assert.Equal(3, new RohrnetzOptimierer(null, null).TrenneLeitungenAnAnschlussPunkten(_drawing, new[] { pipe }).Count());
+        }
+
+        [Fact]
         public void TheCheckForOverlappingEntitiesReportsTwoPipesOnTopOfEachOtherButNotAPipeAlone()
         {
             RohrsegmentEntity alone = AddPipe(0, 5, 10, 5);
@@ -82,6 +92,7 @@ namespace Product.Tests.Rohrnetz
 
             Assert.Equal(new[] { new Point3d(0, 0, 0), new Point3d(10, 0, 0) }, rule.ValidationMessages.Select(message => message.DrawingPosition));
             Assert.All(rule.ValidationMessages, message => Assert.Equal(new CadEntity[] { pipe, copy }, message.Entities));
+            Assert.Equal("Am Punkt (0,0,0) überlappen sich 2 Objekte.", rule.ValidationMessages.First().Text);
         }
 
         [Fact]

@@ -98,9 +98,9 @@ namespace ZalroZo.Haustechnik.Rohrnetz.Services.RohrnetzOptimierung
                 .Select(con => con.SourceEntity.LineAttachedHost)
                 .Where(line => line is CadLine)
                 .Cast<CadLine>()
+                .Distinct()
                 .Select(line => line.Clone())
                 .Cast<CadLine>()
-                .Distinct()
                 .ToList();
 
             foreach (var cadLine in cadLines)
