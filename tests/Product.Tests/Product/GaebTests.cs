@@ -53,9 +53,11 @@ namespace Product.Tests.Product
         {
             var za21 = new Za21("0001", "N", "N", "N", "000001") { Einheit = "Stk", Ta = "A", Tb = "B", Textsyst = "T" };
             var za99 = new Za99("00001", "000002") { Pauschmi = "J", Pausch = "123456789012", Skonto = "0300", Zafrist = "14" };
+            var za20 = new Za20("000003") { Ta = "A" };
 
             Assert.Equal("Stk    ABT", za21.Line.ToString().Substring(34, 10));
             Assert.Equal("J1234567890120300140000100", za99.Line.ToString().Substring(50, 26));
+            Assert.Equal(new[] { "20", "A", "000003" }, new[] { za20.Line.ToString(0, 2), za20.Line.ToString(14, 1), za20.Line.ToString(74, 6) });
         }
     }
 }

@@ -18,7 +18,8 @@ namespace Talrovel.Product.Reports.Materialauszug.ExportFilter.Gaeb1990.ZeilenAr
         public Za20(string satznummer)
             : base(satznummer)
         {
-            
+            Line = Line.Replace(Filler(2), "20", 0, 2);
+            Line = Line.Replace(Filler(6), GetElementText(Satznummer, 6).PadRight(6, ' '), 74, 6);
         }
 
         //14	Teilleistungskz	1	1	alph
