@@ -96,6 +96,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Entities
             if (!fahnenAnfangsPunkt.HasValue)
             {
                 OptimiereFahnenAnfangspunkt(_Position);
+                _MitFahne = ((_Position - _FahnenAnfangsPunkt).Length > 0.1);
             }
             Rotation = oldBeschriftungsEntity.Rotation;
             _TextOrientation = GetTextRotation();

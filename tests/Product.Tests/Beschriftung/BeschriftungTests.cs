@@ -170,6 +170,12 @@ namespace Product.Tests.Beschriftung
             CadBlockReference neu = drawing.ModelSpace.GetGraphicObjects().OfType<CadBlockReference>().Last();
             Assert.Equal(pipe.AufhängePunkt, neu.Position);
             Assert.Equal(new[] { "DN 25" }, neu.Block.Entities.OfType<CadText>().Select(text => text.Text));
+
+            // An outlet label without a flag, drawn anew, gets the flag its drawing works out.
+            var abgang = new BeschriftungsEntity { Art = BeschriftungsArt.Abgang, BeschriftungsText = "DN #DN", BeschrifteteEntityHandle = pipe.CadObjectId, FahnenAnfangsPunkt = new Point3d(5, 3, 0), CadDocument = drawing, Handle = label.Handle };
+            new BeschriftungsSymbol(abgang).AddToDrawing(drawing);
+            CadLine neueFahne = drawing.ModelSpace.GetGraphicObjects().OfType<CadBlockReference>().Last().Block.Entities.OfType<CadLine>().Single();
+            Assert.Equal(new Point3d(-3, 0, 0), neueFahne.StartPoint);
         }
 
         [Fact]
