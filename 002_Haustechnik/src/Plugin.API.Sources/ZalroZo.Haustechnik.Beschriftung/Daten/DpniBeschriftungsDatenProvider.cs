@@ -20,7 +20,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Daten
 
         public override IEnumerable<BeschriftungsVariable> GetAvailableBeschriftungsMerkmale(CadEntity entity)
         {
-            foreach (var info in this.getBeschriftungsObject(entity).BeschrifungsInformation)
+            foreach (var info in this.getBeschriftungsObject(entity)?.BeschrifungsInformation ?? new List<DpniBeschriftungsInformation>())
             {
                 foreach (var wert in info.Wert)
                 {
@@ -55,7 +55,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Daten
 
         public override string GetBeschriftungsObjectTyp(CadEntity entity)
         {
-            return this.getBeschriftungsObject(entity).BeschriftungsObjektTyp;
+            return this.getBeschriftungsObject(entity)?.BeschriftungsObjektTyp ?? base.GetBeschriftungsObjectTyp(entity);
         }
 
         public override IEnumerable<object> GetBeschriftungsWerte(CadEntity entity, params string[] variablenNamen)
@@ -76,7 +76,7 @@ namespace ZalroZo.Haustechnik.Beschriftung.Daten
 
             foreach (var variablenName in variablenNamen)
             {
-                string valueID = beschriftungsObjekt.ID + ":" + variablenName;
+                string valueID = beschriftungsObjekt?.ID + ":" + variablenName;
 
                 // get dpni beschriftungs object 
                 yield return this.GetSymbolValue(entity, valueID);
