@@ -319,8 +319,11 @@ namespace ZalroZo.Haustechnik.ViewModels
 
             _CadDocument.CadApplication.DrawingActivated -= _CadApplication_DrawingActivated;
             _CadDocument.CadApplication.DrawingClosed -= _CadApplication_DrawingClosed;
-            _project.SelectObjects -= _project_SelectObjects;
-            _project.ModifyChanged -= _project_ModifyChanged;
+            if (_project != null)
+            {
+                _project.SelectObjects -= _project_SelectObjects;
+                _project.ModifyChanged -= _project_ModifyChanged;
+            }
 
             _talrovelBase.ActiveProjectChanged -= _talrovelBase_ActiveProjectChanged;
             _talrovelBase.CloseDialog -= _talrovelBase_CloseDialog;
